@@ -1,0 +1,11 @@
+using GameInfo;
+using UnityEngine;
+
+/// <summary>
+/// Implicit values: big = 0, which is also the default, and small = 1.
+/// </summary>
+public enum CardType
+{
+	big,
+	small
+}
