@@ -1,7 +1,9 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 // Disable warnings about obsolete members, unused members and members that
 // hide other members.
 
@@ -175,6 +177,167 @@ public sealed partial class MyGameInfoSerializer : TypeModel {
     /// </summary>
     internal static object _100(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(new KeyValuePair<int, YuanCardRange>(), reader) : Read((KeyValuePair<int, YuanCardRange>)value, reader);
     internal static object _104(object value, global::ProtoBuf.ProtoReader reader) => value == null ? Read(new KeyValuePair<int, UnionPrayerInfo>(), reader) : Read((KeyValuePair<int, UnionPrayerInfo>)value, reader);
+
+    /// <summary>
+    /// The readers and writers below work from the [ProtoMember] tags by reflection: a class or a
+    /// KeyValuePair (Key is tag 1, Value tag 2) is a message, a dictionary or list is its items
+    /// repeated under the member's tag, int, long, bool and enums are varints, float is fixed32,
+    /// double fixed64 and string length-delimited. Every value that is not null is written, zeros
+    /// included, so a table comes back as it went in.
+    /// </summary>
+    static object Read<K, V>(KeyValuePair<K, V> value, ProtoReader reader) => ReadMembers(typeof(KeyValuePair<K, V>), value, reader);
+    static object Read<T>(T value, ProtoReader reader) where T : struct, Enum => ReadField(typeof(T), value, reader);
+
+    protected override int GetKeyImpl(Type key)
+    {
+        int number;
+        return knownTypes.TryGetValue(key, out number) ? number : -1;
+    }
+
+    protected override void Serialize(int key, object value, ProtoWriter dest)
+    {
+        WriteMembers(value, dest);
+    }
+
+    protected override object Deserialize(int key, object value, ProtoReader source)
+    {
+        foreach (KeyValuePair<Type, int> pair in knownTypes)
+            if (pair.Value == key)
+                return ReadMembers(pair.Key, value, source);
+        return value;
+    }
+
+    static readonly Dictionary<Type, SortedDictionary<int, MemberInfo>> members = new Dictionary<Type, SortedDictionary<int, MemberInfo>>();
+
+    static SortedDictionary<int, MemberInfo> Members(Type type)
+    {
+        lock (members)
+        {
+            SortedDictionary<int, MemberInfo> found;
+            if (!members.TryGetValue(type, out found))
+            {
+                found = new SortedDictionary<int, MemberInfo>();
+                bool pair = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(KeyValuePair<,>);
+                foreach (MemberInfo m in type.GetMembers())
+                {
+                    ProtoMemberAttribute attr = (ProtoMemberAttribute)Attribute.GetCustomAttribute(m, typeof(ProtoMemberAttribute));
+                    if (attr != null)
+                        found[attr.Tag] = m;
+                    else if (pair && (m.Name == "Key" || m.Name == "Value") && m is PropertyInfo)
+                        found[m.Name == "Key" ? 1 : 2] = m;
+                }
+                members[type] = found;
+            }
+            return found;
+        }
+    }
+
+    static Type TypeOf(MemberInfo m) => m is FieldInfo ? ((FieldInfo)m).FieldType : ((PropertyInfo)m).PropertyType;
+    static object Get(MemberInfo m, object obj) => m is FieldInfo ? ((FieldInfo)m).GetValue(obj) : ((PropertyInfo)m).GetValue(obj, null);
+
+    internal static void WriteMembers(object value, ProtoWriter writer)
+    {
+        foreach (KeyValuePair<int, MemberInfo> m in Members(value.GetType()))
+            WriteField(m.Key, Get(m.Value, value), writer);
+    }
+
+    static void WriteField(int tag, object value, ProtoWriter writer)
+    {
+        if (value == null)
+            return;
+        if (value is string)
+        {
+            ProtoWriter.WriteFieldHeader(tag, WireType.String, writer);
+            ProtoWriter.WriteString((string)value, writer);
+        }
+        else if (value is float)
+        {
+            ProtoWriter.WriteFieldHeader(tag, WireType.Fixed32, writer);
+            ProtoWriter.WriteSingle((float)value, writer);
+        }
+        else if (value is double)
+        {
+            ProtoWriter.WriteFieldHeader(tag, WireType.Fixed64, writer);
+            ProtoWriter.WriteDouble((double)value, writer);
+        }
+        else if (value is long || value is bool || value is int || value is Enum)
+        {
+            ProtoWriter.WriteFieldHeader(tag, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(Convert.ToInt64(value), writer);
+        }
+        else if (value is IEnumerable)
+        {
+            foreach (object item in (IEnumerable)value)
+                WriteField(tag, item, writer);
+        }
+        else
+        {
+            ProtoWriter.WriteFieldHeader(tag, WireType.String, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(value, writer);
+            WriteMembers(value, writer);
+            ProtoWriter.EndSubItem(token, writer);
+        }
+    }
+
+    /// <summary>
+    /// Reads the fields of one message into value (a new instance when null) and returns it; a
+    /// KeyValuePair is read into its two parts and made at the end.
+    /// </summary>
+    internal static object ReadMembers(Type type, object value, ProtoReader reader)
+    {
+        if (value == null)
+            value = Activator.CreateInstance(type);
+        SortedDictionary<int, MemberInfo> fields = Members(type);
+        bool pair = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(KeyValuePair<,>);
+        object[] parts = pair ? new object[] { Get(fields[1], value), Get(fields[2], value) } : null;
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            MemberInfo m;
+            if (!fields.TryGetValue(field, out m))
+                reader.SkipField();
+            else if (pair)
+                parts[field - 1] = ReadField(TypeOf(m), parts[field - 1], reader);
+            else if (m is FieldInfo)
+                ((FieldInfo)m).SetValue(value, ReadField(TypeOf(m), Get(m, value), reader));
+            else
+                ((PropertyInfo)m).SetValue(value, ReadField(TypeOf(m), Get(m, value), reader), null);
+        }
+        return pair ? Activator.CreateInstance(type, parts) : value;
+    }
+
+    /// <summary>
+    /// Reads one occurrence of a field: a scalar, a message merged into value, or one item added
+    /// to the dictionary or list in value.
+    /// </summary>
+    static object ReadField(Type type, object value, ProtoReader reader)
+    {
+        if (type == typeof(string)) return reader.ReadString();
+        if (type == typeof(int)) return reader.ReadInt32();
+        if (type == typeof(long)) return reader.ReadInt64();
+        if (type == typeof(bool)) return reader.ReadBoolean();
+        if (type == typeof(float)) return reader.ReadSingle();
+        if (type == typeof(double)) return reader.ReadDouble();
+        if (type.IsEnum) return Enum.ToObject(type, reader.ReadInt32());
+        if (typeof(IDictionary).IsAssignableFrom(type))
+        {
+            IDictionary dict = (IDictionary)(value ?? Activator.CreateInstance(type));
+            Type pairType = typeof(KeyValuePair<,>).MakeGenericType(type.GetGenericArguments());
+            object item = ReadField(pairType, null, reader);
+            dict[pairType.GetProperty("Key").GetValue(item, null)] = pairType.GetProperty("Value").GetValue(item, null);
+            return dict;
+        }
+        if (typeof(IList).IsAssignableFrom(type))
+        {
+            IList list = (IList)(value ?? Activator.CreateInstance(type));
+            list.Add(ReadField(type.GetGenericArguments()[0], null, reader));
+            return list;
+        }
+        SubItemToken token = ProtoReader.StartSubItem(reader);
+        value = ReadMembers(type, value, reader);
+        ProtoReader.EndSubItem(token, reader);
+        return value;
+    }
 }
 
 #pragma warning restore 169, 1591

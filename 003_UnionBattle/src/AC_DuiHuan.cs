@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 using LitJson;
-using GameInfo;
 
 internal class DuiHuanItem : UIListItemContainer
 {
@@ -61,7 +60,7 @@ internal class DuiHuanItem : UIListItemContainer
         // to follow.
         BuildDetails(gb.gameObject, Config.reward, ref reward, Config.source != null);
 
-        var duihuan = ComUICtrl.CreatText(gb.gameObject, new Vector3(-63.0104f, 11.95967f, -1f), "Config", source + "=" + reward, FontSize: FontSize.None, Width: 200, CharacterSize: 0);
+        var duihuan = ComUICtrl.CreatText(gb.gameObject, new Vector3(-63.0104f, 11.95967f, -1f), "Config", source + "=" + reward, Color.white, FontSize.None, textMaxLength: 200, closing: 0);
         var duiHuanCiShu = ComUICtrl.CreatText(gb.gameObject, new Vector3(43.33913f, -13.39389f, -1f), "KeDuiHuan", string.Empty, Color.white, FontSize.None, SpriteText.Anchor_Pos.Center, SpriteText.Alignment_Type.Left, 200f, 0f);
         var pageParent = PageBase.getParentPage(gameObject);
 

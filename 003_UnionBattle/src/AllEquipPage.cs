@@ -169,7 +169,7 @@ public class PhotoListItemWujiangImp : UIListItemContainer
             Vector3.zero,
             "ListSource/liebiao_big",
             null,
-            GBE_Anchor.GBA_Center
+            GBE_Anchor.MiddleCenter
             );
 
         var pContainer = ena.AddComponent<PhotoListItemWujiangImp>();
@@ -220,7 +220,7 @@ public class PhotoListItemWujiangImp : UIListItemContainer
             new Vector3(44f, -4.236008f, -10f),
             "HuoDong/wancheng",
             null,
-            GBE_Anchor.GBA_Center
+            GBE_Anchor.MiddleCenter
             );
 
         pContainer.Btn_Reward = ComUICtrl.CreateTexButton(

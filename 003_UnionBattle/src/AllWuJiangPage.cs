@@ -121,7 +121,7 @@ internal class AllWuJiangPage : WuJiangListPageBase<WuJiangNodeProxyBase>
     {
         get
         {
-            return base.MAIN_TOP;
+            return MAIN_TOP;
         }
     }
 

@@ -64,7 +64,7 @@ public class ArenaHomePage : PageBase
         rankBtn.spriteText.transform.localPosition = new Vector3(RankX, RankY, -5);
 
         Goblin.CreateSimple(rankBtn.transform, new Vector3(-10f, 0, -3),
- "ChallengeBattleUIInfo/paihang", null, GBE_Anchor.Middle);
+ "ChallengeBattleUIInfo/paihang", null, GBE_Anchor.MiddleCenter);
         
         
         var historyBtn = ComUICtrl.CreateTexButton(tabObj, new Vector3(0f, 0), () =>
@@ -75,7 +75,7 @@ public class ArenaHomePage : PageBase
         historyBtn.spriteText.transform.localPosition = new Vector3(RankX, RankY, -5);
 
         Goblin.CreateSimple(historyBtn.transform, new Vector3(-10f, 0, -3),
-"ChallengeBattleUIInfo/lishi", null, GBE_Anchor.Middle);
+"ChallengeBattleUIInfo/lishi", null, GBE_Anchor.MiddleCenter);
 
         // Width passed to the shop button's text; shorter for Thai and Vietnamese so the longer
         // label wraps inside the button.
@@ -98,7 +98,7 @@ public class ArenaHomePage : PageBase
         shopBtn.spriteText.transform.localPosition = new Vector3(RankX, RankY, -5);
 
         Goblin.CreateSimple(shopBtn.transform, new Vector3(-10f, 0, -3),
-"ChallengeBattleUIInfo/gongxun", null, GBE_Anchor.Middle);
+"ChallengeBattleUIInfo/gongxun", null, GBE_Anchor.MiddleCenter);
 
         if (GameConfig.Language == LanguageType.TH)
         {
@@ -217,7 +217,7 @@ MLString.AWARD_TIME, Color.red, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_R
                 }
                 else
                 {
-                    var isLack=ComUICtrl.createLackTipPanel(gameObject, DaoJuID.QICHUI_BATTLE, null);
+                    ComUICtrl.createLackTipPanel(gameObject, DaoJuID.QICHUI_BATTLE, null);
 
                 }
             };
@@ -264,7 +264,7 @@ MLString.AWARD_TIME, Color.red, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_R
         }
         else
         {
-          var isLack = ComUICtrl.createLackTipPanel(gameObject, DaoJuID.QICHUI_ARENABP, ArenaPage.Inst.FillTopUIs);          
+          ComUICtrl.createLackTipPanel(gameObject, DaoJuID.QICHUI_ARENABP, ArenaPage.Inst.FillTopUIs);          
         }
     }
 
@@ -312,6 +312,7 @@ MLString.AWARD_TIME, Color.red, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_R
 
     private void Request_ChongZhi()
     {
+        MainMenuMeths.Inst.SetChongZhi();
     }
 
     #region callback

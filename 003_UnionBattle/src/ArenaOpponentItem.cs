@@ -97,7 +97,7 @@ public class ArenaOpponentItem : CardAndUserListItemBase
 
         // Crown starts transparent and is shown only for ranks 1 to 3.
         crown = Goblin.CreateSimple(GB_Bg.transform, new Vector3(-42.41682f, 13.28202f, TEXT_Z - 1), "comm/1", null,
-                                              GBE_Anchor.Middle);
+                                              GBE_Anchor.MiddleCenter);
         crown.transform.localScale = new Vector3(0.769355f, 0.769355f, 1);
         crown.SetCellColor(Color.clear);
     }

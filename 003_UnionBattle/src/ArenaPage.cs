@@ -103,7 +103,7 @@ class ArenaPage : PageBase
     private void CreateTopUIs(GameObject parent)
     {
         // Top bar anchored at a screen height of 480 converted to local units.
-        var topBg = Goblin.CreateSimple(parent.transform, new Vector3(0f, 480f/UIManager.ScreenPos2LocalPos, -200f), "comm/Top_BG", null, GBE_Anchor.Middle_Top);
+        var topBg = Goblin.CreateSimple(parent.transform, new Vector3(0f, 480f/UIManager.ScreenPos2LocalPos, -200f), "comm/Top_BG", null, GBE_Anchor.TopCenter);
 
         float Y = -8.81855f;
         float Y2 = -18.50494f;
@@ -167,7 +167,7 @@ class ArenaPage : PageBase
             TimeX2 = 28.81389f;
         }
 
-        (Goblin.CreateSimple(topBg.transform, new Vector3(TimeX, -8.639542f, -1f), "DaoJu/taofaling", null, GBE_Anchor.Middle)).transform.localScale = new Vector3(0.3245281f, 0.3245281f, 1);
+        (Goblin.CreateSimple(topBg.transform, new Vector3(TimeX, -8.639542f, -1f), "DaoJu/taofaling", null, GBE_Anchor.MiddleCenter)).transform.localScale = new Vector3(0.3245281f, 0.3245281f, 1);
         var time=
         ComUICtrl.CreatText(topBg.gameObject, new Vector3(TimeX2, Y, -1f), "CD", MLString.ArenaCD,
            Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.MiddleLeft, 24);

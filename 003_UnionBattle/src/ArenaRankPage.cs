@@ -57,9 +57,9 @@ internal class ArenaRankPage : PageBase
 	{
 		for (var i = 0; i < tabBtnList.Count; i++)
 			if (i == index)
-				tabBtnList[i].SetButtonState(TexStateButton.State.HighLight);
+				tabBtnList[i].SetButtonState((int)StateButton.EBtnState.click);
 			else
-				tabBtnList[i].SetButtonState(TexStateButton.State.Normal);
+				tabBtnList[i].SetButtonState((int)StateButton.EBtnState.normal);
 	}
 	
 	private void resetList(Dictionary<int, ArenaOpponentInfo.UserInfo> opponents)

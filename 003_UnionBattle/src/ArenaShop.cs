@@ -64,9 +64,9 @@ internal class ArenaShopPage : PageBase
 		
 		for (var i = 0; i < tabBtnList.Count; i++)
 			if (index == i)
-				tabBtnList[i].SetButtonState(TexStateButton.State.HighLight);
+				tabBtnList[i].SetButtonState((int)StateButton.EBtnState.click);
 			else
-				tabBtnList[i].SetButtonState(TexStateButton.State.Normal);
+				tabBtnList[i].SetButtonState((int)StateButton.EBtnState.normal);
 	}
 	
 	private void resetList(List<int> talentList)

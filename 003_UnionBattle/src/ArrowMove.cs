@@ -9,8 +9,8 @@ public class ArrowMove : MonoBehaviour
     // Use this for initialization
 	void Start () 
     {
-        _leftArrow = Goblin.CreateSimple(transform, new Vector3(-Distance / 2.0f, 0,0), TexPath, null, GBE_Anchor.MIDDLE_CENTER);
-        _rightArrow = Goblin.CreateSimple(transform, new Vector3(Distance / 2.0f, 0, 0), TexPath, null, GBE_Anchor.MIDDLE_CENTER);
+        _leftArrow = Goblin.CreateSimple(transform, new Vector3(-Distance / 2.0f, 0,0), TexPath, null, GBE_Anchor.MiddleCenter);
+        _rightArrow = Goblin.CreateSimple(transform, new Vector3(Distance / 2.0f, 0, 0), TexPath, null, GBE_Anchor.MiddleCenter);
         // The left arrow is turned 180 degrees so both arrows point outward.
         _leftArrow.transform.Rotate(0, 0, 180);
         // Only the left arrow moves; Update mirrors its x onto the right one.

@@ -68,7 +68,7 @@ internal class AttrCheckPage : PageBase
             hp += card.HPAndAdd;
         }
 
-        Goblin shengJia = Goblin.CreateSimple(wuJiangObj.transform, new Vector3(-45.1284f, -9.230591f), "WenZi/shenjia", null, GBE_Anchor.MID);
+        Goblin shengJia = Goblin.CreateSimple(wuJiangObj.transform, new Vector3(-45.1284f, -9.230591f), "WenZi/shenjia", null, GBE_Anchor.MiddleCenter);
         ComUICtrl.CreatText(wuJiangObj, new Vector3(-45.1284f, -9.230591f), "ShengJia", ":" + ComUICtrl.ModifyZhanLi(value), Color.white, FontSize.SML);
 
         percent_Card = Mathf.RoundToInt(((cMainPlayerInfo.Inst.zhanLi_Card  / cMainPlayerInfo.Inst.zhanLi) * 100));

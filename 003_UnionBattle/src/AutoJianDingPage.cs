@@ -16,11 +16,11 @@ internal class AutoJianDingPage : PageBase {
     /// Maps the item ID to a faction filter; any unlisted ID means no faction filtering.
     /// </summary>
     public int ItemID{set{
-            if(value == 19)_zhengYing = ZhenYingType.Blue;
-            else if(value == 20)_zhengYing = ZhenYingType.Orange;
-            else if(value == 21)_zhengYing = ZhenYingType.Purple;
-            else if(value == 22)_zhengYing = ZhenYingType.Green;
-            else _zhengYing = ZhenYingType.Base;
+            if(value == 19)_zhengYing = ZhenYingType.wu;
+            else if(value == 20)_zhengYing = ZhenYingType.qun;
+            else if(value == 21)_zhengYing = ZhenYingType.wei;
+            else if(value == 22)_zhengYing = ZhenYingType.shu;
+            else _zhengYing = ZhenYingType.All;
         }}
 
     private List<OneCardInfo> _targetCards = new List<OneCardInfo>();
@@ -32,7 +32,7 @@ internal class AutoJianDingPage : PageBase {
             _targetCards.Clear();
             if(value == null || value.Count == 0)return;
             foreach(OneCardInfo card in value){
-                if(_zhengYing != ZhenYingType.Base &&
+                if(_zhengYing != ZhenYingType.All &&
                     card.ZhengYing != _zhengYing)continue;
                 _targetCards.Add(card);
             }
@@ -191,7 +191,7 @@ internal class AutoJianDingPage : PageBase {
         // filter.
         if(EquipInfo.EquipOrgAttr.Fate == null)return true;
 
-        if (_zhengYing != ZhenYingType.Base && cardInfo.ZhengYing != _zhengYing)
+        if (_zhengYing != ZhenYingType.All && cardInfo.ZhengYing != _zhengYing)
             return false;
 
         // Every fate rule must pass; rule types other than 1 to 4 are ignored.

@@ -17,9 +17,9 @@ public class BCCreateText : BattleCommand
 
 	public override void Execute()
 	{
-		// The object name joins the text with the id; layer 100 puts it above the battle sprites.
+		// The object name joins the text with the id.
 		SpriteText text = ComUICtrl.CreatText(Timeline.Parent, Position, Text + ObjectId, Text, Color,
-			FontSize.None, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, layer:100);
+			FontSize.None, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, textMaxLength:100);
         
         text.transform.localScale = Scale;
         text.transform.Rotate(-BattleField.RotationX, 0, 0);

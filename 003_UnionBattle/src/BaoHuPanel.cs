@@ -82,21 +82,21 @@ class BaoHuPanel : MyPanelBase
             DJText tip = ComUICtrl.CreateTextDJ(mainObj, new Vector3(53.69936f, 49.86547f, -1f), "Tip",
                 string.Format(MLString.BH_PanelTip, _baoHuConfig.TotalDay), Color.white, FontSize.SML,
                 SpriteText.Anchor_Pos.Lower_Left, SpriteText.Alignment_Type.Center, 80, -1);
-            Goblin.CreateSimple(mainObj.transform, gbd_HuoDong.talk_bg, new Rect(0, 0, tip.boundary.x * UIManager.ScreenPos2LocalPos + 45, tip.boundary.y * UIManager.ScreenPos2LocalPos + 15f)).transform.localPosition = new Vector3(0.4674492f, 0.9925041f, 1f) + tip.transform.localPosition;
+            Goblin.CreateSimple(mainObj.transform, gbd_HuoDong.talk_bg, new Rect(0, 0, tip.boundary.x * UIManager.ScreenPos2LocalPos + 45, tip.boundary.y * UIManager.ScreenPos2LocalPos + 15f), "talk_bg").transform.localPosition = new Vector3(0.4674492f, 0.9925041f, 1f) + tip.transform.localPosition;
         }
         else
         {
             DJText tip = ComUICtrl.CreateTextDJ(mainObj, new Vector3(58.43004f, posY, -1f), "Tip",
                 string.Format(MLString.BH_PanelTip, _baoHuConfig.TotalDay), Color.white, FontSize.SML,
                 SpriteText.Anchor_Pos.Lower_Left, SpriteText.Alignment_Type.Center, width, -1);
-            Goblin.CreateSimple(mainObj.transform, gbd_HuoDong.talk_bg, new Rect(0, 0, tip.boundary.x * UIManager.ScreenPos2LocalPos + 45, tip.boundary.y * UIManager.ScreenPos2LocalPos + 15f)).transform.localPosition = new Vector3(5.291023f, -0.9337107f, 1f) + tip.transform.localPosition;
+            Goblin.CreateSimple(mainObj.transform, gbd_HuoDong.talk_bg, new Rect(0, 0, tip.boundary.x * UIManager.ScreenPos2LocalPos + 45, tip.boundary.y * UIManager.ScreenPos2LocalPos + 15f), "talk_bg").transform.localPosition = new Vector3(5.291023f, -0.9337107f, 1f) + tip.transform.localPosition;
         }
 
         SpriteText alProtected = ComUICtrl.CreatText(mainObj, new Vector3(43.75f, 7, -1), "AlProtected",
             string.Format(MLString.BH_YiBaoHu, _baoHuConfig.AlDay, _baoHuConfig.TotalDay), Color.white, FontSize.SML,
             SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Left);
 
-        TexButton proBtn = ComUICtrl.CreateTexButton(mainObj, new Vector3(43.75f, 24f, -1), null, string.Empty, MainPath + gbd_ShouWeiZhuGe.btn_Hu);
+        TexButton proBtn = ComUICtrl.CreateTexButton(mainObj, new Vector3(43.75f, 24f, -1), null, string.Empty, MainPath + "btn_Hu");
         proBtn.controlIsEnabled = _baoHuConfig.AlProtected != 1;
         proBtn.ButtonCallBack = (() =>
         {
@@ -149,7 +149,7 @@ class BaoHuPanel : MyPanelBase
     {
         _comingObj = ComUICtrl.CreateObj(gameObject, Vector3.back, "ComingObj");
         Goblin.CreateSimple(_comingObj.transform, new Vector3(0, -32.4934f), "RenWu/txt_bg");
-        _btn = ComUICtrl.CreateTexButton(_comingObj,new Vector3(35.5f, -39.592f,-1), null, string.Empty, gbd_ShouWeiZhuGe.CommonBtnUI_button_H);
+        _btn = ComUICtrl.CreateTexButton(_comingObj,new Vector3(35.5f, -39.592f,-1), null, string.Empty, "CommonBtnUI/button_H");
 
         if (_baoHuConfig.AlProtected != 1)
         {

@@ -29,7 +29,7 @@ class BaoHuTipPanel : MyPanelBase
     }
     private void CreateBGButton()
     {
-        ComUICtrl.CreateBlinkBase(gameObject, ClickToDestroy);
+        ComUICtrl.CreateBlink(gameObject, ClickToDestroy);
     }
     void ClickToDestroy()
     {

@@ -59,7 +59,7 @@ public class BaoXiang : MyPanelBase
         ComUICtrl.CreatBlackBgFullScreen(gameObject, new Vector3(0, 0, 5), 0.5f);
         AddItems();
         DoBlink();
-        ImageButton btn = ComUICtrl.CreateBlinkBase(gameObject, DoBlink, 0, 1f, _text, new Vector3(1, 1, 1), offX: -100f, offY: _textY);
+        ImageButton btn = ComUICtrl.CreateBlinkBase(gameObject, DoBlink, 0, 1f, _text, new Vector3(1, 1, 1), DepthZ: -100f, TextPosY: _textY);
         // During the guide, the button is pulled far forward on z so it stays in front of the
         // guide overlay.
         if (GuidePage.isGuiding)
@@ -384,7 +384,7 @@ public class BaoXiang : MyPanelBase
     /// <summary>
     /// br is dereferenced for logging, so a null reward throws here.
     /// </summary>
-    public void SetData(bagReward br, Action action)
+    public void SetData(bagReward br, Action action = null)
     {
         MyDebug.Log(br.GetStr());
         _br = br;

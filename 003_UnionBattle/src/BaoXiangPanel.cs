@@ -36,7 +36,7 @@ internal class BaoXiangPanel : MyPanelBase
         CreateTitle(_kuang);
 
         Goblin _item = Goblin.CreateSimple(_kuang.transform, new Vector3(0f, 11.30367f, -1f),
-            "DaoJu/" + _itemInfo.Image, null, GBE_Anchor.Center);
+            "DaoJu/" + _itemInfo.Image, null, GBE_Anchor.MiddleCenter);
         _item.transform.localScale = new Vector3(1.417842f, 1.417842f, 1f);
 
         // text
@@ -59,12 +59,12 @@ internal class BaoXiangPanel : MyPanelBase
         // four cells of a grid sprite.
         if (GameConfig.Language == LanguageType.KR)
         {
-            Goblin _gain = Goblin.CreateSimple(kuang.transform, new Vector3(0f, 36.28638f, -1f), "GainCardInfo/gong", null, GBE_Anchor.Center);
+            Goblin _gain = Goblin.CreateSimple(kuang.transform, new Vector3(0f, 36.28638f, -1f), "GainCardInfo/gong", null, GBE_Anchor.MiddleCenter);
             _gain.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
         }
         else if (GameConfig.Language == LanguageType.EN)
         {
-            Goblin _gain = Goblin.CreateSimple(kuang.transform, new Vector3(0f, 36.28638f, -1f), "GainCardInfo/Bao_bao", null, GBE_Anchor.Center);
+            Goblin _gain = Goblin.CreateSimple(kuang.transform, new Vector3(0f, 36.28638f, -1f), "GainCardInfo/Bao_bao", null, GBE_Anchor.MiddleCenter);
         }
         else
         {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityEditor;
 using System;
 
 /// <summary>
@@ -19,7 +18,9 @@ public enum ThirdPartyType
     GaoQ,
     PP,
     FH,
-    Band
+    Band,
+    TorraBex,
+    YmTelecom
 }
 
 public enum SocialNetworkType

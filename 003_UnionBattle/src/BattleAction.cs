@@ -1,5 +1,3 @@
-using Proto;
-using GameInfo;
 
 
 using UnityEngine;

@@ -1,5 +1,3 @@
-using GameInfo;
-using Proto;
 
 using UnityEngine;
 

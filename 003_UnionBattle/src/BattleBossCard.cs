@@ -1,5 +1,3 @@
-using Proto;
-using GameInfo;
 
 
 using UnityEngine;
@@ -36,7 +34,7 @@ public class BattleBossCard : BattleCard
         mCard.transform.Rotate(-BattleField.RotationX,0,0);
 
         card = ComUICtrl.CreateComponent<CardBattle>(transform, Vector3.zero);
-        card.Init(cinfo, isMyCard, index);
+        card.Init(cinfo, isMyCard, battleIdx);
 
         // OrgCardID of 10000 or above counts as TiJiang; only those cards get a name label.
         bool isTiJiang = cinfo.OrgCardID >= 10000;

@@ -532,7 +532,7 @@ public class BattleCard : MyPanelBase
         skillID = tmpInfo.OrgSkill1;
 
         baizhen = Goblin.CreateSimple(transform, new Vector3(0, -17, 0), "BattlePage/baizhen",
-           Alignment: GBE_Anchor.MidCenter);
+           anchor: GBE_Anchor.MiddleCenter);
         // Fixed tilt of -30 rather than -RotationX; the texture stays hidden until the card dies.
         baizhen.transform.Rotate(-30, 0, 0);
 
@@ -573,7 +573,7 @@ public class BattleCard : MyPanelBase
             buffList.Add(icon, count);
             // e.g. the third distinct icon is at 6.43 - 10 = -3.57.
             var offsetY = 6.433975f - ((buffList.Count - 1) * 5);
-            obj = Goblin.CreateSimple(card.transform, new Vector3(14.18817f, offsetY, -3), "BattlePage/skill_icon/" + icon, Alignment: GBE_Anchor.MidRight);
+            obj = Goblin.CreateSimple(card.transform, new Vector3(14.18817f, offsetY, -3), "BattlePage/skill_icon/" + icon, anchor: GBE_Anchor.MiddleRight);
             obj.transform.Rotate(-BattleField.RotationX, 0, 0);
             iconImgList.Add(icon, obj);
         }

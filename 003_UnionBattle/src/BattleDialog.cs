@@ -21,10 +21,10 @@ public class BattleDialog : MyPanelBase
     {
         base.Start();
 
-        Goblin.CreateSimple(this.transform, new Vector3(0, 0, 0), "BattlePage/skill_bg", null, GBE_Anchor.Center_Center);
+        Goblin.CreateSimple(this.transform, new Vector3(0, 0, 0), "BattlePage/skill_bg", null, GBE_Anchor.MiddleCenter);
 
         // The card sits right of centre when up is true and left otherwise, opposite the text.
-        var img = Goblin.CreateSimple(this.transform, new Vector3(up ? 35 : -35, 12, -1), "Cards/" + image, null, GBE_Anchor.Center_Center);
+        var img = Goblin.CreateSimple(this.transform, new Vector3(up ? 35 : -35, 12, -1), "Cards/" + image, null, GBE_Anchor.MiddleCenter);
         img.transform.localScale = new Vector3(1.4f, 1.4f, 1);
 
         ComUICtrl.CreatText(this.gameObject, new Vector3(up ? -60 : 0, 5, -1), "message", message, Color.white, FontSize.None, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Left, 65, 0, true);

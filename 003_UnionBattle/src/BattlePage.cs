@@ -211,7 +211,7 @@ public class BattlePage : PageBase
     void createBg()
     {
         PagesRoot.instance.SetBgColor(Color.clear, 1f);
-        var bg = Goblin.CreateSimple(transform, new Vector3(300, 16.83181f, 77.08942f), getBgName(), null, GBE_Anchor.MIDCENTER);
+        var bg = Goblin.CreateSimple(transform, new Vector3(300, 16.83181f, 77.08942f), getBgName(), null, GBE_Anchor.MiddleCenter);
         bg.transform.Rotate(new Vector3(-BattleField.RotationX, 0, 0));
         bg.transform.localScale = new Vector3(1.5f, 1.5f, 1);
     }

@@ -140,7 +140,7 @@ public class BattleUI : MonoBehaviour
     GameObject goTopRight = new GameObject("top_right");
     goTopRight.transform.parent = transform;
     goTopRight.transform.localPosition = new Vector3(31f, 97f, -30f);
-    Goblin barTopRight = Goblin.CreateSimple(goTopRight.transform, new Vector3(0f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "top_right_bar", null, GBE_Anchor.Right_Middle);
+    Goblin barTopRight = Goblin.CreateSimple(goTopRight.transform, new Vector3(0f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "top_right_bar", null, GBE_Anchor.MiddleRight);
     
     ComUICtrl.CreatText(goTopRight, new Vector3(0f, 3f, -1f), "OtherName", battleInfo.defensePlayer.NickName,
 			new Color(0.15f, 0.75f, 1f), FontSize.None, SpriteText.Anchor_Pos.Middle_Middle, SpriteText.Alignment_Type.Center, 100f, 0f, true);
@@ -151,7 +151,7 @@ public class BattleUI : MonoBehaviour
     GameObject goBottomLeft = new GameObject("bottom_left");
     goBottomLeft.transform.parent = transform;
     goBottomLeft.transform.localPosition = new Vector3(-31f, -97f, -30f);
-    Goblin barBottomLeft = Goblin.CreateSimple(goBottomLeft.transform, new Vector3(0f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "bottom_left_bar", null, GBE_Anchor.Left_Middle);
+    Goblin barBottomLeft = Goblin.CreateSimple(goBottomLeft.transform, new Vector3(0f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "bottom_left_bar", null, GBE_Anchor.MiddleLeft);
 
     ComUICtrl.CreatText(goBottomLeft, new Vector3(-30f, 3f, -1f), "SelfName", battleInfo.attackPlayer.NickName,
 			new Color(0.75f, 0.39f, 0.2f), FontSize.None, SpriteText.Anchor_Pos.Left_Middle, SpriteText.Alignment_Type.Left, 100f, 0f, true);
@@ -165,7 +165,7 @@ public class BattleUI : MonoBehaviour
 	// Boss demo fights skip the start animation entirely.
 	if (fightFromType == FightFromType.ChuangGuanBossDemo1 || fightFromType == FightFromType.ChuangGuanBossDemo2) return;
     
-    Goblin goStartBg = Goblin.CreateSimple(transform, new Vector3(-66.89053f, 9f, -25f), Globle.PATH_BATTLE_PAGE + "txtbg", null, GBE_Anchor.Middle_Middle);
+    Goblin goStartBg = Goblin.CreateSimple(transform, new Vector3(-66.89053f, 9f, -25f), Globle.PATH_BATTLE_PAGE + "txtbg", null, GBE_Anchor.MiddleCenter);
 	goStartBg.SetFadeInTime(0f);
     goStartBg.transform.localScale = new Vector3(1f, 0.1f, 1f);
 	iTween.MoveTo(goStartBg.gameObject, iTween.Hash("x", 0f + transform.position.x, "time", 0.3f));
@@ -184,7 +184,7 @@ public class BattleUI : MonoBehaviour
 		if (GameConfig.Language == LanguageType.EN || GameConfig.Language == LanguageType.KR)
 		{
 			//创建"开始战斗"的动画
-			Goblin goFight = Goblin.CreateSimple(transform, new Vector3(-60f, 10, -30f), Globle.PATH_BATTLE_PAGE + "zhandoukaishi", null, GBE_Anchor.Middle_Middle);
+			Goblin goFight = Goblin.CreateSimple(transform, new Vector3(-60f, 10, -30f), Globle.PATH_BATTLE_PAGE + "zhandoukaishi", null, GBE_Anchor.MiddleCenter);
 
 			Goblin[] btemp = new Goblin[] { temp, goFight };
 			iTween.MoveTo(goFight.gameObject, iTween.Hash("x", 0f + transform.position.x, "y", 10 + transform.position.y, "z", -30f + transform.position.z, "time", 1, "oncomplete", "finishStartFight", "oncompletetarget", base.gameObject, "oncompleteparams", btemp));
@@ -192,10 +192,10 @@ public class BattleUI : MonoBehaviour
 		else
 		{
 			//创建"开始战斗"的动画 分为四个字
-			Goblin goFight1 = Goblin.CreateSimple(transform, new Vector3(86f, 28, -30f), Globle.PATH_BATTLE_PAGE + "zhan", null, GBE_Anchor.Middle_Middle);
-			Goblin goFight2 = Goblin.CreateSimple(transform, new Vector3(120f, 28, -30f), Globle.PATH_BATTLE_PAGE + "dou", null, GBE_Anchor.Middle_Middle);
-			Goblin goFight3 = Goblin.CreateSimple(transform, new Vector3(-111f, -8, -30f), Globle.PATH_BATTLE_PAGE + "kai", null, GBE_Anchor.Middle_Middle);
-			Goblin goFight4 = Goblin.CreateSimple(transform, new Vector3(-81f, -8, -30f), Globle.PATH_BATTLE_PAGE + "shi", null, GBE_Anchor.Middle_Middle);
+			Goblin goFight1 = Goblin.CreateSimple(transform, new Vector3(86f, 28, -30f), Globle.PATH_BATTLE_PAGE + "zhan", null, GBE_Anchor.MiddleCenter);
+			Goblin goFight2 = Goblin.CreateSimple(transform, new Vector3(120f, 28, -30f), Globle.PATH_BATTLE_PAGE + "dou", null, GBE_Anchor.MiddleCenter);
+			Goblin goFight3 = Goblin.CreateSimple(transform, new Vector3(-111f, -8, -30f), Globle.PATH_BATTLE_PAGE + "kai", null, GBE_Anchor.MiddleCenter);
+			Goblin goFight4 = Goblin.CreateSimple(transform, new Vector3(-81f, -8, -30f), Globle.PATH_BATTLE_PAGE + "shi", null, GBE_Anchor.MiddleCenter);
 
 			Goblin[] btemp;
 

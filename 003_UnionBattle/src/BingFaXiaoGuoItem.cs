@@ -60,7 +60,7 @@ public class BingFaXiaoGuoItem : UIListItemContainer
 
     void CreateBg()
     {
-        Goblin.CreateSimple(transform, new Vector3(0, 0, 0), "Union/bg_item", null, GBE_Anchor.Middle);
+        Goblin.CreateSimple(transform, new Vector3(0, 0, 0), "Union/bg_item", null, GBE_Anchor.MiddleCenter);
     }
 
     void SetText()
@@ -86,20 +86,20 @@ public class BingFaXiaoGuoItem : UIListItemContainer
             xiaoGuoText.Text = MLString.XIAO_GUO + ":" + xiaoGuo;
             // The stamp sprite is created here, in SetText, so calling SetText again would add a
             // second one.
-            Goblin.CreateSimple(transform, new Vector3(45.5f, -1.65f, -5), "WenZi/dacheng", null, GBE_Anchor.Middle);
+            Goblin.CreateSimple(transform, new Vector3(45.5f, -1.65f, -5), "WenZi/dacheng", null, GBE_Anchor.MiddleCenter);
         }
         else if (daChengZhuangTai == bingFaZhuangTaiType.CengJingDaCheng)
         {
             tiaoJianText.Text = MLString.COMMON_YELLOW + MLString.TIAO_JIAN + "[#ffffff]:" + MLString.COMMON_GRAY + GameDataMng.GameInfo.LineupEffect[BingFaId].Descr;
             xiaoGuoText.Text = MLString.XIAO_GUO + ":" + MLString.COMMON_GRAY + xiaoGuo;
-            Goblin.CreateSimple(transform, new Vector3(45.5f, -1.65f, -5), "WenZi/weidacheng", null, GBE_Anchor.Middle);
+            Goblin.CreateSimple(transform, new Vector3(45.5f, -1.65f, -5), "WenZi/weidacheng", null, GBE_Anchor.MiddleCenter);
         }
         else if (daChengZhuangTai == bingFaZhuangTaiType.WeiDaCheng)
         {
             tiaoJianText.Text = MLString.COMMON_YELLOW + MLString.TIAO_JIAN + "[#ffffff]:" + MLString.COMMON_GRAY + GameDataMng.GameInfo.LineupEffect[BingFaId].Descr;
             // Effects are hidden as "? ? ? ? ?" for tactics that have never been achieved.
             xiaoGuoText.Text = MLString.XIAO_GUO + ":" + MLString.COMMON_GRAY + "? ? ? ? ?";
-            Goblin.CreateSimple(transform, new Vector3(45.5f, -1.65f, -5), "WenZi/weidacheng", null, GBE_Anchor.Middle);
+            Goblin.CreateSimple(transform, new Vector3(45.5f, -1.65f, -5), "WenZi/weidacheng", null, GBE_Anchor.MiddleCenter);
         }
     }
 }

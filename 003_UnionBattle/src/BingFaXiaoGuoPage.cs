@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Engine;
 using UnityEngine;
 
 /// <summary>
@@ -82,7 +81,7 @@ public class BingFaXiaoGuoPage : PageBase
 
     void CreatText()
     {
-        Goblin titleBg = Goblin.CreateSimple(transform, new Vector3(0, 82.12f + 1.11512f, -200f), "CommonBg/tiaotiao_bg", null, GBE_Anchor.Middle);
+        Goblin titleBg = Goblin.CreateSimple(transform, new Vector3(0, 82.12f + 1.11512f, -200f), "CommonBg/tiaotiao_bg", null, GBE_Anchor.MiddleCenter);
         zhenXingXiaoGuo = ComUICtrl.CreatText(titleBg.gameObject, new Vector3(0, 0.2986908f, -1), "BiaoTi", string.Empty, Color.white, FontSize.ENMIDTOONE, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left);
     }
 

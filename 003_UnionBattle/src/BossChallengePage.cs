@@ -28,7 +28,7 @@ class BossChallengePage : PageBase
 
         ComUICtrl.CreateTitle2(gameObject, -200, MLString.Boss, string.Empty, null, MLString.FAN_HUI, DestroySelf);
         Goblin r_tips_but = Goblin.CreateSimple(transform, new Vector3(0f, 71f, -201f),
-                                                "CommonBg/tiaotiao_bg", null, GBE_Anchor.Center);
+                                                "CommonBg/tiaotiao_bg", null, GBE_Anchor.MiddleCenter);
         mTodayTime = ComUICtrl.CreatText(r_tips_but.gameObject, new Vector3(-62, 0, -1), "TodayChallengeTime",
                                          string.Format(MLString.TodayChallengeTime, GameDataMng.UserInfo.challengeLeft.ToString()), Color.white, FontSize.MID,
                                          SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.left);
@@ -187,7 +187,7 @@ class BossListItem : UIEffectListItem
     {
         base.Start2();
 
-        GB_Bg = Goblin.CreateSimple(transform, Vector3.zero, "ListSource/liebiao_small", null, GBE_Anchor.Center);
+        GB_Bg = Goblin.CreateSimple(transform, Vector3.zero, "ListSource/liebiao_small", null, GBE_Anchor.MiddleCenter);
 
         if (isCrossStage())
         {
@@ -218,7 +218,7 @@ class BossListItem : UIEffectListItem
 			if (GameConfig.IsHdVer)
 				_scale = new Vector3(0.34f, 0.34f, 1);
             Goblin headGoblin = Goblin.CreateSimple(GB_Bg.transform, new Vector3(_XPos, 0.57428f, -1f),
-				"Cards/" + cardInfo.Image, null, GBE_Anchor.Center);
+				"Cards/" + cardInfo.Image, null, GBE_Anchor.MiddleCenter);
 			headGoblin.transform.localScale = _scale;
 
             FontSize nameSize = FontSize.MID;
@@ -248,7 +248,7 @@ class BossListItem : UIEffectListItem
 
         ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(textPosX, 4f, -1f), "Drop",
                             string.Format(MLString.DropOut, mData.descript), Color.white, FontSize.BETWEEN,
-                            SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.left, areaWidth: 90f);
+                            SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.left, textMaxLength: 90f);
 
         int _time = 0;
         // A boss absent from chapterList counts as 0 attempts today.
@@ -264,11 +264,11 @@ class BossListItem : UIEffectListItem
 
     private void createLockInfo()
     {
-        Goblin headGoblin = Goblin.CreateSimple(GB_Bg.transform, new Vector3(-46.556f, 0.57428f, -1f), "Cards/wujiangjianying", null, GBE_Anchor.Center);
+        Goblin headGoblin = Goblin.CreateSimple(GB_Bg.transform, new Vector3(-46.556f, 0.57428f, -1f), "Cards/wujiangjianying", null, GBE_Anchor.MiddleCenter);
         headGoblin.transform.localScale = new Vector3(0.68f, 0.68f, 1f);
 
         // 右侧小图标：锁
-        Goblin.CreateSimple(GB_Bg.transform, new Vector3(14.3491f, 3.5381f, -1f), "CommonBtnUI/lock_icon", null, GBE_Anchor.Center);
+        Goblin.CreateSimple(GB_Bg.transform, new Vector3(14.3491f, 3.5381f, -1f), "CommonBtnUI/lock_icon", null, GBE_Anchor.MiddleCenter);
 
         //解锁条件文字
         ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(14.3491f, -10.6144f, -1f),

@@ -22,6 +22,9 @@ class BossRankAwardPanel : PageBase
     /// </summary>
     int bossGroup = GameDataMng.UserInfo.BossGroup;
     string mainPath = "TiaoZhan/";
+    // Taken from BG_Top_Y (480) to put the list's top at 71, under the title and the tabs, as in
+    // BossRankPage's reward view.
+    private const float ScrollPos_Y = 409f;
     public override int BG_Top_Y
     {
         get

@@ -102,8 +102,8 @@ public class BossRankPage : PageBase
     /// </summary>
     private void SelectFenZuLevel()
     {
-        // Any value other than Mian becomes Mian, so an unexpected group value falls back to Mian.
-        bossGroup = bossGroup == (int)BossGroup.Mian ? (int)BossGroup.Minor : (int)BossGroup.Mian;
+        // Any value other than 1 becomes 1, so an unexpected group value falls back to group 1.
+        bossGroup = bossGroup == 1 ? 2 : 1;
 
         ChangeTopInfo();
         SelectList();
@@ -156,17 +156,17 @@ public class BossRankPage : PageBase
     {
         var top = -223f;
 
-        title = CreateTitle2(gameObject, top, fenZuLevel[bossGroup] + fenZuTitle[indexRA], string.Empty, null, MLString.FAN_HUI, toHomepanel, FontSize.TITLE);
+        title = ComUICtrl.CreateTitle2(gameObject, top, fenZuLevel[bossGroup] + fenZuTitle[indexRA], string.Empty, null, MLString.FAN_HUI, toHomepanel, FontSize.TITLE);
         // Inverts the title's scale so the arrow children render at unit size despite their scaled
         // parent.
         var scale = 1 / title.transform.localScale.y;
 
-        var left = CreateImageButton(title.gameObject, new Vector3(-32.5f, 0f, -1), mainPath + "jiantou", SelectFenZuLevel, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, 100, 1);
+        var left = ComUICtrl.CreateImageButton(title.gameObject, new Vector3(-32.5f, 0f, -1), mainPath + "jiantou", SelectFenZuLevel, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, 100, 1);
         // The same arrow texture is used for both sides; rotating it 180 degrees makes it point
         // left.
         left.transform.Rotate(0, 0, 180f);
         left.transform.localScale = new Vector3(scale, scale, 1);
-        var right = CreateImageButton(title.gameObject, new Vector3(32.5f, 0, -1), mainPath + "jiantou", SelectFenZuLevel, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, 100, 1);
+        var right = ComUICtrl.CreateImageButton(title.gameObject, new Vector3(32.5f, 0, -1), mainPath + "jiantou", SelectFenZuLevel, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, 100, 1);
         right.transform.localScale = left.transform.localScale;
 
         CreateMyInfo(new Vector3(0, 80f, top));
@@ -178,9 +178,9 @@ public class BossRankPage : PageBase
         mi.transform.parent = transform;
         mi.transform.localPosition = pos;
 
-        var e = Goblin.CreateSimple(mi.transform, new Vector3(-36.86546f, 0f), mainPath + "msg_short", null, GBE_Anchor.MidLeft);
+        var e = Goblin.CreateSimple(mi.transform, new Vector3(-36.86546f, 0f), mainPath + "msg_short", null, GBE_Anchor.MiddleLeft);
         e.SetCellColor(Color.clear);
-        paiMing = CreatText(e.gameObject, new Vector3(-21.68674f, 3.4f, -1), "PaiMing", MLString.WODE_PAIMING);
+        paiMing = ComUICtrl.CreatText(e.gameObject, new Vector3(-21.68674f, 3.4f, -1), "PaiMing", MLString.WODE_PAIMING);
         var ypos = 0f;
         var posY = -3.4f;
         if (GameConfig.Language == LanguageType.EN)
@@ -191,13 +191,13 @@ public class BossRankPage : PageBase
 
         if (GameConfig.Language == LanguageType.KR)
         {
-            CreatText(e.gameObject, new Vector3(-27.29834f, posY, -1), "ShuaXinShiJian", MLString.SEASON_REFRESH_TIME, Color.white, FontSize.None);
+            ComUICtrl.CreatText(e.gameObject, new Vector3(-27.29834f, posY, -1), "ShuaXinShiJian", MLString.SEASON_REFRESH_TIME, Color.white, FontSize.None);
         }
         else
         {
-            CreatText(e.gameObject, new Vector3(-21.68674f, posY, -1), "ShuaXinShiJian", MLString.SEASON_REFRESH_TIME, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 50, ypos);
+            ComUICtrl.CreatText(e.gameObject, new Vector3(-21.68674f, posY, -1), "ShuaXinShiJian", MLString.SEASON_REFRESH_TIME, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 50, ypos);
         }
-        qieHuanBtn = CreateTexButton(mi, new Vector3(45.8f, 0f), QieHuanFenZu, fenZuRA[indexRA], "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, FontSize.None);
+        qieHuanBtn = ComUICtrl.CreateTexButton(mi, new Vector3(45.8f, 0f), QieHuanFenZu, fenZuRA[indexRA], "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, FontSize.None);
 
         ChangeTopInfo();
     }
@@ -217,7 +217,7 @@ public class BossRankPage : PageBase
         // placeholder text.
         if (bossGroup == GameDataMng.UserInfo.BossGroup)
         {
-            var num = CreateNumSprite(MyRankObj, new Vector3(5f, -0.3446045f), "ImageNum/TiaoZhan", 32);
+            var num = ComUICtrl.CreateNumSprite(MyRankObj, new Vector3(5f, -0.3446045f), "ImageNum/TiaoZhan", 32);
             if (GameConfig.Language == LanguageType.TH)
             {
                 num.transform.localPosition = new Vector3(9.7511f, -0.3446045f);
@@ -227,7 +227,7 @@ public class BossRankPage : PageBase
         }
         else
         {
-            CreatText(MyRankObj, new Vector3(3f, 0f), "MyRank", MLString.NOTHING);
+            ComUICtrl.CreatText(MyRankObj, new Vector3(3f, 0f), "MyRank", MLString.NOTHING);
         }
 
         title.Text = fenZuLevel[bossGroup] + fenZuTitle[indexRA];
@@ -273,9 +273,9 @@ public class BossRankPage : PageBase
     {
         foreach (var item in TabButtons)
         {
-            item.SetButtonState(TexStateButton.ActiveState.Active);
+            item.SetButtonState((int)StateButton.EBtnState.normal);
         }
-        TabButtons[index].SetButtonState(TexStateButton.ActiveState.Pressed);
+        TabButtons[index].SetButtonState((int)StateButton.EBtnState.click);
         // Each tab asks the server for its board; the reply is passed to OnUpdateListInfo for
         // filling the list.
         WebRequestHelper.ApplyBossRankInfo(index, RankType, bossGroup, OnUpdateListInfo);
@@ -300,9 +300,9 @@ public class BossRankPage : PageBase
 
     private void AddBarItem(string texName, string text)
     {
-        var go = CreateComponent<UIListItemContainer>(transform, Vector3.zero).gameObject;
+        var go = ComUICtrl.CreateComponent<UIListItemContainer>(transform, Vector3.zero).gameObject;
 
-        var bar = CreateImageButton(go, Vector3.zero, texName, null, text, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, 100, 1);
+        var bar = ComUICtrl.CreateImageButton(go, Vector3.zero, texName, null, text, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, 100, 1);
         bar.transform.localScale = scale;
 
         scrollList.AddItem(go);
@@ -310,9 +310,9 @@ public class BossRankPage : PageBase
 
     private void AddTextItem(string text)
     {
-        var go = CreateComponent<UIListItemContainer>(transform, Vector3.zero).gameObject;
+        var go = ComUICtrl.CreateComponent<UIListItemContainer>(transform, Vector3.zero).gameObject;
 
-        CreatText(go, Vector3.left * 63f, "text", text, Color.yellow, FontSize.None, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 125f);
+        ComUICtrl.CreatText(go, Vector3.left * 63f, "text", text, Color.yellow, FontSize.None, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 125f);
 
         scrollList.AddItem(go);
     }
@@ -359,26 +359,26 @@ public class BossRankPage : PageBase
 
     private void AddOneItemInfo(string texName, string itemName, int num)
     {
-        var root = CreateComponent<UIListItemContainer>(transform, Vector3.zero).gameObject;
+        var root = ComUICtrl.CreateComponent<UIListItemContainer>(transform, Vector3.zero).gameObject;
 
         var bar = Goblin.Create(root.transform, "TiaoZhan/SeasionTextBG", Vector3.forward, gbd_TiaoZhan.SouYeItem);
         bar.transform.localScale = new Vector3(1f, 0.6f, 1f);
-        CreateAsyncTextureSprite(root, new Vector3(-40, 0, -1), texName);
+        ComUICtrl.CreateAsyncTextureSprite(root, new Vector3(-40, 0, -1), texName);
 
-        CreatText(root.gameObject, new Vector3(5.216323f, 0f, -1), "text", itemName + " X " + num, Color.yellow, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100f);
+        ComUICtrl.CreatText(root.gameObject, new Vector3(5.216323f, 0f, -1), "text", itemName + " X " + num, Color.yellow, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100f);
 
         scrollList.AddItem(root);
     }
 
     private void AddOneCardInfo(int cardOrgID, int num)
     {
-        var root = CreateComponent<BossRewardCard>(transform, Vector3.zero);
+        var root = ComUICtrl.CreateComponent<BossRewardCard>(transform, Vector3.zero);
 
         // Shows the card at its maximum level; a cardOrgID missing from CardAllInfo throws.
         var info = GameInfoHelp.getMaxLevelOneCardInfo(GameDataMng.GameInfo.CardAllInfo[cardOrgID]);
         root.SetCardIDInfo(info);
 
-        var level = CreateNumSprite(root.gameObject, new Vector3(-15, 0f, -15), "ImageNum/LevelNum", 35);
+        var level = ComUICtrl.CreateNumSprite(root.gameObject, new Vector3(-15, 0f, -15), "ImageNum/LevelNum", 35);
         level.SetNumber("x" + num);
 
         scrollList.AddItem(root);
@@ -394,7 +394,7 @@ public class BossRankPage : PageBase
         scrollList.ClearList(true);
         foreach (var item in info)
         {
-            var root = CreateComponent<BossRankListItem>(transform, Vector3.zero);
+            var root = ComUICtrl.CreateComponent<BossRankListItem>(transform, Vector3.zero);
             root.setItemInfo(item.Value);
 
             int rank = item.Value.Rank;
@@ -403,13 +403,13 @@ public class BossRankPage : PageBase
             switch (rank)
             {
                 case 1:
-                    Goblin.CreateSimple(root.transform, pos, "comm/1", null, GBE_Anchor.MidLeft);
+                    Goblin.CreateSimple(root.transform, pos, "comm/1", null, GBE_Anchor.MiddleLeft);
                     break;
                 case 2:
-                    Goblin.CreateSimple(root.transform, pos, "comm/2", null, GBE_Anchor.MidLeft);
+                    Goblin.CreateSimple(root.transform, pos, "comm/2", null, GBE_Anchor.MiddleLeft);
                     break;
                 case 3:
-                    Goblin.CreateSimple(root.transform, pos, "comm/3", null, GBE_Anchor.MidLeft);
+                    Goblin.CreateSimple(root.transform, pos, "comm/3", null, GBE_Anchor.MiddleLeft);
                     break;
                 default:
                     break;
@@ -477,7 +477,7 @@ public class BossRewardCard : UIListItemContainer
         base.Start2();
         if (needBg)
             Goblin.Create(transform, "TiaoZhanBGWuJiang", new Vector3(0, 0, 1), gbd_TiaoZhan.SouYeWuJiang);
-        var card = CreateComponent<CardCommon>(transform, new Vector3(-40f, 0f, 1f));
+        var card = ComUICtrl.CreateComponent<CardCommon>(transform, new Vector3(-40f, 0f, 1f));
         card.Init(cardInfo, true, false);
         card.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
 
@@ -486,14 +486,14 @@ public class BossRewardCard : UIListItemContainer
         var z = -4f;
         var interval = -7.5f;
 
-        CreatText(gameObject, new Vector3(x, y + interval * 0, z), "Name", ZhenYing.getColorName(cardInfo.ZhengYing) + "[#ffffff]" + cardInfo.Name);
-        CreatText(gameObject, new Vector3(x, y + interval * 1, z), "attack", MLString.WUJIANG_INFO2 + cardInfo.Attack);
-        CreatText(gameObject, new Vector3(x, y + interval * 2, z), "defence", MLString.WUJIANG_INFO3 + cardInfo.Defence);
-        CreatText(gameObject, new Vector3(x, y + interval * 3, z), "HP", MLString.WUJIANG_INFO4 + cardInfo.HP);
+        ComUICtrl.CreatText(gameObject, new Vector3(x, y + interval * 0, z), "Name", ZhenYing.getColorName(cardInfo.ZhengYing) + "[#ffffff]" + cardInfo.Name);
+        ComUICtrl.CreatText(gameObject, new Vector3(x, y + interval * 1, z), "attack", MLString.WUJIANG_INFO2 + cardInfo.Attack);
+        ComUICtrl.CreatText(gameObject, new Vector3(x, y + interval * 2, z), "defence", MLString.WUJIANG_INFO3 + cardInfo.Defence);
+        ComUICtrl.CreatText(gameObject, new Vector3(x, y + interval * 3, z), "HP", MLString.WUJIANG_INFO4 + cardInfo.HP);
 
         // Cards without a first skill leave the fifth text line blank.
         if (cardInfo.SkillInfo1 != null)
-            CreatText(gameObject, new Vector3(x, y + interval * 4, z), "skillName", MLString.WUJIANG_INFO5 + cardInfo.SkillInfo1.Name);
+            ComUICtrl.CreatText(gameObject, new Vector3(x, y + interval * 4, z), "skillName", MLString.WUJIANG_INFO5 + cardInfo.SkillInfo1.Name);
     }
 
     public void SetCardIDInfo(OneCardInfo cardInfo, bool needBg = true)
@@ -535,14 +535,14 @@ class BossRewardPanelBase : MyPanelBase
 
         kuang = Goblin.Create(transform, "Kuang", new Vector3(0, 0, -1), gbd_PopWin.bg_small);
 
-        Goblin.CreateSimple(kuang.transform, new Vector3(0f, 33.21194f, -1), title, null, GBE_Anchor.MidLeft);
+        Goblin.CreateSimple(kuang.transform, new Vector3(0f, 33.21194f, -1), title, null, GBE_Anchor.MiddleLeft);
 
-        CreatText(kuang.gameObject, new Vector3(0f, 11.8815f, -1), "Descr", descr, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, 1000f);
+        ComUICtrl.CreatText(kuang.gameObject, new Vector3(0f, 11.8815f, -1), "Descr", descr, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, 1000f);
 
-        CreateTexButton(kuang.gameObject, new Vector3(0f, -16.01855f, -1), btnAction, btnText, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, FontSize.None);
+        ComUICtrl.CreateTexButton(kuang.gameObject, new Vector3(0f, -16.01855f, -1), btnAction, btnText, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, FontSize.None);
 
         // The close button runs endAction, when set, before the panel destroys itself.
-        CreateImageButton(kuang.gameObject, new Vector3(51.13687f, 29.34812f, -1), "CommonBtnUI/x_big", () =>
+        ComUICtrl.CreateImageButton(kuang.gameObject, new Vector3(51.13687f, 29.34812f, -1), "CommonBtnUI/x_big", () =>
         {
             if (endAction != null)
                 endAction();

@@ -1,4 +1,3 @@
-using GameInfo;
 
 /// <summary>
 /// Single is explicitly 0, so it is also the default value of a BuffType field.

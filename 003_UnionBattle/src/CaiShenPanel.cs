@@ -88,7 +88,7 @@ internal class CaiShenPanel
     
     private void CreateUI()
     {
-        Goblin mFrame = Goblin.CreateSimple(base.transform, new Vector3(0, -1.599457f, 10), "JiangLi/caishen_bg", null, GBE_Anchor.Mid);
+        Goblin mFrame = Goblin.CreateSimple(base.transform, new Vector3(0, -1.599457f, 10), "JiangLi/caishen_bg", null, GBE_Anchor.MiddleCenter);
         mFrame.transform.localScale = new Vector3(1, 1.037501f, 1);
         // The hole is cut in the 640 x 628 background image, from picture point (-10, 10) to (500,
         // 355), both converted to local space against the same rectangle.
@@ -101,7 +101,7 @@ internal class CaiShenPanel
             ComUICtrl.XYPicToLocal(new Vector2(500, 355), new Rect(0, 0, 640, 628))
             ); //挖洞
         
-        Goblin.CreateSimple(base.transform, new Vector3(0, 52.94019f), "JiangLi/caishen_title", null, GBE_Anchor.Mid); //标题
+        Goblin.CreateSimple(base.transform, new Vector3(0, 52.94019f), "JiangLi/caishen_title", null, GBE_Anchor.MiddleCenter); //标题
         
         float position_x;
         float position_y;
@@ -158,7 +158,7 @@ internal class CaiShenPanel
                             100.0f,
                             0.0f, true); //当前元宝
         Goblin crabQuan = Goblin.CreateSimple(
-            this.transform, new Vector3(24.56406f, -35.55493f, -1), "DaoJu/YuanBao", null, GBE_Anchor.Mid);
+            this.transform, new Vector3(24.56406f, -35.55493f, -1), "DaoJu/YuanBao", null, GBE_Anchor.MiddleCenter);
         crabQuan.transform.localScale = new Vector3(0.4f, 0.4f, 0);
         this._yuanbaocount = ComUICtrl.CreatText(base.gameObject,
             new Vector3(29.86087f, -35.55493f, -30),
@@ -194,7 +194,7 @@ internal class CaiShenPanel
             100f,
             0f, true); //需
         Goblin huanCrabQuan = Goblin.CreateSimple(
-            this.transform, new Vector3(-19.97134f, -35.55493f, -1), "DaoJu/YuanBao", null, GBE_Anchor.Mid);
+            this.transform, new Vector3(-19.97134f, -35.55493f, -1), "DaoJu/YuanBao", null, GBE_Anchor.MiddleCenter);
         huanCrabQuan.transform.localScale = new Vector3(0.4f, 0.4f, 0);
         this._jzMiddleText = ComUICtrl.CreatText(base.gameObject,
             new Vector3(-14.48619f, -35.55493f, -30),
@@ -215,7 +215,7 @@ internal class CaiShenPanel
     
     private void CreateGunLun()
     {
-        Goblin shuZiKuang = Goblin.CreateSimple(base.transform, new Vector3(0, 5.624557f, 9), "JiangLi/shuzikuang", null, GBE_Anchor.Mid); //数字框
+        Goblin shuZiKuang = Goblin.CreateSimple(base.transform, new Vector3(0, 5.624557f, 9), "JiangLi/shuzikuang", null, GBE_Anchor.MiddleCenter); //数字框
         // The hole covers the 484 x 125 number frame from (-10, 10) to (500, 114), so the
         // scrolling digits are clipped to the frame.
         ComUICtrl.DigSizeHole(shuZiKuang.gameObject,

@@ -54,7 +54,7 @@ public class CalAttribute
 
 	/// <summary>
 	/// Only "AttackAndAdd", "DefenceAndAdd", "HPAndAdd" and "Soul" are recognised. Any other name
-	/// gives a base of 0 plus the favour add for AttributeType.None.
+	/// gives a base of 0 plus the favour add for AttributeType.Null.
 	/// </summary>
 	public static int getAttrSum(OneCardInfo cardInfo, string attrName)
 	{
@@ -62,17 +62,17 @@ public class CalAttribute
 		{
 			return 0;
 		}
-		OneCardInfo.AttributeType favorType = OneCardInfo.AttributeType.None;
+		OneCardInfo.AttributeType favorType = OneCardInfo.AttributeType.Null;
 		switch (attrName)
 		{
 		case "AttackAndAdd":
-			favorType = OneCardInfo.AttributeType.Attack;
+			favorType = OneCardInfo.AttributeType.AttackType;
 			break;
 		case "DefenceAndAdd":
-			favorType = OneCardInfo.AttributeType.Defence;
+			favorType = OneCardInfo.AttributeType.DefenceType;
 			break;
 		case "HPAndAdd":
-			favorType = OneCardInfo.AttributeType.HP;
+			favorType = OneCardInfo.AttributeType.HPType;
 			break;
 		}
 		int num = getOrgAttrSum(cardInfo, attrName) + cardInfo.favorAttributeAdd(favorType);

@@ -51,7 +51,7 @@ public class Card : MyPanelBase
         // Cell 7 is a black overlay, half transparent when WantBlack is set and invisible
         // otherwise.
         m_CardGoblin.SetCellColor(new Color(0f, 0f, 0f, WantBlack ? 0.5f : 0f), 7);
-        transform.localScale = cardType == CardType.BigCard ? Vector3.one : Vector3.one * 0.61627907f;
+        transform.localScale = cardType == CardType.big ? Vector3.one : Vector3.one * 0.61627907f;
 
         m_CardGoblin.SetCellTexture("CardHead/" + cardorg.Image, 0, 0, 0.5f);
         m_CardGoblin.SetCellTexture("comm/ico_" + GameDataMng.GameInfo.CardArm[cardorg.ArmsID].Image, 6, 0, 0.5f);

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using ProtoBuf;
-using ProtoBuf.code;
-using CommonUI;
 
 /// <summary>
 /// 卡片

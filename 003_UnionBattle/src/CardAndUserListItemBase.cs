@@ -2,8 +2,6 @@ using System;
 
 using UnityEngine;
 using ProtoBuf;
-using CommonUI;
-using StringTable;
 
 /// <summary>
 /// Base list row. Subclasses supply Title, Level, DrawCardOrgId and Vip, and the card face is drawn
@@ -74,7 +72,7 @@ public abstract class CardAndUserListItemBase : UIEffectListItem
     protected string colorGreen
     {
         // RGB 93, 254, 56.
-        get { return CommonUI.ComUICtrl.ColorTransform(93, 254, 56); }
+        get { return ComUICtrl.ColorTransform(93, 254, 56); }
     }
 	
 	private GameObject mNameBlinkObj = null;//VIP背景光

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
  using ProtoBuf;
-using CommonUI;
 
 /// <summary>
 /// 抽象的卡片基类

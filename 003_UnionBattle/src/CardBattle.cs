@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using CommonUI;
 
 
 public class CardBattle : MonoBehaviour 
@@ -77,13 +76,13 @@ public class CardBattle : MonoBehaviour
 			frameName = "BattlePage/card/06b";
 			switch ((CardArmType)cardInfo.ArmsID)
 			{
-			case CardArmType.CAT_BUBING:
+			case CardArmType.BU:
 				bgName = "Card/Bg/hecheng_bb1";
 				break;
-			case CardArmType.CAT_GONGJIAN:
+			case CardArmType.GONG:
 				bgName = "Card/Bg/hecheng_gb1";
 				break;
-			case CardArmType.CAT_CHANGSHUI:
+			case CardArmType.CESHI:
 				bgName = "Card/Bg/hecheng_cs1";
 				break;
 			}

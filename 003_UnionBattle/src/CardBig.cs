@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 
 using UnityEngine;
-using CommonUI;
 
 /// <summary>
 /// 大卡牌

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Logic_RetCode;
-using Trinity;
 using UnityEngine;
 
 /// <summary>

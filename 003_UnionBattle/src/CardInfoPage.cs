@@ -63,7 +63,7 @@ class CardInfoPage : PageBase {
 			SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center,FontSize.None,30);
 			TabButtons.Add(buttons[index]);
 		}
-		Goblin.CreateSimple(this.transform, new Vector3(0f, 78.71011f, z_pos - 1f), "CommonBtnUI/bg_xian", default(System.Nullable<Rect>), GBE_Anchor.Middle);
+		Goblin.CreateSimple(this.transform, new Vector3(0f, 78.71011f, z_pos - 1f), "CommonBtnUI/bg_xian", default(System.Nullable<Rect>), GBE_Anchor.MiddleCenter);
 	}
 
 	private List<TexButton> TabButtons = new List<TexButton>();

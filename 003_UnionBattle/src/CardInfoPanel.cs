@@ -139,12 +139,12 @@ class CardInfoPanel : MyPanelBase
 		}
 
 		//攻击
-		CreateOneAttr(_obj1, new Vector3(y, yLine - (intev * otherPos++), z), MLString.COMMON_YELLOW_3 + MLString.GONG_1 + ":[#FFFFFF]" + (_cardInfo.Attack + _cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.ATTACK)), string.Empty);
+		CreateOneAttr(_obj1, new Vector3(y, yLine - (intev * otherPos++), z), MLString.COMMON_YELLOW_3 + MLString.GONG_1 + ":[#FFFFFF]" + (_cardInfo.Attack + _cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.AttackType)), string.Empty);
 
 		//防御
-		CreateOneAttr(_obj1, new Vector3(y, yLine - (intev * otherPos++), z), MLString.COMMON_YELLOW_3 + MLString.FANG_1 + ":[#FFFFFF]" + (_cardInfo.Defence + _cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.DEFENCE)), string.Empty);
+		CreateOneAttr(_obj1, new Vector3(y, yLine - (intev * otherPos++), z), MLString.COMMON_YELLOW_3 + MLString.FANG_1 + ":[#FFFFFF]" + (_cardInfo.Defence + _cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.DefenceType)), string.Empty);
 		//生命
-		CreateOneAttr(_obj1, new Vector3(y, yLine - (intev * otherPos++), z), MLString.COMMON_YELLOW_3 + MLString.XUE_1 + ":[#FFFFFF]" + (_cardInfo.HP + _cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.HP)), string.Empty);
+		CreateOneAttr(_obj1, new Vector3(y, yLine - (intev * otherPos++), z), MLString.COMMON_YELLOW_3 + MLString.XUE_1 + ":[#FFFFFF]" + (_cardInfo.HP + _cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.HPType)), string.Empty);
 
 		int cardBJ = GameDataMng.GameInfo.CardOtherAttr.CARD_BJ;
 		int cardDS = GameDataMng.GameInfo.CardOtherAttr.CARD_DS;

@@ -41,7 +41,7 @@ class CardLieZhuanPanel : MyPanelBase
 			ComUICtrl.CreatText(liezhuanNode, new Vector3(0, 6.895248f), "LieZhuan", cardInfo.Descr, Color.white, FontSize.MID, SpriteText.Anchor_Pos.Up, SpriteText.Alignment_Type.Left, 60, 1);
 			
 		// Slowly scrolls the biography downward over 10 seconds.
-		liezhuanNode.DoMove(new Vector3(0, -73.58385f), 10);
+		iTween.MoveTo(liezhuanNode, iTween.Hash("position", new Vector3(0, -73.58385f), "islocal", true, "time", 10, "easetype", iTween.EaseType.linear));
 		
 	}
 }

@@ -1,4 +1,3 @@
-using Trinity;
 using UnityEngine;
 
 /// <summary>

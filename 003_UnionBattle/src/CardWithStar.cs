@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Trinity;
 using UnityEngine;
 
 /// <summary>

@@ -55,7 +55,7 @@ public class ChongZhiItem : UIEffectListItem
           && GameConfig.ThirdParty != ThirdPartyType.TheAppsGames && GameConfig.PlatformType != PlatformType.PP
           && GameConfig.PlatformType != PlatformType.FHXM && GameConfig.PlatformType != PlatformType.FHOppo)
       {
-            Goblin RMB = Goblin.CreateSimple(GB_Bg.transform, new Vector3(-32.5f, 2.6f, -1), "CommonBg/rmb", null, GBE_Anchor.Left);
+            Goblin RMB = Goblin.CreateSimple(GB_Bg.transform, new Vector3(-32.5f, 2.6f, -1), "CommonBg/rmb", null, GBE_Anchor.MiddleLeft);
       }
 
 
@@ -68,7 +68,7 @@ public class ChongZhiItem : UIEffectListItem
         offsetX += text1.boundary.x;
         SpriteText text2 = ComUICtrl.CreatText(text1.gameObject, new Vector3(offsetX, 0), "dengHao", " = ", Color.white, FontSize.None, SpriteText.Anchor_Pos.Left_Upper, SpriteText.Alignment_Type.Left);
         offsetX += text2.boundary.x;
-        Goblin YuanBao1 = Goblin.CreateSimple(text1.transform, new Vector3(offsetX, -0.35f, -1), "CommonBg/yuanbao", null, GBE_Anchor.Left);
+        Goblin YuanBao1 = Goblin.CreateSimple(text1.transform, new Vector3(offsetX, -0.35f, -1), "CommonBg/yuanbao", null, GBE_Anchor.MiddleLeft);
         // Sprite widths come back in screen pixels, so they are divided by ScreenPos2LocalPos to
         // match the local units used by the text boundaries.
         offsetX += YuanBao1.GetCellSrcRect(0).width / UIManager.ScreenPos2LocalPos;
@@ -81,7 +81,7 @@ public class ChongZhiItem : UIEffectListItem
         // difference, for example total 330 and base 300 give 30.
         if (this.yuanbao != this.totalYuanbao)
         {
-            Goblin Song = Goblin.CreateSimple(text1.transform, new Vector3(offsetX, -0.35f, -1), "CommonBg/song", null, GBE_Anchor.Left);
+            Goblin Song = Goblin.CreateSimple(text1.transform, new Vector3(offsetX, -0.35f, -1), "CommonBg/song", null, GBE_Anchor.MiddleLeft);
             offsetX += Song.GetCellSrcRect(0).width / UIManager.ScreenPos2LocalPos;
             SpriteText text4 = ComUICtrl.CreatText(text1.gameObject, new Vector3(offsetX, 0, -1), "SongText", string.Format(MLString.ChongZhiName1, this.totalYuanbao - this.yuanbao), Color.white, FontSize.None, SpriteText.Anchor_Pos.Left_Upper, SpriteText.Alignment_Type.Left);
         }
@@ -94,7 +94,7 @@ public class ChongZhiItem : UIEffectListItem
 
     private Goblin CreatBg()
     {
-        return Goblin.CreateSimple(transform, Vector3.zero, "ListSource/liebiao_item", null, GBE_Anchor.Middle);
+        return Goblin.CreateSimple(transform, Vector3.zero, "ListSource/liebiao_item", null, GBE_Anchor.MiddleCenter);
 
     }
 

@@ -107,7 +107,7 @@ internal class ChangeNamePage : PageBase
         }
 
         ComUICtrl.CreatText(spr_conten.gameObject, new Vector3(0, 25.2f, -1),
-            "ChangeNameTitle", txTitle, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center,
+            "ChangeNameTitle", txTitle, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center,
             SpriteText.Alignment_Type.Center);
 
         // Only the double button mode dims the full screen behind the box.
@@ -125,9 +125,9 @@ internal class ChangeNamePage : PageBase
 
         ComUICtrl.CreatText(spr_conten.gameObject, new Vector3(0, 12.5163f, -5),
             "InputNickName", MLString.NI_CHENG_SHU_RU + string.Format(MLString.NI_CHENG_CHANG_DU, LEN_MIN, LEN_MAX),
-            FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left);
+            Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left);
 
-        txtTitle = ComUICtrl.CreatText(spr_conten.gameObject, new Vector3(0, 18, -5), "Title", string.Empty, FontSize.BIG);
+        txtTitle = ComUICtrl.CreatText(spr_conten.gameObject, new Vector3(0, 18, -5), "Title", string.Empty, Color.white, FontSize.BIG);
 
         return spr_conten;
     }

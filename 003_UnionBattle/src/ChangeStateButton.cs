@@ -3,6 +3,17 @@ using System;
 
 public class ChangeStateButton : MonoBehaviour
 {
+    /// <summary>
+    /// What the update function returns: selected blinks the button, unselected keeps it in state
+    /// 1, finished leaves it as it is.
+    /// </summary>
+    public enum EEffectState
+    {
+        unselected = 0,
+        selected = 1,
+        finished = 2,
+    }
+
     private int iButtonState = 1;		//按钮状态 目前只做1和x之间的状态改变
 	private int change = 4;	   //自定义更换状态
 

@@ -1,5 +1,4 @@
 using System;
-using Engine;
 using UnityEngine;
 
 // 更换武将界面
@@ -33,7 +32,7 @@ class ChangeWuJiangPage : WuJiangListPageBase<WuJiangChooseNodeProxy>
     /// <summary>
     /// Returning true excludes the card from the list.
     /// </summary>
-    protected override bool OtherFilterCondition(Engine.OneCardInfo cardInfo)
+    protected override bool OtherFilterCondition(OneCardInfo cardInfo)
     {
         if (this.cardInfo != null)
         {

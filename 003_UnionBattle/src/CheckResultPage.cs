@@ -47,7 +47,7 @@ internal class CheckResultPage : PageBase
         showPrentObj.transform.parent = transform;
         showPrentObj.transform.localPosition = new Vector3(0, 0, 0);
 
-        Goblin card = Goblin.CreateSimple(showPrentObj.transform, new Vector3(0, 2.25f, -17), "GainCardInfo/guang", null, GBE_Anchor.Center);
+        Goblin card = Goblin.CreateSimple(showPrentObj.transform, new Vector3(0, 2.25f, -17), "GainCardInfo/guang", null, GBE_Anchor.MiddleCenter);
         card.transform.localScale = Vector3.one * 3.6f;
         card.transform.localRotation = new Quaternion(30, 0, 0, 0);
         // The glow punches in scale once over 3 seconds while the loop below keeps it spinning 360

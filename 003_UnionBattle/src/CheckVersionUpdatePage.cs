@@ -21,12 +21,12 @@ public class CheckVersionUpdatePage : PageBase
 
     public override int BG_Top_Y
     {
-        get { return MainMenuPage.MAIN_TOP; }
+        get { return MAIN_TOP; }
     }
 
     public override int BG_Botton_Y
     {
-        get { return MainMenuPage.MAIN_BOTTON; }
+        get { return MAIN_BOTTON; }
     }
 
     public override bool BG_Black

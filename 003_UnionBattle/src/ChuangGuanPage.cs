@@ -392,7 +392,7 @@ public class ChuangGuanPage : PageBase
                     , new Vector3(posx, 0f)
                     , MainPath + "bg_" + index
                     , null
-                    , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER));
+                    , GBE_Anchor.TopCenter));
                 posx += Width;
             }
         }
@@ -404,7 +404,7 @@ public class ChuangGuanPage : PageBase
                 , new Vector3(posx, 0f)
                 , MainPath + "bg_" + index
                 , null
-                , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER));
+                , GBE_Anchor.TopCenter));
             // The head tile is removed only after the new tail is placed, so the last tile's
             // position is still valid when it is read.
             Destroy(processBg[0].gameObject); processBg.Remove(processBg[0]);
@@ -839,7 +839,7 @@ public class ChuangGuanPage : PageBase
             zeiAnima[i].EndAction = null;
         }
 
-        zeiAnima[zeiNum - 1].EndAction += () =>
+        zeiAnima[zeiNum - 1].EndAction = () =>
         {
             CreateResultAnimation();
             
@@ -1313,7 +1313,7 @@ public class ChuangGuanPage : PageBase
                                         new Vector3(-30f, 6.269413f, 0),
                                         MainPath + "cha",
                                         null,
-                                        GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER);
+                                        GBE_Anchor.TopCenter);
         }
         else if (trackID == 0)
         {
@@ -1327,7 +1327,7 @@ public class ChuangGuanPage : PageBase
                                         new Vector3(xx, 0) + trackOffset[trackID],
                                         bgUrl,
                                         null,
-                                        GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER);
+                                        GBE_Anchor.TopCenter);
 
             xx = xx + 70;
         }
@@ -1338,7 +1338,7 @@ public class ChuangGuanPage : PageBase
             , new Vector3(105f, 7.4f, 15f)
             , "DoStage/wanchengLan"
             , null
-            , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER);
+            , GBE_Anchor.TopCenter);
 		goblin2.transform.localScale = new Vector3(0.78f, 0.78f, 1);
 
 
@@ -1527,31 +1527,31 @@ public class ChuangGuanPage : PageBase
                 , new Vector3(-54f, posy, posz)
                 , "DoStage/finish/0"
                 , null
-                , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER).gameObject);
+                , GBE_Anchor.TopCenter).gameObject);
             words.Add(Goblin.CreateSimple(
                 base.transform
                 , new Vector3(-27f, posy, posz)
                 , "DoStage/finish/1"
                 , null
-                , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER).gameObject);
+                , GBE_Anchor.TopCenter).gameObject);
             words.Add(Goblin.CreateSimple(
                 base.transform
                 , new Vector3(0f, posy, posz)
                 , "DoStage/finish/2"
                 , null
-                , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER).gameObject);
+                , GBE_Anchor.TopCenter).gameObject);
             words.Add(Goblin.CreateSimple(
                 base.transform
                 , new Vector3(27f, posy, posz)
                 , "DoStage/finish/3"
                 , null
-                , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER).gameObject);
+                , GBE_Anchor.TopCenter).gameObject);
             words.Add(Goblin.CreateSimple(
                 base.transform
                 , new Vector3(54f, posy, posz)
                 , "DoStage/finish/4"
                 , null
-                , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER).gameObject);
+                , GBE_Anchor.TopCenter).gameObject);
         }
         else if (GameConfig.Language == LanguageType.EN || GameConfig.Language == LanguageType.TH)
         {
@@ -1560,7 +1560,7 @@ public class ChuangGuanPage : PageBase
 				, new Vector3(-14.5f, posy, posz)
 				, "DoStage/finish/0"
 				, null
-				, GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER).gameObject);
+				, GBE_Anchor.TopCenter).gameObject);
         }
 
         else
@@ -1570,25 +1570,25 @@ public class ChuangGuanPage : PageBase
                 , new Vector3(-37f, posy, posz)
                 , "DoStage/finish/0"
                 , null
-                , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER).gameObject);
+                , GBE_Anchor.TopCenter).gameObject);
             words.Add(Goblin.CreateSimple(
                 base.transform
                 , new Vector3(-10f, posy, posz)
                 , "DoStage/finish/1"
                 , null
-                , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER).gameObject);
+                , GBE_Anchor.TopCenter).gameObject);
             words.Add(Goblin.CreateSimple(
                 base.transform
                 , new Vector3(17f, posy, posz)
                 , "DoStage/finish/2"
                 , null
-                , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER).gameObject);
+                , GBE_Anchor.TopCenter).gameObject);
             words.Add(Goblin.CreateSimple(
                 base.transform
                 , new Vector3(42f, posy, posz)
                 , "DoStage/finish/3"
                 , null
-                , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER).gameObject);
+                , GBE_Anchor.TopCenter).gameObject);
         }
         int i = 0;
         foreach (GameObject obj in words)
@@ -1839,7 +1839,7 @@ public class ChuangGuanPage : PageBase
                             , startPos
                             , texture
                             , null
-                            , GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER);
+                            , GBE_Anchor.TopCenter);
         MoveAloneParabola moveAlone = awardBG.gameObject.AddComponent<MoveAloneParabola>();
         moveAlone.EndPos = endPos;
         moveAlone.TotalTime = time;
@@ -1999,17 +1999,17 @@ public class ChuangGuanPage : PageBase
         {
             GameObject imgObj = ComUICtrl.CreateObj(parent.gameObject, new Vector3(0f, 0, -30), "ImgObj", false);
             bossBg = Goblin.CreateSimple(imgObj.transform, new Vector3(-17.91096f, 35.33038f, 5)
-                    , "RenWu/boss_bg", null, GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER);
+                    , "RenWu/boss_bg", null, GBE_Anchor.TopCenter);
             bossBg.transform.Rotate(0, 180, 0);
             bossBg.transform.localScale = new Vector3(1.493139f, 1.659043f, 1);
             smallBoss = Goblin.CreateSimple(imgObj.transform, new Vector3(24.98988f, 34.17614f, 5)
-                    , path, null, GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER);
+                    , path, null, GBE_Anchor.TopCenter);
             smallBoss.transform.localScale = Vector3.one * 1.16f;
             smallBoss.SetCellColor(new Color(1, 1, 1, 0.5f), 0, 0);
             bigBoss = ComUICtrl.CreateAsyncTextureSprite(imgObj, new Vector3(24.98988f, 29.04669f, 0), path, new Rect(0f, 0f, 256f, 204f));
             bigBoss.transform.localScale = new Vector3(1.1f, 1.1f, 1);
             name = ComUICtrl.CreateTextDJ(imgObj, new Vector3(25.16379f, 10.67875f, -2), "Name", string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
-            text = Goblin.CreateSimple(imgObj.transform, new Vector3(), "RenWu/bossfont", null, GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER);
+            text = Goblin.CreateSimple(imgObj.transform, new Vector3(), "RenWu/bossfont", null, GBE_Anchor.TopCenter);
         }
         smallBoss.SetCellTexture(path, 0, 0, 0.5f);
         bigBoss.setDynamicTexture(path);
@@ -2042,13 +2042,13 @@ public class ChuangGuanPage : PageBase
     void Arrows()
     {
         float posy = -18.80971f;
-        leftArrow = Goblin.CreateSimple(base.transform, new Vector3(-62.30204f, posy, -60), "CommonBtnUI/jiantou_small", null, GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER);
+        leftArrow = Goblin.CreateSimple(base.transform, new Vector3(-62.30204f, posy, -60), "CommonBtnUI/jiantou_small", null, GBE_Anchor.TopCenter);
         leftArrow.transform.Rotate(0, 0, 180);
         leftArrow.SetCellColor(new Color(1, 1, 1), 0, 0);
         leftMove = leftArrow.gameObject.AddComponent<MoveUpDown>();
         leftMove.SetData(0f);
 
-        rightArrow = Goblin.CreateSimple(base.transform, new Vector3(62.30204f, posy, -60), "CommonBtnUI/jiantou_small", null, GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER);
+        rightArrow = Goblin.CreateSimple(base.transform, new Vector3(62.30204f, posy, -60), "CommonBtnUI/jiantou_small", null, GBE_Anchor.TopCenter);
         rightArrow.SetCellColor(new Color(1, 1, 1), 0, 0);
         rightMove = rightArrow.gameObject.AddComponent<MoveUpDown>();
         rightMove.SetData(0f);
@@ -2061,7 +2061,7 @@ public class ChuangGuanPage : PageBase
     /// </summary>
     void MidCrossShow()
     {
-        Goblin topBg = Goblin.CreateSimple(base.transform, new Vector3(0f, 78.69765f, -70), "RenWu/top_bg", null, GBE_Anchor.ANCHOR_METHOD.UPPER_CENTER);
+        Goblin topBg = Goblin.CreateSimple(base.transform, new Vector3(0f, 78.69765f, -70), "RenWu/top_bg", null, GBE_Anchor.TopCenter);
         midScroll = CreateScrollList(topBg.gameObject,new Vector3(0, 0.564209f, -1), "MidScroll", new Vector2(125, 22)
             , false, UIScrollList.ORIENTATION.HORIZONTAL, 3.0f);
         midScroll.snap = true;

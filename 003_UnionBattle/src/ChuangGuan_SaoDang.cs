@@ -241,7 +241,7 @@ internal class ChuangGuan_SaoDang : PageBase
         alreadyTime = 0;
         UIListItemContainer node = ComUICtrl.CreateComponent<UIListItemContainer>();
         ComUICtrl.CreatText(node.gameObject, new Vector3(-41.65263f, 0, -1f), "Start", MLString.ChuangGuan_SaoDang_KaiShi, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0);
-        Goblin link1 = ComUICtrl.CreateAsyncTextureSprite(node.gameObject, new Vector3(-1.365087f, -3.325441f, -1f), "CommonBtnUI/BaiXian");
+        AsyncTextureSprite link1 = ComUICtrl.CreateAsyncTextureSprite(node.gameObject, new Vector3(-1.365087f, -3.325441f, -1f), "CommonBtnUI/BaiXian");
         link1.transform.localScale = new Vector3(0.8999999f, 0.5750002f, 1);
         list.AddItem(node);
     }
@@ -524,7 +524,7 @@ internal class ChuangGuan_SaoDang : PageBase
         ComUICtrl.CreatText(node.gameObject, new Vector3(-49.84321f, 2.5f, -1), "Count", String.Format(MLString.ChuangGuan_SaoDangCount, count), Color.green, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0);
         ComUICtrl.CreatText(node.gameObject, new Vector3(-49.84321f, -2.5f, -1), "Exp&Gold", MLString.JING_YAN + ":" + commonGet.Exp + "    " + String.Format(MLString.YIN_LIANG_N, commonGet.Gold), Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0);
         SpriteText extraItem = ComUICtrl.CreatText(node.gameObject, new Vector3(-6.916033f, -5f, -1f), "Extra", string.Empty, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Lower_Left, SpriteText.Alignment_Type.Left, 60, 0);
-        Goblin link1 = ComUICtrl.CreateAsyncTextureSprite(node.gameObject, new Vector3(-1.365087f, -5.8f, -1f), "CommonBtnUI/BaiXian");
+        AsyncTextureSprite link1 = ComUICtrl.CreateAsyncTextureSprite(node.gameObject, new Vector3(-1.365087f, -5.8f, -1f), "CommonBtnUI/BaiXian");
         link1.transform.localScale = new Vector3(0.8999999f, 0.5750002f, 1);
         list.AddItem(node);
         list.ScrollToItem(index, 0.5f);

@@ -27,7 +27,7 @@ class ChuiZiPanel : MyPanelBase
 
         ComUICtrl.CreatBlackBgFullScreen(gameObject, Vector3.zero, 0.5f);
 
-        kuang = Goblin.CreateSimple(transform, gbd_PopWin.bg_small, new Rect(0, 0, 450, 250), "Kuang", GBE_Anchor.MIDDLE_CENTER);
+        kuang = Goblin.CreateSimple(transform, gbd_PopWin.bg_small, new Rect(0, 0, 450, 250), "Kuang", GBE_Anchor.MiddleCenter);
         kuang.transform.localPosition = new Vector3(0, 0, -1);
 
         m_Root = ComUICtrl.CreateObj(kuang.gameObject, Vector3.zero, "Root", false);
@@ -84,7 +84,7 @@ class ChuiZiPanel : MyPanelBase
 		ComUICtrl.CreatText(oj2.gameObject,new Vector3(0, 0, -1), "XiaoGuo", qs + esi.Name + string.Format(MLString.Xing,equipInfo.SkillLevel), Color.white,
 		                               FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.CENTER, 100f, 0.0f, true);
 
-		Goblin baixian = Goblin.CreateSimple(kuang.transform, new Vector3(0f, -2.5344f, -1), "CommonBtnUI/BaiXian", null, GBE_Anchor.MIDDLE_CENTER);
+		Goblin baixian = Goblin.CreateSimple(kuang.transform, new Vector3(0f, -2.5344f, -1), "CommonBtnUI/BaiXian", null, GBE_Anchor.MiddleCenter);
 		baixian.transform .localScale = new Vector3(0.7086737f, 0.3555409f, 1);
 
         // Values grow linearly from level 1, e.g. Pro 10, ProGrowth 5, level 3 gives 10 + 2*5 =

@@ -9,6 +9,11 @@ public class ComUICtrl
 {
 	public const float ListItemSpaceing = 1.2f;
 
+	// Depth steps inside a list item: images sit BTN_Z behind their parent and buttons BTN_Z in
+	// front of it (placed at -BTN_Z); texts sit TEXT_Z in front.
+	public const float BTN_Z = 1f;
+	public const float TEXT_Z = -1f;
+
 	public static string CommonPath = "Common/";
 
 	public static string TextFieldPath = "LoadingTextField/";
@@ -107,7 +112,7 @@ public class ComUICtrl
 	/// The full-screen background is 20 x 30 quarter units, which covers the whole screen at the
 	/// default scale.
 	/// </summary>
-	public static ImageButton CreatBlackBgFullScreen(GameObject parent, Vector3 pos, float colorA)
+	public static ImageButton CreatBlackBgFullScreen(GameObject parent, Vector3 pos = default(Vector3), float colorA = 0.5f)
 	{
 		return ComUICtrl.CreatBlackBg(parent, pos, 20f, 30f, colorA, true);
 	}
@@ -163,9 +168,9 @@ public class ComUICtrl
 	{
 		GameObject gameObject = ComUICtrl.CreateObj(parent, new Vector3(0f, 0f, 0f), "fadeBgObj", false);
 		Rect rect = new Rect(0f, 0f, width / 2f * UIManager.ScreenPos2LocalPos, height * UIManager.ScreenPos2LocalPos);
-		Goblin goblin = Goblin.CreateSimple(gameObject.transform, gbd_comm.TextBackRight, rect, "leftTextBg", new GBE_Anchor?(GBE_Anchor.Middle_Center));
+		Goblin goblin = Goblin.CreateSimple(gameObject.transform, gbd_comm.TextBackRight, rect, "leftTextBg", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
 		goblin.transform.localPosition = new Vector3(-width / 4f + 0.5f, 0f);
-		Goblin goblin2 = Goblin.CreateSimple(gameObject.transform, gbd_comm.TextBackLeft, rect, "rightTextBg", new GBE_Anchor?(GBE_Anchor.Middle_Center));
+		Goblin goblin2 = Goblin.CreateSimple(gameObject.transform, gbd_comm.TextBackLeft, rect, "rightTextBg", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
 		goblin2.transform.localPosition = new Vector3(width / 4f + 0.5f, 0f);
 		return gameObject;
 	}
@@ -187,7 +192,7 @@ public class ComUICtrl
 		float num = -252f / UIManager.ScreenPos2LocalPos - 2.82f;
 		for (int i = 0; i < 4; i++)
 		{
-			Goblin goblin = Goblin.CreateSimple(gameObject.transform, gb_Goblin_Info, new Rect(0f, 0f, 168f, height), "WallBg", new GBE_Anchor?(GBE_Anchor.Middle_Center));
+			Goblin goblin = Goblin.CreateSimple(gameObject.transform, gb_Goblin_Info, new Rect(0f, 0f, 168f, height), "WallBg", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
 			goblin.transform.localPosition = new Vector3(num, 0f, -1f);
 			num += 168f / UIManager.ScreenPos2LocalPos;
 		}
@@ -198,7 +203,7 @@ public class ComUICtrl
 	/// The rect is given with its top-left corner and y growing upward, so its centre is at (xMin +
 	/// w/2, yMin - h/2).
 	/// </summary>
-	public static UIButton CreateBGButton(GameObject parent, Rect rect, Action action, float alpha)
+	public static UIButton CreateBGButton(GameObject parent, Rect rect, Action action = null, float alpha = 0f)
 	{
 		ImageButton imageButton = ComUICtrl.CreateImageButton(parent, new Vector3(rect.xMin + rect.width / 2f, rect.yMin - rect.height / 2f, -0.5f), "blackwhite/black", action, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100, 1f);
 		// The black sprite is scaled from the rect size times ScreenPos2LocalPos / 8. The divisor
@@ -213,7 +218,7 @@ public class ComUICtrl
 	/// Builds text whose chosen letter range (startLetter, suchLength) can be tapped. One invisible
 	/// button is placed over each measured run of those letters.
 	/// </summary>
-	public static SpriteText CreateButtonText(GameObject parent, Vector3 localWorldPos, Action method, string btnText, Color color, FontSize fontSize, [Optional, DefaultParameterValue(SpriteText.Anchor_Pos.Middle_Center)] SpriteText.Anchor_Pos anchor, [Optional, DefaultParameterValue(SpriteText.Alignment_Type.Left)] SpriteText.Alignment_Type align, int startLetter = 0, int? suchLength = null, float textMaxLength = 100f, bool isUnderline = false, Color? lineColor = null)
+	public static SpriteText CreateButtonText(GameObject parent, Vector3 localWorldPos, Action method, string btnText, Color color, FontSize fontSize = FontSize.None, SpriteText.Anchor_Pos anchor = SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type align = SpriteText.Alignment_Type.Left, int startLetter = 0, int? suchLength = null, float textMaxLength = 100f, bool isUnderline = false, Color? lineColor = null)
 	{
 		// Empty text is refused and null is returned, so callers must check the result.
 		if (btnText.Equals(string.Empty))
@@ -255,7 +260,7 @@ public class ComUICtrl
 				{
 					// The underline sits half a font size (in pixels, divided by 4.8 into local
 					// units) below the run's centre, and just in front of it.
-					Goblin goblin = Goblin.CreateSimple(spriteText.transform, pos + new Vector3(0f, -spriteText.Etfont.m_fontSize / 2 / 4.8f, -1f), "comm/bg_Fang4", null, GBE_Anchor.Middle_Center);
+					Goblin goblin = Goblin.CreateSimple(spriteText.transform, pos + new Vector3(0f, -spriteText.Etfont.m_fontSize / 2 / 4.8f, -1f), "comm/bg_Fang4", null, GBE_Anchor.MiddleCenter);
 					goblin.SetCellColor(lineColor ?? Color.yellow, 0, 0);
 					goblin.transform.localScale = new Vector3(spriteText.SuchLettersSizeX[i] / 5f * UIManager.ScreenPos2LocalPos, 0.2f);
 				}
@@ -352,7 +357,7 @@ public class ComUICtrl
 		return textureAnimation;
 	}
 
-	public static SpriteSheet CreateSpriteSheet(GameObject parent, Vector3 localWorldPos, string texturePath, int frameTotal, bool canLoop, Action action = null)
+	public static SpriteSheet CreateSpriteSheet(GameObject parent, Vector3 localWorldPos, string texturePath, int frameTotal, bool canLoop = true, Action action = null)
 	{
 		SpriteSheet spriteSheet = MyPanelBase.CreatePanel<SpriteSheet>(parent.transform, localWorldPos);
 		spriteSheet.SetData(texturePath, frameTotal, canLoop, false, action);
@@ -413,7 +418,7 @@ public class ComUICtrl
 		}
 	}
 
-	public static ImageProgressBar CreatUIProgressBarBtn(GameObject parent, Vector3 localWorldPos, string textureName, float value, ProgressBarType progressBarType = ProgressBarType.Green)
+	public static ImageProgressBar CreatUIProgressBarBtn(GameObject parent, Vector3 localWorldPos, string textureName, float value, ProgressBarType progressBarType = ProgressBarType.green)
 	{
 		GameObject gameObject = new GameObject(textureName);
 		ImageProgressBar imageProgressBar = gameObject.AddComponent<ImageProgressBar>();
@@ -473,7 +478,7 @@ public class ComUICtrl
 		{
 			info = gbd_Union.InputFrame;
 		}
-		Goblin goblin = Goblin.CreateSimple(uitextField.transform, info, new Rect(0f, 0f, width, height), "Field_BG", new GBE_Anchor?(GBE_Anchor.Middle_Center));
+		Goblin goblin = Goblin.CreateSimple(uitextField.transform, info, new Rect(0f, 0f, width, height), "Field_BG", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
 		goblin.transform.localPosition = new Vector3(0f, 0f);
 		uitextField.renderer.material.mainTexture = LPK_Manager.TryLoadExtTex("comm/TextField_Caret", ref width2, ref height2);
 		uitextField.renderer.material.color = Color.white;
@@ -574,7 +579,7 @@ public class ComUICtrl
 		default:
 			return null;
 		}
-		return Goblin.CreateSimple(parent.transform, pos, tex, null, GBE_Anchor.Upper_Left);
+		return Goblin.CreateSimple(parent.transform, pos, tex, null, GBE_Anchor.TopLeft);
 	}
 
 	/// <summary>
@@ -600,7 +605,7 @@ public class ComUICtrl
 			// class badge and glow alone.
 			if (vipLevel < 10)
 			{
-				Goblin goblin = Goblin.CreateSimple(gameObject.transform, Vector3.zero, "comm/vip_" + vipInfo.Class, null, GBE_Anchor.Middle_Center);
+				Goblin goblin = Goblin.CreateSimple(gameObject.transform, Vector3.zero, "comm/vip_" + vipInfo.Class, null, GBE_Anchor.MiddleCenter);
 				NumberSprite numberSprite = ComUICtrl.CreateNumSprite(gameObject, new Vector3(4.3f, 0.4f, -2f), "ImageNum/VipNum", 0, NumberSprite.Align.Left);
 				numberSprite.SetNumber(vipLevel.ToString());
 				TextureAnimation textureAnimation = ComUICtrl.CreateTexturesAnimation(gameObject, new Vector3(0f, 0f, -1f), "TextureAnimations/Vip/vip_guang/guang", 10, 5, true, string.Empty, act, false);
@@ -609,7 +614,7 @@ public class ComUICtrl
 			}
 			else
 			{
-				Goblin goblin2 = Goblin.CreateSimple(gameObject.transform, Vector3.zero, "comm/vip_" + vipInfo.Class, null, GBE_Anchor.Middle_Center);
+				Goblin goblin2 = Goblin.CreateSimple(gameObject.transform, Vector3.zero, "comm/vip_" + vipInfo.Class, null, GBE_Anchor.MiddleCenter);
 				TextureAnimation textureAnimation2 = ComUICtrl.CreateTexturesAnimation(gameObject, new Vector3(0f, 0f, -1f), "TextureAnimations/Vip/vip_guang/guang", 10, 5, true, string.Empty, act, false);
 				textureAnimation2.DelayFrame = 30;
 			}
@@ -730,6 +735,14 @@ public class ComUICtrl
 		return component;
 	}
 
+	/// <summary>
+	/// White text of the default size, centred.
+	/// </summary>
+	public static SpriteText CreatText(GameObject parent, Vector3 localWorldPos, string debugName, string textInfo = "")
+	{
+		return ComUICtrl.CreatText(parent, localWorldPos, debugName, textInfo, Color.white);
+	}
+
 	public static DJText CreateTextDJ(GameObject parent, Vector3 localWorldPos, string debugName, string textInfo, Color theColor, FontSize theSize, [Optional, DefaultParameterValue(SpriteText.Anchor_Pos.Middle_Center)] SpriteText.Anchor_Pos anchor, [Optional, DefaultParameterValue(SpriteText.Alignment_Type.Left)] SpriteText.Alignment_Type alignment, int textMaxLength = 100, float closing = 0f)
 	{
 		return new DJText(parent, localWorldPos, debugName, textInfo, theColor, theSize, anchor, alignment, textMaxLength, closing);
@@ -744,7 +757,7 @@ public class ComUICtrl
 	/// Start is called by hand so the sprite is initialised before setDynamicTexture, because a
 	/// pooled object may not have run Start yet this frame.
 	/// </summary>
-	public static AsyncTextureSprite CreateAsyncTextureSprite(GameObject parent, Vector3 localWorldPos, string textureName, Rect? srcRect = null)
+	public static AsyncTextureSprite CreateAsyncTextureSprite(GameObject parent, Vector3 localWorldPos, string textureName = null, Rect? srcRect = null)
 	{
 		GameObject oneObject = ComUICtrl.TextureObjectPool.GetOneObject();
 		AsyncTextureSprite component = oneObject.GetComponent<AsyncTextureSprite>();
@@ -757,7 +770,7 @@ public class ComUICtrl
 		return component;
 	}
 
-	public static AsyncTextureSprite CreateAsyncTextureSprite_ScreenPos(GameObject parent, Vector3 localScreenPos, string textureName, Rect? srcRect = null)
+	public static AsyncTextureSprite CreateAsyncTextureSprite_ScreenPos(GameObject parent, Vector3 localScreenPos, string textureName = null, Rect? srcRect = null)
 	{
 		return ComUICtrl.CreateAsyncTextureSprite(parent, ComUICtrl.screenPos2WorldPos(localScreenPos), textureName, srcRect);
 	}
@@ -775,7 +788,7 @@ public class ComUICtrl
 	/// <summary>
 	/// Text is set only when it is not empty, so image-only buttons get no text object.
 	/// </summary>
-	public static ImageButton CreateImageButton(GameObject parent, Vector3 localWorldPos, string textureName, Action method, string btnText, [Optional, DefaultParameterValue(SpriteText.Anchor_Pos.Middle_Center)] SpriteText.Anchor_Pos anchor, [Optional, DefaultParameterValue(SpriteText.Alignment_Type.Center)] SpriteText.Alignment_Type align, int textMaxLength = 100, float btnAreaOfTexScale = 1f)
+	public static ImageButton CreateImageButton(GameObject parent, Vector3 localWorldPos, string textureName, Action method = null, string btnText = "", SpriteText.Anchor_Pos anchor = SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type align = SpriteText.Alignment_Type.Center, int textMaxLength = 100, float btnAreaOfTexScale = 1f)
 	{
 		GameObject gameObject = new GameObject(textureName);
 		ImageButton imageButton = gameObject.AddComponent<ImageButton>();
@@ -805,7 +818,7 @@ public class ComUICtrl
 		return new TexStateButton(parent, localWorldPos, textureName, method, btnText.Trim(), fontSize, maxTextWidth, closing);
 	}
 
-	public static StateButton CreateStateButton(GameObject parent, Vector3 localWorldPos, string textureName, Action method, string btnText, FontSize fontsize = FontSize.None, int maxTextWidth = 100, float btnScaleX = 1f, float btnScaleY = 1f)
+	public static StateButton CreateStateButton(GameObject parent, Vector3 localWorldPos, string textureName, Action method = null, string btnText = "", FontSize fontsize = FontSize.None, int maxTextWidth = 100, float btnScaleX = 1f, float btnScaleY = 1f)
 	{
 		GameObject gameObject = new GameObject(textureName);
 		StateButton stateButton = gameObject.AddComponent<StateButton>();
@@ -843,7 +856,7 @@ public class ComUICtrl
 		return stateButtonFocus;
 	}
 
-	public static NumberSprite CreateNumSprite(GameObject parent, Vector3 localWorldPos, string texPath, int distance, NumberSprite.Align align)
+	public static NumberSprite CreateNumSprite(GameObject parent, Vector3 localWorldPos, string texPath, int distance, NumberSprite.Align align = NumberSprite.Align.Left)
 	{
 		GameObject gameObject = new GameObject("NumberSprite");
 		gameObject.transform.parent = parent.transform;
@@ -890,7 +903,7 @@ public class ComUICtrl
 	/// Start runs before the renderer is removed, and the removal is immediate, so the button is
 	/// ready at once and never draws.
 	/// </summary>
-	public static UIButton CreateEmptyButton(GameObject parent, Vector3 localWorldPos, string debugName, Action method)
+	public static UIButton CreateEmptyButton(GameObject parent, Vector3 localWorldPos, string debugName, Action method = null)
 	{
 		UIButton uibutton = UIButton.Create(debugName, Vector3.zero);
 		uibutton.transform.parent = parent.transform;
@@ -907,7 +920,7 @@ public class ComUICtrl
 	/// Creates a new object named after the component type under the given parent, which may be
 	/// null for the scene root, at identity rotation and unit scale.
 	/// </summary>
-	public static T CreateComponent<T>(Transform parent, Vector3 localWorldPos) where T : Component
+	public static T CreateComponent<T>(Transform parent = null, Vector3 localWorldPos = default(Vector3)) where T : Component
 	{
 		GameObject gameObject = new GameObject
 		{
@@ -1019,8 +1032,8 @@ public class ComUICtrl
 		}
 		SpriteText spriteText = ComUICtrl.CreatText(go, new Vector3(num5, posY, z - 3f), "contentText", message, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Left, textMaxLength, 0f, true);
 		spriteText.SetLineSpacing(num4);
-		Goblin.CreateSimple(go.transform, new Vector3(0f, 0f, z - 1f), "CommonBg/MsgBoxBg", null, GBE_Anchor.Middle_Center);
-		Goblin goblin = Goblin.CreateSimple(go.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 500f, 119f), "CommonBg/MsgBoxBgTextBg", new GBE_Anchor?(GBE_Anchor.Middle_Center));
+		Goblin.CreateSimple(go.transform, new Vector3(0f, 0f, z - 1f), "CommonBg/MsgBoxBg", null, GBE_Anchor.MiddleCenter);
+		Goblin goblin = Goblin.CreateSimple(go.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 500f, 119f), "CommonBg/MsgBoxBgTextBg", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
 		goblin.transform.localPosition = new Vector3(0f, 4.06f, z - 2f);
 		if (closeBtn)
 		{
@@ -1093,8 +1106,8 @@ public class ComUICtrl
 		{
 			spriteText.SetLineSpacing(1f);
 		}
-		Goblin.CreateSimple(go.transform, new Vector3(0f, 0f, z - 1f), "CommonBg/MsgBoxBg", null, GBE_Anchor.Middle_Center);
-		Goblin goblin = Goblin.CreateSimple(go.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 500f, 119f), "CommonBg/MsgBoxBgTextBg", new GBE_Anchor?(GBE_Anchor.Middle_Center));
+		Goblin.CreateSimple(go.transform, new Vector3(0f, 0f, z - 1f), "CommonBg/MsgBoxBg", null, GBE_Anchor.MiddleCenter);
+		Goblin goblin = Goblin.CreateSimple(go.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 500f, 119f), "CommonBg/MsgBoxBgTextBg", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
 		goblin.transform.localPosition = new Vector3(0f, 4.06f, z - 2f);
 		return go;
 	}
@@ -1117,9 +1130,9 @@ public class ComUICtrl
 				actionCancel();
 			}
 		}, 0f, 1f, MLString.DIAN_JI_PING_MU_JI_XU, new Vector3(1f, 1f, 1f), -400f, -45f);
-		Goblin goblin = Goblin.CreateSimple(go.transform, new Vector3(0f, 0f, -460f), "CommonBg/MsgBoxBg", null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(go.transform, new Vector3(0f, 0f, -460f), "CommonBg/MsgBoxBg", null, GBE_Anchor.MiddleCenter);
 		ComUICtrl.CreatText(goblin.gameObject, new Vector3(0f, 24.80971f, -1f), "HelpTitle", (!string.IsNullOrEmpty(title)) ? title : MLString.TipDialogTitleText, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
-		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 500f, 210f), "CommonBg/MsgBoxBgTextBg", new GBE_Anchor?(GBE_Anchor.Middle_Center));
+		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 500f, 210f), "CommonBg/MsgBoxBgTextBg", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
 		goblin2.transform.localPosition = new Vector3(0f, -2.730774f, -0.5f);
 		UIScrollList uiscrollList = ComUICtrl.CreateScrollList(goblin.gameObject, new Vector3(0f, -2.840485f, -1f), "List", new Vector2(100f, 42f), false, UIScrollList.ORIENTATION.VERTICAL, 0f);
 		UIListItemContainer uiListItemContainer = ComUICtrl.CreateComponent<UIListItemContainer>(null, Vector3.zero);
@@ -1199,7 +1212,7 @@ public class ComUICtrl
 		GameObject go = new GameObject("InputBox");
 		go.transform.parent = parent.transform;
 		ComUICtrl.CreatBlackBg(go, new Vector3(0f, 0f, -400f), 20f, 30f, 0.5f, true);
-		Goblin.CreateSimple(go.transform, new Vector3(0f, 13.44534f, -450f), "CommonBg/MsgBoxBg", null, GBE_Anchor.Middle_Center);
+		Goblin.CreateSimple(go.transform, new Vector3(0f, 13.44534f, -450f), "CommonBg/MsgBoxBg", null, GBE_Anchor.MiddleCenter);
 		ComUICtrl.CreatText(go, new Vector3(0f, 38.7f, -460f), "title", title, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 90f, 0f, true);
 		ComUICtrl.CreatText(go, new Vector3(0f, 25.3f, -460f), "message", message, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 90f, 0f, true);
 		UITextField textField = ComUICtrl.CreatUITextField(go, new Vector3(0f, 12f, -460f), 441f, 47f, gbd_CommonBg.EditBox);
@@ -1247,7 +1260,7 @@ public class ComUICtrl
 			Rect sizeRect = new Rect(0f, 0f, srcRect.width, num);
 			// 0.20833333 is 1 / 4.8 and converts pixels back to local units. The strip is centred
 			// half its height above the hole's top edge.
-			Goblin goblin = Goblin.CreateSimple(gameObject.transform, new Vector3(pos.x, tl.y + num / 2f * 0.20833333f, pos.z), texPath, new Rect?(sizeRect), GBE_Anchor.Middle_Center);
+			Goblin goblin = Goblin.CreateSimple(gameObject.transform, new Vector3(pos.x, tl.y + num / 2f * 0.20833333f, pos.z), texPath, new Rect?(sizeRect), GBE_Anchor.MiddleCenter);
 			goblin.SetFadeInTime(time);
 			if (needBlack)
 			{
@@ -1257,7 +1270,7 @@ public class ComUICtrl
 		if (needBottom && num2 > 0f && num2 < srcRect.height)
 		{
 			Rect sizeRect2 = new Rect(0f, num2, srcRect.width, srcRect.height - num2);
-			Goblin goblin2 = Goblin.CreateSimple(gameObject.transform, new Vector3(pos.x, br.y - (srcRect.height - num2) / 2f * 0.20833333f, pos.z), texPath, new Rect?(sizeRect2), GBE_Anchor.Middle_Center);
+			Goblin goblin2 = Goblin.CreateSimple(gameObject.transform, new Vector3(pos.x, br.y - (srcRect.height - num2) / 2f * 0.20833333f, pos.z), texPath, new Rect?(sizeRect2), GBE_Anchor.MiddleCenter);
 			goblin2.SetFadeInTime(time);
 			if (needBlack)
 			{
@@ -1274,7 +1287,7 @@ public class ComUICtrl
 		if (needLeft && num3 > 0f && num3 < srcRect.width)
 		{
 			Rect sizeRect3 = new Rect(0f, num, num3, num2 - num);
-			Goblin goblin3 = Goblin.CreateSimple(gameObject.transform, new Vector3(tl.x - num3 / 2f * 0.20833333f, tl.y - num5 / 2f, pos.z), texPath, new Rect?(sizeRect3), GBE_Anchor.Middle_Center);
+			Goblin goblin3 = Goblin.CreateSimple(gameObject.transform, new Vector3(tl.x - num3 / 2f * 0.20833333f, tl.y - num5 / 2f, pos.z), texPath, new Rect?(sizeRect3), GBE_Anchor.MiddleCenter);
 			goblin3.SetFadeInTime(time);
 			if (needBlack)
 			{
@@ -1284,7 +1297,7 @@ public class ComUICtrl
 		if (needRight && num4 > 0f && num4 < srcRect.width)
 		{
 			Rect sizeRect4 = new Rect(num4, num, srcRect.width - num4, num2 - num);
-			Goblin goblin4 = Goblin.CreateSimple(gameObject.transform, new Vector3(br.x + (srcRect.width - num4) / 2f * 0.20833333f, tl.y - num5 / 2f, pos.z), texPath, new Rect?(sizeRect4), GBE_Anchor.Middle_Center);
+			Goblin goblin4 = Goblin.CreateSimple(gameObject.transform, new Vector3(br.x + (srcRect.width - num4) / 2f * 0.20833333f, tl.y - num5 / 2f, pos.z), texPath, new Rect?(sizeRect4), GBE_Anchor.MiddleCenter);
 			goblin4.SetFadeInTime(time);
 			if (needBlack)
 			{
@@ -1299,7 +1312,7 @@ public class ComUICtrl
 	/// </summary>
 	private static void CreateBlack(Transform parent, Rect sizeRect, string name = "Black")
 	{
-		Goblin goblin = Goblin.CreateSimple(parent, gbd_CommonBg.singleColor, sizeRect, name, new GBE_Anchor?(GBE_Anchor.Middle_Center));
+		Goblin goblin = Goblin.CreateSimple(parent, gbd_CommonBg.singleColor, sizeRect, name, new GBE_Anchor?(GBE_Anchor.MiddleCenter));
 		goblin.transform.localPosition = new Vector3(0f, 0f, -0.1f);
 		goblin.SetFadeInTime(0f);
 		goblin.SetCellColor(new Color(0f, 0f, 0f, 0.4f), 0, 0);
@@ -1338,13 +1351,13 @@ public class ComUICtrl
 	/// </summary>
 	public static SpriteText CreateTitle(GameObject parent, float z, string title, string texture = "")
 	{
-		Goblin goblin = Goblin.CreateSimple(parent.transform, new Vector3(0f, 94.79836f, z), string.IsNullOrEmpty(texture) ? "CommonBg/tiaotiao_bg" : texture, null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(parent.transform, new Vector3(0f, 94.79836f, z), string.IsNullOrEmpty(texture) ? "CommonBg/tiaotiao_bg" : texture, null, GBE_Anchor.MiddleCenter);
 		return ComUICtrl.CreatText(goblin.gameObject, new Vector3(0f, 0.3657532f, -1f), "Title", title, Color.white, FontSize.ENMIDTOONE, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
 	}
 
 	public static SpriteText CreateTitle2(GameObject parent, float z, string title, string leftText = "", Action leftAct = null, string rightText = "", Action rightAct = null, FontSize fontSize = FontSize.TITLE)
 	{
-		Goblin goblin = Goblin.CreateSimple(parent.transform, new Vector3(0f, 95.15051f, z), "CommonBg/titlebg", null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(parent.transform, new Vector3(0f, 95.15051f, z), "CommonBg/titlebg", null, GBE_Anchor.MiddleCenter);
 		float y = 0.3657532f;
 		float y2 = -0.3141f;
 		if (GameConfig.Language == LanguageType.TH)
@@ -1414,7 +1427,7 @@ public class ComUICtrl
 
 	public static Goblin CreateTitleWithCloseBtn(GameObject parent, Vector3 pos, string title, Action closeAct = null, FontSize fontSize = FontSize.MID)
 	{
-		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "CommonBg/close_titleBg", null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "CommonBg/close_titleBg", null, GBE_Anchor.MiddleCenter);
 		SpriteText spriteText = ComUICtrl.CreatText(goblin.gameObject, new Vector3(0f, 0.3657532f, -1f), "Title", title, Color.white, fontSize, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
 		if (closeAct != null)
 		{
@@ -1428,7 +1441,7 @@ public class ComUICtrl
 	/// before the new one is created. Destroy is deferred, so both exist until the end of the
 	/// frame.
 	/// </summary>
-	public static GameObject CreateObj(GameObject parent, Vector3 pos, string name, bool isDestroy = false)
+	public static GameObject CreateObj(GameObject parent, Vector3 pos, string name = "", bool isDestroy = false)
 	{
 		GameObject gameObject = null;
 		if (isDestroy)
@@ -1450,10 +1463,10 @@ public class ComUICtrl
 		GameObject gameObject = ComUICtrl.CreateObj(parent, pos, "LiBaoObj", false);
 		ImageButton imageButton = ComUICtrl.CreateImageButton(gameObject, new Vector3(-1.873825f, 0f), texPath, null, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100, 1f);
 		imageButton.gameObject.AddComponent<MoveUpDown>().SetData(0.5f, 1f, 0f);
-		Goblin goblin = Goblin.CreateSimple(gameObject.transform, UnityEngine.Vector3.back, "TiaoZhan/libao_xing", null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(gameObject.transform, UnityEngine.Vector3.back, "TiaoZhan/libao_xing", null, GBE_Anchor.MiddleCenter);
 		goblin.SetFadeInTime(0f);
 		goblin.gameObject.AddComponent<FadeInAndOut>();
-		Goblin goblin2 = Goblin.CreateSimple(gameObject.transform, UnityEngine.Vector3.forward, "GainCardInfo/guang", null, GBE_Anchor.Middle_Center);
+		Goblin goblin2 = Goblin.CreateSimple(gameObject.transform, UnityEngine.Vector3.forward, "GainCardInfo/guang", null, GBE_Anchor.MiddleCenter);
 		goblin2.transform.localScale = new Vector3(2f, 3f, 1f);
 		// The glow behind the gift turns a full circle every 10 seconds without end.
 		iTween.RotateAdd(goblin2.gameObject, iTween.Hash(new object[]
@@ -1523,8 +1536,8 @@ public class ComUICtrl
 
 	/// <summary>
 	/// Returns where the item with this ID sits among the listed items, as a fraction from 0 to 1,
-	/// and is used to scroll a list to it. Items that are invalid, YOU_LI or SUI_PIAN are not
-	/// counted.
+	/// and is used to scroll a list to it. Items that are off (Status 0) or gift packs are not
+	/// counted, as in the shop list.
 	/// </summary>
 	public static float CalculateDaoJuScroll(DaoJuID daoJuID)
 	{
@@ -1533,7 +1546,7 @@ public class ComUICtrl
 		foreach (KeyValuePair<int, OneItemInfo> keyValuePair in GameDataMng.GameInfo.Item)
 		{
 			OneItemInfo value = keyValuePair.Value;
-			if (value.Status != ItemStatus.UN_VALID && value.Type != ItemType.YOU_LI && value.Type != ItemType.SUI_PIAN)
+			if (value.Status != 0 && value.Type != ItemType.VIP_LI_BAO && value.Type != ItemType.VIP_FU_DAI)
 			{
 				// If the ID occurs more than once, the last match wins. If it is not found, the
 				// position stays 0.
@@ -1782,8 +1795,8 @@ public class ComUICtrl
 
 	public static GameObject CreateGold(GameObject parent, Vector3 pos, int gold = 0, FontSize fontSize = FontSize.None, int type = 0)
 	{
-		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "HuoDong/xiaofange_1", null, GBE_Anchor.Middle_Center);
-		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 0f, -1f), "DaoJu/YinLiang", null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "HuoDong/xiaofange_1", null, GBE_Anchor.MiddleCenter);
+		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 0f, -1f), "DaoJu/YinLiang", null, GBE_Anchor.MiddleCenter);
 		goblin2.transform.localScale = new Vector3(0.6565357f, 0.6565357f, 1f);
 		ComUICtrl.SwitchFormat(goblin.gameObject, type, gold, string.Format(MLString.HUO_DE_TONG_QIAN_1, gold), fontSize);
 		return goblin.gameObject;
@@ -1791,8 +1804,8 @@ public class ComUICtrl
 
 	public static GameObject CreateYuanBao(GameObject parent, Vector3 pos, int yuanBao = 0, FontSize fontSize = FontSize.None, int type = 0)
 	{
-		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "HuoDong/xiaofange_1", null, GBE_Anchor.Middle_Center);
-		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 0f, -1f), "DaoJu/YuanBao", null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "HuoDong/xiaofange_1", null, GBE_Anchor.MiddleCenter);
+		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 0f, -1f), "DaoJu/YuanBao", null, GBE_Anchor.MiddleCenter);
 		goblin2.transform.localScale = new Vector3(0.6565357f, 0.6565357f, 1f);
 		ComUICtrl.SwitchFormat(goblin.gameObject, type, yuanBao, string.Format(MLString.YuanBao_Num, yuanBao), fontSize);
 		return goblin.gameObject;
@@ -1816,8 +1829,8 @@ public class ComUICtrl
 
 	public static GameObject CreateEmptyReward(GameObject parent, Vector3 pos, FontSize fontSize = FontSize.None, bool showEmpty = true, int type = 0)
 	{
-		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "HuoDong/xiaofange_1", null, GBE_Anchor.Middle_Center);
-		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 0f, -1f), "JiangLi/shouweizhuge/wenhao", null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "HuoDong/xiaofange_1", null, GBE_Anchor.MiddleCenter);
+		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 0f, -1f), "JiangLi/shouweizhuge/wenhao", null, GBE_Anchor.MiddleCenter);
 		goblin2.transform.localScale = new Vector3(0.6791944f, 0.6791944f, 1f);
 		if (showEmpty)
 		{
@@ -1878,8 +1891,8 @@ public class ComUICtrl
 
 	public static GameObject CreateItem(GameObject parent, OneItemInfo itemInfo, Vector3 pos, int showNum = 0, FontSize fontSize = FontSize.None, int type = 0)
 	{
-		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "HuoDong/xiaofange_1", null, GBE_Anchor.Middle_Center);
-		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 0f, -1f), "DaoJu/" + itemInfo.Image, null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "HuoDong/xiaofange_1", null, GBE_Anchor.MiddleCenter);
+		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 0f, -1f), "DaoJu/" + itemInfo.Image, null, GBE_Anchor.MiddleCenter);
 		goblin2.transform.localScale = new Vector3(0.5769898f, 0.5769898f, 1f);
 		ComUICtrl.SwitchFormat(goblin.gameObject, type, showNum, string.Format(MLString.HUO_DE_DAO_JU_1, itemInfo.Name, showNum), fontSize);
 		return goblin.gameObject;
@@ -1887,8 +1900,8 @@ public class ComUICtrl
 
 	public static GameObject CreateExploit(GameObject parent, Vector3 pos, int exploit = 0, FontSize fontSize = FontSize.None, int type = 0)
 	{
-		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "HuoDong/xiaofange_1", null, GBE_Anchor.Middle_Center);
-		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 0f, -1f), "comm/gongxun", null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(parent.transform, pos, "HuoDong/xiaofange_1", null, GBE_Anchor.MiddleCenter);
+		Goblin goblin2 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 0f, -1f), "comm/gongxun", null, GBE_Anchor.MiddleCenter);
 		goblin2.transform.localScale = new Vector3(0.5769898f, 0.5769898f, 1f);
 		ComUICtrl.SwitchFormat(goblin.gameObject, type, exploit, string.Format(MLString.HUO_DE_DAO_JU_1, MLString.TALENT_UPDATE_EXPLOIT, exploit), fontSize);
 		return goblin.gameObject;
@@ -1998,7 +2011,7 @@ public class ComUICtrl
 			tex += "02";
 			break;
 		}
-		Goblin.CreateSimple(gameObject.transform, new Vector3(0f, 0f, 1f), tex, null, GBE_Anchor.Middle_Center);
+		Goblin.CreateSimple(gameObject.transform, new Vector3(0f, 0f, 1f), tex, null, GBE_Anchor.MiddleCenter);
 		GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("Particles/fx_vip_bg", typeof(GameObject))) as GameObject;
 		gameObject2.transform.parent = gameObject.transform;
 		gameObject2.transform.localPosition = new Vector3(0f, 0f, -1f);

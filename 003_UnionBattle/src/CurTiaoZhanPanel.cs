@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AppPlatform;
 using UnityEngine;
 using LitJson;
-using GameInfo;
-using Boss;
-using MyGameInfoSerializer;
 
 /// <summary>
 /// 当前挑战界面
@@ -134,11 +130,11 @@ class CurTiaoZhanPanel : MyPanelBase {
 		hpFull = bossInfo.hpFull;
 		bossStatus = bossInfo.getBossStatus();
 		GameObject bossObj = CreateObj(m_PanelRoot.gameObject, "BossObj", Vector3.zero);
-		Goblin BG = Goblin.CreateSimple(bossObj.transform, new Vector3(0, 24.22307f), "comm/firebg", anchor: GBE_Anchor.Mid_Center);
+		Goblin BG = Goblin.CreateSimple(bossObj.transform, new Vector3(0, 24.22307f), "comm/firebg", anchor: GBE_Anchor.MiddleCenter);
 		BG.SetCellColor(new Color(1, 1, 1, 0.78431374f));
 		Rect bgRect = new Rect(0, 20, 256, 230);
-		bossCardBG = Goblin.CreateSimple(bossObj.transform, new Vector3(0f, 49.11277f, 0.5f), "CardBG/hecheng_nv", bgRect, GBE_Anchor.Mid_Center);
-		bossCardTex = Goblin.CreateSimple(bossCardBG.transform, new Vector3(0f, 0f, -1f), "Cards/" + bossInfo.image, anchor: GBE_Anchor.Mid_Center);
+		bossCardBG = Goblin.CreateSimple(bossObj.transform, new Vector3(0f, 49.11277f, 0.5f), "CardBG/hecheng_nv", bgRect, GBE_Anchor.MiddleCenter);
+		bossCardTex = Goblin.CreateSimple(bossCardBG.transform, new Vector3(0f, 0f, -1f), "Cards/" + bossInfo.image, anchor: GBE_Anchor.MiddleCenter);
 		bossCardBG.transform.localScale = new Vector3(2.5f, 2.5f, 1);
 		bossCardTex.transform.localScale = new Vector3(0.7636737f, 0.7636737f, 1);
 
@@ -161,7 +157,7 @@ class CurTiaoZhanPanel : MyPanelBase {
 			iTween.ScaleFrom(junLingObj, iTween.Hash("x", 3, "y", 3, "easeType", iTween.EaseType.linear, "time", 1f));
 			iTween.MoveFrom(junLingObj, iTween.Hash("y", 36.46039f, "easeType", iTween.EaseType.linear, "time", 1f));
 		}
-		Goblin bg = Goblin.CreateSimple(junLingObj.transform, new Vector3(0, -6.640213f, -5), mainPath + "junlingbg", anchor: GBE_Anchor.Mid_Center);
+		Goblin bg = Goblin.CreateSimple(junLingObj.transform, new Vector3(0, -6.640213f, -5), mainPath + "junlingbg", anchor: GBE_Anchor.MiddleCenter);
 		ComUICtrl.CreateImageButton(bg.gameObject, new Vector3(-56f, 0, -1), mainPath + "zi_yuan", () =>
 			{
 				bool isDev = GameConfig.IsFHDev();
@@ -183,7 +179,7 @@ class CurTiaoZhanPanel : MyPanelBase {
 		// AttackNumMax when the field is initialised.
 		for (int i = 0; i < GameDataMng.UserInfo.AttackNumMax; i++)
 		{
-			junLings[i] = Goblin.CreateSimple(bg.transform, new Vector3(posX, 4.575285f, -1), mainPath + "ball", anchor: GBE_Anchor.Mid_Center);
+			junLings[i] = Goblin.CreateSimple(bg.transform, new Vector3(posX, 4.575285f, -1), mainPath + "ball", anchor: GBE_Anchor.MiddleCenter);
 			if (i >= GameDataMng.UserInfo.AttackNum)
 			{
 				junLings[i].SetGray();
@@ -218,13 +214,13 @@ class CurTiaoZhanPanel : MyPanelBase {
 				iTween.MoveFrom(btn.gameObject, iTween.Hash("y", -82.6756f, "time", .5f, "delay", cnt * 0.3f));
 			}
 		}
-		Goblin.CreateSimple(btn.transform, new Vector3(0, 5.565506f, -1), mainPath + "zi_gongji_" + cnt, anchor: GBE_Anchor.Mid_Center);
+		Goblin.CreateSimple(btn.transform, new Vector3(0, 5.565506f, -1), mainPath + "zi_gongji_" + cnt, anchor: GBE_Anchor.MiddleCenter);
 		Vector3 s = new Vector3(1.2f, 1.2f, 1);
 		ComUICtrl.CreatText(btn.gameObject, new Vector3(1.711952f, -7.805782f, -1),
 			"BtnDesc", MLString.XIAO_HAO + cnt, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Right);
 		ComUICtrl.CreatText(btn.gameObject, new Vector3(0f, -15.40535f, -1),
 			"BtnDesc", string.Empty + (cnt * 2 - 1) + MLString.ATTACK_BEI, Color.white);
-		Goblin junLingTag = Goblin.CreateSimple(btn.transform, new Vector3(6.87442f, -3f, -1), mainPath + "ball", anchor: GBE_Anchor.Mid_Center);
+		Goblin junLingTag = Goblin.CreateSimple(btn.transform, new Vector3(6.87442f, -3f, -1), mainPath + "ball", anchor: GBE_Anchor.MiddleCenter);
 		junLingTag.transform.localScale = new Vector3(0.7834314f, 0.7834314f, 1);
 	}
 
@@ -304,7 +300,7 @@ class CurTiaoZhanPanel : MyPanelBase {
 		if (bossStatus != BossStatus.fail)
 		{
 			bossCardTex.SetGray();
-			Goblin.CreateSimple(m_PanelRoot.transform, new Vector3(0, 32.22025f, -42.64534f), mainPath + "shibai", anchor: GBE_Anchor.Mid_Center);
+			Goblin.CreateSimple(m_PanelRoot.transform, new Vector3(0, 32.22025f, -42.64534f), mainPath + "shibai", anchor: GBE_Anchor.MiddleCenter);
 			ComUICtrl.CreatBlackBgFullScreen(gameObject, new Vector3(0, 0, -350), 0.4f);
 			ComUICtrl.CreateBlinkBase(gameObject, () => selectPanel(TiaoZhanPanel.Home), 1, 1, MLString.DIAN_JI_PING_MU_JI_XU,
 			new Vector3(1, 1, 1), -350, -36.09741f);
@@ -314,17 +310,17 @@ class CurTiaoZhanPanel : MyPanelBase {
 
 	private void CreateUserInfo()
 	{
-		Goblin topBgGoblin = Goblin.CreateSimple(transform, new Vector3(0, -62.34764f, -1), "CommonBg/tiaotiao_bg", anchor: GBE_Anchor.Mid_Center);
+		Goblin topBgGoblin = Goblin.CreateSimple(transform, new Vector3(0, -62.34764f, -1), "CommonBg/tiaotiao_bg", anchor: GBE_Anchor.MiddleCenter);
 		Vector3 s = new Vector3(1.426942f, 1.426942f, 1);
-		Goblin zhanGongTag = Goblin.CreateSimple(topBgGoblin.transform, new Vector3(-55.94607f, 0, -1), mainPath + "zi_zhangong", anchor: GBE_Anchor.Mid_Center);
+		Goblin zhanGongTag = Goblin.CreateSimple(topBgGoblin.transform, new Vector3(-55.94607f, 0, -1), mainPath + "zi_zhangong", anchor: GBE_Anchor.MiddleCenter);
 		zhanGongText = ComUICtrl.CreatText(zhanGongTag.gameObject, new Vector3((zhanGongTag.SizeRect.width * 0.20833333f) / 2 + 2, 0.3215332f),
 						 "ZhanGong", MLString.TIAOZHAN_YELLOW + GameDataMng.UserInfo.BossIntergral, Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Left);
 
-		Goblin dailyRankTag = Goblin.CreateSimple(topBgGoblin.transform, new Vector3(-2.250704f, 0, -1), mainPath + "zi_meiripaiming", anchor: GBE_Anchor.Mid_Center);
+		Goblin dailyRankTag = Goblin.CreateSimple(topBgGoblin.transform, new Vector3(-2.250704f, 0, -1), mainPath + "zi_meiripaiming", anchor: GBE_Anchor.MiddleCenter);
 		dailyRankText = ComUICtrl.CreatText(dailyRankTag.gameObject, new Vector3((dailyRankTag.SizeRect.width * 0.20833333f) / 2 + 2, 0.3215332f),
 						 "MeiRiPaiMing", MLString.TIAOZHAN_BLUE + GameDataMng.UserInfo.DailyRank, Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Left);
 
-		Goblin totalRankTag = Goblin.CreateSimple(topBgGoblin.transform, new Vector3(40.8342f, 0, -1), mainPath + "zi_zongpaiming", anchor: GBE_Anchor.Mid_Center);
+		Goblin totalRankTag = Goblin.CreateSimple(topBgGoblin.transform, new Vector3(40.8342f, 0, -1), mainPath + "zi_zongpaiming", anchor: GBE_Anchor.MiddleCenter);
 		totalRankText = ComUICtrl.CreatText(totalRankTag.gameObject, new Vector3((totalRankTag.SizeRect.width * 0.20833333f) / 2 + 2, 0.3215332f),
 						"ZongPaiMing", MLString.TIAOZHAN_ORANGE + GameDataMng.UserInfo.BossRank, Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Left);
 	}
@@ -373,7 +369,7 @@ class CurTiaoZhanPanel : MyPanelBase {
 		if (GameDataMng.UserInfo.AttackNum < GameDataMng.GameInfo.chanllengeAttactNumUsed * attackTimes)
 		{
 			int param;
-			GameDataMng.UserInfo.userItem.TryGetValue((int)DaoJuType.auto_use_xing_junling, out param);
+			GameDataMng.UserInfo.userItem.TryGetValue((int)DaoJuID.XingJunLing, out param);
 			// States 1 and 2 are the two toggle values, and 2 means auto refill is on. The refill
 			// item is used only when the player holds at least one; otherwise the lack-of-tokens
 			// panel opens instead.
@@ -464,12 +460,12 @@ class CurTiaoZhanPanel : MyPanelBase {
 	{
 		// Even hits slash one way and odd hits mirror it through the negative x scale.
 		bool isLeft = idx % 2 == 0;
-		Goblin dgRad = Goblin.CreateSimple(transform, new Vector3(8.097771f, 50, -15), "TiaoZhan/daoguang", anchor: GBE_Anchor.Mid_Center);
+		Goblin dgRad = Goblin.CreateSimple(transform, new Vector3(8.097771f, 50, -15), "TiaoZhan/daoguang", anchor: GBE_Anchor.MiddleCenter);
 		SEManager.playSE("chopping");
 		dgRad.transform.localScale = new Vector3(isLeft ? 2 : -2, 2, 1);
 		dgRad.gameObject.AddComponent<DestroyAtTime>().Init(.5f);
 
-		Goblin dgRad2 = Goblin.CreateSimple(transform, new Vector3(-1.742691f, 50, -15), "TiaoZhan/daoguang", anchor: GBE_Anchor.Mid_Center);
+		Goblin dgRad2 = Goblin.CreateSimple(transform, new Vector3(-1.742691f, 50, -15), "TiaoZhan/daoguang", anchor: GBE_Anchor.MiddleCenter);
 		dgRad2.transform.Rotate(0f, 0f, 90f);
 		dgRad2.transform.localScale = new Vector3(isLeft ? 1 : -1, 1, 1);
 		dgRad2.gameObject.AddComponent<DestroyAtTime>().Init(.5f);
@@ -516,7 +512,7 @@ class CurTiaoZhanPanel : MyPanelBase {
 		if (sheZhiBG == null)
 		{
 			sheZhiBtn.controlIsEnabled = false;
-			sheZhiBG = Goblin.CreateSimple(m_PanelRoot.transform, new Vector3(44.87416f, 65.68838f, -5), mainPath + "shezhi_bg", anchor: GBE_Anchor.Mid_Center);
+			sheZhiBG = Goblin.CreateSimple(m_PanelRoot.transform, new Vector3(44.87416f, 65.68838f, -5), mainPath + "shezhi_bg", anchor: GBE_Anchor.MiddleCenter);
 			// The options appear only once the open animation completes, through CreateSelectBtn.
 			// The settings button stays disabled until then, which blocks re-entry mid-animation.
 			iTween.ScaleFrom(sheZhiBG.gameObject, iTween.Hash("x", 0, "y", 0, "onComplete", "CreateSelectBtn", "onCompleteTarget", gameObject, "time", 0.5f));

@@ -132,7 +132,7 @@ class DanBiChongZhiItem : UIListItemContainer
             }
         }
         // The button is placed relative to the icon row height y.
-        TexButton btn = ComUICtrl.CreateTexButton(gameObject, new Vector3(43.02935f, y - 3.061278f), null, MLString.LING_QU, MLString.PicBtn_B);
+        TexButton btn = ComUICtrl.CreateTexButton(gameObject, new Vector3(43.02935f, y - 3.061278f), null, MLString.LING_QU, "CommonBtnUI/button_H");
         _btnDisable = (()=>
         {
             btn.Text = MLString.YI_LING_QU;
@@ -156,12 +156,12 @@ class DanBiChongZhiItem : UIListItemContainer
     {
         // The server is asked to award the tier matching this row's YuanBao amount. The chest only
         // opens on the success result.
-        new WebRequest(MLString.NOVICE_ACTION,"awardDanBi",msg =>
+        new WebRequest("TaskNovice","awardDanBi",msg =>
                        {
-                           if ((string)msg["result"] == MLString.NOVICE_SUCCESSED)
+                           if ((string)msg["result"] == "Succeed")
                            {
                                DanBiChongZhiPage page = PageBase.GetParent<DanBiChongZhiPage>(gameObject);
-                               BaoXiang chest = MyPanelBase.CreatePanel<BaoXiang>(page.transform, new Vector3(0, 0, page.Deep -40));
+                               BaoXiang chest = MyPanelBase.CreatePanel<BaoXiang>(page.transform, new Vector3(0, 0, -220));
                                // The button is disabled only when the chest is closed, not when
                                // the request finishes.
                                chest.SetData(Config.Reward, _btnDisable);

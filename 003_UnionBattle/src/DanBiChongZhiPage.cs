@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using GameInfo;
 
 /// <summary>
 /// Page listing the single top-up rewards, one row per entry in the player's DanBiChongZhiConfig,

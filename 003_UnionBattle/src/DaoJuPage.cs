@@ -169,7 +169,7 @@ public class DaoJuPanel : MyPanelBase{
         {
             OneItemInfo tempItemInfo = pair.Value;
             // These two types are left out of this list even when the player owns them.
-            if (tempItemInfo.Type == ItemType.ChuGui || tempItemInfo.Type == ItemType.ChuanQi)
+            if (tempItemInfo.Type == ItemType.VIP_LI_BAO || tempItemInfo.Type == ItemType.VIP_FU_DAI)
                 continue;
             int itemNum;
             // Items missing from userItem leave itemNum at 0 and are skipped like used-up items.
@@ -274,11 +274,11 @@ public  class DaoJuNode : DaoJuNodeBase
             VipInfo vipInfo = GameDataMng.UserInfo.getVipInfo(false);
             switch (itemInfo.Type)
             {
-                case ItemType.BaoXiang:
+                case ItemType.BAO_XIANG:
                     //显示“使用”按钮
                     btnCallBack = ConditionsOfBaoXiang();
                     break;
-                case ItemType.ZhaoMuLing:
+                case ItemType.ZHAO_MU_LING:
                     //显示“使用”按钮
                     btnCallBack = ConditionsOfZhaoMuLing();
                     break;
@@ -416,7 +416,7 @@ public  class DaoJuNode : DaoJuNodeBase
         //连续使用需要的数量
         switch (itemInfo.Type)
         {
-            case ItemType.BaoXiang:
+            case ItemType.BAO_XIANG:
                 int yaoshinum;
                 // Batch size for chests is capped by keys held, e.g. 7 chests with 3 keys gives 3.
                 GameDataMng.UserInfo.userItem.TryGetValue((int)DaoJuMatchDic[(DaoJuID)itemInfo.ID], out yaoshinum);
@@ -425,7 +425,7 @@ public  class DaoJuNode : DaoJuNodeBase
                     itemNum = yaoshinum;
                 }
                 break;
-            case ItemType.ZhaoMuLing:
+            case ItemType.ZHAO_MU_LING:
                 // Recruit items are capped by free roster slots; a full roster gives 0 or less
                 // here.
                 int kong = GameDataMng.UserInfo.MaxCardNum - GameDataMng.UserInfo.ownCards.Count;
@@ -553,7 +553,7 @@ public  class DaoJuNode : DaoJuNodeBase
         }
         catch (KeyNotFoundException)
         {
-            if (itemInfo.Type == ItemType.ZhaoMuLing)
+            if (itemInfo.Type == ItemType.ZHAO_MU_LING)
             {
                 Dictionary<int, int> theDictionary = GameDataMng.JsonToObject<Dictionary<int, int>>(msg["ID"]);
                 GainCardPage gainCP = PagesRoot.CreatePageAtRoot<GainCardPage>();

@@ -1,7 +1,6 @@
 using System;
 using LitJson;
 using UnityEngine;
-using GameDataEnum;
 
 public class DayTaskItem : UIListItemContainer
 {
@@ -40,7 +39,7 @@ public class DayTaskItem : UIListItemContainer
     public override void Start2()
     {
         base.Start2();
-        _gbBg = Goblin.CreateSimple(transform, Vector3.zero, "ListSource/liebiao_big", null, GBE_Anchor.eAtMiddleCenter);
+        _gbBg = Goblin.CreateSimple(transform, Vector3.zero, "ListSource/liebiao_big", null, GBE_Anchor.MiddleCenter);
         CreateUIs(this._gbBg.gameObject);
     }
 
@@ -58,7 +57,7 @@ public class DayTaskItem : UIListItemContainer
         float interval = 7f;
         for (int i = 0; i < _stars.Length; ++i)
         {
-            _stars[i] = Goblin.CreateSimple(parent.transform, new Vector3(originX + interval * i, 12.4f, -1f), "CardGroupItem/Star", null, GBE_Anchor.eAtMiddleCenter);
+            _stars[i] = Goblin.CreateSimple(parent.transform, new Vector3(originX + interval * i, 12.4f, -1f), "CardGroupItem/Star", null, GBE_Anchor.MiddleCenter);
             _stars[i].transform.localScale = new Vector3(1.2f, 1.2f, 1f);
         }
 

@@ -106,17 +106,17 @@ public class DengDaiHaoYouListObject : FriendItemBase
         // not refreshed.
         if (((string)msg["result"]).Equals("myFriendsFull"))
         {
-            CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(MLString.WO_DE_HAO_YOU_YI_MAN, 2.5f);
+            MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(MLString.WO_DE_HAO_YOU_YI_MAN, 2.5f);
             return;
         }
 
         if ((string)msg["result"] == "playerFriendsFull")
         {
-            CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(MLString.DUI_FANG_HAO_YOU_MAN_LE, 2.5f);
+            MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(MLString.DUI_FANG_HAO_YOU_MAN_LE, 2.5f);
             return;
         }
 
-        CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(MLString.JIE_SHOU_CHENG_GONG, 2.5f);
+        MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(MLString.JIE_SHOU_CHENG_GONG, 2.5f);
 
         // Refreshing rebuilds every row from GameDataMng.UserInfo.friendsWaitingList.
         if (refleshPage != null)
@@ -135,7 +135,7 @@ public class DengDaiHaoYouListObject : FriendItemBase
 
     private void refuseCallback(LitJson.JsonData msg)
     {
-        CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(MLString.JUE_JUE_YAO_QING, 2.5f);
+        MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(MLString.JUE_JUE_YAO_QING, 2.5f);
         if (refleshPage != null)
         {
             refleshPage();

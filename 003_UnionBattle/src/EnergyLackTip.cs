@@ -1,5 +1,4 @@
 using System;
-using libx;
 using UnityEngine;
 
 /// <summary>
@@ -44,7 +43,7 @@ internal class EnergyLackTip : LackTipPanel
         });
 
 
-        if (GameConfig.SocialNetwork != NetworkType.NetworkNull && GameConfig.Language != LanguageType.KR)
+        if (GameConfig.SocialNetwork != SocialNetworkType.None && GameConfig.Language != LanguageType.KR)
         {
             // The return button moves right so the share button can sit on its left at the same
             // height.

@@ -549,22 +549,22 @@ internal static class OneEquipExt
 
     public static string GetMainAttribute(this OneEquipInfo equipInfo)
     {
-        if (equipInfo.Type == (int)EquipType.Attack)
+        if (equipInfo.Type == (int)EquipType.WuQi)
         {
             return MLString.EquipAttr_GongJiFormat;
         }
-        else if (equipInfo.Type == (int)EquipType.Life)
+        else if (equipInfo.Type == (int)EquipType.BaoWu)
         {
             return MLString.EquipAttr_ShengMingFormat;
         }
-        else if (equipInfo.Type == (int)EquipType.Defence)
+        else if (equipInfo.Type == (int)EquipType.FangJu)
         {
             return MLString.EquipAttr_FangYuFormat;
         }
         return "{0} --> {1}";
     }
 
-    public static MinorAttrInfo GetMinorAttr1(int minorType)
+    public static MinorAttrInfo GetMinorAttr1(this int minorType)
     {
         MinorAttrInfo minorAttrInfo;
         Dictionary<int, MinorAttrInfo> MinorAttrNameConfig = GameDataMng.GameInfo.MinorAttrNameConfig;

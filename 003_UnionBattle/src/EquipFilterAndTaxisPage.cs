@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Module.Log;
 using System.Collections.Generic;
 using System;
 
@@ -10,6 +9,20 @@ using System;
 /// </summary>
 internal class EquipFilterAndTaxisPage : FilterAndTaxisPage<OneEquipInfo>
 {
+    // Button states of the filter (grade shown or not) and sort (the one sort in use) buttons;
+    // they are what the factory's saved arrays hold.
+    private enum FilterState
+    {
+        Unchecked = 1,
+        CheckedYes = 2,
+    }
+
+    private enum TaxisState
+    {
+        Unchecked = 1,
+        Checked = 4,
+    }
+
     protected Goblin GbBg;
     public Action QueDingAct;
 

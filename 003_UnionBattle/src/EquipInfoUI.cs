@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 using System;
 
 /// <summary>
@@ -34,7 +33,7 @@ internal class EquipInfoUI : PageBase
 
     public void Init(EquipOrgAttr equipInfo, Action<OneEquipInfo> changeAct = null)
     {
-        Init(equipInfo.GetOneEquipInfo(), changeAct);
+        Init(GameInfoHelp.GetOneEquipInfo(equipInfo), changeAct);
     }
 
     /// <summary>
@@ -322,7 +321,7 @@ internal class EquipInfoUI : PageBase
 
     private void ResetAttribute()
     {
-        var attrName = _equipInfo.Type.GetAttrStr_1();
+        var attrName = EquipEffect.GetAttrStr_1(_equipInfo.Type);
         var attrInfo = MLString.COMMON_YELLOW_3 + attrName + ": " + MLString.COMMON_WHITE + _equipInfo.Attribute;
         _attribute.Text = attrInfo;
 

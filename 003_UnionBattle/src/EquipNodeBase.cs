@@ -93,7 +93,7 @@ internal class EquipNodeBase : UIEffectListItem
     public override void aAwake()
     {
         base.aAwake();
-        base.GB_Bg = Goblin.CreateSimple(base.transform, Vector3.zero, "ListSource/liebiao_small", null, GBE_Anchor.MIDDLE);
+        base.GB_Bg = Goblin.CreateSimple(base.transform, Vector3.zero, "ListSource/liebiao_small", null, GBE_Anchor.MiddleCenter);
         m_Equip = ComUICtrl.CreateComponent<EquipCommon>(base.GB_Bg.transform, new Vector3(-46.536499f, 2.66f, -1f));
         m_Equip.transform.localScale = new Vector3(0.8088f, 0.8088f, 1f);
         m_Equip.HeadAct = ImageBtnCallback;

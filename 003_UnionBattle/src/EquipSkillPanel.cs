@@ -40,22 +40,22 @@ public class EquipSkillPanel : MyPanelBase
 			smokeFrom = 300f;
 		}
 		//卡牌 
-		cardGoblin = Goblin.CreateSimple(transform, new Vector3(0f, cardFrom, -5f), Globle.PATH_CARDS_IMAGE + cardInfo.Image, null, GBE_Anchor.Middle_Middle);
+		cardGoblin = Goblin.CreateSimple(transform, new Vector3(0f, cardFrom, -5f), Globle.PATH_CARDS_IMAGE + cardInfo.Image, null, GBE_Anchor.MiddleCenter);
 		cardGoblin.transform.localScale = Vector3.one * 1.3f;
 		//smoke_line
-		smokeLine = Goblin.CreateSimple(transform, new Vector3(0f, smokeFrom, 0f), Globle.PATH_BATTLE_PAGE + "baofa/smoke_line", null, GBE_Anchor.Middle_Middle);
+		smokeLine = Goblin.CreateSimple(transform, new Vector3(0f, smokeFrom, 0f), Globle.PATH_BATTLE_PAGE + "baofa/smoke_line", null, GBE_Anchor.MiddleCenter);
 		smokeLine.transform.localScale = new Vector3(2f, 4f, 1f);
 		if (!isMyCard)
 		{
 			smokeLine.transform.Rotate(new Vector3(0f, 0f, 180f));
 		}
 		//smoke_boom
-		smokeBoom = Goblin.CreateSimple(transform, new Vector3(0f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "baofa/smoke_boom", null, GBE_Anchor.Middle_Middle);
+		smokeBoom = Goblin.CreateSimple(transform, new Vector3(0f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "baofa/smoke_boom", null, GBE_Anchor.MiddleCenter);
 		smokeBoom.transform.localScale = Vector3.zero;
 		//技能名字
 		int skillLevel = 0;
 		string skillImg = getSkillImg(ref skillLevel);
-		Goblin skillSpriteGb = Goblin.CreateSimple(transform, new Vector3(0f, isMyCard ? -70 : 50, -5f), Globle.PATH_BATTLE_PAGE + "txt/" + skillImg, null, GBE_Anchor.Middle_Middle);
+		Goblin skillSpriteGb = Goblin.CreateSimple(transform, new Vector3(0f, isMyCard ? -70 : 50, -5f), Globle.PATH_BATTLE_PAGE + "txt/" + skillImg, null, GBE_Anchor.MiddleCenter);
 		skillSpriteGb.transform.localScale = Vector3.zero;
 		if (skillLevel == 2)
 		{
@@ -63,10 +63,10 @@ public class EquipSkillPanel : MyPanelBase
 			// Places the level-2 badge just past the right edge of the name image; the source
 			// width is scaled down by 4.8 and halved to get the half-width.
 			float posx = rect.width / 4.8f / 2 + 6.145833f;
-			Goblin skillLevelGb = Goblin.CreateSimple(skillSpriteGb.transform, new Vector3(posx, 0f, 0f), Globle.PATH_BATTLE_PAGE + "txt/level2", null, GBE_Anchor.Middle_Middle);
+			Goblin skillLevelGb = Goblin.CreateSimple(skillSpriteGb.transform, new Vector3(posx, 0f, 0f), Globle.PATH_BATTLE_PAGE + "txt/level2", null, GBE_Anchor.MiddleCenter);
 		}
 		//光
-		Goblin gunagGob = Goblin.CreateSimple(skillSpriteGb.transform, new Vector3(0f, 9.7f, 0.5f), Globle.PATH_BATTLE_PAGE + "baofa/cbs_light", null, GBE_Anchor.Middle_Middle);
+		Goblin gunagGob = Goblin.CreateSimple(skillSpriteGb.transform, new Vector3(0f, 9.7f, 0.5f), Globle.PATH_BATTLE_PAGE + "baofa/cbs_light", null, GBE_Anchor.MiddleCenter);
 		gunagGob.transform.localScale = Vector3.zero;
 		gunagGob.SetFadeInTime(0f);
 		//超必杀
@@ -79,13 +79,13 @@ public class EquipSkillPanel : MyPanelBase
 		// glyphs spaced 30 apart.
 		if (GameConfig.Language == LanguageType.EN || GameConfig.Language == LanguageType.TH || GameConfig.Language == LanguageType.VN)
 		{
-			Goblin gobSkillCbsChao = Goblin.CreateSimple(goSkillTextCbs.transform, new Vector3(0f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "txt/chao", null, GBE_Anchor.Middle_Middle);
+			Goblin gobSkillCbsChao = Goblin.CreateSimple(goSkillTextCbs.transform, new Vector3(0f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "txt/chao", null, GBE_Anchor.MiddleCenter);
 		}
 		else
 		{
-			Goblin gobSkillCbsChao = Goblin.CreateSimple(goSkillTextCbs.transform, new Vector3(-30f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "txt/chao", null, GBE_Anchor.Middle_Middle);
-			Goblin gobSkillCbsBi = Goblin.CreateSimple(goSkillTextCbs.transform, new Vector3(0f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "txt/bi", null, GBE_Anchor.Middle_Middle);
-			Goblin gobSkillCbsSa = Goblin.CreateSimple(goSkillTextCbs.transform, new Vector3(30f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "txt/sa", null, GBE_Anchor.Middle_Middle);
+			Goblin gobSkillCbsChao = Goblin.CreateSimple(goSkillTextCbs.transform, new Vector3(-30f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "txt/chao", null, GBE_Anchor.MiddleCenter);
+			Goblin gobSkillCbsBi = Goblin.CreateSimple(goSkillTextCbs.transform, new Vector3(0f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "txt/bi", null, GBE_Anchor.MiddleCenter);
+			Goblin gobSkillCbsSa = Goblin.CreateSimple(goSkillTextCbs.transform, new Vector3(30f, 0f, 0f), Globle.PATH_BATTLE_PAGE + "txt/sa", null, GBE_Anchor.MiddleCenter);
 		}
 
 

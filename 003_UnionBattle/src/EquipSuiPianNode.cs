@@ -78,7 +78,7 @@ internal class EquipSuiPianNode : UIListItemContainer
 
         EquipOrgAttr info = equipSuiPian.EquipInfo;
         int holdNum = equipSuiPian.HoldNum;
-        Goblin bg = Goblin.CreateSimple(this.transform, pos, "comm/HuFuBg", anchor_pos: GBE_Anchor.Middle);
+        Goblin bg = Goblin.CreateSimple(this.transform, pos, "comm/HuFuBg", anchor: GBE_Anchor.MiddleCenter);
         Goblin icon = Goblin.Create(bg.transform, info.Name, new Vector3(-12.95053f, -9.057598f, -1), gbd_TiaoZhan.EquipSuiPian);
         icon.SetCellTexture("Equips/" + info.Image, 1);
         icon.SetCellTexture("EquipBG/" + "type_" + info.Type + "_" + EquipBase.SelectBGLevel(info.Grade), 0);
@@ -89,7 +89,7 @@ internal class EquipSuiPianNode : UIListItemContainer
         float starDx = 0f;
         for (int i = 0; i < info.Grade; ++i)
         {
-            Goblin.CreateSimple(text.transform, new Vector3(0.3088226f + starDx, -5.570827f, -1), "comm/Star", anchor_pos: GBE_Anchor.BottomLeft);
+            Goblin.CreateSimple(text.transform, new Vector3(0.3088226f + starDx, -5.570827f, -1), "comm/Star", anchor: GBE_Anchor.BottomLeft);
             starDx += (5.5f);
         }
 

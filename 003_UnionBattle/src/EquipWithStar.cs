@@ -43,7 +43,7 @@ public class EquipWithStar : EquipBase
 		// Stars are created along with the goblin, about 3.6 units apart starting at StarPos.
 		for (int i = 0; i < this.stars.Length; i++)
 		{
-			this.stars[i] = Goblin.CreateSimple(base.transform, this.StarPos + new Vector3((float)i * 3.61506f, 0f), "comm/Star", null, GBE_Anchor.Middle_Left);
+			this.stars[i] = Goblin.CreateSimple(base.transform, this.StarPos + new Vector3((float)i * 3.61506f, 0f), "comm/Star", null, GBE_Anchor.MiddleLeft);
 			this.stars[i].transform.localScale = new Vector3(0.8958579f, 0.8958579f, 1f);
 		}
 	}

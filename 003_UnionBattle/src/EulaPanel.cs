@@ -82,9 +82,9 @@ public class EulaPanel : MonoBehaviour
         {
             Vector3 pos2 = new Vector3(0f, (480 + y) / 2f * 0.208333328f, -190f);
             Rect rectPos = new Rect(0f, 0f, 640f, (float)(480 - y));
-            Goblin goblin = Goblin.CreateSimple(parent.transform, pos2, this.BG_Name, rectPos, GBE_Anchor.Anchor_Cent);
+            Goblin goblin = Goblin.CreateSimple(parent.transform, pos2, this.BG_Name, rectPos, GBE_Anchor.MiddleCenter);
             goblin.SetFadeInTime(0f);
-            Goblin goblin2 = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.singleColor, rectPos, "BlackTop", GBE_Anchor.Anchor_Cent);
+            Goblin goblin2 = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.singleColor, rectPos, "BlackTop", GBE_Anchor.MiddleCenter);
             // The slight negative z puts the black layer just in front of the image.
             goblin2.transform.localPosition = new Vector3(0f, 0f, -0.1f);
             goblin2.SetFadeInTime(0f);

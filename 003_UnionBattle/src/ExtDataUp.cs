@@ -1086,7 +1086,7 @@ public class ExtDataUp : PageBase
 			{
 				noticeStrObj = ComUICtrl.CreateObj(base.gameObject, Vector3.zero, "NoticeStrObj");
 				ComUICtrl.CreatBlackBgFullScreen(noticeStrObj, new Vector3(0f, 0f, -200f), 0.5f);
-				Goblin goblin = Goblin.CreateSimple(noticeStrObj.transform, new Vector3(0f, 0f, -300f), "CommonBg/MsgBoxBg", null, GBE_Anchor.Middle);
+				Goblin goblin = Goblin.CreateSimple(noticeStrObj.transform, new Vector3(0f, 0f, -300f), "CommonBg/MsgBoxBg", null, GBE_Anchor.MiddleCenter);
 				ComUICtrl.CreateBlinkBase(noticeStrObj, delegate
 				{
 					if (Application.isEditor)
@@ -1099,7 +1099,7 @@ public class ExtDataUp : PageBase
 					}
 				}, 0f, 1f, string.Empty, new Vector3(1f, 1f, 1f), -400f, -45f);
 				ComUICtrl.CreatText(goblin.gameObject, new Vector3(0f, 24.80971f, -1f), "NoticeStr", MLString.WeiHuXiaoXi, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.Left, 100f, 0f, true);
-				Goblin goblin2 = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 500f, 210f), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.Middle);
+				Goblin goblin2 = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 500f, 210f), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.MiddleCenter);
 				goblin2.transform.localPosition = new Vector3(0f, -2.730774f, -0.5f);
 				UIScrollList uIScrollList = ComUICtrl.CreateScrollList(goblin.gameObject, new Vector3(0f, -2.840485f, -1f), "List", new Vector2(100f, 42f), false, UIScrollList.ORIENTATION.VERTICAL, 0f);
 				UIListItemContainer uIListItemContainer = ComUICtrl.CreateComponent<UIListItemContainer>(null, Vector3.zero);

@@ -27,38 +27,38 @@ public class FaceBook : PageBase
                                MLString.FAN_HUI,
                                MainMenuMeths.Inst.SetBtnMainZhuYe); //创建标题
 
-        Goblin mainEmpty = Goblin.CreateSimple(base.transform, new Vector3(1, 12, -1), "FenXiang/kuangBG", null, GBE_Anchor.Mid);
+        Goblin mainEmpty = Goblin.CreateSimple(base.transform, new Vector3(1, 12, -1), "FenXiang/kuangBG", null, GBE_Anchor.MiddleCenter);
         //背景
         ComUICtrl.CreatText(mainEmpty.gameObject,
             new Vector3(0, 42.58898f, -5),
             "Title",
             MLString.COMMON_TIP_COLOR + MLString.FACEBOOK_FEN_XIANG,
-            color: Color.white,
-            st: FontSize.None,
+            theColor: Color.white,
+            theSize: FontSize.None,
             anchor: SpriteText.Anchor_Pos.Middle_Center,
             alignment: SpriteText.Alignment_Type.Left,
-            controlMaxWidth: 100f); //标题  分享FACEBOOK
+            textMaxLength: 100f); //标题  分享FACEBOOK
 
         ComUICtrl.CreatText(mainEmpty.gameObject,
             new Vector3(0, -2, -5),
             "Desc",
             MLString.MEI_TIAN_FEN_XIANG,
-            color: Color.white,
-            st: FontSize.None,
+            theColor: Color.white,
+            theSize: FontSize.None,
             anchor: SpriteText.Anchor_Pos.Middle_Center,
             alignment: SpriteText.Alignment_Type.Left,
-            controlMaxWidth: 100f); //每天分享FACEBOOK可获得元宝(不限次数)
+            textMaxLength: 100f); //每天分享FACEBOOK可获得元宝(不限次数)
         // faceBookInfo must be assigned through FaceBookInfo before Start runs, since both this
         // text and the reward loop read it.
         ComUICtrl.CreatText(mainEmpty.gameObject,
             new Vector3(0, 30.31526f, -5),
             "Context",
             this.faceBookInfo.ShareTest,
-            color: Color.white,
-            st: FontSize.None,
+            theColor: Color.white,
+            theSize: FontSize.None,
             anchor: SpriteText.Anchor_Pos.Up_Center,
             alignment: SpriteText.Alignment_Type.Left,
-            controlMaxWidth: 100f);
+            textMaxLength: 100f);
 
         float xStart = -52.45597f;
         float xInterval = 17.14638f;
@@ -105,9 +105,9 @@ public class FaceBook : PageBase
                 alignmentType = SpriteText.Alignment_Type.Middle;
             }
             SpriteText spriteText3 = ComUICtrl.CreatText(
-                simpleRequest.gameObject, Vector3.back, "Reward", item.Value.Name + '\n' + bagRewardExt.GetStr(GameDataMng.GameInfo.BagReward[item.Value.RewardID]), color: Color.white,
-                st: FontSize.SHI, anchor: SpriteText.Anchor_Pos.Middle_Center,
-                alignment: alignmentType, controlMaxWidth: xScale); //奖励
+                simpleRequest.gameObject, Vector3.back, "Reward", item.Value.Name + '\n' + bagRewardExt.GetStr(GameDataMng.GameInfo.BagReward[item.Value.RewardID]), theColor: Color.white,
+                theSize: FontSize.SHI, anchor: SpriteText.Anchor_Pos.Middle_Center,
+                alignment: alignmentType, textMaxLength: xScale); //奖励
             spriteText3.transform.localScale = reSize;
         }
         this.CreateBtn();
@@ -130,7 +130,7 @@ public class FaceBook : PageBase
         }
         else
         {
-            PagesRoot.CreatePage<SettingPage>(InScrollView: true);
+            PagesRoot.CreatePage<SettingPage>(true);
         }
     }
 

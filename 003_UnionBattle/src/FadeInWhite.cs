@@ -7,7 +7,7 @@ public class FadeInWhite : MonoBehaviour
   void Start()
   {
 	fadein = Goblin.CreateSimple(transform, new Vector3(0f, 0f, -50f), 
-		Globle.PATH_BLACK_WHITE + "white", null, GBE_Anchor.Middle_Middle);
+		Globle.PATH_BLACK_WHITE + "white", null, GBE_Anchor.MiddleCenter);
 	fadein.transform.localScale = new Vector3(100, 150, 1f);
     //创建黑白窗体
   }

@@ -11,6 +11,21 @@ using UnityEngine;
 /// </summary>
 public class FavorPage : PageBase
 {
+    // The critical-hit multiplier the server reports in "Baoji" after a gift.
+    private enum ErrorGiftdoubleinfo
+    {
+        Double = 2,
+        Triple = 3,
+    }
+
+    // Gift grades (FavorGiftInfo.star, from 1) that get a coloured frame.
+    private enum EquipStar
+    {
+        Blue = 2,
+        Purple = 3,
+        Orange = 4,
+    }
+
     SpriteText mProgressValue;
     SpriteText mEffectPanelCardName;
     SpriteText mNoneGiftTip;
@@ -741,8 +756,17 @@ public class FavorPage : PageBase
     /// </summary>
     private void newGuide()
     {
-        GuidePage.CheckGuide(() => ComUICtrl.CreateDialogTip(gameObject, MLString.Favor_Help), GuidePage.GuideType.Favor_Desc,
-                             () => GuidePage.CheckGuide(() => mLightBg.gameObject.SetActive(false), GuidePage.GuideType.Favor_GoBack, mTitle.RightBtn.Btn,
-                                                        () => mLightBg.gameObject.SetActive(true)));
+        if (GuidePage.CheckGuide(this, GuidePage.GuideType.Favor_Desc, null,
+                                 () =>
+                                 {
+                                     if (GuidePage.CheckGuide(this, GuidePage.GuideType.Favor_GoBack, mTitle.RightBtn.Btn,
+                                                              () => mLightBg.gameObject.SetActive(true)))
+                                     {
+                                         mLightBg.gameObject.SetActive(false);
+                                     }
+                                 }))
+        {
+            ComUICtrl.CreateDialogTip(gameObject, MLString.Favor_Help);
+        }
     }
 }

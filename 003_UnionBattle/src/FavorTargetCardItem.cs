@@ -1,5 +1,4 @@
 using UnityEngine;
-using AppGameInfo;
 
 public class FavorTargetCardItem : UIListItemContainer
 {
@@ -33,7 +32,7 @@ public class FavorTargetCardItem : UIListItemContainer
         mFavorability = ComUICtrl.CreatText(nameTxt.gameObject, new Vector3(-((nameTxt.boundary.x / 2) + 3.5f), 0f, -1f), "Favorable", cardInfo.Flevel.ToString(),
             Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Left);
         // The heart sits one number-width to the left so it stays beside the number.
-        mHeartIcon = Goblin.CreateSimple(mFavorability.transform, new Vector3(-mFavorability.boundary.x, 0, -1), "Favor/heart",null, GBE_Anchor.RIGHT);
+        mHeartIcon = Goblin.CreateSimple(mFavorability.transform, new Vector3(-mFavorability.boundary.x, 0, -1), "Favor/heart",null, GBE_Anchor.MiddleRight);
         mHeartIcon.IgnoreClipping = false;
     }
 	//条目共享同一ListItem，此方法用于刷新其中的数值

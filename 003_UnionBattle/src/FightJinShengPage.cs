@@ -210,7 +210,7 @@ public class FightJinShengPage : UpgradeBase
 
             string updateName = userTitle.Name;
             SocialNetworkHelper.Bonus = SocialNetworkHelper.EBonus.JinShengJiangLi;
-            SocialNetworkDialog sndialog = PagesRoot.CreatePanel<SocialNetworkDialog>(PagesRoot.instance.transform);
+            SocialNetworkDialog sndialog = MyPanelBase.CreatePanel<SocialNetworkDialog>(PagesRoot.instance.transform, Vector3.zero);
             sndialog.Content = string.Format(MLString.WEI_BO_CONTENT_JIN_SHENG, uAreaName, updateName, MLString.GetAppName());
         }
     }

@@ -263,7 +263,7 @@ public class FightPersonListItem : CardAndUserListItemBase
         // A cooldown reply has no battle data, so only a 2.5-second tip is shown.
         if (msg.ContainsKey("AmbushCooling"))
         {
-            Tip tip = PagesRoot.CreatePopTip<Tip>(new Vector3(0f, 50f, 0f), null);
+            Tip tip = MyPanelBase.CreatePopTip<Tip>(new Vector3(0f, 50f, 0f), null);
             tip.SetData(MLString.AMBUSH_COOLING, 2.5f);
         }
         else

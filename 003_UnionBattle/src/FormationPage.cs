@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using SanguoInfoVar;
 using LitJson;
-using UIUtils;
 
 public class FormationPage : PageBase
 {
@@ -185,7 +183,7 @@ public class FormationPage : PageBase
             {
                 // Row ranges are half-open over cell indexes: cells 0-2 are the front row, 3-5 the
                 // middle and 6-8 the back, so All is 0 to 9.
-                case SiteTyep.All:      //全体：九宫格范围
+                case SiteTyep.QuanJun:      //全体：九宫格范围
                     if (Method(0, 9, ii.Value, gridsCardsInfo))
                     {
                         yiDaChengList.Add(ii.Key);
@@ -194,21 +192,21 @@ public class FormationPage : PageBase
                         continue;
                     }
                     break;
-                case SiteTyep.Front:    //前排
+                case SiteTyep.Qian:    //前排
                     if (Method(0, 3, ii.Value, gridsCardsInfo))
                     {
                         yiDaChengList.Add(ii.Key);
                         continue;
                     }
                     break;
-                case SiteTyep.Middle:   //中排
+                case SiteTyep.Zhong:   //中排
                     if (Method(3, 6, ii.Value, gridsCardsInfo))
                     {
                         yiDaChengList.Add(ii.Key);
                         continue;
                     }
                     break;
-                case SiteTyep.Back:     //后排
+                case SiteTyep.Hou:     //后排
                     if (Method(6, 9, ii.Value, gridsCardsInfo))
                     {
                         yiDaChengList.Add(ii.Key);

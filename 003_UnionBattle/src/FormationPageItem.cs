@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using SanguoInfoVar;
-using UIUtils;
 using UnityEngine;
 
 class FormationPageItem : CardListItemBase

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using SanguoInfoVar;
 
 public class FormationPageItem2 : WuJiangNodeBase
 {

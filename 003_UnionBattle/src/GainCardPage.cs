@@ -301,7 +301,7 @@ class GainCardPage : PageBase
 		if(cardInfo.Grade > 2)
 		{
 			SocialNetworkHelper.Bonus = SocialNetworkHelper.EBonus.ChouKaJiangLi;
-			SocialNetworkDialog infoPanel = MyPanelBase.CreatePanel<SocialNetworkDialog>(PagesRoot.instance.transform);
+			SocialNetworkDialog infoPanel = MyPanelBase.CreatePanel<SocialNetworkDialog>(PagesRoot.instance.transform, Vector3.zero);
 			infoPanel.Content = string.Format(MLString.WEI_BO_CONTENT_CHOU_KA, cardInfo.Grade, cardInfo.Name, MLString.GetAppName());
 		}
 	}

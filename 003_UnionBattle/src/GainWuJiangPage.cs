@@ -32,8 +32,8 @@ class GainWuJiangPage : PageBase
     protected string colorWhite = "[#ffffff]";
     protected string colorGreen { get { return ComUICtrl.ColorTransform(93, 254, 56); } }
 
-    public override int BG_Top_Y { get { return CPageDistance.MAIN_TOP; } }
-    public override int BG_Botton_Y { get { return CPageDistance.MAIN_BOTTON; } }
+    public override int BG_Top_Y { get { return MAIN_TOP; } }
+    public override int BG_Botton_Y { get { return MAIN_BOTTON; } }
 
     private float TEXT_INFO_DELAY = 2.16f;
     protected Action retAct;

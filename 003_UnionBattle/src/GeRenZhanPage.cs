@@ -29,7 +29,7 @@ public class GeRenZhanPage : PageBase
     public override void Start()
     {
         // 城战按钮        
-        Goblin TopBtnObj = Goblin.CreateSimple(transform, new Vector3(0.0f, 53.8194f, -200f), "CommonBg/tiaotiao_bg", null, GBE_Anchor.MiddleCentre);
+        Goblin TopBtnObj = Goblin.CreateSimple(transform, new Vector3(0.0f, 53.8194f, -200f), "CommonBg/tiaotiao_bg", null, GBE_Anchor.MiddleCenter);
 
         GameObject TabObj = ComUICtrl.CreateObj(TopBtnObj.gameObject, new Vector3(0, 13f, -10f), "TabObj");
 
@@ -45,7 +45,7 @@ public class GeRenZhanPage : PageBase
                                                       SpriteText.Anchor_Pos.Middle_Centre, SpriteText.Alignment_Type.Center, FontSize.None, 30,
                                                       false, 1f, -1.5f);
 
-        if (GuidePage.CurGuideType == GuidePage.GuideType.GongCheng_Btn)
+        if (GuidePage.CurGuideType == (int)GuidePage.GuideType.GongCheng_TaoFa)
         {
             GuidePage.CheckGuide(this, GuidePage.GuideType.GongCheng_GongCheng, PersonBtn.Btn);
         }
@@ -169,7 +169,7 @@ public class GeRenZhanPage : PageBase
         if (GameDataMng.UserInfo.Level < GameDataMng.GameInfo.OpenCity)
         {
             // 新版提示
-            Tip tip = PagesRoot.CreatePopTip<Tip>(new Vector3(0f, 50f, 0f), null);
+            Tip tip = MyPanelBase.CreatePopTip<Tip>(new Vector3(0f, 50f, 0f), null);
             tip.SetData(string.Format(MLString.GONGCHENGZHAN_OPEN_LEVEL, GameDataMng.GameInfo.OpenCity), 2.5f);
         }
         else

@@ -1,5 +1,4 @@
 using System;
-using libx;
 using LitJson;
 using UnityEngine;
 

@@ -33,7 +33,7 @@ class GongGaoMarqueeEffect : MarqueeEffect<GongGaoMarqueeItem>
     {
         base.Start();
 
-        _talk = Goblin.CreateSimple(transform, new Vector3(-58.46545f, -0.06f), "MainPageInfo/talk", null, GBE_Anchor.MidLeft);
+        _talk = Goblin.CreateSimple(transform, new Vector3(-58.46545f, -0.06f), "MainPageInfo/talk", null, GBE_Anchor.MiddleLeft);
         _talk.transform.localScale = new UnityEngine.Vector3(0.8375736f, 0.8375736f);
 
         var bg = ComUICtrl.CreateBGButton(gameObject, new UnityEngine.Rect(-65, 5.5f, 130f, 11f), () =>
@@ -77,7 +77,7 @@ class GongGaoMarqueeEffect : MarqueeEffect<GongGaoMarqueeItem>
             _dianList.Clear();
             for (int i = 0; i < _dianCount; i++)
             {
-                var dian = Goblin.CreateSimple(transform, new UnityEngine.Vector3(-59.39186f + 1.7f * i, 1, -5), "MainPageInfo/talk_dian", null, GBE_Anchor.MidLeft);
+                var dian = Goblin.CreateSimple(transform, new UnityEngine.Vector3(-59.39186f + 1.7f * i, 1, -5), "MainPageInfo/talk_dian", null, GBE_Anchor.MiddleLeft);
                 dian.SetFadeInTime(0);
                 _dianList.Add(dian);
             }
@@ -87,7 +87,7 @@ class GongGaoMarqueeEffect : MarqueeEffect<GongGaoMarqueeItem>
     }
     protected override SpriteText GetTextListItem()
     {
-        return CreatText(gameObject, new UnityEngine.Vector3(0, 0, 20), "ProcessText", string.Empty, UnityEngine.Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, 115);
+        return ComUICtrl.CreatText(gameObject, new UnityEngine.Vector3(0, 0, 20), "ProcessText", string.Empty, UnityEngine.Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterJustified, 115);
     }
 
     protected override string GetNextMes(int index)
@@ -159,7 +159,7 @@ class GongGaoMarqueeEffect : MarqueeEffect<GongGaoMarqueeItem>
 
     protected override UIScrollList GetTextScroll()
     {
-        return CreateScrollList(gameObject, new UnityEngine.Vector3(0, 0, 0), "list", new UnityEngine.Vector2(135, 5), false, UIScrollList.ORIENTATION.VERTICAL, 0);
+        return ComUICtrl.CreateScrollList(gameObject, new UnityEngine.Vector3(0, 0, 0), "list", new UnityEngine.Vector2(135, 5), false, UIScrollList.ORIENTATION.VERTICAL, 0);
     }
 
     protected override string ProcessStr(string str)

@@ -331,7 +331,7 @@ public class GuidePage : MyPanelBase {
     /// the request was sent, not that a page exists yet. Later steps of a chain are shown only
     /// while isGuiding is set.
     /// </summary>
-    public static bool CheckGuide(PageBase parent, GuideType guideType, UIButton button, Action finishAction)
+    public static bool CheckGuide(PageBase parent, GuideType guideType, UIButton button = null, Action finishAction = null)
     {
 
         if (((int)guideType) % 100 == 0)

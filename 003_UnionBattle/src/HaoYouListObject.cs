@@ -181,7 +181,7 @@ public class HaoYouListObject : MyFriendItemBase
             tipText += MLString.SHA_YE_MEI_YOU;
         }
 
-        CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(tipText, 2.5f);
+        MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(tipText, 2.5f);
 
         // QinMiDu is read as an int, unlike the string fields above, and is added to the local
         // intimacy.

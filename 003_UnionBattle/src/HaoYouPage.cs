@@ -231,7 +231,7 @@ public class HaoYouPage : HaoYouBasePage
 
         foreach (FriendInfo info in GameDataMng.UserInfo.friendsList.Values)
         {
-            if (info.Toast == ToastType.UNTOASTED || info.Toast == ToastType.UNTOASTED_X1)
+            if (info.Toast == ToastType.HaoYou || info.Toast == ToastType.SuanBangDing)
             {
                 infos.Add(info);
             }
@@ -296,13 +296,13 @@ public class HaoYouPage : HaoYouBasePage
             FriendInfo info = GameDataMng.UserInfo.friendsList[friendId];
 
             // Each untoasted state moves to its own toasted state, so the X1 variant is kept.
-            if (info.Toast == ToastType.UNTOASTED)
+            if (info.Toast == ToastType.HaoYou)
             {
-                info.Toast = ToastType.TOASTED;
+                info.Toast = ToastType.HaoYouYiJingJiu;
             }
-            else if (info.Toast == ToastType.UNTOASTED_X1)
+            else if (info.Toast == ToastType.SuanBangDing)
             {
-                info.Toast = ToastType.TOASTED_X1;
+                info.Toast = ToastType.SuanBangYiJingJiu;
             }
 
             // Removing only after the reply keeps the head of the queue unchanged until it has
@@ -318,7 +318,7 @@ public class HaoYouPage : HaoYouBasePage
 
         foreach (FriendInfo info in GameDataMng.UserInfo.friendsList.Values)
         {
-            if (info.Toast == ToastType.UNTOASTED || info.Toast == ToastType.UNTOASTED_X1)
+            if (info.Toast == ToastType.HaoYou || info.Toast == ToastType.SuanBangDing)
             {
                 infos.Add(info);
             }
@@ -377,7 +377,7 @@ public class HaoYouPage : HaoYouBasePage
 
         foreach (KeyValuePair<int, FriendInfo> pair in GameDataMng.UserInfo.friendsList)
         {
-            if (pair.Value.Toast == ToastType.UNTOASTED || pair.Value.Toast == ToastType.UNTOASTED_X1)
+            if (pair.Value.Toast == ToastType.HaoYou || pair.Value.Toast == ToastType.SuanBangDing)
             {
                 list.Add(pair.Value.FriendID);
             }
@@ -422,13 +422,13 @@ public class HaoYouPage : HaoYouBasePage
         //更新前端数据
         foreach (var info in GameDataMng.UserInfo.friendsList.Values)
         {
-            if (info.Toast == ToastType.UNTOASTED)
+            if (info.Toast == ToastType.HaoYou)
             {
-                info.Toast = ToastType.TOASTED;
+                info.Toast = ToastType.HaoYouYiJingJiu;
             }
-            else if (info.Toast == ToastType.UNTOASTED_X1)
+            else if (info.Toast == ToastType.SuanBangDing)
             {
-                info.Toast = ToastType.TOASTED_X1;
+                info.Toast = ToastType.SuanBangYiJingJiu;
             }
         }
 

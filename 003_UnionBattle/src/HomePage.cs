@@ -20,12 +20,12 @@ public class HomePage : PageBase
 
     public override int BG_Top_Y
     {
-        get { return MainMenuPage.MAIN_TOP; }
+        get { return MAIN_TOP; }
     }
 
     public override int BG_Botton_Y
     {
-        get { return MainMenuPage.MAIN_BOTTON; }
+        get { return MAIN_BOTTON; }
     }
 
     public override bool BG_Black

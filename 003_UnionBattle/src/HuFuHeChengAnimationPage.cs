@@ -62,8 +62,8 @@ class HuFuHeChengAnimationPage : PageBase {
     }
 
     private void HuFuAnimation() {
-        Goblin hufu = Goblin.CreateSimple(transform, new Vector3(0, 0, -10), "ZhaoMuUI/hufu_" + cardInfo.Grade, null, GBE_Anchor.Middle_Center);
-        Goblin guang = Goblin.CreateSimple(hufu.transform, Vector3.forward, "GainCardInfo/guang", null, GBE_Anchor.Middle_Center);
+        Goblin hufu = Goblin.CreateSimple(transform, new Vector3(0, 0, -10), "ZhaoMuUI/hufu_" + cardInfo.Grade, null, GBE_Anchor.MiddleCenter);
+        Goblin guang = Goblin.CreateSimple(hufu.transform, Vector3.forward, "GainCardInfo/guang", null, GBE_Anchor.MiddleCenter);
 
         int i = 0;
         float totalTime = 0;
@@ -82,8 +82,8 @@ class HuFuHeChengAnimationPage : PageBase {
     }
 
     private void EquipSuiPianAnimation() {
-        Goblin hufu = Goblin.CreateSimple(transform, new Vector3(0, 0, -10), "Treasure/hufu", null, GBE_Anchor.Middle_Center);
-        Goblin guang = Goblin.CreateSimple(hufu.transform, Vector3.forward, "GainCardInfo/guang", null, GBE_Anchor.Middle_Center);
+        Goblin hufu = Goblin.CreateSimple(transform, new Vector3(0, 0, -10), "Treasure/hufu", null, GBE_Anchor.MiddleCenter);
+        Goblin guang = Goblin.CreateSimple(hufu.transform, Vector3.forward, "GainCardInfo/guang", null, GBE_Anchor.MiddleCenter);
 
         int i = 0;
         float totalTime = 0;

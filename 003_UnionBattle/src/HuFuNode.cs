@@ -43,7 +43,7 @@ class HuFuNode : UIListItemContainer {
         CardOrgAttr cardInfo = huFu.CardInfo;
         int num = huFu.HoldNum;
 
-        Goblin bg = Goblin.CreateSimple(transform, pos, "comm/HuFuBg", null, GBE_Anchor.Middle_Center);
+        Goblin bg = Goblin.CreateSimple(transform, pos, "comm/HuFuBg", null, GBE_Anchor.MiddleCenter);
 
         // The layout values are scaled by 0.848219, so all positions shrink uniformly inside the
         // background.
@@ -51,22 +51,22 @@ class HuFuNode : UIListItemContainer {
         ico.SetCellTexture("Card/Head/" + cardInfo.Image, 0, 0);
         ico.transform.localScale = new Vector3(0.677f, 0.677f, 1);
 
-        SpriteText text = ComUICtrl.CreatText(bg, new Vector3(-31 * 0.848219f, 22.68707f * 0.848219f, -1), cardInfo.Name, MLString.COMMON_YELLOW + cardInfo.Name + " " + MLString.COMMON_WHITE + MLString.HU_FU);
+        SpriteText text = ComUICtrl.CreatText(bg.gameObject, new Vector3(-31 * 0.848219f, 22.68707f * 0.848219f, -1), cardInfo.Name, MLString.COMMON_YELLOW + cardInfo.Name + " " + MLString.COMMON_WHITE + MLString.HU_FU);
 
         float offset_jinxing = 0;
         // One star is drawn per grade level, spaced 5.5 units apart.
         for (int i = 0; i < cardInfo.Grade; i++) {
-            Goblin.CreateSimple(text.transform, new Vector3(0.3088226f+ offset_jinxing, -5.570827f, -1), "comm/Star", null, GBE_Anchor.Middle_Center);
+            Goblin.CreateSimple(text.transform, new Vector3(0.3088226f+ offset_jinxing, -5.570827f, -1), "comm/Star", null, GBE_Anchor.MiddleCenter);
             offset_jinxing += 5.5f;
         }
 
         // The exchange is only possible once the held count reaches the card's CShred requirement.
         // This controls both the count colour and whether the button can be pressed.
         bool enable_request = num >= cardInfo.CShred;
-        SpriteText haveNumText = ComUICtrl.CreatText(bg, new Vector3(-31* 0.848219f, 10.32571f*0.848219f, -1), "Num", MLString.YONG_YOU_SHU + ": " + (enable_request ? MLString.COMMON_GREEN : MLString.COMMON_RED) + num);
-        SpriteText CallNumText = ComUICtrl.CreatText(bg, new Vector3(0, 10.32571f * 0.848219f, -1), "CallingNum", MLString.XU_YAO_HUN_PO + ": " + cardInfo.CShred);
+        SpriteText haveNumText = ComUICtrl.CreatText(bg.gameObject, new Vector3(-31* 0.848219f, 10.32571f*0.848219f, -1), "Num", MLString.YONG_YOU_SHU + ": " + (enable_request ? MLString.COMMON_GREEN : MLString.COMMON_RED) + num);
+        SpriteText CallNumText = ComUICtrl.CreatText(bg.gameObject, new Vector3(0, 10.32571f * 0.848219f, -1), "CallingNum", MLString.XU_YAO_HUN_PO + ": " + cardInfo.CShred);
 
-        StateButton button = ComUICtrl.CreateStateButton(bg, new Vector3(30* 0.848219f, -15.2675f * 0.848219f, -1), "ZhaoMuUI/duihuan", () => CallingCallBack(huFu.CardInfo), string.Empty, FontSize.None, 100);
+        StateButton button = ComUICtrl.CreateStateButton(bg.gameObject, new Vector3(30* 0.848219f, -15.2675f * 0.848219f, -1), "ZhaoMuUI/duihuan", () => CallingCallBack(huFu.CardInfo), string.Empty, FontSize.None, 100);
         // The assignment both sets whether the button is enabled and tests it. Only enabled
         // buttons are switched to state 2.
         if ((button.controlIsEnabled = enable_request) == true) {

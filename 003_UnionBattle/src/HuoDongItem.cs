@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using LitJson;
-using GameDataEnum;
 public class HuoDongItem : UIListItemContainer
 {
     /// <summary>
@@ -46,7 +45,7 @@ public class HuoDongItem : UIListItemContainer
 
             // Height is scaled by the label's x scale to turn text size into this item's local
             // units, plus a gap of 3.
-            var tex =  Goblin.CreateSimple(transform, new Vector3(0, level1Y - animalYOrlag * level1.transform.localScale.x - 3), "CommonBtnUI/BaiXian", null, GBE_Anchor.eAtCenterTop);
+            var tex =  Goblin.CreateSimple(transform, new Vector3(0, level1Y - animalYOrlag * level1.transform.localScale.x - 3), "CommonBtnUI/BaiXian", null, GBE_Anchor.TopCenter);
             tex.transform.localScale = new Vector3(0.95f, 1, 1);
         }
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using LitJson;
 using System;
-using GameDefine;
 
 class HuoDongPage : PageBase
 {
@@ -40,10 +39,10 @@ class HuoDongPage : PageBase
         title = ComUICtrl.CreatText(gameObject, new Vector3(0f, 70.8716f, -30f), "Title", MLString.Activity_Notice, UnityEngine.Color.white, FontSize.BIG, 
             SpriteText.Anchor_Pos.Middle_Center);
 
-        kuang = Goblin.CreateSimple(transform, new Vector3(0f, 4.787628f), kuang_Path, null, GBE_Anchor.AnchorMiddleCenter);
+        kuang = Goblin.CreateSimple(transform, new Vector3(0f, 4.787628f), kuang_Path, null, GBE_Anchor.MiddleCenter);
 
         TextBg = Goblin.CreateSimple(kuang.transform, gbd_CommonBg.TextBg_59x508,
-           new Rect(0f, 0f, 382, 508), "TextBg", GBE_Anchor.AnchorMiddleCenter);
+           new Rect(0f, 0f, 382, 508), "TextBg", GBE_Anchor.MiddleCenter);
         TextBg.transform.localPosition = new Vector3(20.43866f, 4.361f, -1f);
         
 
@@ -197,7 +196,7 @@ class HuoDongPage : PageBase
                 if (tempInfo.IsHot == 1)
                 {
                     Goblin.CreateSimple(btn.transform, new Vector3(-15.75949f, 5.019299f, -5f),
-                        "comm/xin", null, GBE_Anchor.AnchorMiddleCenter);
+                        "comm/xin", null, GBE_Anchor.MiddleCenter);
                 }
 
                 // c is captured as a copy so each button's callback keeps its own index rather
@@ -375,7 +374,7 @@ class HuoDongPage : PageBase
                 ComUICtrl.CreatText(con.gameObject, new Vector3(0f, 0), "KaPai_JiangLi", MLString.TIAOZHAN_ORANGE + MLString.KaPai_JiangLi,
                     Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center);
 
-                Goblin strip = Goblin.CreateSimple(con.transform, new Vector3(1.27422f, -4.522552f, 0f), "CommonBtnUI/BaiXian", null, GBE_Anchor.AnchorMiddleCenter);
+                Goblin strip = Goblin.CreateSimple(con.transform, new Vector3(1.27422f, -4.522552f, 0f), "CommonBtnUI/BaiXian", null, GBE_Anchor.MiddleCenter);
                 strip.transform.localScale = new Vector3(0.6187147f, 0.4178271f, 1);
 
                 descrList.AddItem(con);
@@ -550,7 +549,7 @@ class HuoDongPage : PageBase
         for (int i = 0; i < grade; i++)
         {
             Vector3 pos = new Vector3(x, -30.27364f, -5f);
-            Goblin.CreateSimple(parent, pos, "CardGroupItem/Star2", null, GBE_Anchor.AnchorMiddleCenter);
+            Goblin.CreateSimple(parent, pos, "CardGroupItem/Star2", null, GBE_Anchor.MiddleCenter);
             x += 7.568740f;
         }
     }

@@ -75,10 +75,10 @@ internal class JianDingPage : PageBase
             if (this._config == null)
             {
                 this._config = new Dictionary<int, ZhenYingType>();
-                this._config.Add((int)DaoJuID.WEI_GUAN, ZhenYingType.WEI);
-                this._config.Add((int)DaoJuID.SHU_GUAN, ZhenYingType.SHU);
-                this._config.Add((int)DaoJuID.WU_GUAN, ZhenYingType.WU);
-                this._config.Add((int)DaoJuID.QUN_GUAN, ZhenYingType.QUN);
+                this._config.Add((int)DaoJuID.WEI_GUAN, ZhenYingType.wei);
+                this._config.Add((int)DaoJuID.SHU_GUAN, ZhenYingType.shu);
+                this._config.Add((int)DaoJuID.WU_GUAN, ZhenYingType.wu);
+                this._config.Add((int)DaoJuID.QUN_GUAN, ZhenYingType.qun);
             }
             return this._config;
         }
@@ -135,7 +135,7 @@ internal class JianDingPage : PageBase
         int fontSize = GameConfig.Language == LanguageType.TH ? 21 : 36;
 
         //装备
-        this._imageBtn = ComUICtrl.CreateImageButton(tobj, new Vector3(-37.40698f, 0), MainPath + "kuang", ImageBtnCallback, MLString.DIAN_JI_XUAN_ZE_ZHUANG_BEI, Anchor_Pos.Middle_Center, Alignment_Type.Middle_Center, fontSize);
+        this._imageBtn = ComUICtrl.CreateImageButton(tobj, new Vector3(-37.40698f, 0), MainPath + "kuang", ImageBtnCallback, MLString.DIAN_JI_XUAN_ZE_ZHUANG_BEI, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Middle_Center, fontSize);
 
         this._imageBtn.spriteText.transform.localPosition += new Vector3(0, -10);
         this._imageBtn.spriteText.gameObject.AddComponent<BlinkSprite>();
@@ -143,7 +143,7 @@ internal class JianDingPage : PageBase
         this._add = Goblin.CreateSimple(this._imageBtn.transform, new Vector3(0, 0, -5), "MainPageInfo/icon_Add");
 
         this._equipName = ComUICtrl.CreatText(this._imageBtn.gameObject, new Vector3(0f, -24f), "NameText",
-            string.Empty, Color.white, FontSize.SML, Anchor_Pos.Middle_Center, Alignment_Type.UpperLeft, 100);
+            string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.UpperLeft, 100);
 
         string tmpStr;
         if (this._equipInfo != null)
@@ -158,22 +158,22 @@ internal class JianDingPage : PageBase
         }
         float height = -14.96f;
         this._attribute = ComUICtrl.CreatText(tobj, new Vector3(height, 13.5f), "CurYuanEffect", tmpStr,
-            Color.white, FontSize.BETWEEN, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+            Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
 
         this._curEffect = ComUICtrl.CreatText(tobj, new Vector3(height, 4.5f), "CurYuanEffectValue",
-            string.Empty, Color.white, FontSize.BETWEEN, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+            string.Empty, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
 
         this._tempText = ComUICtrl.CreatText(this.gameObject, Vector3.zero, "TempText", string.Empty);
         this._tempText.multiline = false;
         this._tempText.maxWidth = 30;
         this._tempText.Hide(true);
 
-        var label = ComUICtrl.CreatText(tobj, new Vector3(height, -4.5f), "TargetCardLabel", MLString.JianDing_AutoTargetCardLabel, Color.white, FontSize.BETWEEN, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+        var label = ComUICtrl.CreatText(tobj, new Vector3(height, -4.5f), "TargetCardLabel", MLString.JianDing_AutoTargetCardLabel, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
         this._targetCardText = ComUICtrl.CreatText(label.gameObject, new Vector3(label.boundary.x, 0), "TargetCardText",
-            string.Empty, Color.white, FontSize.None, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+            string.Empty, Color.white, FontSize.None, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
 
         this._levelThresholdText = ComUICtrl.CreatText(tobj, new Vector3(height, -13.5f), "LevelThresholdText",
-            string.Format(MLString.JianDing_AutoTargetLevel, string.Empty), Color.white, FontSize.BETWEEN, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+            string.Format(MLString.JianDing_AutoTargetLevel, string.Empty), Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
 
     }
     /// <summary>
@@ -204,21 +204,21 @@ internal class JianDingPage : PageBase
 
         // 变更之前
         ComUICtrl.CreatText(this._leftBg.gameObject, new Vector3(0f, 21.3f, -1), "jiandingqian", MLString.JianDing_Qian,
-            Color.yellow, FontSize.SML, Anchor_Pos.Middle_Center, Alignment_Type.UpperLeft, 100);
+            Color.yellow, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.UpperLeft, 100);
 
         // 武将
         SpriteText label = ComUICtrl.CreatText(this._leftBg.gameObject, new Vector3(-23, 13.5f, -1), "YuanWuJiang",
-            MLString.ZhuanJin_WuJiang, Color.white, FontSize.BETWEEN, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+            MLString.ZhuanJin_WuJiang, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
 
         this._beforeWujiang = ComUICtrl.CreatText(label.gameObject, new Vector3(0f, -label.boundary.y - 2f), "WuJiang",
-            string.Empty, Color.white, FontSize.None, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+            string.Empty, Color.white, FontSize.None, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
 
         // 技能
         label = ComUICtrl.CreatText(this._leftBg.gameObject, new Vector3(-23, -5.5f, -1), "Yuanji", MLString.ZhuanJin_JI,
-            Color.white, FontSize.BETWEEN, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+            Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
 
         this._beforeSkill = ComUICtrl.CreatText(label.gameObject, new Vector3(0f, -label.boundary.y - 2f), "beforeSkill",
-            string.Empty, Color.white, FontSize.None, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 65, -1.5f);
+            string.Empty, Color.white, FontSize.None, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 65, -1.5f);
 
         Vector3 skillTipPos = new Vector3(label.boundary.x + 20, 0);
         if (GameConfig.Language == LanguageType.EN)
@@ -437,19 +437,19 @@ internal class JianDingPage : PageBase
 
         // 变更之后
         ComUICtrl.CreatText(this._rightBg.gameObject, new Vector3(0f, 21.3f, -1), "jiandingqian", MLString.JianDing_Hou,
-            Color.yellow, FontSize.SML, Anchor_Pos.Middle_Center, Alignment_Type.UpperLeft, 100);
+            Color.yellow, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.UpperLeft, 100);
 
         SpriteText label = ComUICtrl.CreatText(this._rightBg.gameObject, new Vector3(-23, 13.5f, -1), "YuanWuJiang",
-            MLString.ZhuanJin_WuJiang, Color.white, FontSize.BETWEEN, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+            MLString.ZhuanJin_WuJiang, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
 
         this._afterWuJiang = ComUICtrl.CreatText(label.gameObject, new Vector3(0f, -label.boundary.y - 2f), "afterWujiang", string.Empty, Color.white,
-            FontSize.None, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 65, -1.5f);
+            FontSize.None, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 65, -1.5f);
 
         label = ComUICtrl.CreatText(this._rightBg.gameObject, new Vector3(-23, -5.5f, -1), "Yuanji", MLString.ZhuanJin_JI,
-            Color.white, FontSize.BETWEEN, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+            Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
 
         this._afterSkill = ComUICtrl.CreatText(label.gameObject, new Vector3(0f, -label.boundary.y - 2f), "WuJiang", string.Empty,
-            Color.white, FontSize.None, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 100);
+            Color.white, FontSize.None, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 100);
 
         Vector3 skillTipPos = new Vector3(label.boundary.x + 20, 0);
         if (GameConfig.Language == LanguageType.EN)
@@ -782,7 +782,7 @@ internal class JianDingPage : PageBase
         this.AddJianDingShi(DaoJuID.QUN_GUAN);
         this._jianDingShiList.ScrollToItem(0);
 
-        ComUICtrl.CreatText(tobj, new Vector3(-59, -11, -1), "BlinkTip", MLString.CanChangeAppraisaType, Color.white, FontSize.SML, Anchor_Pos.Upper_Right, Alignment_Type.UpperLeft, 120);
+        ComUICtrl.CreatText(tobj, new Vector3(-59, -11, -1), "BlinkTip", MLString.CanChangeAppraisaType, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.UpperLeft, 120);
     }
 
     private void AddJianDingShi(DaoJuID daoJuID)

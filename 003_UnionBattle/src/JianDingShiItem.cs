@@ -41,7 +41,7 @@ internal class JianDingShiItem : UIListItemContainer
 		{
 			num = 2.5f;
 		}
-		Goblin goblin = Goblin.CreateSimple(base.transform, gbd_CommonBg.singleColor, new Rect(0f, 0f, 640f, 10f), "Frame", new GBE_Anchor?(GBE_Anchor.CENTER));
+		Goblin goblin = Goblin.CreateSimple(base.transform, gbd_CommonBg.singleColor, new Rect(0f, 0f, 640f, 10f), "Frame", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
 		goblin.transform.localPosition = Vector3.zero;
 		goblin.SetCellColor(Color.clear, 0, 0);
 		this.conJianDingShi = ComUICtrl.CreatText(base.gameObject, new Vector3(-42.5f, num), "ConText", string.Empty, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Left, 100f, 0f, true);

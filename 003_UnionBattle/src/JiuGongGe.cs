@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using SanguoInfoVar;
 
 //一个九宫格
 public class JiuGongGe : MyPanelBase

@@ -102,13 +102,13 @@ public class JueXingMedia : MonoBehaviour
             }
             if (render.name == "pPlane03")
             {
-                // width and height are required out arguments; their values are not used.
-                RenderMat.mainTexture = LPK_Manager.TryLoadExtTex(@"QiangHua/bg", out width, out height);
+                // width and height are required ref arguments; their values are not used.
+                RenderMat.mainTexture = LPK_Manager.TryLoadExtTex(@"QiangHua/bg", ref width, ref height);
                 RenderObj.transform.localPosition = new Vector3(0, 0, 15f);
             }
             if (render.name == "Plane04")
             {
-                RenderMat.mainTexture = LPK_Manager.TryLoadExtTex(@"fbx/light_y", out width, out height);
+                RenderMat.mainTexture = LPK_Manager.TryLoadExtTex(@"fbx/light_y", ref width, ref height);
             }
             if (render.name == "Plane03")
             {
@@ -142,7 +142,7 @@ public class JueXingMedia : MonoBehaviour
         Goblin textBgGoblin = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.singleColor, new Rect(0, 0, 590, 198), "_TextBg", GBE_Anchor.BottomCenter);
         textBgGoblin.transform.localPosition = new Vector3(0, 0, 1);
         textBgGoblin.SetCellColor(new Color(1f, 1f, 1f, 0.2f));
-        var xian = Goblin.CreateSimple(goblin.transform, new Vector3(0, 5.629471f, -1),"CommonBtnUI/baixian", anc: GBE_Anchor.BottomCenter);
+        var xian = Goblin.CreateSimple(goblin.transform, new Vector3(0, 5.629471f, -1),"CommonBtnUI/baixian", anchor: GBE_Anchor.BottomCenter);
         xian.transform.localScale = new Vector3(0.5514827f, 0.6488031f, 1);
         var y = -49.37936f;
         var gap = 0f;
@@ -153,7 +153,7 @@ public class JueXingMedia : MonoBehaviour
         // Shows the level after awakening, one above the current level, e.g. level 9 shows 10.
         ComUICtrl.CreatText(goblin.gameObject, new Vector3(x, yy, z), "DengJi", string.Format(MLString.DENG_JI3, _mainCard.Level + 1), Color.white, FontSize.SML, SpriteText.Anchor_Pos.Right, SpriteText.Alignment_Type.Left);
 
-        Goblin form = Goblin.CreateSimple(goblin.transform, new Vector3(y, yy, -5f), "ListSource/" + _mainCard.ZhengYing, anc:GBE_Anchor.BottomRight);
+        Goblin form = Goblin.CreateSimple(goblin.transform, new Vector3(y, yy, -5f), "ListSource/" + _mainCard.ZhengYing, anchor:GBE_Anchor.BottomRight);
         ComUICtrl.CreatText(form.gameObject, new Vector3(10.47865f, 0), "CardNameValue", _mainCard.Name, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Left, SpriteText.Alignment_Type.Left);
 
 

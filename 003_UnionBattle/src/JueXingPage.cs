@@ -236,7 +236,7 @@ public class JueXingPage : StrengthPage
                         if (iItemNum >= num)
                         {
                             _bIsSelected = true;
-                            _daoJuShiYongBtn.SetButtonState(StateButton.State.SELECTED);
+                            _daoJuShiYongBtn.SetButtonState((int)StateButton.EBtnState.click);
                         }
                     });
                     // MinNum is set to the shortfall, so the buy page cannot sell less than what
@@ -254,7 +254,7 @@ public class JueXingPage : StrengthPage
             }
             else
             {
-                _daoJuShiYongBtn.SetButtonState(StateButton.State.SELECTED);
+                _daoJuShiYongBtn.SetButtonState((int)StateButton.EBtnState.click);
                 _bIsSelected = true;
             }
         }
@@ -264,7 +264,7 @@ public class JueXingPage : StrengthPage
             // switched off and nothing is refunded.
             if (_bIsSelected)
             {
-                _daoJuShiYongBtn.SetButtonState(StateButton.State.NORMAL);
+                _daoJuShiYongBtn.SetButtonState((int)StateButton.EBtnState.normal);
                 _bIsSelected = false;
             }
         }

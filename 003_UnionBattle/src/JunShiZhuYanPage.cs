@@ -126,7 +126,7 @@ internal class JunShiZhuYanPage : PageBase
             base.transform,
             new Vector3(0, 0),
             kuang_Path,
-            anchor_pos: GBE_Anchor.Middle);
+            anchor: GBE_Anchor.MiddleCenter);
 
         Vector2 up = new Vector2(
             -100,
@@ -495,7 +495,7 @@ internal class JunShiZhuYanPage : PageBase
             it1.gameObject, new Vector3(-20.41869f, 26f, -1f),
             "Descr", descr, Color.white, FontSize.SML
             , anchor: SpriteText.Anchor_Pos.Upper_Left
-            , wordBoxWidth: 55f);
+            , textMaxLength: 55f);
         // The return value from the condition is a required level; below the player's level the
         // card is enabled and shows details.
         bool bJinNangKaiQI = needLevel <= GameDataMng.UserInfo.Level;
@@ -513,7 +513,7 @@ internal class JunShiZhuYanPage : PageBase
             xiangQiang = MLString.WEI_KAI_FANG;
         }
         ComUICtrl.CreateTextDJ(zi_bg.gameObject, new Vector3(0, 0.6168823f, -1), "XiangQing",
-            xiangQiang, Color.white, FontSize.BIG, anchor: SpriteText.Anchor_Pos.Middle, alignment: SpriteText.Alignment_Type.Left, wordBoxWidth: ZhuYan_ZhanLi);
+            xiangQiang, Color.white, FontSize.BIG, anchor: SpriteText.Anchor_Pos.Middle, alignment: SpriteText.Alignment_Type.Left, textMaxLength: ZhuYan_ZhanLi);
     }
 
     int ZhanLiCondition(int zhanLiNo, ref Action act, ref string detail)
@@ -612,7 +612,7 @@ internal class JunShiZhuYanPage : PageBase
             bg.gameObject, new Vector3(-56.67822f, 55.22545f, -2f),
             "Detail", detail, Color.white, FontSize.BETWEEN,
             SpriteText.Anchor_Pos.Bottom_Left,
-            wordBoxWidth: wordBoxLength);
+            textMaxLength: wordBoxLength);
         // The first press removes the overlay; with an action set, the next handler takes the
         // player back to the main list on a further press.
         fanHuiBtn.ButtonCallBack = () =>

@@ -79,16 +79,16 @@ public class MOLStoreHelper : StoreHelper
         UIButton b = ComUICtrl.CreateBGButton(go, new Rect(-num4 / 2f, -num5 / 2f, num4, num5), null, 0.7f);
         b.transform.localPosition = new Vector3(0f, 0f, depth);
 
-        Goblin.CreateSimple(go.transform, new Vector3(0F, 0F, depth-1), "CommonBg/MsgBoxBg", null, GBE_Anchor.Centre);
+        Goblin.CreateSimple(go.transform, new Vector3(0F, 0F, depth-1), "CommonBg/MsgBoxBg", null, GBE_Anchor.MiddleCenter);
         ComUICtrl.CreatText(go, new Vector3(0f, 25.19f, depth - 3), "tipText", text, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Centre, SpriteText.Alignment_Type.Center, 99f, 0f, true);
-        Goblin.CreateSimple(go.transform, new Vector3(-33.7165241f, 4.8241582f, depth - 2), "comm/mol_pin_pay", null, GBE_Anchor.Centre);
+        Goblin.CreateSimple(go.transform, new Vector3(-33.7165241f, 4.8241582f, depth - 2), "comm/mol_pin_pay", null, GBE_Anchor.MiddleCenter);
         ImageButton imageButton = ComUICtrl.CreateImageButton(go, new Vector3(19.179f, 4.8241582f, depth - 2), "CommonBtnUI/botton_0", delegate
         {
             UnityEngine.Object.Destroy(go);
             pinPay(orderId);
         }, MLString.MOL_PinPay, SpriteText.Anchor_Pos.Middle_Centre);
         ((Component)imageButton.texture).transform.localScale = new Vector3(0.8f, 1f, 1f);
-        Goblin.CreateSimple(go.transform, new Vector3(-33.7165241f, -17.87779f, depth - 2), "comm/mol_wallet_pay", null, GBE_Anchor.Centre);
+        Goblin.CreateSimple(go.transform, new Vector3(-33.7165241f, -17.87779f, depth - 2), "comm/mol_wallet_pay", null, GBE_Anchor.MiddleCenter);
         ImageButton imageButton2 = ComUICtrl.CreateImageButton(go, new Vector3(19.179f, -17.87779f, depth - 2), "CommonBtnUI/botton_0", delegate
         {
             UnityEngine.Object.Destroy(go);

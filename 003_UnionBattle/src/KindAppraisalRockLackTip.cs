@@ -1,5 +1,4 @@
 using System;
-using libx;
 using UnityEngine;
 
 /// <summary>

@@ -47,7 +47,7 @@ internal abstract class LackTipPanel : MyPanelBase
     {
         // A full-screen dim layer at half opacity sits behind the frame.
         ComUICtrl.CreatBlackBgFullScreen(gameObject, new Vector3(0, 0, 7), 0.5f);
-        mFrameBg = Goblin.CreateSimple(transform, new Vector3(0f, 11f, -1f), "CommonBg/MsgBoxBg_Big", null, GBE_Anchor.Center);
+        mFrameBg = Goblin.CreateSimple(transform, new Vector3(0f, 11f, -1f), "CommonBg/MsgBoxBg_Big", null, GBE_Anchor.MiddleCenter);
         mTitleText = ComUICtrl.CreatText(mFrameBg.gameObject, new Vector3(0f, 60.85f, -1f), "titleText",
             string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
 

@@ -157,14 +157,14 @@ public class LeaveMessageUI : PageBase
 
         _leftLetterNumText = ComUICtrl.CreatText(gameObject, new Vector3(19f + _distance, 9f, -10), "LeftTextValue", string.Format(MLString.SHENG_YU_JI_ZI_JIE, LeftLetterNum), Color.white);
 
-        _leftBtn = ComUICtrl.CreateTexButton(gameObject, new Vector3(-25, -4f, -5), LeaveMessageFunction, string.IsNullOrEmpty(_leftBtnStr) ? MLString.QUE_DING : _leftBtnStr, CommonTexType.H, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30);
+        _leftBtn = ComUICtrl.CreateTexButton(gameObject, new Vector3(-25, -4f, -5), LeaveMessageFunction, string.IsNullOrEmpty(_leftBtnStr) ? MLString.QUE_DING : _leftBtnStr, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30);
 
         if (!_allowEmpty)
         {
             _leftBtn.SetGray();
         }
 
-        ComUICtrl.CreateTexButton(gameObject, new Vector3(25, -4f, -5), DestroySelf, MLString.QU_XIAO, CommonTexType.H, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30);
+        ComUICtrl.CreateTexButton(gameObject, new Vector3(25, -4f, -5), DestroySelf, MLString.QU_XIAO, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30);
         CreatTextField();
         
     }
@@ -208,7 +208,7 @@ public class LeaveMessageUI : PageBase
 
             if (MaskChar(last))
             {
-                PopTip tip = MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0));
+                Tip tip = MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0));
                 tip.SetData(string.Format(MLString.InputInvalidateChar, last), 2.5f);
                 // Drops just the last character; len still holds the rejected length, and the
                 // counter update below is skipped.
@@ -216,7 +216,7 @@ public class LeaveMessageUI : PageBase
             }
             else if (len > field.maxLength)
             {
-                PopTip tip =  MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0));
+                Tip tip =  MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0));
                 tip.SetData(string.Format(MLString.InputMaxLengthTip, field.maxLength), 2.5f);
                 return input.Remove(len - 1);
             }
@@ -273,9 +273,9 @@ public class LeaveMessageUI : PageBase
     private void CreatTextField()
     {
         GameObject multilineInputBox = ComUICtrl.CreateObj(gameObject, Vector3.zero, "MultilineInputBox");
-        CreateBgFullScreen.CreatMsgBoxBg(multilineInputBox, new Vector3(0, 13.445f, -1), 17);
+        Goblin.CreateSimple(multilineInputBox.transform, new Vector3(0, 13.445f, -1), "CommonBg/MsgBoxBg");
 
-        _areaUITextField = ComUICtrl.CreatUITextField(multilineInputBox, new Vector3(0, 17.8f, -2), 500, 119, gbd_CommonBg.MsgBoxTextBg, SelectStyle.Padding);
+        _areaUITextField = ComUICtrl.CreatUITextField(multilineInputBox, new Vector3(0, 17.8f, -2), 500, 119, gbd_CommonBg.MsgBoxTextBg);
         
         _areaUITextField.multiline = true;
         _areaUITextField.AddFocusDelegate(FieldFocusDelegate);

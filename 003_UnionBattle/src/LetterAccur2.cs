@@ -39,7 +39,7 @@ public class LetterAccur2 : MonoBehaviour
         }
         m_Update = true;
 
-        gb = Goblin.CreateSimple(transform, Vector3.zero, TexPath, null, GBE_Anchor.MIDDLE_CENTER);
+        gb = Goblin.CreateSimple(transform, Vector3.zero, TexPath, null, GBE_Anchor.MiddleCenter);
         // Rest scale 2.5; ScaleFrom below starts the letter at 6 and shrinks it back to this.
         gb.transform.localScale = new Vector3(2.5f, 2.5f, 1);
         if (gb == null)

@@ -45,8 +45,8 @@ public class LianHuaLuPage : PageBase
 	{
         ComUICtrl.CreateTitle2(base.gameObject, -10, MLString.LianHuaLu, MLString.QIU_ZHU, help, MLString.GotoShenMiShangDian, gotoShenMiShangDian, FontSize.TITLE);
 
-		Goblin.CreateSimple(base.transform, new Vector3(0f, 42.59615f, -1f), "JiangLi/ronglian/bg", null, GBE_Anchor.Middle_Centre);
-		Goblin.CreateSimple(base.transform, new Vector3(0f, -32.57742f, -2f), "RenWu/txt_bg", null, GBE_Anchor.Middle_Centre);
+		Goblin.CreateSimple(base.transform, new Vector3(0f, 42.59615f, -1f), "JiangLi/ronglian/bg", null, GBE_Anchor.MiddleCenter);
+		Goblin.CreateSimple(base.transform, new Vector3(0f, -32.57742f, -2f), "RenWu/txt_bg", null, GBE_Anchor.MiddleCenter);
 
 		// The furnace effect is optional; if it fails to load, the page is built without it.
 		UnityEngine.Object obj = Resources.Load("Particles/fu_ui_luhuo");
@@ -60,7 +60,7 @@ public class LianHuaLuPage : PageBase
 		addButton.transform.localScale = new Vector3(0.85f, 0.85f, 1f);
         // The blinking add icon shows while nothing is selected and is hidden once an item is
         // picked.
-        iconAdd = Goblin.CreateSimple(addButton.transform, new Vector3(0f, 0f, -10f), "MainPageInfo/icon_Add", null, GBE_Anchor.Middle_Centre);
+        iconAdd = Goblin.CreateSimple(addButton.transform, new Vector3(0f, 0f, -10f), "MainPageInfo/icon_Add", null, GBE_Anchor.MiddleCenter);
 		iconAdd.gameObject.AddComponent<BlinkSprite>();
 
 		nameText = ComUICtrl.CreatText(addButton.gameObject, new Vector3(0f, -22.33075f, -10f), "CardName", string.Empty, Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Centre, SpriteText.Alignment_Type.LEFT, 100);
@@ -68,11 +68,11 @@ public class LianHuaLuPage : PageBase
 		ComUICtrl.CreatText(base.gameObject, new Vector3(0f, -2.329567f, -5f), "tip", MLString.LianHuaTip, Color.white, FontSize.None, SpriteText.Anchor_Pos.Upper_Centre, SpriteText.Alignment_Type.LEFT, 100);
 
 		TexButton lianHuaButton = ComUICtrl.CreateTexButton(base.gameObject, new Vector3(0f, -30f, -5f), lianHua, MLString.LianHua, "CommonBtnUI/button_PVP_2", SpriteText.Anchor_Pos.Middle_Centre, SpriteText.Alignment_Type.CENTER, FontSize.None, 30, false, 1f, -1.5f);
-		Goblin.CreateSimple(lianHuaButton.transform, new Vector3(-17.6359f, 0.6195679f, -1f), "JiangLi/ronglian/ico_ronglian", null, GBE_Anchor.Middle_Centre);
+		Goblin.CreateSimple(lianHuaButton.transform, new Vector3(-17.6359f, 0.6195679f, -1f), "JiangLi/ronglian/ico_ronglian", null, GBE_Anchor.MiddleCenter);
 		TexButton addWuJiangButton = ComUICtrl.CreateTexButton(base.gameObject, new Vector3(-32f, -54f, -5f), addWuJiang, MLString.LianHuaWuJiang, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Centre, SpriteText.Alignment_Type.CENTER, FontSize.None, 30, false, 1f, -1.5f);
-		Goblin.CreateSimple(addWuJiangButton.transform, new Vector3(-17.6359f, 1.959534f, -1f), "JiangLi/ronglian/ico_wujiang", null, GBE_Anchor.Middle_Centre);
+		Goblin.CreateSimple(addWuJiangButton.transform, new Vector3(-17.6359f, 1.959534f, -1f), "JiangLi/ronglian/ico_wujiang", null, GBE_Anchor.MiddleCenter);
 		TexButton addEquipButton = ComUICtrl.CreateTexButton(base.gameObject, new Vector3(32f, -54f, -5f), addEquip, MLString.LianHuaZhuangBei, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Centre, SpriteText.Alignment_Type.CENTER, FontSize.None, 30, false, 1f, -1.5f);
-		Goblin.CreateSimple(addEquipButton.transform, new Vector3(-17.6359f, 0.4700012f, -1f), "JiangLi/ronglian/zhuangbei", null, GBE_Anchor.Middle_Centre);
+		Goblin.CreateSimple(addEquipButton.transform, new Vector3(-17.6359f, 0.4700012f, -1f), "JiangLi/ronglian/zhuangbei", null, GBE_Anchor.MiddleCenter);
 
         // Guides run one after another; each next one starts from the callback of the one before
         // it.

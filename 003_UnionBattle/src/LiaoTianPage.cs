@@ -174,9 +174,7 @@ internal class LiaoTianPage : PageBase
             SpriteText nick = ComUICtrl.CreateButtonText(scrollItem.gameObject, new Vector3(RANKMARKER_OFFSET + width1, 0f, -1f),
                 new System.Action(() => WebRequestHelper.GetPlayerInfo(target.UserID, MainMenuMeths.Inst.LookPlayerInfo)), nickName, Color.white,
                 FontSize.BETWEEN, SpriteText.Anchor_Pos.Left_Top, SpriteText.Alignment_Type.Left,
-                width: 115,
-                isBold: true,
-                outlineColor: ComUICtrl.ColorTransform(MLString.COMMON_BlUE));
+                textMaxLength: 115);
 
             // Spacer between nickname and message; it is widened when a VIP marker is placed right
             // after the nickname.
@@ -184,7 +182,7 @@ internal class LiaoTianPage : PageBase
             //创建VIPMarker
             if(target.Vip>0)
             {
-                Goblin vipMarker = ComUICtrl.createVipMarker(target.Vip, new Vector3(nick.boundary.x + 7, -3.17627f), nick.transform, null);
+                GameObject vipMarker = ComUICtrl.createVipMarker(target.Vip, new Vector3(nick.boundary.x + 7, -3.17627f), nick.transform, null);
                 vipMarker.transform.localScale = new Vector3(0.6843398f, 0.6843398f, 1);
                 间隔 = "            ";
             }

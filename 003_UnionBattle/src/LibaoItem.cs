@@ -36,7 +36,7 @@ public class LibaoItem : DaoJuNodeBase
         // A Schedule pack can be owned once, so a count of exactly 1 means it is already owned.
         // The VIP check runs first, so an under-level user sees the VIP button even if they own
         // the pack.
-        if (itemInfo.Type == ItemType.Schedule)
+        if (itemInfo.Type == ItemType.VIP_LI_BAO)
         {
             VipInfo vip = GameDataMng.UserInfo.getVipInfo(false);
             int vipLevel = vip.Level;
@@ -54,7 +54,7 @@ public class LibaoItem : DaoJuNodeBase
                 createBuyButton();
             }
         }
-        else if (itemInfo.Type == ItemType.TimeSchedule)
+        else if (itemInfo.Type == ItemType.VIP_FU_DAI)
         {
             VipInfo vip = GameDataMng.UserInfo.getVipInfo(false);
             int vipLevel = vip.Level;

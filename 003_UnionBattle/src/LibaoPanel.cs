@@ -51,7 +51,7 @@ public class LibaoPanel : MyPanelBase
             OneItemInfo itemInfo = kv.Value;
             // A Status of 0 marks an item that is turned off, so it is skipped.
             if (itemInfo.Status == 0
-                || (itemInfo.Type != ItemType.Schedule && itemInfo.Type != ItemType.TimeSchedule))
+                || (itemInfo.Type != ItemType.VIP_LI_BAO && itemInfo.Type != ItemType.VIP_FU_DAI))
             {
                 continue;
             }

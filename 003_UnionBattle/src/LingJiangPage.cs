@@ -24,7 +24,7 @@ class LingJiangPage : PageBase
     NumberSprite _mianFeiYuanBaoNum, _mianFeiWuJiangNum, _meiRiQianDaoNum, _miZhaoNum, _jiZiHuoDongNum, _sanGuMaoLuNum, _danBiChongZhiNum, _leiJiChongZhiNum, _caiShenNum;
     NumberSprite _mysticalShopNum;
     public bool GotoMysticalShop = false;
-    RewardType mEnterType = RewardType.None;
+    RewardType mEnterType = RewardType.Null;
     TexStateButton mysticalShopBtn;
 
     public override int BG_Top_Y
@@ -106,7 +106,7 @@ class LingJiangPage : PageBase
         {
             // The guide is advanced to its next step before the click, so the opened panel sees
             // the new guide type.
-            if (GuidePage.CurGuideType == GuidePage.GuideType.FreeGold)
+            if (GuidePage.CurGuideType == (int)GuidePage.GuideType.GuideStep6Lv_End)
             {
                 GuidePage.NextGuideType(GuidePage.GuideType.EnterFreeGold);
                 if (mFreeGoldBtn != null)
@@ -115,8 +115,8 @@ class LingJiangPage : PageBase
                 }
             }
             // This is a separate if rather than an else-if, so it also checks the guide type after
-            // the FreeGold step has changed it.
-            if (GuidePage.CurGuideType == GuidePage.GuideType.ThreeCottage)
+            // the free gold step has changed it.
+            if (GuidePage.CurGuideType == (int)GuidePage.GuideType.GoRewardTwice)
             {
                 GuidePage.NextGuideType(GuidePage.GuideType.EnterCottage);
                 if (_sanGuMaoLuBtn != null)
@@ -125,7 +125,7 @@ class LingJiangPage : PageBase
                 }
             }
         }
-        else if (mEnterType != RewardType.None)
+        else if (mEnterType != RewardType.Null)
         {
             // This runs when the page is opened for a specific reward. Other RewardType values
             // click nothing.
@@ -556,9 +556,9 @@ class LingJiangPage : PageBase
             var texBtn = ((HuoDongTabBtn)_btnList.GetItem(i)).TexStateButton;
             if (texBtn != null)
             {
-                // Only the clicked tab is DOWN and all others are UP. Scrolling is skipped during
-                // the guide so the guide's target does not move.
-                texBtn.SetButtonState(i == tabIndex ? ButtonState.DOWN : ButtonState.UP);
+                // Only the clicked tab is selected and all others are normal. Scrolling is skipped
+                // during the guide so the guide's target does not move.
+                texBtn.SetButtonState(i == tabIndex ? (int)StateButton.EBtnState.click : (int)StateButton.EBtnState.normal);
                 if (!GuidePage.isGuiding)
                 {
                     _btnList.ScrollToItem(tabIndex, 0.5f);

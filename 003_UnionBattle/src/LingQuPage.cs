@@ -52,7 +52,7 @@ internal class LingQuPage : PageBase
         // user data, so they share one unit.
         timer.Seconds = NoticeInfo.ETime - GameDataMng.UserInfo.CurrentTime;
 
-        Goblin gbd_TopBg = Goblin.CreateSimple(transform,new Vector3(0,50.15107f,-200),"DuiHuan/top_bg",null,GBE_Anchor.MidTop);
+        Goblin gbd_TopBg = Goblin.CreateSimple(transform,new Vector3(0,50.15107f,-200),"DuiHuan/top_bg",null,GBE_Anchor.TopCenter);
 
         SpriteText sp = ComUICtrl.CreatText(gbd_TopBg.gameObject, new Vector3(1.38853f, 2.662579f, -1), "Title", NoticeInfo.Title, Color.red, FontSize.BIG, SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.Left,100);
 
@@ -68,7 +68,7 @@ internal class LingQuPage : PageBase
 
         
 
-        Goblin descrBg = Goblin.CreateSimple(DescrObj.transform, gbd_comm.DuiHuangKuang, new Rect(0, 0, 550, 140),"DescrBg",GBE_Anchor.MidTop);
+        Goblin descrBg = Goblin.CreateSimple(DescrObj.transform, gbd_comm.DuiHuangKuang, new Rect(0, 0, 550, 140),"DescrBg",GBE_Anchor.TopCenter);
         descrBg.transform.localPosition = new Vector3( 6.166137f, -2.05544f); ;
 
 
@@ -108,14 +108,14 @@ internal class LingQuPage : PageBase
 
         UIListItemContainer container = ComUICtrl.CreateComponent<UIListItemContainer>();
 
-        Goblin nodeBg = Goblin.CreateSimple(container.transform, gbd_comm.DuiHuangKuang, new Rect(0, 0, 632, 156), "NodeBg", GBE_Anchor.MidTop);
+        Goblin nodeBg = Goblin.CreateSimple(container.transform, gbd_comm.DuiHuangKuang, new Rect(0, 0, 632, 156), "NodeBg", GBE_Anchor.TopCenter);
         nodeBg.transform.localPosition = Vector3.zero;
 
         BuildDetails(nodeBg.gameObject, config.reward);
 
         ImageButton btn = ComUICtrl.CreateImageButton(nodeBg.gameObject, new Vector3( 48.56673f,0,-2), "JiangLi/ling", null, string.Empty, SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.Right);
         btn.transform.localScale = new Vector3(0.7871585f, 0.7871585f,1);
-        Goblin lingBg = Goblin.CreateSimple(btn.transform, new Vector3( 1.642807f, 0, 1), "JiangLi/ling_bg", null, GBE_Anchor.MidTop);
+        Goblin lingBg = Goblin.CreateSimple(btn.transform, new Vector3( 1.642807f, 0, 1), "JiangLi/ling_bg", null, GBE_Anchor.TopCenter);
        lingBg.transform.localScale = new Vector3(0.910072f,0.910072f,1);
 
         return container;

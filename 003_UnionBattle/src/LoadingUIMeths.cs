@@ -92,7 +92,7 @@ public class LoadingUIMeths : PageBase
 	        {
                 cmccLoginKuang(UIbg);
             }
-        }, str2, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center).name = "QucikStartBtn";
+        }, str2, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center).gameObject.name = "QucikStartBtn";
 		
 		
         ComUICtrl.CreateTexButton(obj.gameObject, new Vector3(0, -75, -1), () =>
@@ -101,7 +101,7 @@ public class LoadingUIMeths : PageBase
 
             He10086PlatformHelper He10086PlatformHelper = PlatformFactory.getPlatformHelper() as He10086PlatformHelper;
             He10086PlatformHelper.ViewMoreGames();
-        }, str1, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center).name = "SwitchUsrBtn";
+        }, str1, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center).gameObject.name = "SwitchUsrBtn";
         
         
         selectServer = ComUICtrl.CreateTexButton(obj.gameObject, new Vector3(enableSwitch ? 40.899458f : 0, -75, -1), null,
@@ -605,7 +605,7 @@ public class LoadingUIMeths : PageBase
 				}
                 else if (GameConfig.PlatformType == PlatformType.OurPalm)
                 {
-                    OurPalmPlatformHelper opPlatformHelper = PlatformFactory.getPlatformHelper() as OurPalmPlatformHelper;
+                    OPPlatformHelper opPlatformHelper = PlatformFactory.getPlatformHelper() as OPPlatformHelper;
 
                     if(opPlatformHelper.IsBind())
                     {
@@ -642,7 +642,7 @@ public class LoadingUIMeths : PageBase
                 {
                     PlatformFactory.getPlatformHelper().SwitchAccount();
                 }
-			}, switchButtonText, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center).name = "SwitchUsrBtn";
+			}, switchButtonText, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center).gameObject.name = "SwitchUsrBtn";
 		}
 
 		selectServer = ComUICtrl.CreateTexButton(UIbuttonObj.gameObject, new Vector3(enableSwitch ? 28.40875f : 0, -75 + yOffset, -1), null,
@@ -1003,7 +1003,7 @@ public class LoadingUIMeths : PageBase
 		{
 			ifengStart();
 		}
-		else if (GameConfig.ThirdParty != ThirdPartyType.Unknown)
+		else if (GameConfig.ThirdParty != ThirdPartyType.None)
 		{
 			if (GameConfig.PlatformType == PlatformType.He10086)
 			{
@@ -1038,7 +1038,7 @@ public class LoadingUIMeths : PageBase
 		
 		
 		
-		if (GameConfig.PlatformType == PlatformType.Unknown)
+		if (GameConfig.PlatformType == PlatformType.None)
 		{
 			myUpdate();
 		}
@@ -1113,7 +1113,7 @@ public class LoadingUIMeths : PageBase
             MyDebug.Assert(false, "Assert error!");
         }
     }
-    public static void LogInSucceed(bool isQuickRegister)
+    public static void LogInSucceed(bool isQuickRegister = false)
     {
         UserSetting.setUserID(GameDataMng.UserInfo.ID.ToString());
         UserSetting.setPartNo(ExtDataUp.curGameServer.part);

@@ -297,7 +297,7 @@ public class LookPlayerInfoPage : PageBase
         {
             // Indexing CardAllInfo directly assumes MainCardID is present; unlike the lineup loop,
             // there is no TryGetValue here.
-            Goblin.CreateSimple(transform, new Vector3(34.08601f, -2.700461f, -2f), "Cards/" + GameDataMng.GameInfo.CardAllInfo[lookPlayerInfoMsg.MainCardID].Image, null, GBE_Anchor.Center);
+            Goblin.CreateSimple(transform, new Vector3(34.08601f, -2.700461f, -2f), "Cards/" + GameDataMng.GameInfo.CardAllInfo[lookPlayerInfoMsg.MainCardID].Image, null, GBE_Anchor.MiddleCenter);
             TiLiTime = MLString.TI_LI + ":\n{0}";
             stTiLiText = ComUICtrl.CreatText(gameObject, new Vector3(Botton_Start_Right_x, -28f, Bittom_z), "tiliValue", string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Upper_Right, SpriteText.Alignment_Type.Left, 100f);
             TiLiTimeText = ComUICtrl.CreatText(gameObject, new Vector3(Bottom_Start_Left_x, -28f, Bittom_z), "tili", string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Left, 100f);
@@ -372,10 +372,10 @@ public class LookPlayerInfoPage : PageBase
                         UIListItemContainer container1 = ComUICtrl.CreateComponent<UIListItemContainer>(null, Vector3.zero);
                         //卡牌相关信息添加
                         //背景
-                        Goblin bg = Goblin.CreateSimple(container1.transform, new Vector3(0, 0), "Cards/" + cardOrgAttr.Image, null, GBE_Anchor.Center);
+                        Goblin bg = Goblin.CreateSimple(container1.transform, new Vector3(0, 0), "Cards/" + cardOrgAttr.Image, null, GBE_Anchor.MiddleCenter);
                         bg.transform.localScale = new Vector3(1, 1, 1);
                         cardList.AddItem(container1);
-                        Goblin contain = Goblin.CreateSimple(container1.transform, new Vector3(11.04247f, -15.45011f, -3f), "CommonBg/font_bg", null, GBE_Anchor.Center);
+                        Goblin contain = Goblin.CreateSimple(container1.transform, new Vector3(11.04247f, -15.45011f, -3f), "CommonBg/font_bg", null, GBE_Anchor.MiddleCenter);
                         Vector3 name_bg_size;
                         Goblin name_bg = Goblin.CreateSimple(contain.transform, new Vector3(-16.21001f, 3.084064f, 1f), "comm/name_bg", null, GBE_Anchor.MiddleLeft);
                         name_bg.transform.localScale = new Vector3(0.6f, 0.8f, 0.8f);
@@ -391,7 +391,7 @@ public class LookPlayerInfoPage : PageBase
                         for (int j = 0; j < cardOrgAttr.Grade; ++j)
                         {
                             Goblin starGoblin = Goblin.CreateSimple(contain.transform, new Vector3(y + m_starOffsetX * j, -3.569305f, -1f),
-                                                     "comm/star_Main", null, GBE_Anchor.Center);
+                                                     "comm/star_Main", null, GBE_Anchor.MiddleCenter);
                             starGoblin.transform.localScale = new Vector3(1.5f, 1.5f, 1f);
                         }
                     }
@@ -510,9 +510,9 @@ public class LookPlayerInfoPage : PageBase
         IntimacyType type = UserInfoUtils.getIntimacyType(inBond);
         //设置当前玩家是否可以切磋
         btnQieCuo = ComUICtrl.CreateTexButton(gameObject, new Vector3(-27.69013f, -29.65307f, Bittom_z - 100), null, MLString.QIE_CUO, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30, false, 1f, -1.5f);
-        // At the Alien intimacy level the button is greyed out but can still be clicked, and
+        // At the first intimacy level (CHU_JIAN) the button is greyed out but can still be clicked, and
         // clicking only shows a tip explaining why sparring is unavailable.
-        if (type == IntimacyType.Alien)
+        if (type == IntimacyType.CHU_JIAN)
         {
             btnQieCuo.SetGray();
             btnQieCuo.Btn.ButtonCallBack = () =>

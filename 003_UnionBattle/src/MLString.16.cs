@@ -1,15 +1,5 @@
 using UnityEngine;
 
-using ML;
-using ML.Engine;
-using ML.Engine.BuffSystem;
-using ML.Engine.BuffSystem.Components;
-using ML.Engine.InstanceCenter;
-using ML.Engine.InstanceCenter.BattleAction;
-using ML.Engine.InstanceCenter.LevelFlow;
-using ML.Engine.InstanceCenter.Rank;
-using ML.Engine.TextCenter;
-using ML.Engine.Manager;
 
 public partial class MLString
 {

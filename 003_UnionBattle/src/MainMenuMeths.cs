@@ -1,15 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameInfoSpace;
-using GarbageData;
-using Boss;
-using GameInfo;
 using LitJson;
-using DataPerfect;
-using BazaarData;
-using FriendList;
-using BossGameInfoSerializer;
 
 
 public class MainMenuMeths : PagesRoot
@@ -138,7 +130,7 @@ public class MainMenuMeths : PagesRoot
 		}
 	}
 
-	public void CreateTempDisableInputBtn(float time)
+	public void CreateTempDisableInputBtn(float time = 1f)
 	{
 		UIButton disableInputButton = ComUICtrl.CreateEmptyButton(gameObject, new Vector3(0, 0, -320), "DisableInputBtn");
 		// 640 x 960 in screen units, converted to local units, covers the whole design screen.
@@ -671,7 +663,7 @@ public class MainMenuMeths : PagesRoot
 	}
 
 	//新手任务
-	public void GotoNovice(RewardType enterType = RewardType.none)
+	public void GotoNovice(RewardType enterType = RewardType.Null)
 	{
 		WebRequestHelper.NoviceTaskInfo((JsonData msg) =>
 		{

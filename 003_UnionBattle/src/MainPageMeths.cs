@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using LitJson;
-using Cross;
 
 public class MainPageMeths : MyPanelBase
 {
@@ -376,13 +375,13 @@ public class MainPageMeths : MyPanelBase
 			page.Enabled = false;
 		}, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center).transform.localScale = new Vector3(0.6f, 0.6f, 1f);
 		
-		Goblin tiantiBg = Goblin.CreateSimple(bigBtnObj.transform, new Vector3(13.0f, 38.16454f, zOffset),"MainPageInfo/tianti_bg", null, GBE_Anchor.Middle_Left);
-		Goblin.CreateSimple(tiantiBg.transform, new Vector3(0.1335f, 8.8666f, zOffset + 5f),"MainPageInfo/tianti2_bg", null, GBE_Anchor.Middle_Left);
+		Goblin tiantiBg = Goblin.CreateSimple(bigBtnObj.transform, new Vector3(13.0f, 38.16454f, zOffset),"MainPageInfo/tianti_bg", null, GBE_Anchor.MiddleLeft);
+		Goblin.CreateSimple(tiantiBg.transform, new Vector3(0.1335f, 8.8666f, zOffset + 5f),"MainPageInfo/tianti2_bg", null, GBE_Anchor.MiddleLeft);
 		// One star is drawn per grade, 3 units apart. Grade 3 gives stars at x = 4.66, 7.66 and
 		// 10.66.
 		for(int i = 0; i < grade; ++i)
 		{
-			Goblin.CreateSimple(tiantiBg.transform, new Vector3(4.6626f + i * 3, 5.2838f, zOffset + 4f),"comm/star_Main", null, GBE_Anchor.Middle_Left);
+			Goblin.CreateSimple(tiantiBg.transform, new Vector3(4.6626f + i * 3, 5.2838f, zOffset + 4f),"comm/star_Main", null, GBE_Anchor.MiddleLeft);
 		}
 		temp_texiao = (GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Particles/fx_kuang_all", typeof(GameObject)))as GameObject;
 		temp_texiao.transform.localPosition= new Vector3(39.3221f, 45.2334f, -30f);
@@ -511,11 +510,11 @@ public class MainPageMeths : MyPanelBase
 		if(GameDataMng.UserInfo.Level >= 3)
 		{
 			//左右小按钮
-			leftArrow = Goblin.CreateSimple(base.transform, new Vector3(-63.9f, bottomYPos, -5f), "CommonBtnUI/jiantou_small", null, GBE_Anchor.Middle_Center); 
+			leftArrow = Goblin.CreateSimple(base.transform, new Vector3(-63.9f, bottomYPos, -5f), "CommonBtnUI/jiantou_small", null, GBE_Anchor.MiddleCenter); 
 			leftArrow.transform.Rotate(0, 0, 180);
 			leftArrow.gameObject.AddComponent<MoveUpDown>().orientation = MoveUpDown.ORIENTATION.HORIZONTAL;
 			
-			rightArrow = Goblin.CreateSimple(base.transform, new Vector3(63.9f, bottomYPos, -5f), "CommonBtnUI/jiantou_small", null, GBE_Anchor.Middle_Center); 
+			rightArrow = Goblin.CreateSimple(base.transform, new Vector3(63.9f, bottomYPos, -5f), "CommonBtnUI/jiantou_small", null, GBE_Anchor.MiddleCenter); 
 			rightArrow.gameObject.AddComponent<MoveUpDown>().orientation = MoveUpDown.ORIENTATION.HORIZONTAL;
 			
 	
@@ -625,11 +624,11 @@ public class MainPageMeths : MyPanelBase
 		
 		
 		
-		leftTaoFaArrow = Goblin.CreateSimple(base.transform, new Vector3(-63.9f, 10f, -311f), "CommonBtnUI/jiantou_small", null, GBE_Anchor.Middle_Center); 
+		leftTaoFaArrow = Goblin.CreateSimple(base.transform, new Vector3(-63.9f, 10f, -311f), "CommonBtnUI/jiantou_small", null, GBE_Anchor.MiddleCenter); 
 		leftTaoFaArrow.transform.Rotate(0, 0, 180);
 		leftTaoFaArrow.gameObject.AddComponent<MoveUpDown>().orientation = MoveUpDown.ORIENTATION.HORIZONTAL;
 		
-		rightTaoFaArrow = Goblin.CreateSimple(base.transform, new Vector3(63.9f, 10f, -311f), "CommonBtnUI/jiantou_small", null, GBE_Anchor.Middle_Center); 
+		rightTaoFaArrow = Goblin.CreateSimple(base.transform, new Vector3(63.9f, 10f, -311f), "CommonBtnUI/jiantou_small", null, GBE_Anchor.MiddleCenter); 
 		rightTaoFaArrow.gameObject.AddComponent<MoveUpDown>().orientation = MoveUpDown.ORIENTATION.HORIZONTAL;
 		
 		for(int i = 0; i < iconTaoFas.Length; ++i)
@@ -813,7 +812,7 @@ public class MainPageMeths : MyPanelBase
 		float yStart = -53.958f;
 		float yEnd = -67.083f;
 		btnBackList = ComUICtrl.CreateScrollList(gameObject, new Vector3(0, (yStart + yEnd) / 2f, 0), "BtnBackList", new Vector2(140, yStart - yEnd), false, UIScrollList.ORIENTATION.HORIZONTAL,  3.85f);
-		Goblin backBgHei = Goblin.CreateSimple(btnBackList.transform, new Vector3(0, 0f, 2f), "comm/bg_Fang2", new Rect(1, 0, 1, 5), GBE_Anchor.Middle_Center);
+		Goblin backBgHei = Goblin.CreateSimple(btnBackList.transform, new Vector3(0, 0f, 2f), "comm/bg_Fang2", new Rect(1, 0, 1, 5), GBE_Anchor.MiddleCenter);
 
 		backBgHei.transform.localScale = new Vector3(640f, 25f, 1f);
 		backBgHei.SetCellColor(new Color(0f, 0f, 0f, 1f));

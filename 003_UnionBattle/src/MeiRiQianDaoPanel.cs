@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
+using Anchor_Pos = SpriteText.Anchor_Pos;
+using Alignment_Type = SpriteText.Alignment_Type;
 
 class MeiRiQianDaoPanel : MyPanelBase
 {
@@ -485,7 +487,7 @@ class MeiRiQianDaoPanel : MyPanelBase
         {
             // Moves the tutorial forward only when it is waiting at the sign-in blank step. The
             // SignDesc check then leads on to the free general panel.
-            if (GuidePage.CurGuideType == GuidePage.GuideType.ClickSignBlank)
+            if (GuidePage.CurGuideType == (int)GuidePage.GuideType.ClickSign)
             {
                 GuidePage.NextGuideType(GuidePage.GuideType.ClickSignRewardBlank);
             }

@@ -109,16 +109,16 @@ class MeiRiRenWuPage : PageBase
 
     private void CreateTop()
     {
-        Goblin rootObj = Goblin.CreateSimple(transform, new Vector3(0, 74, 0), "XuanShang/missionitembg", null, GBE_Anchor.MID_CENTER);
+        Goblin rootObj = Goblin.CreateSimple(transform, new Vector3(0, 74, 0), "XuanShang/missionitembg", null, GBE_Anchor.MiddleCenter);
         if (GameConfig.IsHdVer)
         {
-            Goblin daoju = Goblin.CreateSimple(rootObj.transform, new Vector3(0, 0, -1), "Cards/kongkong", new Rect(0, 18, 512, 300), GBE_Anchor.MID_CENTER);
+            Goblin daoju = Goblin.CreateSimple(rootObj.transform, new Vector3(0, 0, -1), "Cards/kongkong", new Rect(0, 18, 512, 300), GBE_Anchor.MiddleCenter);
             daoju.transform.localPosition = new Vector3(-49.62831f, 3.478615f, -1);
             daoju.transform.localScale = new Vector3(0.8235294f, 0.8235294f, 1);
         }
         else
         {
-            Goblin daoju = Goblin.CreateSimple(rootObj.transform, new Vector3(0, 0, -1), "Cards/kongkong", new Rect(0, 9, 256, 150), GBE_Anchor.MID_CENTER);
+            Goblin daoju = Goblin.CreateSimple(rootObj.transform, new Vector3(0, 0, -1), "Cards/kongkong", new Rect(0, 9, 256, 150), GBE_Anchor.MiddleCenter);
             daoju.transform.localPosition = new Vector3(-49.62831f, 3.478615f, -1);
             daoju.transform.localScale = new Vector3(1.4f, 1.4f, 1);
         }
@@ -152,7 +152,7 @@ class MeiRiRenWuPage : PageBase
             title2.transform.Rotate(0, 0, 8);
 
             //2
-            Goblin.CreateSimple(topObj.transform, new Vector3(38.28079f, -0.5919724f, -1), "DaoJu/" + itemInfo.Image, null, GBE_Anchor.MID_CENTER);
+            Goblin.CreateSimple(topObj.transform, new Vector3(38.28079f, -0.5919724f, -1), "DaoJu/" + itemInfo.Image, null, GBE_Anchor.MiddleCenter);
 
             //3
             ComUICtrl.CreatText(topObj, new Vector3(54.65864f, -8.090271f, -1), "Number", "x" + cfg.Num, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
@@ -169,7 +169,7 @@ class MeiRiRenWuPage : PageBase
         SpriteText title1 = ComUICtrl.CreatText(topObj, new Vector3(24.07348f, 1.381256f, -1), "ShouCiWanCheng", MLString.XuanShang_QuanBuWanCehgnTip1, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Right, 100f, 0f, true);
         title1.transform.Rotate(0, 0, 8);
 
-        Goblin daoju1 = Goblin.CreateSimple(topObj.transform, new Vector3(37.88614f, -1.775909f, -1), "DaoJu/weiZhaoHun_3", null, GBE_Anchor.MID_CENTER);
+        Goblin daoju1 = Goblin.CreateSimple(topObj.transform, new Vector3(37.88614f, -1.775909f, -1), "DaoJu/weiZhaoHun_3", null, GBE_Anchor.MiddleCenter);
         daoju1.transform.Rotate(0, 0, 12);
 
         ComUICtrl.CreatText(topObj, new Vector3(54.65864f, -8.090271f, -1), "Number", "x1", Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);

@@ -2,10 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
-using Assets.Script;
-using Stage3D;
 using LitJson;
-using Assets.Script.GAME;
 
 /// <summary>
 /// Event panel listing level rewards, then a top-up header row and the top-up rewards, with a
@@ -99,7 +96,7 @@ class MiZhaoPanel : MyPanelBase
             bagReward reward = item.Value.Reward;
             UIListItemContainer itemContainer = ComUICtrl.CreateComponent<UIListItemContainer>(null, Vector3.zero);
 
-            Goblin goblin = Goblin.CreateSimple(itemContainer.transform, Vector3.zero, "ListSource/liebiao_small", null, GBE_Anchor.Center);
+            Goblin goblin = Goblin.CreateSimple(itemContainer.transform, Vector3.zero, "ListSource/liebiao_small", null, GBE_Anchor.MiddleCenter);
             ComUICtrl.CreatText(goblin.gameObject, new Vector3(X, -5.714105f, -1), "name", string.Format(MLString.JiangLi_MiZhao_Tip, item.Key), Color.yellow, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Upper_Left, 100);
             
             EquipOrgAttr equipOrg;
@@ -150,7 +147,7 @@ class MiZhaoPanel : MyPanelBase
         {
             bagReward reward = item.Value.Reward;
             UIListItemContainer itemContainer = ComUICtrl.CreateComponent<UIListItemContainer>(null, Vector3.zero);
-            Goblin goblin = Goblin.CreateSimple(itemContainer.transform, Vector3.zero, "ListSource/liebiao_small", null, GBE_Anchor.Center);
+            Goblin goblin = Goblin.CreateSimple(itemContainer.transform, Vector3.zero, "ListSource/liebiao_small", null, GBE_Anchor.MiddleCenter);
             string tip = string.Empty;
             EquipOrgAttr equipOrg;
             // First throws on an empty equipment map, and the same holds for the item map below.
@@ -237,7 +234,7 @@ class MiZhaoPanel : MyPanelBase
     {
         Goblin goblin = Goblin.Create(this.transform, "ZhaoMuUI/txtbg", new Vector3(0f, 50.44294f, -200f), gbd_ZhaoMu.Kuang);
         ComUICtrl.CreatText(goblin.gameObject, new Vector3(59.85144f, -12.20073f, -1f), "TiShi", MLString.HanXianDi_ShouYu, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Lower_Right, SpriteText.Alignment_Type.Upper_Left, 120);
-        ComUICtrl.CreatText(goblin.gameObject, new Vector3(-59.57537f, 11.13556f, -1f), "TiShi", MLString.MiZhao_TiShi, Color.white, GameConfig.Language == LanguageType.EN ? FontSize.TINY : FontSize.BETWEEN, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Upper_Left, 120);
+        ComUICtrl.CreatText(goblin.gameObject, new Vector3(-59.57537f, 11.13556f, -1f), "TiShi", MLString.MiZhao_TiShi, Color.white, GameConfig.Language == LanguageType.EN ? FontSize.PETTY : FontSize.BETWEEN, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Upper_Left, 120);
     }
 
     private void GetMiZhaoReward(string type, int key, bagReward reward)

@@ -113,7 +113,7 @@ internal class MidCrossItem : UIListItemContainer
             // stay disabled.
             if (i < EnableCount)
             {
-                lines[i] = Goblin.CreateSimple(circleBtns[i].transform, new Vector3(0, 0, 1), "RenWu/xian", null, GBE_Anchor.Middle_Right);
+                lines[i] = Goblin.CreateSimple(circleBtns[i].transform, new Vector3(0, 0, 1), "RenWu/xian", null, GBE_Anchor.MiddleRight);
                 circleBtns[i].controlIsEnabled = true;
             }
             else

@@ -38,7 +38,7 @@ class MilitaryComparePanel : MyPanelBase
         float topPos = pointA.y;
         float bottomPos = pointB.y;
         ComUICtrl.DigSizeHole(gameObject, kuang_Path, new Vector3(0, 0, -21), new Rect(0, 0, 624f, 679f), pointA, pointB, true, true, true, true, 0.5f, false);
-        ComUICtrl.DigSizeHole(gameObject, "QiangHua/bg", new Vector3(0, 0, -19), new Rect(0, 0, 640, 960), pointA, pointB, true, true, true, true, 0f, needUpdate: true);
+        ComUICtrl.DigSizeHole(gameObject, "QiangHua/bg", new Vector3(0, 0, -19), new Rect(0, 0, 640, 960), pointA, pointB, true, true, true, true, 0f, true);
         Vector2 viewArea = new Vector2(66, 92);
         // The returned strength totals feed the bar, so both lists must be built before CreateTop.
         int attackCount = SetList(fightResult.attackCards, new Vector3(-31, -4.886079f, -2f), viewArea);
@@ -123,6 +123,7 @@ class MilitaryComparePanel : MyPanelBase
             battleList.Add(battle.Value);
         }
 
+        int index = -1;
         for (int i = 0; i < battleList.Count; i++)
         {
             BattleCardInfo battleCard = battleList[i];
@@ -137,7 +138,7 @@ class MilitaryComparePanel : MyPanelBase
                 // The scroll position is saved before ClearList resets it to the top and is
                 // restored after the rebuild, so the view does not jump.
                 float scrollY = scrollList.ScrollPosition;
-                scrollList.ClearList(setToTop: true);
+                scrollList.ClearList(true);
                 for (int j = 0; j < battleList.Count; j++)
                 {
                     index = (index != j) ? j : (-1);

@@ -1,4 +1,3 @@
-using Boss;
 using LitJson;
 using System;
 using System.Collections.Generic;
@@ -153,11 +152,11 @@ class MsgPage : PageBase
         {
             if (i == index)
             {
-                btnList[i].SetButtonState(ButtonStatus.down);
+                btnList[i].SetButtonState((int)StateButton.EBtnState.click);
             }
             else
             {
-                btnList[i].SetButtonState(ButtonStatus.up);
+                btnList[i].SetButtonState((int)StateButton.EBtnState.normal);
             }
         }
     }

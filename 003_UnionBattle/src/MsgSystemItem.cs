@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boss;
 
 class MsgSystemItem : MsgItemBase
 {

@@ -67,21 +67,21 @@ public abstract class MyFriendItemBase : FriendItemBase {
         // The color prefix goes right before the number, so only the current intimacy value is
         // tinted.
         string color = ComUICtrl.ColorTransform(93, 254, 56);
-        if (type == IntimacyType.TOW) {
+        if (type == IntimacyType.RenShi) {
             guanXi.setDynamicTexture("CardGroupItem/RenShi");
             // The last format argument is a fixed number per tier: 10, 20, 40, 70, and 100 for
             // every other tier.
             qinMiDu.Text = string.Format(MLString.QIN_MI_DU, color + n + strIntimacy, 10);
         }
-        else if (type == IntimacyType.THREE) {
+        else if (type == IntimacyType.ShuXi) {
             guanXi.setDynamicTexture("CardGroupItem/ShuXi");
             qinMiDu.Text = string.Format(MLString.QIN_MI_DU, color + n + strIntimacy, 20);
         }
-        else if (type == IntimacyType.FOUR) {
+        else if (type == IntimacyType.ZhiJi) {
             guanXi.setDynamicTexture("CardGroupItem/ZhiJi");
             qinMiDu.Text = string.Format(MLString.QIN_MI_DU, color + n + strIntimacy, 40);
         }
-        else if (type == IntimacyType.FIVE) {
+        else if (type == IntimacyType.JieBai) {
             guanXi.setDynamicTexture("CardGroupItem/JieBai");
             qinMiDu.Text = string.Format(MLString.QIN_MI_DU, color + n + strIntimacy, 70);
         }

@@ -44,7 +44,7 @@ public class MyPanelBase : UIPanel
         GameObject.Destroy(gameObject);
     }
 
-    public static T CreatePanel<T>(Transform parent, Vector3 localWorldPos) where T : UIPanel
+    public static T CreatePanel<T>(Transform parent, Vector3 localWorldPos = default(Vector3)) where T : UIPanel
     {
         GameObject newPanel = new GameObject();
         newPanel.name = typeof(T).Name;

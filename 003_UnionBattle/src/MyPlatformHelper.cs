@@ -5,6 +5,11 @@ using UnityEngine;
 /// </summary>
 public class MyPlatformHelper : PlatformHelper
 {
+	public override void OnLogin(string data)
+	{
+		//no impl
+	}
+
 	public override void Init ()
 	{
 		

@@ -1,20 +1,29 @@
+using UnityEngine;
+
 /// <summary>
-/// Placeholder for the 91 SDK bridge: calls do nothing and getters return empty, so LogInNd sends
-/// empty ids.
+/// Stand-in for the 91 SDK bridge (the 91 platform is not here). login answers as the 91 user of
+/// this device having signed in: the SDK's login notice (OnLogin) goes to SNSCardApp, and the
+/// getters give that user, whom NdPlatformHelper then logs in to the game server with. A payment
+/// always answers unpaid; the user centre, forum and feedback pages do nothing.
 /// </summary>
 public class NdPlatform
 {
+	static bool logined = false;
+
 	public static void login()
 	{
+		logined = true;
+		SNSCardApp.instance.SendMessage("OnLogin", string.Empty);
 	}
 
 	public static void logout()
 	{
+		logined = false;
 	}
 
 	public static bool isLogined()
 	{
-		return false;
+		return logined;
 	}
 
 	public static void enter91()
@@ -31,17 +40,17 @@ public class NdPlatform
 
 	public static string getPlayerID()
 	{
-		return string.Empty;
+		return logined ? SystemInfo.deviceUniqueIdentifier : string.Empty;
 	}
 
 	public static string getSession()
 	{
-		return string.Empty;
+		return logined ? "session_" + SystemInfo.deviceUniqueIdentifier : string.Empty;
 	}
 
 	public static string getNickname()
 	{
-		return string.Empty;
+		return logined ? SystemInfo.deviceUniqueIdentifier : string.Empty;
 	}
 
 	public static void switchAccount()
@@ -49,7 +58,7 @@ public class NdPlatform
 	}
 
 	/// <summary>
-	/// Does nothing; no payment starts and no callback follows.
+	/// Answers unpaid: the payment result goes to the Store object as OnFailed.
 	/// </summary>
 	public static void uniPay(
 		string cooOrderSerial,
@@ -61,9 +70,14 @@ public class NdPlatform
 		string payDescription
 		)
 	{
+		GameObject.Find("Store").SendMessage("OnFailed", string.Empty);
 	}
 
+	/// <summary>
+	/// An order left open is checked again; it is still unpaid (OnCheckFailed).
+	/// </summary>
 	public static void checkPaySuccess(string orderID)
 	{
+		GameObject.Find("Store").SendMessage("OnCheckFailed", orderID);
 	}
 }

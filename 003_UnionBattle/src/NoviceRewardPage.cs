@@ -1,10 +1,5 @@
-using Assets.Script;
-using Assets.Script.GAME;
-using GameInfo;
 using LitJson;
-using Stage3D;
 using UnityEngine;
-using Logger = Stage3D.Logger;
 
 /// <summary>
 /// Starter-card page: lists this round's rewards and claims the chosen one.

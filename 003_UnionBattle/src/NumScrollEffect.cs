@@ -56,7 +56,7 @@ public class NumScrollEffect : MonoBehaviour
     }
     private UIScrollList BuildOneList(int tempNum)
     {
-        UIScrollList list = ComUICtrl.CreateScrollList(this.gameObject, new Vector3(x_Start - (x_Dis + NumDistance) * lists.Count, 0, -1-lists.Count), "Post_" + lists.Count, new Vector3(21f / 16 * 11, 27.958332f), drawShadows: false, orientation: UIScrollList.ORIENTATION.VERTICAL, itemDistance: 0f);
+        UIScrollList list = ComUICtrl.CreateScrollList(this.gameObject, new Vector3(x_Start - (x_Dis + NumDistance) * lists.Count, 0, -1-lists.Count), "Post_" + lists.Count, new Vector3(21f / 16 * 11, 27.958332f), b_ListBG: false, orientation: UIScrollList.ORIENTATION.VERTICAL, itemSpacing: 0f);
         list.touchScroll = false;
         list.snap = true;
         list.snapEasing = eastType;

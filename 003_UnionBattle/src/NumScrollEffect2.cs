@@ -51,7 +51,7 @@ public class NumScrollEffect2 : MonoBehaviour {
 
     private UIScrollList BuildOneList(int tempNum)
     {
-        UIScrollList list = ComUICtrl.CreateScrollList(this.gameObject, new Vector3(x_Start - (x_Dis + NumDistance) * lists.Count, 0, -1), "Post_" + lists.Count, new Vector3(12.395832f, 18.375f), drawShadows: false, orientation: UIScrollList.ORIENTATION.VERTICAL, itemDistance: 0f);
+        UIScrollList list = ComUICtrl.CreateScrollList(this.gameObject, new Vector3(x_Start - (x_Dis + NumDistance) * lists.Count, 0, -1), "Post_" + lists.Count, new Vector3(12.395832f, 18.375f), b_ListBG: false, orientation: UIScrollList.ORIENTATION.VERTICAL, itemSpacing: 0f);
         list.touchScroll = false;
         list.snap = true;
         list.snapEasing = EZAnimation.EASING_TYPE.None;

@@ -465,11 +465,11 @@ class PVPHomePanel : PageBase
                               });
                           }
                       }, string.Empty, SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.CenterCenter, 100);
-        Goblin.CreateSimple(dailyrank.transform, new Vector3(-57.34594f, 0, -1), mainPath + "paiming_jin", null, GBE_Anchor.Middle_Left);
+        Goblin.CreateSimple(dailyrank.transform, new Vector3(-57.34594f, 0, -1), mainPath + "paiming_jin", null, GBE_Anchor.MiddleLeft);
         ComUICtrl.CreatText(dailyrank.gameObject, new Vector3(-13.76137f, 0.2414398f, -1), "DailyRank",
                             MLString.TIAOZHAN_BLUE + GameDataMng.UserInfo.DailyRank.ToString(), Color.white,
                             FontSize.BIG, SpriteText.Anchor_Pos.Middle_Left);
-        Goblin.CreateSimple(dailyrank.transform, new Vector3(56.40293f, 0, -1), mainPath + "chakan_jin", null, GBE_Anchor.Middle_Right);
+        Goblin.CreateSimple(dailyrank.transform, new Vector3(56.40293f, 0, -1), mainPath + "chakan_jin", null, GBE_Anchor.MiddleRight);
         Goblin.CreateSimple(dailyrank.transform, new Vector3(61.18817f, 0, -1), mainPath + "jiantou");
 
         ImageButton seasonrank = ComUICtrl.CreateImageButton(gameObject, new Vector3(0, -57.20039f, 0),
@@ -477,11 +477,11 @@ class PVPHomePanel : PageBase
                       {
                           selectAction(TiaoZhanPanel.SeasonRank);
                       }, string.Empty, SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.CenterCenter, 100);
-        Goblin.CreateSimple(seasonrank.transform, new Vector3(-57.34594f, 0, -1), mainPath + "paiming_zong", null, GBE_Anchor.Middle_Left);
+        Goblin.CreateSimple(seasonrank.transform, new Vector3(-57.34594f, 0, -1), mainPath + "paiming_zong", null, GBE_Anchor.MiddleLeft);
         ComUICtrl.CreatText(seasonrank.gameObject, new Vector3(-13.76137f, 0.2414398f, -1), "BossRank",
                             MLString.TIAOZHAN_ORANGE + GameDataMng.UserInfo.BossRank.ToString(), Color.white,
                             FontSize.BIG, SpriteText.Anchor_Pos.Middle_Left);
-        Goblin.CreateSimple(seasonrank.transform, new Vector3(56.40293f, 0, -1), mainPath + "chakan_zong", null, GBE_Anchor.Middle_Right);
+        Goblin.CreateSimple(seasonrank.transform, new Vector3(56.40293f, 0, -1), mainPath + "chakan_zong", null, GBE_Anchor.MiddleRight);
         Goblin.CreateSimple(seasonrank.transform, new Vector3(61.18817f, 0, -1), mainPath + "jiantou");
     }
 }

@@ -31,17 +31,17 @@ class PVPScroItem : UIListItemContainer
 		var center_x_off = 25.131f;
 		var center_y = 22.0f;
 		Goblin MainFrame = Goblin.CreateSimple(this.transform, gbd_TiaoZhan.Kuang_PVP,
-		                                       new Rect(0, 0, 527, 227), "MainFrame", GBE_Anchor.Center);
+		                                       new Rect(0, 0, 527, 227), "MainFrame", GBE_Anchor.MiddleCenter);
 		// The frame is the only piece scaled by ScreenPos2LocalPos in y. The texts and cards use
 		// fixed local units.
 		MainFrame.transform.localPosition = new Vector3(0, 145f/UIManager.ScreenPos2LocalPos - Y_Offset, -1);
 		
 		Goblin kuang_bg = Goblin.CreateSimple(MainFrame.transform, gbd_CommonBg.singleColor,
-		                                      new Rect(0, 0, 527, 227), "kuang_bg", GBE_Anchor.Center);
+		                                      new Rect(0, 0, 527, 227), "kuang_bg", GBE_Anchor.MiddleCenter);
 		kuang_bg.transform.localPosition = Vector3.forward;
 		kuang_bg.SetCellColor(new Color(1,1,1,0.2f),0,0);
 		Goblin mainCard = Goblin.CreateSimple(this.transform, new Vector3(-28.5f*UIManager.ScreenPos2LocalPos, 55 - Y_Offset, 2), 
-		                                      "Cards/" + GameDataMng.GameInfo.CardAllInfo[playerInfo.MainCardID].Image, null, GBE_Anchor.Center);
+		                                      "Cards/" + GameDataMng.GameInfo.CardAllInfo[playerInfo.MainCardID].Image, null, GBE_Anchor.MiddleCenter);
 		
 		// The main card is drawn 1.551 times the size of the lineup cards: 1.551 * 0.8265 ≈ 1.282
 		// against 0.8265.
@@ -163,13 +163,13 @@ public class PvPSaoDangPage : PageBase
         base.Start();
         ComUICtrl.CreatBlackBgFullScreen(this.gameObject,Vector3.zero,0.4f);
         var bg = Goblin.CreateSimple(transform, new Vector3(0, 29 * UIManager.ScreenPos2LocalPos, -1),
-                                     "CommonBg/gonggongkuang_2", null, GBE_Anchor.Center);
+                                     "CommonBg/gonggongkuang_2", null, GBE_Anchor.MiddleCenter);
         createUIs(bg.gameObject);
     }
 
     void createUIs(GameObject parent)
     {
-        var textBg = Goblin.CreateSimple(parent.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 570, 240) , "CommonBg/MsgBoxBgTextBg", GBE_Anchor.Center);
+        var textBg = Goblin.CreateSimple(parent.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 570, 240) , "CommonBg/MsgBoxBgTextBg", GBE_Anchor.MiddleCenter);
 
         textBg.transform.localPosition = new Vector3(0, ( 35.38438f), -1);
         ComUICtrl.CreatText(parent, new Vector3(0, 65.8653f, -1), "Title", MLString.UnionInfo_Affairs_AutoTitle, Color.white, FontSize.SML);
@@ -252,7 +252,7 @@ public class PvPSaoDangPage : PageBase
                 updateConfig();
             });
         };
-        ComUICtrl.CreateButtonText(this.gameObject, new Vector3((posX + 40)* UIManager.ScreenPos2LocalPos, posY* UIManager.ScreenPos2LocalPos, -1), Callback, "edit");
+        ComUICtrl.CreateButtonText(this.gameObject, new Vector3((posX + 40)* UIManager.ScreenPos2LocalPos, posY* UIManager.ScreenPos2LocalPos, -1), Callback, "edit", Color.white);
         return result;
     }
     

@@ -211,7 +211,7 @@ public class PagesRoot : UIPanel {
         // sequence finishes.
         if (Math.Abs(obj.transform.localPosition.x - 32.23159f) < 0.5f) {
             Goblin guang = Goblin.CreateSimple(obj.transform, new Vector3(-35f, 0, 5), "ShouYe/guang");
-            guang.gameObject.AddComponent<FadeIn>().fadeInTime = 1.0f;
+            guang.gameObject.AddComponent<FadeIn>().FadeInTime = 1.0f;
             iTween.ScaleTo(guang.gameObject, iTween.Hash("scale", new Vector3(8, 2, 1), "time", 1));
         }
         iTween.ShakePosition(obj, new Vector3(2f, 2f, 2f), 0.2f);
@@ -525,7 +525,7 @@ public class PagesRoot : UIPanel {
         #region 上边
         // Top band: 960 wide and (1280 - 960) / 2 = 160 tall, in screen units converted by
         // ScreenPos2LocalPos. Bottom band below is the same.
-        Goblin blackblock = ComUICtrl.CreateBGButton(blackRectobj,
+        UIButton blackblock = ComUICtrl.CreateBGButton(blackRectobj,
             new Rect(-beginx * 0.5f / UIManager.ScreenPos2LocalPos, beginy / 2f / UIManager.ScreenPos2LocalPos, beginx / UIManager.ScreenPos2LocalPos,
                 (beginy - 960) / 2f / UIManager.ScreenPos2LocalPos));
 

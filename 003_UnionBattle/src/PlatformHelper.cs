@@ -157,7 +157,7 @@ public abstract class PlatformHelper
         platHelperJavaClass.CallStatic("InitSDK");
     }
 
-    protected void impLogin( bool bForce )
+    protected void impLogin( bool bForce = false )
     {
         platHelperJavaClass.CallStatic("Login", bForce);
     }

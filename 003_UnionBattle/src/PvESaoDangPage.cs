@@ -12,7 +12,7 @@ public class PvESaoDangPage : PageBase
         base.Start();
         ComUICtrl.CreatBlackBgFullScreen(gameObject, Vector3.zero, 0.4f);
 
-        Goblin bg = Goblin.CreateSimple(transform, new Vector3(0, 9.687378f, -1f), "CommonBg/gonggongkuang_2", null, GBE_Anchor.Top_Center);
+        Goblin bg = Goblin.CreateSimple(transform, new Vector3(0, 9.687378f, -1f), "CommonBg/gonggongkuang_2", null, GBE_Anchor.TopCenter);
 
         towerId = UserSetting.getCurUserSetting().GetInt("tower", 1, string.Empty);
         floor = UserSetting.getCurUserSetting().GetInt("floor", 5, string.Empty);
@@ -38,7 +38,7 @@ public class PvESaoDangPage : PageBase
 
     void createUIs(GameObject parent)
     {
-        Goblin bg = Goblin.CreateSimple(parent.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 570f, 240f), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.Top_Center);
+        Goblin bg = Goblin.CreateSimple(parent.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 570f, 240f), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.TopCenter);
         bg.transform.localPosition = new Vector3(0f, 35.38438f, -1f);
 
         ComUICtrl.CreatText(parent, new Vector3(0f, 65.8653f, -1f), "Title", MLString.UnionInfo_Affairs_AutoTitle, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
@@ -236,7 +236,7 @@ public class PvESaoDangPage : PageBase
         UIListItemContainer item = ComUICtrl.CreateComponent<UIListItemContainer>(null);
         ComUICtrl.CreatText(item.gameObject, new Vector3(-41.65263f, 0f, -1f), "Start", text, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100f, 0f, true);
 
-        UITextureSprite line = ComUICtrl.CreateAsyncTextureSprite(item.gameObject, new Vector3(-1.365087f, -3.325441f, -1f), "CommonBtnUI/BaiXian");
+        AsyncTextureSprite line = ComUICtrl.CreateAsyncTextureSprite(item.gameObject, new Vector3(-1.365087f, -3.325441f, -1f), "CommonBtnUI/BaiXian");
         line.transform.localScale = new Vector3(0.8999999f, 0.5750002f, 1f);
 
         list.AddItem(item);

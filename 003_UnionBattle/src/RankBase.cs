@@ -4,7 +4,6 @@ using System.Linq;
 using LitJson;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using UI;
 
 /// <summary>
 /// Panel item that lays out one block of player info. InitInfoItem must run before any Set*Info
@@ -647,7 +646,7 @@ class RankBaseListItem : UIEffectListItem
                                                                 new Vector3(-50.74603f, 0.7657318f, job5x));
         // Tapping the card avatar calls OnButtonHeadCallback, which opens this row's player
         // profile.
-        card.Init(data.MainCard, Type : true);
+        card.Init(data.MainCard, true);
         card.HeadAct = OnButtonHeadCallback;
         card.transform.localScale = new Vector3(0.8f, 0.8f, 1);
 
@@ -682,7 +681,7 @@ class RankBaseListItem : UIEffectListItem
 	                                                      callBack, btnText, "CommonBtnUI/button_H",
 	                                                      SpriteText.Anchor_Pos.Middle_Center,
 	                                                      SpriteText.Alignment_Type.Center,
-	                                                      FontSize.None, 30, UseEffectClip:false,Scale:1.0f,PY:-1.5f);
+	                                                      FontSize.None, 30, false, 1.0f, -1.5f);
 	    return changButton;
 	}
 
@@ -701,7 +700,7 @@ class RankBaseListItem : UIEffectListItem
             GameDataMng.JsonToObject<LookPlayerInfoMsg>(msg);
 
         // The page is created from the parent page and then given the result object.
-        var page = GetParentPage().CreatePage<LookPlayerInfoPage>(false);
+        var page = PageBase.getParentPage(gameObject).CreatePage<LookPlayerInfoPage>(false);
         page.lookPlayerInfoMsg = playerInfo.result;
     }
 

@@ -1,8 +1,5 @@
 using UnityEngine;
-using Data.Npc_CSV;
 using System.Collections.Generic;
-using ManaCommon.HttpProtocol;
-using ManaCommon.HttpProtocol.WebJson;
 
 internal class RechargePanel : MyPanelBase
 {

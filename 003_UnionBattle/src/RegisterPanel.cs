@@ -34,7 +34,7 @@ public class RegisterPanel : MyPanelBase
         GameObject uiLogin = ComUICtrl.CreateObj(gameObject, new Vector3(0, 5f, -200), "Login");
 
         //背景
-        (Goblin.CreateSimple(uiLogin.transform, gbd_CommonBg.GreenBg, GoblinRect(0, 0, 456, 435), "UIBg")).transform.localPosition = new Vector3(0, 2.2f, 0);
+        (Goblin.CreateSimple(uiLogin.transform, gbd_CommonBg.GreenBg, new Rect(0, 0, 456, 435), "UIBg")).transform.localPosition = new Vector3(0, 2.2f, 0);
 
         //版权
         ComUICtrl.CreateAsyncTextureSprite(uiLogin.gameObject, new Vector3(-36.8481f, -101, -5f), "LoadingUI/copyright");
@@ -65,8 +65,8 @@ public class RegisterPanel : MyPanelBase
         SpriteText txt1 = ComUICtrl.CreatText(uiLogin.gameObject, new Vector3(x2, y2 - y * 2, -5), "querenmima", string.Concat(MLString.COMMON_GOLD, MLString.QUEREN_MIMA, ":"), Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Left, 22, 0, true);
         txt1.SetLineSpacing(1f);
         // 按钮
-        ComUICtrl.CreateTexButton(uiLogin.gameObject, new Vector3(-21, -29f, -10), delegate { registerInfo(); }, MLString.Zhu_Che, Goblin.GetCommonBgPath(gbd_CommonBg.ButtonHSpr));
-        ComUICtrl.CreateTexButton(uiLogin.gameObject, new Vector3(+21, -29f, -10), delegate { CloseRegisterUI(); }, MLString.FAN_HUI, Goblin.GetCommonBgPath(gbd_CommonBg.ButtonHSpr));
+        ComUICtrl.CreateTexButton(uiLogin.gameObject, new Vector3(-21, -29f, -10), delegate { registerInfo(); }, MLString.Zhu_Che, "CommonBtnUI/button_H");
+        ComUICtrl.CreateTexButton(uiLogin.gameObject, new Vector3(+21, -29f, -10), delegate { CloseRegisterUI(); }, MLString.FAN_HUI, "CommonBtnUI/button_H");
     }
 
     // 注册账号方法
@@ -144,7 +144,7 @@ public class RegisterPanel : MyPanelBase
         uiLogin.transform.localPosition = new Vector3(0, 5f, -200);
         
         //背景
-        (Goblin.CreateSimple(uiLogin.transform, gbd_CommonBg.GreenBg, GoblinRect(0, 0, 456, 435), "UIBg")).transform.localPosition = new Vector3(0, 2.2f, 0);
+        (Goblin.CreateSimple(uiLogin.transform, gbd_CommonBg.GreenBg, new Rect(0, 0, 456, 435), "UIBg")).transform.localPosition = new Vector3(0, 2.2f, 0);
         
         //版权
         ComUICtrl.CreateAsyncTextureSprite(uiLogin.gameObject, new Vector3(-36.8481f, -101, -5f), "LoadingUI/copyright");
@@ -204,10 +204,10 @@ public class RegisterPanel : MyPanelBase
         }
         // 按钮
         ComUICtrl.CreateTexButton(uiLogin.gameObject, new Vector3(-21, -29f, -10), delegate { SubmitInfo(); },
-                                               MLString.Zhu_Che, Goblin.GetCommonBgPath(gbd_CommonBg.ButtonHSpr));
+                                               MLString.Zhu_Che, "CommonBtnUI/button_H");
 
         ComUICtrl.CreateTexButton(uiLogin.gameObject, new Vector3(+21, -29f, -10), delegate { CloseRegisterUI(); },
-                                               MLString.FAN_HUI, Goblin.GetCommonBgPath(gbd_CommonBg.ButtonHSpr));
+                                               MLString.FAN_HUI, "CommonBtnUI/button_H");
         return true;
     }
     /// <summary>

@@ -48,29 +48,29 @@ public class ResultListItem : UIListItemContainer
         base.aAwake();
 
         _bg2 = Goblin.CreateSimple(
-            parent: transform,
-            prefabName: gbd_Union.ResultCell,
-            color: new Rect(0, 0, 235, 35),
-            name: "bg2",
-            anchor: GBE_Anchor.Mid_Center);
+            transform,
+            gbd_Union.ResultCell,
+            new Rect(0, 0, 235, 35),
+            "bg2",
+            GBE_Anchor.MiddleCenter);
         _bg2.transform.localPosition = new Vector3(-66.24258f, 0, 0);
         _bg2.setShader("Custom/TransparentAdd");
 
         _bg3 = Goblin.CreateSimple(
-            parent: transform,
-            prefabName: gbd_Union.ResultCell,
-            color: new Rect(0, 0, 212, 35),
-            name: "bg3",
-            anchor: GBE_Anchor.Mid_Center);
+            transform,
+            gbd_Union.ResultCell,
+            new Rect(0, 0, 212, 35),
+            "bg3",
+            GBE_Anchor.MiddleCenter);
         _bg3.transform.localPosition = new Vector3(-16.72999f, 0, 0);
         _bg3.setShader("Custom/TransparentAdd");
 
         _bg4 = Goblin.CreateSimple(
-            parent: transform,
-            prefabName: gbd_Union.ResultCell,
-            color: new Rect(0, 0, 184, 35),
-            name: "bg4",
-            anchor: GBE_Anchor.Mid_Center);
+            transform,
+            gbd_Union.ResultCell,
+            new Rect(0, 0, 184, 35),
+            "bg4",
+            GBE_Anchor.MiddleCenter);
         _bg4.transform.localPosition = new Vector3(27.8686f, 0, 0);
         _bg4.setShader("Custom/TransparentAdd");
     }
@@ -160,14 +160,14 @@ public class ResultListItem : UIListItemContainer
         }
 
         _txt2 = ComUICtrl.CreatText(
-                    parent: gameObject,
-                    position: new Vector3(-65.52330f, 0, -1),
-                    name: "name",
-                    text: str1,
-                    color: Color.white,
-                    fontsize: FontSize.SML,
-                    anchor: SpriteText.Anchor_Pos.Middle_Left,
-                    alignment: SpriteText.Alignment_Type.Left);
+                    gameObject,
+                    new Vector3(-65.52330f, 0, -1),
+                    "name",
+                    str1,
+                    Color.white,
+                    FontSize.SML,
+                    SpriteText.Anchor_Pos.Middle_Left,
+                    SpriteText.Alignment_Type.Left);
         adjustTextLength(_txt2, str1, 190f, true);
 
         string str2 = string.Empty;
@@ -181,14 +181,14 @@ public class ResultListItem : UIListItemContainer
         }
 
         _txt3 = ComUICtrl.CreatText(
-                    parent: gameObject,
-                    position: new Vector3(-9.864023f, 0, -1),
-                    name: "win",
-                    text: str2,
-                    color: Color.white,
-                    fontsize: FontSize.SML,
-                    anchor: SpriteText.Anchor_Pos.Middle_Left,
-                    alignment: SpriteText.Alignment_Type.Left);
+                    gameObject,
+                    new Vector3(-9.864023f, 0, -1),
+                    "win",
+                    str2,
+                    Color.white,
+                    FontSize.SML,
+                    SpriteText.Anchor_Pos.Middle_Left,
+                    SpriteText.Alignment_Type.Left);
 
         string str3 = string.Empty;
         if (null != _memberInfo)
@@ -200,14 +200,14 @@ public class ResultListItem : UIListItemContainer
             str3 = _bombInfo.GetTimeStr();
         }
         _txt4 = ComUICtrl.CreatText(
-                    parent: gameObject,
-                    position: new Vector3(55.15579f, 0, -1),
-                    name: "vp",
-                    text: str3,
-                    color: Color.white,
-                    fontsize: FontSize.SML,
-                    anchor: SpriteText.Anchor_Pos.Middle_Right,
-                    alignment: SpriteText.Alignment_Type.Left);
+                    gameObject,
+                    new Vector3(55.15579f, 0, -1),
+                    "vp",
+                    str3,
+                    Color.white,
+                    FontSize.SML,
+                    SpriteText.Anchor_Pos.Middle_Right,
+                    SpriteText.Alignment_Type.Left);
     }
 
     /// <summary>

@@ -139,10 +139,10 @@ public class RongLianPage : StrengthPage
 	void InitUpgradeText()
 	{
 		GameObject upInfo = ComUICtrl.CreateObj(gameObject, new Vector3(22.49049f, 64.96214f, -1), "textBg");
-		Goblin left = Goblin.CreateSimple(upInfo.transform, gbd_comm.TextBackRight, new Rect(0, 0, 213, 198), "leftTextBg", GBE_Anchor.Right);
+		Goblin left = Goblin.CreateSimple(upInfo.transform, gbd_comm.TextBackRight, new Rect(0, 0, 213, 198), "leftTextBg", GBE_Anchor.MiddleRight);
 		left.transform.localPosition = new Vector3(0, 0, 0);
 		
-		Goblin right = Goblin.CreateSimple(upInfo.transform, gbd_comm.TextBackLeft, new Rect(0, 0, 213, 198), "rightTextBg", GBE_Anchor.Left);
+		Goblin right = Goblin.CreateSimple(upInfo.transform, gbd_comm.TextBackLeft, new Rect(0, 0, 213, 198), "rightTextBg", GBE_Anchor.MiddleLeft);
 		right.transform.localPosition = new Vector3(0, 0, 0);
 		cardUpgradeInfo1 = ComUICtrl.CreatText(upInfo.gameObject, new Vector3(-30 , 7, -1), "xunlianinfo", MLString.KAPAI_XUNLIAN_INIT1, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0,true);
 		cardUpgradeInfo2 = ComUICtrl.CreatText(upInfo.gameObject, new Vector3(-30 , -7, -1), "xunlianinfo", MLString.KAPAI_XUNLIAN_INIT2, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0,true);

@@ -32,7 +32,7 @@ public class RonglianEffect : PageBase
     }
     private void Start()
     {
-        Goblin.CreateSimple(this.transform, new Vector3(0f, 0f, 1f), "QiangHua/bg", null, GBE_Anchor.CENTER);
+        Goblin.CreateSimple(this.transform, new Vector3(0f, 0f, 1f), "QiangHua/bg", null, GBE_Anchor.MiddleCenter);
 
         mainCardBmg = CreatePanel<Xunliancard>(this.transform, new Vector3(0, -12f, -30f));
         mainCardBmg.Init(mainCard);
@@ -102,12 +102,12 @@ public class RonglianEffect : PageBase
             // destroy themselves on arrival.
             if (i == viceCardList.Count - 1)
             {
-                Goblin go2 = Goblin.CreateSimple(this.gameObject.transform, new Vector3(-35.5f + 4 * i, -62.5f, -2), "QiangHua/round1", null, GBE_Anchor.CENTER);
+                Goblin go2 = Goblin.CreateSimple(this.gameObject.transform, new Vector3(-35.5f + 4 * i, -62.5f, -2), "QiangHua/round1", null, GBE_Anchor.MiddleCenter);
                 iTween.MoveTo(go2.gameObject, iTween.Hash("position", new Vector3(0f, 21.0f, -2), "time", 0.8f, "onstart", "DestroyCard", "onstarttarget", this.gameObject, "onstartparams", viceList[i].gameObject, "oncomplete", "HuanMove", "onCompleteTarget", this.gameObject, "oncompleteparams", go2.gameObject, "delay", 0.15f * i));
             }
             else
             {
-                Goblin go1 = Goblin.CreateSimple(this.gameObject.transform, new Vector3(-35.5f + 4 * i, -62.5f, -2), "QiangHua/round1", null, GBE_Anchor.CENTER);
+                Goblin go1 = Goblin.CreateSimple(this.gameObject.transform, new Vector3(-35.5f + 4 * i, -62.5f, -2), "QiangHua/round1", null, GBE_Anchor.MiddleCenter);
                 iTween.MoveTo(go1.gameObject, iTween.Hash("position", new Vector3(0f, 21.0f, -2), "time", 0.8f, "onstart", "DestroyCard", "onstarttarget", this.gameObject, "onstartparams", viceList[i].gameObject, "oncomplete", "DestroyObject", "onCompleteTarget", this.gameObject, "oncompleteparams", go1.gameObject, "delay", 0.15f * i));
             }
         }
@@ -178,7 +178,7 @@ public class RonglianEffect : PageBase
     {
         Destroy(baiHuan);
         LevelUp();
-        Goblin TextBG = Goblin.CreateSimple(this.transform, gbd_comm.TextBG1, new Rect(0, -60f, 600, 220), "InputBox", GBE_Anchor.CENTER);
+        Goblin TextBG = Goblin.CreateSimple(this.transform, gbd_comm.TextBG1, new Rect(0, -60f, 600, 220), "InputBox", GBE_Anchor.MiddleCenter);
         TextBG.transform.localPosition = new Vector3(0, -65f, -3);
         XunLianTextInfo(TextBG.gameObject);
     }
@@ -209,7 +209,7 @@ public class RonglianEffect : PageBase
     /// </summary>
     private void XunLianTextInfo(GameObject bg)
     {
-        Goblin tempGoblin = Goblin.CreateSimple(bg.transform, gbd_CommonBg.singleColor, new Rect(0, 0, 600, 220), "comm/bg_Fang4", GBE_Anchor.CENTER);
+        Goblin tempGoblin = Goblin.CreateSimple(bg.transform, gbd_CommonBg.singleColor, new Rect(0, 0, 600, 220), "comm/bg_Fang4", GBE_Anchor.MiddleCenter);
         tempGoblin.SetCellColor(new Color(1f, 1f, 1f, 55 / 255f), 0, 0);
         wenziParent = new GameObject();
         wenziParent.transform.parent = bg.transform;
@@ -263,7 +263,7 @@ public class RonglianEffect : PageBase
     /// </summary>
     private void CreateEffect()
     {
-        Goblin huaguang = Goblin.CreateSimple(this.transform, new Vector3(0, 30f), "GainCardInfo/guang", null, GBE_Anchor.CENTER);
+        Goblin huaguang = Goblin.CreateSimple(this.transform, new Vector3(0, 30f), "GainCardInfo/guang", null, GBE_Anchor.MiddleCenter);
         huaguang.transform.localScale = Vector3.one * 2.7f;
         iTween.ScaleFrom(huaguang.gameObject, iTween.Hash("x", 0, "y", 0, "easetype", iTween.EaseType.linear, "time", 0.25f));
         iTween.RotateAdd(huaguang.gameObject, iTween.Hash("z", -360, "time", 30, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.loop));

@@ -32,7 +32,7 @@ internal class SaleEquipPage : EquipListPageBase<SelectEquipNodeProxy>
 	{
 		get
 		{
-			return MyPanelBase.MAIN_TOP;
+			return PageBase.MAIN_TOP;
 		}
 	}
 
@@ -50,7 +50,7 @@ internal class SaleEquipPage : EquipListPageBase<SelectEquipNodeProxy>
 
 	protected override UIEffectList CreateScrollList()
 	{
-		return base.CreateScrollEffectList<UIEffectList>(72.26486f, this.BG_Botton_Y / UIManager.ScreenPos2LocalPos, "ScrollList", 405f, true, this.CommonDelta);
+		return base.CreateScrollEffectList<UIEffectList>(72.26486f, this.BG_Botton_Y / UIManager.ScreenPos2LocalPos, "ScrollList", 405f, true, CommonDelta);
 	}
 
 	protected override SelectEquipNodeProxy CreateOneNodes(OneEquipInfo equipInfo, ref IUIListObject imp)

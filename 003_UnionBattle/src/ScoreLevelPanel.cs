@@ -47,7 +47,7 @@ class ScoreLevelPanel : MyPanelBase
 
         ComUICtrl.CreatBlackBgFullScreen(this.gameObject, Vector3.zero, 0.4f);
       
-        picWin = Goblin.CreateSimple(m_Root.transform, new Vector3(0, 60, -1), mainPath + "win", null, GBE_Anchor.top);
+        picWin = Goblin.CreateSimple(m_Root.transform, new Vector3(0, 60, -1), mainPath + "win", null, GBE_Anchor.TopCenter);
 
         iTween.ScaleFrom(picWin.gameObject, iTween.Hash("x",3,"y",3,"easeType",iTween.EaseType.spring,"time",0.6f));
         iTween.MoveTo(picWin.gameObject, iTween.Hash("y", 120, "time", 0.5f, "delay", 1.2f));
@@ -64,16 +64,16 @@ class ScoreLevelPanel : MyPanelBase
     void Start2(float timeDelay)
     {
 
-        scoreBG = Goblin.CreateSimple(m_Root.transform, new Vector3(0, 50, -1), mainPath + "fire", null, GBE_Anchor.top);
+        scoreBG = Goblin.CreateSimple(m_Root.transform, new Vector3(0, 50, -1), mainPath + "fire", null, GBE_Anchor.TopCenter);
         
         GameObject scoreObj = ComUICtrl.CreateObj(scoreBG.gameObject, new Vector3(130, 16, -1), "HarmObj",false);
-        Goblin.CreateSimple(scoreObj.transform, new Vector3(-33.51525f, 0), mainPath + "zi_shanghaipingjia", null, GBE_Anchor.top);
-        Goblin.CreateSimple(scoreObj.transform, new Vector3(7.244728f, 0, -1), DetermineLevel(battleInfo.HarmSorce), null, GBE_Anchor.top);
+        Goblin.CreateSimple(scoreObj.transform, new Vector3(-33.51525f, 0), mainPath + "zi_shanghaipingjia", null, GBE_Anchor.TopCenter);
+        Goblin.CreateSimple(scoreObj.transform, new Vector3(7.244728f, 0, -1), DetermineLevel(battleInfo.HarmSorce), null, GBE_Anchor.TopCenter);
 
 
         GameObject scoreObj2 = ComUICtrl.CreateObj(scoreBG.gameObject, new Vector3(150, -16, -1), "TimeObj",false);
-        Goblin.CreateSimple(scoreObj2.transform, new Vector3(-33.51525f, 0), mainPath + "zi_shijianpingjia", null, GBE_Anchor.top);
-        Goblin.CreateSimple(scoreObj2.transform, new Vector3(7.244728f, 0, -2), DetermineLevel(battleInfo.TimeSorce), null, GBE_Anchor.top);
+        Goblin.CreateSimple(scoreObj2.transform, new Vector3(-33.51525f, 0), mainPath + "zi_shijianpingjia", null, GBE_Anchor.TopCenter);
+        Goblin.CreateSimple(scoreObj2.transform, new Vector3(7.244728f, 0, -2), DetermineLevel(battleInfo.TimeSorce), null, GBE_Anchor.TopCenter);
 
         float moveOutTime = 0.1f;
         // The time row starts 0.1 seconds later than the damage row, so the two grades arrive one
@@ -117,7 +117,7 @@ class ScoreLevelPanel : MyPanelBase
         // The total adds the damage, kill and grade merit, e.g. 100 + 40 + 50 gives 150.
         int totalScore = battleInfo.intergral + battleInfo.killIntergral + pingjiaScore;
 
-        Goblin Line = Goblin.CreateSimple(m_Root.transform, new Vector3(30, -20, 0), "DownLoad/jindu", null, GBE_Anchor.top);
+        Goblin Line = Goblin.CreateSimple(m_Root.transform, new Vector3(30, -20, 0), "DownLoad/jindu", null, GBE_Anchor.TopCenter);
         ComUICtrl.CreateTextDJ(Line.gameObject, new Vector3(0, 0, -1), "total", string.Format(MLString.TiaoZhan_ZongZhanGong,totalScore), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left);
         Line.transform.Rotate(0, 0, 30);
 
@@ -132,7 +132,7 @@ class ScoreLevelPanel : MyPanelBase
         float txtAddX = 25.95575f;
         float txtMoveY = 0.775f;
 
-        Goblin.CreateSimple(obj.transform, new Vector3(-30, 0, -1), mainPath + texPath, null, GBE_Anchor.Middle_Center);
+        Goblin.CreateSimple(obj.transform, new Vector3(-30, 0, -1), mainPath + texPath, null, GBE_Anchor.MiddleCenter);
         ComUICtrl.CreatText(obj.gameObject, new Vector3(txtAddX, txtMoveY, -1), texPath + "_Value", value, Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Right);
 
         return obj;

@@ -107,15 +107,15 @@ public class SelectNode : UIListItemContainer
         ComUICtrl.CreatText(parent, new Vector3(0, -11.65f, -1), "Name", _cardInfo.Name);
 
         var txt = ComUICtrl.CreatText(parent, new Vector3(-10f, -20.65f, -1), "Attack", MLString.GONG_JI,
-            SpriteText.Anchor_Pos.Middle_Left);
+            Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Left);
         GetDataSegment(txt.gameObject, _rewardInfo.Attack, up);
 
         txt = ComUICtrl.CreatText(parent, new Vector3(-10f, -29.65f, -1), "Name", MLString.FANG_YU,
-            SpriteText.Anchor_Pos.Middle_Left);
+            Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Left);
         GetDataSegment(txt.gameObject, _rewardInfo.Defense, up);
 
         txt = ComUICtrl.CreatText(parent, new Vector3(-10f, -38.65f, -1), "Name", MLString.SHENG_MING,
-            SpriteText.Anchor_Pos.Middle_Left);
+            Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Left);
         GetDataSegment(txt.gameObject, _rewardInfo.HP, up);
     }
 
@@ -125,7 +125,7 @@ public class SelectNode : UIListItemContainer
         // anything not B or A gets the S colour.
         string color = level.ToUpper().Equals("B") ? Colors[0] : (level.ToUpper().Equals("A") ? Colors[1] : Colors[2]);
         var txt = ComUICtrl.CreatText(parent, new Vector3(xRight, 0.2510815f, 0), "Name", color + level,
-            FontSize.SML, SpriteText.Anchor_Pos.Middle_Left);
+            Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left);
         return txt;
     }
 }

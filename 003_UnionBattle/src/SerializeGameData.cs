@@ -132,7 +132,7 @@ public class SerializeGameData {
         int outsize = 0;
         var fun1 = AppActions.Func_ZlibCompress;
 
-        int result = fun1(ref buff,ref outsize,data, data.Length);
+        int result = fun1(out buff,out outsize,data, data.Length);
         // A nonzero result from the native zlib call aborts the upload without notice beyond the
         // log.
         if (result != 0)
@@ -162,7 +162,7 @@ public class SerializeGameData {
         int outsize = 0;
         var fun1 = AppActions.Func_ZlibUnCompress;
 
-        int result = fun1(ref buff, ref outsize, data, data.Length);
+        int result = fun1(out buff, out outsize, data, data.Length);
         if (result != 0)
         {
             MyDebug.Log("zlib Error");

@@ -16,9 +16,9 @@ public class ServerSelectPanel : MyPanelBase
         base.Start();
         // The frame is 475 by 413; tl and br are derived from it to fit the scroll list inside
         // with margins.
-        var account_bg = gbd_JiuGongGe.AccountKuang.CreateSimple(transform, new Rect(0, 0, 475, 413), "Kuang");
+        var account_bg = Goblin.CreateSimple(transform, gbd_JiuGongGe.AccountKuang, new Rect(0, 0, 475, 413), "Kuang");
         account_bg.transform.localPosition = new Vector3(0, 20, 1);
-        var text_bg = gbd_JiuGongGe.TextBg.CreateSimple(account_bg.transform, new Rect(0, 0, 414, 260), "ShouYe/kuang_1");
+        var text_bg = Goblin.CreateSimple(account_bg.transform, gbd_JiuGongGe.TextBg, new Rect(0, 0, 414, 260), "ShouYe/kuang_1");
         text_bg.transform.localPosition = new Vector3(0, -13.4f, GoblinUtils.GetNextLayerZ());
 
         ComUICtrl.CreatText(account_bg.gameObject, new Vector3(-28, 28, GoblinUtils.GetNextLayerZ()), "ZuiJin", MLString.ZUI_JIN_DENG_LU);
@@ -29,10 +29,10 @@ public class ServerSelectPanel : MyPanelBase
 
         CreateBtn(gameObject, ExtDataUp.curGameServer, new Vector3(nowServerPosX, 47.5f, GoblinUtils.GetNextLayerZ()));
 
-        tl = new Vector2(account_bg.transform.localPosition.x - account_bg.Width / 2 + 15,
-            account_bg.transform.localPosition.y + account_bg.Height / 2 - 50);
-        br = new Vector2(account_bg.transform.localPosition.x + account_bg.Width / 2 - 14,
-            account_bg.transform.localPosition.y - account_bg.Height / 2 + 35);
+        tl = new Vector2(account_bg.transform.localPosition.x - account_bg.SizeRect.width * Goblin.kPixelToWorld / 2 + 15,
+            account_bg.transform.localPosition.y + account_bg.SizeRect.height * Goblin.kPixelToWorld / 2 - 50);
+        br = new Vector2(account_bg.transform.localPosition.x + account_bg.SizeRect.width * Goblin.kPixelToWorld / 2 - 14,
+            account_bg.transform.localPosition.y - account_bg.SizeRect.height * Goblin.kPixelToWorld / 2 + 35);
         UIScrollList scrollList = ComUICtrl.CreateScrollList(gameObject,
           new Vector3(0, (tl.y + br.y) / 2 + 15f, GoblinUtils.GetNextLayerZ()), "BtnList",
             new Vector2(br.x - tl.x, tl.y - br.y - 14), false, UIScrollList.ORIENTATION.VERTICAL, 2);
@@ -71,7 +71,7 @@ public class ServerSelectPanel : MyPanelBase
             {
                 GameObject.Destroy(icon.gameObject);
             }
-            Goblin.CreateSimple(selectBtn.transform, new Vector3(11, 8.349136f, -0.1f), "Server/type_" + ExtDataUp.nowSelectedServer.type, null, GBE_Anchor.CenterMiddle);
+            Goblin.CreateSimple(selectBtn.transform, new Vector3(11, 8.349136f, -0.1f), "Server/type_" + ExtDataUp.nowSelectedServer.type, null, GBE_Anchor.MiddleCenter);
             GameObject.Destroy(this.gameObject);
 
         }, gameServer.Name, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30, false, 1f, -1.5f);

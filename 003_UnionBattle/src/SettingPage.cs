@@ -118,7 +118,7 @@ public class SettingPage : PageBase
             70f);
 
         // The background is parented to the text, so it moves and is destroyed along with it.
-        Goblin simple = Goblin.CreateSimple(qqInfo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.Middle_Center);
+        Goblin simple = Goblin.CreateSimple(qqInfo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.MiddleCenter);
         simple.transform.localPosition = new Vector3(35, 0, 1);
 
     }
@@ -248,7 +248,7 @@ public class SettingPage : PageBase
         }
 
         // Both branches above assign txtWeibo, so it is non-null here.
-        Goblin simple = Goblin.CreateSimple(txtWeibo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.Middle_Center);
+        Goblin simple = Goblin.CreateSimple(txtWeibo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.MiddleCenter);
         simple.transform.localPosition = new Vector3(35, 0, 1);
     }
 
@@ -380,7 +380,7 @@ public class SettingPage : PageBase
             tipText.SetLineSpacing(1f);
         }
 
-        Goblin simple = Goblin.CreateSimple(parent.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.Middle_Center);
+        Goblin simple = Goblin.CreateSimple(parent.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.MiddleCenter);
         simple.transform.localPosition = new Vector3(23, 0, 0);
     }
 
@@ -488,7 +488,7 @@ public class SettingPage : PageBase
             qqInfo.SetLineSpacing(0.73f);
         }
 
-        Goblin simple = Goblin.CreateSimple(qqInfo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.Middle_Center);
+        Goblin simple = Goblin.CreateSimple(qqInfo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.MiddleCenter);
         simple.transform.localPosition = new Vector3(35, 0, 1);
     }
 
@@ -646,7 +646,7 @@ public class SettingPage : PageBase
             qqInfo.SetLineSpacing(0.5f);
         }
 
-        Goblin simple = Goblin.CreateSimple(qqInfo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.Middle_Center);
+        Goblin simple = Goblin.CreateSimple(qqInfo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.MiddleCenter);
         simple.transform.localPosition = new Vector3(35, 0, 1);
     }
     /// <summary>
@@ -754,7 +754,7 @@ public class SettingPage : PageBase
             txtInfo.SetLineSpacing(1f);
         }
 
-        Goblin simple = Goblin.CreateSimple(txtInfo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.Middle_Center);
+        Goblin simple = Goblin.CreateSimple(txtInfo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.MiddleCenter);
         simple.transform.localPosition = new Vector3(35, 0, 1);
     }
 
@@ -1209,7 +1209,7 @@ public class SettingPage : PageBase
                                          FontSize.None, SpriteText.Anchor_Pos.Left_Center, SpriteText.Alignment_Type.Left,
                                          70);
 
-        Goblin simple = Goblin.CreateSimple(qqInfo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.Middle_Center);
+        Goblin simple = Goblin.CreateSimple(qqInfo.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0, 0, 360, 119), "CommonBg/MsgBoxBgTextBg", GBE_Anchor.MiddleCenter);
         simple.transform.localPosition = new Vector3(35, 0, 1);
     }
 }

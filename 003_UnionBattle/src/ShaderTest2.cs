@@ -9,7 +9,7 @@ public class ShaderTest2 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        jiantou = Goblin.CreateSimple(transform, Vector3.zero, "comm/jiantou", null, GBE_Anchor.MIDDLE_CENTER);
+        jiantou = Goblin.CreateSimple(transform, Vector3.zero, "comm/jiantou", null, GBE_Anchor.MiddleCenter);
     }
 
     Color32[] cols = new Color32[4];

@@ -202,9 +202,9 @@ public class ShangDianItem : DaoJuNodeBase
             if (null == mSaleIcon)
             {
                 mSaleIcon = Goblin.CreateSimple(GB_BG.transform, new Vector3(-42.8877f, -7.5684f, -2f), "HuoDong/Sale",
-                    anchorType: GBE_Anchor.MiddleLeft);
+                    anchor: GBE_Anchor.MiddleLeft);
                 mActivityTip = Goblin.CreateSimple(GB_BG.transform, new Vector3(-50.293f, 13.0688f, -2f),
-                    "HuoDong/ActivityTipBg", anchorType: GBE_Anchor.MiddleLeft);
+                    "HuoDong/ActivityTipBg", anchor: GBE_Anchor.MiddleLeft);
                 mActivityText = ComUICtrl.CreatText(mActivityTip.gameObject,
                     new Vector3(0, 1.5f, -1f), "BuyFeedback",
                     MLString.Buy + buyCount + MLString.Give + giveCount,

@@ -47,7 +47,7 @@ class ShopPanel : MyPanelBase
 		float pageInfoPosX = 0;
 
 		var pageInfoObj = ComUICtrl.CreateObj(gameObject, new Vector3(pageInfoPosX, 0, -200f), "PageObj", false);
-		Goblin.CreateSimple(pageInfoObj.transform, new Vector3(0, end, -1f), "CommonBtnUI/bg_xian", anchorType: GBE_Anchor.MiddleLeft);
+		Goblin.CreateSimple(pageInfoObj.transform, new Vector3(0, end, -1f), "CommonBtnUI/bg_xian", anchor: GBE_Anchor.MiddleLeft);
 		mPageIndexText = ComUICtrl.CreatText(pageInfoObj,
 			new Vector3(0, pageInfoPosY, -1f), "Index", "1/1", Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left);
 
@@ -113,7 +113,7 @@ class ShopPanel : MyPanelBase
 		{
 			OneItemInfo itemInfo = GameDataMng.GameInfo.Item[k];
 			if (itemInfo.Status == 0
-				|| itemInfo.Type == ItemType.Schedule || itemInfo.Type == ItemType.TimeSchedule)
+				|| itemInfo.Type == ItemType.VIP_LI_BAO || itemInfo.Type == ItemType.VIP_FU_DAI)
 			{
 				continue;
 			}

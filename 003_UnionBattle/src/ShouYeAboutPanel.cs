@@ -47,7 +47,7 @@ public class ShouYeAboutPanel : MyPanelBase
 
     public override void Start()
     {
-        ComUICtrl.CreatText(base.gameObject, new Vector3(0f, 66f, -30f), "Title", MLString.SELMELIN_About, Color.white, FontSize.ENMIDTOONE, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 120, 0, true);
+        ComUICtrl.CreatText(base.gameObject, new Vector3(0f, 66f, -30f), "Title", MLString.CMCC_About, Color.white, FontSize.ENMIDTOONE, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 120, 0, true);
 
         Goblin kuang = Goblin.CreateSimple(base.transform, new Vector3(0, 0), "CommonBg/gonggongkuang_2", null);
         // The scroll bounds are fixed offsets from the frame's y: 57.08 above it and 45.208 below.
@@ -65,16 +65,16 @@ public class ShouYeAboutPanel : MyPanelBase
         scrollList = this.CreateScrollList(new Vector3(0f, (top_y + bottom_y) / 2, -5), "ScrollList", new Vector2(width, (top_y - bottom_y)), false, UIScrollList.ORIENTATION.Vertical, 2f);
         scrollList.snap = true;
         // The blocks appear in the order they are added.
-        addText(MLString.SELMELIN_About_Text1);
-        addText(MLString.SELMELIN_About_Text2);
-        addText(MLString.SELMELIN_About_Text3);
-        addText(MLString.SELMELIN_About_Text4);
-        addText(MLString.SELMELIN_About_Text5);
-        addText(MLString.SELMELIN_About_Text6);
-        addText(MLString.SELMELIN_About_Text7);
-        addText(MLString.SELMELIN_About_Text8);
-        addText(MLString.SELMELIN_About_Text9);
-        addText(MLString.SELMELIN_About_Text10);
+        addText(MLString.CMCC_About_Text1);
+        addText(MLString.CMCC_About_Text2);
+        addText(MLString.CMCC_About_Text3);
+        addText(MLString.CMCC_About_Text4);
+        addText(MLString.CMCC_About_Text5);
+        addText(MLString.CMCC_About_Text6);
+        addText(MLString.CMCC_About_Text7);
+        addText(MLString.CMCC_About_Text8);
+        addText(MLString.CMCC_About_Text9);
+        addText(MLString.CMCC_About_Text10);
 
         // The close button calls DestroySelf, which removes the panel.
         TexButton closeBtn = ComUICtrl.CreateTexButton(base.gameObject, new Vector3(0, -56.63547f, -45), this.DestroySelf, MLString.GUAN_BI, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30, false, 1f, -1.5f);
@@ -108,11 +108,11 @@ public class ShouYeAboutPanel : MyPanelBase
             // The band's height in pixels is MAIN_TOP minus the list top. For example, a top of
             // 240 gives 240.
             Rect rectPos = new Rect(0f, 0f, 640f, (float)(MAIN_TOP - y));
-            Goblin goblin = Goblin.CreateSimple(parent.transform, pos2, this.BG_Name, rectPos, GBE_Anchor.Anchor_Cent);
+            Goblin goblin = Goblin.CreateSimple(parent.transform, pos2, this.BG_Name, rectPos, GBE_Anchor.MiddleCenter);
             goblin.SetFadeInTime(0f);
             if (BG_Black)
             {
-                Goblin goblin2 = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.singleColor, rectPos, "BlackTop", GBE_Anchor.Anchor_Cent);
+                Goblin goblin2 = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.singleColor, rectPos, "BlackTop", GBE_Anchor.MiddleCenter);
                 goblin2.transform.localPosition = new Vector3(0f, 0f, -0.1f);
                 goblin2.SetFadeInTime(0f);
                 goblin2.SetCellColor(new Color(0f, 0f, 0f, 0.4f), 0);

@@ -107,11 +107,11 @@ public class ShouYeHelpPanel : MyPanelBase
         {
             Vector3 pos2 = new Vector3(0f, (MAIN_TOP + y) / 2f * 0.208333328f, -190f);
             Rect rectPos = new Rect(0f, 0f, 640f, (float)(MAIN_TOP - y));
-            Goblin goblin = Goblin.CreateSimple(parent.transform, pos2, this.BG_Name, rectPos, GBE_Anchor.Anchor_Cent);
+            Goblin goblin = Goblin.CreateSimple(parent.transform, pos2, this.BG_Name, rectPos, GBE_Anchor.MiddleCenter);
             goblin.SetFadeInTime(0f);
             if (BG_Black)
             {
-                Goblin goblin2 = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.singleColor, rectPos, "BlackTop", GBE_Anchor.Anchor_Cent);
+                Goblin goblin2 = Goblin.CreateSimple(goblin.transform, gbd_CommonBg.singleColor, rectPos, "BlackTop", GBE_Anchor.MiddleCenter);
                 goblin2.transform.localPosition = new Vector3(0f, 0f, -0.1f);
                 goblin2.SetFadeInTime(0f);
                 goblin2.SetCellColor(new Color(0f, 0f, 0f, 0.4f), 0);

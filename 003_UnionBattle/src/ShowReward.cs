@@ -18,7 +18,7 @@ public class ShowReward : MonoBehaviour
         // text.
         if (GoblinRes.Inst.CreateTexture(texture) != 0)
         {
-            Goblin.CreateSimple(rewardObj.transform, pos2, texture, null, GBE_Anchor.Center).transform.localScale = scale;
+            Goblin.CreateSimple(rewardObj.transform, pos2, texture, null, GBE_Anchor.MiddleCenter).transform.localScale = scale;
         }
         else
         {

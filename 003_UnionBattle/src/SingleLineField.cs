@@ -77,7 +77,7 @@ internal class SingleLineField : MonoBehaviour
             // re-runs so the new width takes effect.
             TextField.width = value/UIManager.ScreenPos2LocalPos;
             TextField.Start2();
-            FiledBG.SetCellSizeRect(new Rect(0,0,value, FiledBG.GetCellSrcRect(0).height), 0, GBE_Anchor.Center);
+            FiledBG.SetCellSizeRect(new Rect(0,0,value, FiledBG.GetCellSrcRect(0).height), 0, GBE_Anchor.MiddleCenter);
         }
     }
 

@@ -65,7 +65,7 @@ internal class SortEquipFilterAndTaxisPage : EquipFilterAndTaxisPage
 			this.CreateOneTypePaiBtn(i * 2, new Vector3(-1.7284f, num, -1f), array[i]);
 			num -= 12f;
 		}
-		Goblin.CreateSimple(this.GbBg.transform, new Vector3(0f, 18.25f, -1f), "CommonBg/Separator", default(Rect?), GBE_Anchor.CENTER);
+		Goblin.CreateSimple(this.GbBg.transform, new Vector3(0f, 18.25f, -1f), "CommonBg/Separator", default(Rect?), GBE_Anchor.MiddleCenter);
 	}
 
 	private void CreateSortBtns(string[] array)
@@ -97,7 +97,7 @@ internal class SortEquipFilterAndTaxisPage : EquipFilterAndTaxisPage
 				num += 25.7f;
 			}
 		}
-		Goblin.CreateSimple(this.GbBg.transform, new Vector3(0f, -6f, -1f), "CommonBg/Separator", default(Rect?), GBE_Anchor.CENTER);
+		Goblin.CreateSimple(this.GbBg.transform, new Vector3(0f, -6f, -1f), "CommonBg/Separator", default(Rect?), GBE_Anchor.MiddleCenter);
 	}
 
 	/// <summary>

@@ -130,7 +130,7 @@ internal abstract class StageListItemBase : UIListItemContainer
         }
 
         //条内的底图
-        fieldBG = Goblin.CreateSimple(parent.transform, gbd_Union.InputFrame, new Rect(0, 0, 600, 61), "Field_BG", GBE_Anchor.Middle_Left);
+        fieldBG = Goblin.CreateSimple(parent.transform, gbd_Union.InputFrame, new Rect(0, 0, 600, 61), "Field_BG", GBE_Anchor.MiddleLeft);
         fieldBG.transform.localPosition = new Vector3(-62.5536f, 25.5176f, -2.5f);
         fieldBG.transform.localScale = new Vector3(1, 1.1f, 1);
 
@@ -164,7 +164,7 @@ internal abstract class StageListItemBase : UIListItemContainer
             textX = 0.07f;
         }
         DJText textTemp = ComUICtrl.CreateTextDJ(staminaBar, new Vector3(textX, 0), "TiLiBar", MLString.STAGE_XINGDONGLI, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Left, 100, 0);
-        Goblin barBgTemp = Goblin.CreateSimple(staminaBar.transform, new Vector3(barX, 0), "RenWu/bar_short", null, GBE_Anchor.Middle_Left);
+        Goblin barBgTemp = Goblin.CreateSimple(staminaBar.transform, new Vector3(barX, 0), "RenWu/bar_short", null, GBE_Anchor.MiddleLeft);
 
         // Half the bar's width in local units, used to centre the fill and the value text on a
         // left-anchored bar.
@@ -206,7 +206,7 @@ internal abstract class StageListItemBase : UIListItemContainer
     {
         GameObject staminaBar = ComUICtrl.CreateObj(parent, new Vector3(62, 8.7045f, z), "ExpObj", false);
 
-        Goblin barBgTemp = Goblin.CreateSimple(staminaBar.transform, new Vector3(0, 0), "RenWu/bar_short", null, GBE_Anchor.Middle_Right);
+        Goblin barBgTemp = Goblin.CreateSimple(staminaBar.transform, new Vector3(0, 0), "RenWu/bar_short", null, GBE_Anchor.MiddleRight);
 
         // The exp bar is right-anchored, so its centre lies half the width to the left.
         float r2lWidth = barBgTemp.SizeRect.width / UIManager.ScreenPos2LocalPos;
@@ -263,7 +263,7 @@ internal abstract class StageListItemBase : UIListItemContainer
         float width = 2;
 
         // ICON
-        Goblin tiIcon = Goblin.CreateSimple(totalCAI.transform, new Vector3(x_Left, y - 0.433565f), "MainPageInfo/top_ico_ti", null, GBE_Anchor.Middle_Left);
+        Goblin tiIcon = Goblin.CreateSimple(totalCAI.transform, new Vector3(x_Left, y - 0.433565f), "MainPageInfo/top_ico_ti", null, GBE_Anchor.MiddleLeft);
         ComUICtrl.CreatText(totalCAI, new Vector3(x_Left + tiIcon.SizeRect.width / UIManager.ScreenPos2LocalPos + width, y), "tiLiValue", "-" + stageInfo.ActionPoint,
             Color.red, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left);
 
@@ -290,7 +290,7 @@ internal abstract class StageListItemBase : UIListItemContainer
 
         // The coin icon sits to the left of the right-anchored gold text, measured from that
         // text's width.
-        Goblin.CreateSimple(totalCAI.transform, new Vector3(x_Right - goldValue.boundary.x - width, y - 0.54693f), "RenWu/money", null, GBE_Anchor.Middle_Right);
+        Goblin.CreateSimple(totalCAI.transform, new Vector3(x_Right - goldValue.boundary.x - width, y - 0.54693f), "RenWu/money", null, GBE_Anchor.MiddleRight);
     }
 
     public void setStageInfo(OneStageInfo stageInfo, ChuangGuanPage chuangGuanPage, bool goldDouble, bool expDouble, Action<bool> enableAct = null)

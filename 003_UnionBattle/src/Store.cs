@@ -255,6 +255,8 @@ public class Store : MonoBehaviour
     {
         MyDebug.Log("Store.Buy");
         productId = product.ToString();
+        if (storeHelper == null)
+            Init();
         storeHelper.Confirm(productId, requestOrderId);
     }
 

@@ -80,7 +80,7 @@ internal class StreakSettlePanel : MyPanelBase
         // The do-while runs at least once, so a streak of 0 still shows a single "0".
         do
         {
-            Goblin g = Goblin.CreateSimple(parent.transform, new Vector3(offset - dis * count + numdis.x, numdis.y, -count * 0.1f - 1), "ImageNum/PVP/" + (0 + num % 10), UnityEngine.GBE_Anchor.CENTER_LEFT_2);
+            Goblin g = Goblin.CreateSimple(parent.transform, new Vector3(offset - dis * count + numdis.x, numdis.y, -count * 0.1f - 1), "ImageNum/PVP/" + (0 + num % 10), anchor: GBE_Anchor.MiddleLeft);
             ComUICtrl.SetGoblinSkewing(g, 0.3926991f);
             returnlist.Add(g);
             count++;
@@ -143,7 +143,7 @@ internal class StreakSettlePanel : MyPanelBase
         ComUICtrl.CreatText(scoreObj, new Vector3(scoreOffsetX + scoreDis, scoreOffsetY + dis), "pingjia", score.ToString(), Color.yellow, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left);
         //综合积分==========
         int all = battleInfo.PvPIntergral + score;
-        Goblin jinDu = Goblin.CreateSimple(m_Root.transform, new Vector3(30, -20, 0), "DownLoad/jindu", UnityEngine.GBE_Anchor.CENTER_LEFT_2);
+        Goblin jinDu = Goblin.CreateSimple(m_Root.transform, new Vector3(30, -20, 0), "DownLoad/jindu", anchor: GBE_Anchor.MiddleLeft);
         ComUICtrl.CreateTextDJ(jinDu.gameObject, new Vector3(0f, 0, -1), "total", string.Format(MLString.TiaoZhan_ZongZhanGong, all), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
         jinDu.transform.Rotate(0f, 0f, 30);
         //结束的块区域
@@ -156,7 +156,7 @@ internal class StreakSettlePanel : MyPanelBase
         Vector3 fz = new Vector3(1.6f, 1.6f, 1);
         float value_item = 25.95575f;
         float value_Y = 0.775f;
-        Goblin.CreateSimple(oneitem.transform, new Vector3(-30, 0, -1), mainPath + texPath, UnityEngine.GBE_Anchor.CENTER);
+        Goblin.CreateSimple(oneitem.transform, new Vector3(-30, 0, -1), mainPath + texPath, anchor: GBE_Anchor.MiddleCenter);
         ComUICtrl.CreatText(oneitem.gameObject, new Vector3(value_item, value_Y, -1), texPath + "_Value", value, Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Left);
         return oneitem;
     }

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using LitJson;
-using MyGameInfoSerializer;
-using BossGameInfoSerializer;
 
 /// <summary>
 /// Home page of the tower challenge. Every page switch goes through selectAction, so init must be
@@ -176,7 +174,7 @@ class TiaoZhanHomePanel : PageBase {
         this.scrollList.ScrollToItem(this.curTowerID - 1, 0f);
 
         // 气：
-        this.ball_bg = Goblin.CreateSimple(this.scrollList.transform, new Vector3(0f, -24.69718f, -1f), "CommonBg/tiaotiao_bg", null, GBE_Anchor.Middle_Center);
+        this.ball_bg = Goblin.CreateSimple(this.scrollList.transform, new Vector3(0f, -24.69718f, -1f), "CommonBg/tiaotiao_bg", null, GBE_Anchor.MiddleCenter);
         // The balls hang under ball_bg, which is a child of the scroll list's transform.
         this.RefreshQi(this.ball_bg.gameObject);
 
@@ -410,7 +408,7 @@ class TiaoZhanHomePanel : PageBase {
 
     static void createBar(GameObject bar1)
     {
-        Goblin.CreateSimple(bar1.transform, new Vector3(0f, 0f), "CommonBg/tiaotiao_bg", null, GBE_Anchor.Middle_Center);
+        Goblin.CreateSimple(bar1.transform, new Vector3(0f, 0f), "CommonBg/tiaotiao_bg", null, GBE_Anchor.MiddleCenter);
     }
 
     /// <summary>
@@ -435,9 +433,9 @@ class TiaoZhanHomePanel : PageBase {
                 // reuse them and only recolour them.
                 if (this.gb_Qi[i] == null)
                 {
-                    var bg = Goblin.CreateSimple(bg0, new Vector3(x, 3.655041f, -1), this.mainPath + "PVP/ball_Empty", null, GBE_Anchor.Middle_Center);
+                    var bg = Goblin.CreateSimple(bg0, new Vector3(x, 3.655041f, -1), this.mainPath + "PVP/ball_Empty", null, GBE_Anchor.MiddleCenter);
                     bg.transform.localScale = new Vector3(0.9217157f, 0.9217157f, 1f);
-                    this.gb_Qi[i] = Goblin.CreateSimple(bg.transform, Vector3.back, this.mainPath + "PVP/ball", null, GBE_Anchor.Middle_Center);
+                    this.gb_Qi[i] = Goblin.CreateSimple(bg.transform, Vector3.back, this.mainPath + "PVP/ball", null, GBE_Anchor.MiddleCenter);
                 }
 
                 // Used attempts are hidden by making the full ball fully transparent rather than
@@ -563,8 +561,8 @@ class TiaoZhanHomePanel : PageBase {
                         this.mainPath + "zhanchangbg",
                         this.gotoZhanChang, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterFixed);
 
-        var txt = Goblin.CreateSimple(zhanChangBg.transform, new Vector3(10.73174f, 0f, -1), this.mainPath + "zhanchang_long", null, GBE_Anchor.Middle_Center) as Goblin;
-        var zi = Goblin.CreateSimple(zhanChangBg.transform, new Vector3(1.464226f, 2.47623f, -2), this.mainPath + "zi_zhanchang", null, GBE_Anchor.Middle_Center);
+        var txt = Goblin.CreateSimple(zhanChangBg.transform, new Vector3(10.73174f, 0f, -1), this.mainPath + "zhanchang_long", null, GBE_Anchor.MiddleCenter) as Goblin;
+        var zi = Goblin.CreateSimple(zhanChangBg.transform, new Vector3(1.464226f, 2.47623f, -2), this.mainPath + "zi_zhanchang", null, GBE_Anchor.MiddleCenter);
         //华丽分割线
         iTween.RotateAdd(txt.gameObject, iTween.Hash("z", -360, "time", 10, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.loop));
 
@@ -594,24 +592,24 @@ class TiaoZhanHomePanel : PageBase {
             this.selectAction.Invoke(TiaoZhanPanel.DailyRank);
         });
 
-        Goblin.CreateSimple(bg3.transform, new Vector3(-57.34594f, 0f, -1), this.mainPath + "paiming_jin", null, GBE_Anchor.Up_Left);
+        Goblin.CreateSimple(bg3.transform, new Vector3(-57.34594f, 0f, -1), this.mainPath + "paiming_jin", null, GBE_Anchor.TopLeft);
         ComUICtrl.CreatText(
             bg3.gameObject, new Vector3(-13.76137f, 0.2414398f, -1f),
             "DailyRank", MLString.TIAOZHAN_BLUE + GameDataMng.UserInfo.DailyRank.ToString(), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Up_Left, SpriteText.Alignment_Type.Left, 100f, 0f, true);
-        Goblin.CreateSimple(bg3.transform, new Vector3(56.40293f, 0f, -1), this.mainPath + "chakan_jin", null, GBE_Anchor.Up_Right);
-        Goblin.CreateSimple(bg3.transform, new Vector3(61.18817f, 0f, -1), this.mainPath + "jiantou", null, GBE_Anchor.Middle_Center);
+        Goblin.CreateSimple(bg3.transform, new Vector3(56.40293f, 0f, -1), this.mainPath + "chakan_jin", null, GBE_Anchor.TopRight);
+        Goblin.CreateSimple(bg3.transform, new Vector3(61.18817f, 0f, -1), this.mainPath + "jiantou", null, GBE_Anchor.MiddleCenter);
 
         Vector3 bossBtnPos = new Vector3(0, -55.78259f);
         ImageButton bg4 = ComUICtrl.CreateImageButton(this.gameObject, bossBtnPos, "CommonBg/tiaotiao_bg", () =>
         {
             this.selectAction.Invoke(TiaoZhanPanel.SeasonRank);
         });
-        Goblin.CreateSimple(bg4.transform, new Vector3(-57.34594f, 0f, -1), this.mainPath + "paiming_zong", null, GBE_Anchor.Up_Left);
+        Goblin.CreateSimple(bg4.transform, new Vector3(-57.34594f, 0f, -1), this.mainPath + "paiming_zong", null, GBE_Anchor.TopLeft);
 
         ComUICtrl.CreatText(
             bg4.gameObject, new Vector3(-13.76137f, 0.2414398f, -1f),
             "BossRank", MLString.TIAOZHAN_ORANGE + GameDataMng.UserInfo.BossRank.ToString(), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Up_Left, SpriteText.Alignment_Type.Left,100f, 0f, true);
-        Goblin.CreateSimple(bg4.transform, new Vector3(56.40293f, 0f, -1), this.mainPath + "chakan_zong", null, GBE_Anchor.Up_Right);
-        Goblin.CreateSimple(bg4.transform, new Vector3(61.18817f, 0f, -1), this.mainPath + "jiantou", null, GBE_Anchor.Middle_Center);
+        Goblin.CreateSimple(bg4.transform, new Vector3(56.40293f, 0f, -1), this.mainPath + "chakan_zong", null, GBE_Anchor.TopRight);
+        Goblin.CreateSimple(bg4.transform, new Vector3(61.18817f, 0f, -1), this.mainPath + "jiantou", null, GBE_Anchor.MiddleCenter);
     }
 }

@@ -3,27 +3,6 @@ using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
 
-enum TiaoZhanPanel
-{
-	Home,
-	Tiaozhan,
-    PVP_Select,
-    FloorReward,
-    StreakReward,
-    StreakResult,
-    JiFen,
-	DailyRank,
-	DailyRank_PVP,
-	SeasonRank,
-	ZhanYi,
-    ZhanYi_PVP,
-    PaiMingJiangLi,
-    ZhanGongJiangLi,
-    JunXian,
-    LiBao,
-    GoblinFlag
-}
-
 /// <summary>
 /// Page that hosts the challenge area; exactly one tab panel is alive at a time under
 /// TabPanelsRoot, and every panel navigates by calling back into SelectPanel.

@@ -30,7 +30,7 @@ public class TiaoZhanRewardPage : PageBase {
     /// <summary>
     /// Must be called before Start; the chest gets _reward and _endAction from here.
     /// </summary>
-    public void Init(TiaoZhanRewardType rewardType, bagReward reward, Action endAction)
+    public void Init(TiaoZhanRewardType rewardType, bagReward reward, Action endAction = null)
     {
         _rewardType = rewardType;
         
@@ -46,7 +46,7 @@ public class TiaoZhanRewardPage : PageBase {
         transform.localPosition = new Vector3(0, 0, -350);
         ComUICtrl.CreatBlackBgFullScreen(gameObject, Vector3.zero, 0.4f);
         // Reward types other than these three get no banner, only the gift box.
-        if (_rewardType == TiaoZhanRewardType.TongCengReward)
+        if (_rewardType == TiaoZhanRewardType.FloorReward)
         {
             Goblin.CreateSimple(
                 transform, 
@@ -77,24 +77,24 @@ public class TiaoZhanRewardPage : PageBase {
     {
         ComUICtrl.CreateLiBao(
             gameObject, 
-            libaoPath: "TiaoZhan/libao", 
-            localPosition: new Vector3(0, 0, -10),
-            tex: null);
+            "TiaoZhan/libao", 
+            new Vector3(0, 0, -10),
+            null);
         // The chest is built only when the blinking gift box is tapped, at z -30 in front of the
         // box at -10.
         ComUICtrl.CreateBlinkBase(
             gameObject, 
-            call: () =>
+            () =>
             {
                 MyPanelBase baoxiang = MyPanelBase.CreatePanel<BaoXiang>(transform, new Vector3(0, 0, -30));//创建宝箱
                 (baoxiang as BaoXiang).SetData(_reward, _endAction);
             }, 
-            absoluteScale: 1f, 
-            blinkTimes: 1f, 
-            titleText: MLString.DIAN_JI_DA_KAI_LI_BAO, 
-            titleScale: new Vector3(1, 1, 1),
-            localHeightscale: -20,
-            localPositionY: -43);
+            1f, 
+            1f, 
+            MLString.DIAN_JI_DA_KAI_LI_BAO, 
+            new Vector3(1, 1, 1),
+            -20,
+            -43);
     }
 
     private void createBaoxiang()

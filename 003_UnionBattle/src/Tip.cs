@@ -98,6 +98,6 @@ public class Tip : MyPanelBase
 	{
 		this.text = ComUICtrl.CreatText(base.gameObject, new UnityEngine.Vector3(0f, 0f, -1f), "BiaoTi", this.info, UnityEngine.Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 110f, 0f, true);
 		// Background height follows the text height plus 10 units, with 45 as the minimum.
-		this.bg = Goblin.CreateSimple(base.transform, gbd_CommonBg.GreenBg, new UnityEngine.Rect(0f, 0f, 640f, UnityEngine.Mathf.Max(this.text.boundary.y * UIManager.ScreenPos2LocalPos + 10f, 45f)), "CommonBg/tipKuang", new GBE_Anchor?(GBE_Anchor.Middle_Center));
+		this.bg = Goblin.CreateSimple(base.transform, gbd_CommonBg.GreenBg, new UnityEngine.Rect(0f, 0f, 640f, UnityEngine.Mathf.Max(this.text.boundary.y * UIManager.ScreenPos2LocalPos + 10f, 45f)), "CommonBg/tipKuang", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
 	}
 }

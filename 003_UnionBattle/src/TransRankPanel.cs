@@ -87,7 +87,7 @@ class TransRankPanel : UnionPageBase
             new Vector3(0, 85.5f, _z),
             "CommonBg/close_titleBg",
             null,
-            GBE_Anchor.Center);
+            GBE_Anchor.MiddleCenter);
         
         _geRenZiZhong = ComUICtrl.CreatText(titleBg.gameObject,
         	new Vector3(-64,0.3f,-1),
@@ -142,7 +142,7 @@ class TransRankPanel : UnionPageBase
             0,
             true);
 
-        Goblin.CreateSimple(transform, new Vector3(0, 66.58987f, _z), "CommonBtnUI/bg_xian", null, GBE_Anchor.Center);
+        Goblin.CreateSimple(transform, new Vector3(0, 66.58987f, _z), "CommonBtnUI/bg_xian", null, GBE_Anchor.MiddleCenter);
 		
         _unionRankList = CreateScrollEffectList<UIScrollEffectList>(
                              67f, BG_Botton_Y / UIManager.ScreenPos2LocalPos,
@@ -246,7 +246,7 @@ class TransRankPanel : UnionPageBase
             new Vector3(0, 62.5f + height, 0),
             "CommonBg/tiaotiao_bg",
             null,
-            GBE_Anchor.Center);
+            GBE_Anchor.MiddleCenter);
 
         _stageText = ComUICtrl.CreatText(
             backGround.gameObject,
@@ -275,11 +275,11 @@ class TransRankPanel : UnionPageBase
             new Vector3(0, 0, -1),
             "Cards/yuji",
             new Rect(0, 0, 256, 190),
-            GBE_Anchor.UpperCenter);
+            GBE_Anchor.TopCenter);
 
         icon.transform.localPosition = new Vector3(-36, 28f + height, -1);
 
-        Goblin.CreateSimple(commonInfo.transform, new Vector3(0, 28f + height, -2), "CommonBtnUI/bg_xian", null, GBE_Anchor.Center);
+        Goblin.CreateSimple(commonInfo.transform, new Vector3(0, 28f + height, -2), "CommonBtnUI/bg_xian", null, GBE_Anchor.MiddleCenter);
 		
         _myRank = ComUICtrl.CreatText(
             commonInfo.gameObject,
@@ -294,7 +294,7 @@ class TransRankPanel : UnionPageBase
             0,
             true);
 		
-        Goblin textBg = Goblin.CreateSimple(commonInfo.transform, gbd_comm.TextBackRight, new Rect(0, 0, 400, 100), "TextBg", GBE_Anchor.Center);
+        Goblin textBg = Goblin.CreateSimple(commonInfo.transform, gbd_comm.TextBackRight, new Rect(0, 0, 400, 100), "TextBg", GBE_Anchor.MiddleCenter);
         textBg.transform.localPosition = new Vector3(25, 38.8f + height, 0);
         textBg.SetCellColor(new Color(1, 1, 1, 0.235f), 0, 0);
 		

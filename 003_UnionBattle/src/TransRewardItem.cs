@@ -1,6 +1,4 @@
 using UnityEngine;
-using Goblin = GoblinDB.GoblinForUnity;
-using GBE_Anchor = GoblinDB.Goblin.Anchor_Pos;
 using System.Collections.Generic;
 
 
@@ -31,7 +29,7 @@ class TransRewardItem : UIListItemContainer
     public override void Start2()
     {
         base.Start2();
-        _gbBg = Goblin.CreateSimple(transform, UnityEngine.Vector3.zero, "ListSource/liebiao_item", null, GBE_Anchor.LT);
+        _gbBg = Goblin.CreateSimple(transform, UnityEngine.Vector3.zero, "ListSource/liebiao_item", null, GBE_Anchor.TopLeft);
         CreateUIs(_gbBg.gameObject);
     }
 

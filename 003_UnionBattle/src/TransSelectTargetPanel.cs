@@ -1,9 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Goblin = GoblinDB.GoblinForUnity;
-using GBE_Anchor = GoblinDB.Goblin.Anchor_Pos;
-using gbd_comm = GoblinDB.gbd_comm;
-using gbd_ZhaoMu = GoblinDB.gbd_ZhaoMu;
 
 using cqu = ComUICtrl;
 /// <summary>

@@ -1,14 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GoblinDB;
 using UnityEngine;
-using Goblin = GoblinDB.GoblinForUnity;
-using GBE_Anchor = GoblinDB.Goblin.Anchor_Pos;
-using gbd_comm = GoblinDB.gbd_comm;
-using gbd_ZhaoMu = GoblinDB.gbd_ZhaoMu;
-using gbd_Union = GoblinDB.gbd_Union;
-using gbd_main = GoblinDB.gbd_main;
-using GBS_PlayBack = GoblinDB.Goblin.Skeleton.PlayBackType;
 
 /// <summary>
 /// Vehicle picker for starting an escort; YaYunAction must be set by the owner before the start

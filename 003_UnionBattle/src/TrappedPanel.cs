@@ -48,6 +48,6 @@ class TrappedPanel : PageBase
     /// </summary>
     private void LeftBtnAction()
     {
-        this.CreatePage<cQueRenPage>().SetData(GameDataMng.GameInfo.Item[34], DaojuPageType.Buy);
+        this.CreatePage<cQueRenPage>().SetData(GameDataMng.GameInfo.Item[34], DaojuPageType.Buy, null);
     }
 }

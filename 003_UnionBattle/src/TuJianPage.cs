@@ -28,17 +28,17 @@ sealed class TuJianPage : PageBase
         ImageButton imgB = ComUICtrl.CreateImageButton(gameObject, new Vector3(0f, 50f, -1f)
             , "Atlas/ico_wujiang2", () => CreatePage<WuJiangTuJianPage>(), string.Empty);
         Goblin.CreateSimple(imgB.transform, new Vector3(0f, -28.16f, -1f)
-            , "Atlas/font_wujiang", null, GBE_Anchor.GBA_Center);
+            , "Atlas/font_wujiang", null, GBE_Anchor.MiddleCenter);
 
         ImageButton imgB2 = ComUICtrl.CreateImageButton(gameObject, new Vector3(-33f, -24f, -1f)
             , "Atlas/ico_zhuhe", () => CreatePage<ZuHeTuJianPage>(), string.Empty);
         Goblin.CreateSimple(imgB2.transform, new Vector3(0f, -28.16f, -1f)
-            , "Atlas/font_zhuhe", null, GBE_Anchor.GBA_Center);
+            , "Atlas/font_zhuhe", null, GBE_Anchor.MiddleCenter);
 
         ImageButton imgB3 = ComUICtrl.CreateImageButton(gameObject, new Vector3(33f, -24f, -1f)
             , "Atlas/ico_zhuangbei2", () => CreatePage<ZhuangBeiTuJianPage>(), string.Empty);
         Goblin.CreateSimple(imgB3.transform, new Vector3(0f, -28.16f, -1f)
-            , "Atlas/font_zhuangbei", null, GBE_Anchor.GBA_Center);
+            , "Atlas/font_zhuangbei", null, GBE_Anchor.MiddleCenter);
     }
 
     #endregion

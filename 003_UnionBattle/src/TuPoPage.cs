@@ -101,14 +101,14 @@ public class TuPoPage : PageBase
         this._mainCardBtn.spriteText.transform.localPosition = new Vector3(0f, -10f, 0f);
         this._mainCardBtn.spriteText.gameObject.AddComponent<BlinkSprite>();
         // The plus icon is destroyed when the first main card is set, and it is never recreated.
-        this._add = Goblin.CreateSimple(this._mainCardBtn.transform, new Vector3(0f, 0f, -5f), "MainPageInfo/icon_Add", null, GBE_Anchor.MidCenter);
+        this._add = Goblin.CreateSimple(this._mainCardBtn.transform, new Vector3(0f, 0f, -5f), "MainPageInfo/icon_Add", null, GBE_Anchor.MiddleCenter);
         this._tipText = ComUICtrl.CreatText(gameObject, new Vector3(0f, -24f, -1f), "TuPoTipText", string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
     }
 
     void CreateViceCardPart(GameObject parent)
     {
         GameObject gameObject = ComUICtrl.CreateObj(parent, new Vector3(0f, 25.5f, -1f), "VicecardObj", false);
-        Goblin goblin = Goblin.CreateSimple(gameObject.transform, new Vector3(-40f, 0f, 0f), "Union/Home/tishi_bg", null, GBE_Anchor.MidCenter);
+        Goblin goblin = Goblin.CreateSimple(gameObject.transform, new Vector3(-40f, 0f, 0f), "Union/Home/tishi_bg", null, GBE_Anchor.MiddleCenter);
         if (GameConfig.Language == LanguageType.EN)
         {
             SpriteText spriteText = ComUICtrl.CreatText(goblin.gameObject, new Vector3(-25.7f, 0.15f, -1.0f), "XuanWuJiang", MLString.TuPo_XuanZeSuCai, Color.white, FontSize.ENMIDTOONE, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.CenterCenter, 50f, 0f, true);
@@ -133,7 +133,7 @@ public class TuPoPage : PageBase
     void CreateYinLiangPart(GameObject parent)
     {
         GameObject gameObject = ComUICtrl.CreateObj(parent, new Vector3(0f, -42f, -1f), "YinLiangObj", false);
-        Goblin goblin = Goblin.CreateSimple(gameObject.transform, new Vector3(0f, 0f, 1f), "ListSource/ListBgCyan", null, GBE_Anchor.MidCenter);
+        Goblin goblin = Goblin.CreateSimple(gameObject.transform, new Vector3(0f, 0f, 1f), "ListSource/ListBgCyan", null, GBE_Anchor.MiddleCenter);
         goblin.transform.localScale = new Vector3(1f, 0.65f, 1f);
         this._xuYaoYinLiang = ComUICtrl.CreatText(gameObject, new Vector3(-42.89272f, 0f, 0f), "NeedYinLiang", MLString.SUOXU_TONGQIAN + MLString.TIAOZHAN_ORANGE + "0", Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100f, 0f, true);
         this._curYinLiang = ComUICtrl.CreatText(gameObject, new Vector3(46.35352f, 0f, 0f), "HoldYinLiang", MLString.DANGQIAN_TONGQIAN + MLString.TIAOZHAN_ORANGE + GameDataMng.UserInfo.Gold, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Left, 100f, 0f, true);

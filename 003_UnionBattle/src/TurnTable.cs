@@ -80,7 +80,7 @@ class TurnTable : MonoBehaviour
         ComUICtrl.CreatBlackBgFullScreen(gameObject, Vector3.zero, 0.5f);
 
         table= Goblin.CreateSimple(transform, Vector3.back, mainPath + "zhuanpan");
-        pointer = Goblin.CreateSimple(transform, new Vector3(0, -241.9812f + 131.8188f, -3), mainPath + "zhizhen", GBE_Anchor.UpperCenter);
+        pointer = Goblin.CreateSimple(transform, new Vector3(0, -241.9812f + 131.8188f, -3), mainPath + "zhizhen", anchor: GBE_Anchor.TopCenter);
 
         interpolator = EZAnimation.GetInterpolator(type);
     }

@@ -419,7 +419,7 @@ public class UIEffectList : UIScrollList
         return (touchScroll = true);
     }
 
-    public void showEffect(MOVE_TYPE type, float delta = 0.1f, float delay = 0.5f)
+    public void showEffect(MOVE_TYPE type = MOVE_TYPE.FromLeft, float delta = 0.1f, float delay = 0.5f)
     {
         // No slide effect plays while the guide is running.
         if (GuidePage.isGuiding) return;
@@ -476,6 +476,11 @@ public class UIEffectListItem : UIListItemContainer, IUIEffectList
 {
     private Goblin m_gb_Bg;
     private bool m_bStop = false;
+
+    /// <summary>
+    /// Set by a row before it starts (RankBaseListItem sets 0.5); no row reads it back.
+    /// </summary>
+    public float Progress;
 
     public Goblin GB_Bg
     {

@@ -57,7 +57,7 @@ public class UIScrollEffectList : UIScrollList
         touchScroll = (0 == cnt);
     }
 
-    public void MoveFromLeft(float delta, float delay = 0)
+    public void MoveFromLeft(float delta = 0.1f, float delay = 0)
     {
         MoveType = MOVE_TYPE.FromLeft;
         int cnt = 0;
@@ -73,7 +73,7 @@ public class UIScrollEffectList : UIScrollList
         touchScroll = (0 == cnt);
     }
 
-    public void MoveFromRight(float delta, float delay = 0)
+    public void MoveFromRight(float delta = 0.1f, float delay = 0)
     {
         MoveType = MOVE_TYPE.FromRight;
         int cnt = 0;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using down;
 
 /// <summary>
 /// Guild application page showing join requests five per page, with arrows that slide the list

@@ -116,7 +116,7 @@ class UnionAppointPage : UnionPageBase
         // RemoveItem shifts the later items down, so removing at s1 repeatedly trims the tail.
         while (s1 < memberList.Count)
         {
-            memberList.RemoveItem(s1);
+            memberList.RemoveItem(s1, true);
         }
         // When no member is eligible, the empty tip shows and the screen returns to the post list
         // after 2 seconds.
@@ -292,7 +292,7 @@ class UnionAppointPage : UnionPageBase
 
     void createPostUIs(GameObject parent)
     {
-        Goblin gb = Goblin.Create(transform, new Vector3(0, 82.06754f, BG_Z), "CommonBg/tiaotiao_bg");
+        Goblin gb = Goblin.CreateSimple(transform, new Vector3(0, 82.06754f, BG_Z), "CommonBg/tiaotiao_bg");
         tip = ComUICtrl.CreatText(gb.gameObject, new Vector3(0, 0, -1), "tips"
         , string.Empty
         , Color.white, FontSize.SML
@@ -312,12 +312,12 @@ class UnionAppointPage : UnionPageBase
         // Open slots are inserted at the front in post order, running count openNum. Locked slots
         // are appended, so all unlocked slots come before all locked ones.
         int openNum = 0;
-        openNum = addPosts(UnionMember.PostType.Captain, openNum);
-        openNum = addPosts(UnionMember.PostType.ViceCaptain, openNum);
-        openNum = addPosts(UnionMember.PostType.FightMaster, openNum);
-        openNum = addPosts(UnionMember.PostType.GoldMaster, openNum);
-        openNum = addPosts(UnionMember.PostType.Manage, openNum);
-        openNum = addPosts(UnionMember.PostType.VIPServer, openNum);
+        openNum = addPosts(UnionMember.PostType.Chief, openNum);
+        openNum = addPosts(UnionMember.PostType.Vice, openNum);
+        openNum = addPosts(UnionMember.PostType.Adviser, openNum);
+        openNum = addPosts(UnionMember.PostType.Captaincy, openNum);
+        openNum = addPosts(UnionMember.PostType.Counselor, openNum);
+        openNum = addPosts(UnionMember.PostType.General, openNum);
         openNum = addPosts(UnionMember.PostType.Normal, openNum);
     }
 

@@ -404,6 +404,9 @@ internal partial class UnionAutoMissionPage : PageBase
 
 	private UIScrollList list;
 
+	// 本次扫荡在日志中的序号
+	private int index;
+
 	private ProChanged tiLiBar;
 
 	private SpriteText tiLiValue;

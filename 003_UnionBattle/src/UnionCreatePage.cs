@@ -25,7 +25,7 @@ internal class UnionCreatePage : UnionPageBase
     public override void Start()
     {
         base.Start();
-        Goblin gobj = Goblin.CreateSimple(transform, new Vector3(0, 10, -1), "CommonBg/gonggongkuang_2", null, GBE_Anchor.MidMid);
+        Goblin gobj = Goblin.CreateSimple(transform, new Vector3(0, 10, -1), "CommonBg/gonggongkuang_2", null, GBE_Anchor.MiddleCenter);
         float zValue = -1f;
         ComUICtrl.CreatText(gobj.gameObject, new Vector3(0, 65, zValue), "Title", MLString.UnionCreate_Title, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.Left, 100, 0, true);
         ComUICtrl.CreatText(gobj.gameObject, new Vector3(0, 45, zValue), "Descr1", MLString.UnionCreate_Descr1, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.Left, 100, 0, true);

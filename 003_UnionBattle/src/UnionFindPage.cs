@@ -68,9 +68,9 @@ internal class UnionFindPage : UnionPageBase
 
     private void CreateUIs(GameObject parent)
     {
-        Goblin gobj = Goblin.CreateSimple(parent.transform, new Vector3(0, 30 + 52.28186f, -200), "Union/bg_ser", null, GBE_Anchor.MidMid);
+        Goblin gobj = Goblin.CreateSimple(parent.transform, new Vector3(0, 30 + 52.28186f, -200), "Union/bg_ser", null, GBE_Anchor.MiddleCenter);
         Rect rectSrc = gobj.GetCellSrcRect(0);
-        gobj.SetCellSizeRect(new Rect(0, 0, 640, rectSrc.height), 0, GBE_Anchor.MidMid);
+        gobj.SetCellSizeRect(new Rect(0, 0, 640, rectSrc.height), 0, GBE_Anchor.MiddleCenter);
 
         _textField = ComUICtrl.CreateComponent<SingleLineField>(gobj.transform, new Vector3(0, 0, -1));
         _textField.TipText = MLString.UnionCreate_TipText;
@@ -98,7 +98,7 @@ internal class UnionFindPage : UnionPageBase
         ComUICtrl.DigSizeHole(parent, BG_Name, new Vector3(0, 0, -100), new Rect(0, 0, 640, 960), new Vector2(-100, CONST_LIST_Y),
             new Vector3(100, CONST_LIST_OTHER_HEIGHT), true, false, false, true, 1f);
 
-        Goblin.CreateSimple(parent.transform, new Vector3(0, CONST_LIST_OTHER_HEIGHT, -101), "CommonBtnUI/bg_xian", null, GBE_Anchor.MidMid);
+        Goblin.CreateSimple(parent.transform, new Vector3(0, CONST_LIST_OTHER_HEIGHT, -101), "CommonBtnUI/bg_xian", null, GBE_Anchor.MiddleCenter);
 
         _unionList = CreateScrollEffectList<UIScrollEffectList>(CONST_LIST_Y, CONST_LIST_OTHER_HEIGHT, "UnionList", 405);
         _unionList.spacingAtEnds = false;

@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
-using fastJSON;
-using GameInfo;
-using EvmeRex.Common.Visiter;
 using LitJson;
 using ProtoBuf;
 using UnityEngine;
-using ICData;
-using Mogo.Util;
 
 internal class UnionHomePage : UnionPageBase
 {
@@ -196,7 +191,7 @@ internal class UnionHomePage : UnionPageBase
         // The post icon's x is taken from the label's measured width plus 1.27, so it follows the
         // label's length in every language.
         Goblin.CreateSimple(position.transform, new Vector3(posText.transform.localPosition.x + posText.boundary.x + 1.27f, 0, -1),
-            MainPath + "junxian_" + GameDataMng.UserInfo.Union.UnionMember.PLevel, null, GBE_Anchor.Middle_Right);
+            MainPath + "junxian_" + GameDataMng.UserInfo.Union.UnionMember.PLevel, null, GBE_Anchor.MiddleRight);
         
 
         GameObject medal = ComUICtrl.CreateObj(gongGaoBg.gameObject, new Vector3(posX, 2, -1), "Medal");

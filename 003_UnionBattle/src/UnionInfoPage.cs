@@ -23,7 +23,7 @@ internal class UnionInfoPage : PageBase
     public override void Start()
     {
         base.Start();
-        Goblin gobj = Goblin.CreateSimple(transform, new Vector3(0, 2.5f), "CommonBg/gonggongkuang_2", null, GBE_Anchor.MidMid);
+        Goblin gobj = Goblin.CreateSimple(transform, new Vector3(0, 2.5f), "CommonBg/gonggongkuang_2", null, GBE_Anchor.MiddleCenter);
         ComUICtrl.CreatText(gobj.gameObject, new Vector3(0, 65, -1f), "Title", "军团详细", Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.Left, 100, 0, true);
         CreateUIs(gobj.gameObject);
 

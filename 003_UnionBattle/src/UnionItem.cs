@@ -39,7 +39,7 @@ internal class UnionItem : IUIListEffectItem
     {
         base.Start2();
 
-        _gbBg = Goblin.CreateSimple(transform, Vector3.zero, "Union/bg_item", null, GBE_Anchor.MidMid);
+        _gbBg = Goblin.CreateSimple(transform, Vector3.zero, "Union/bg_item", null, GBE_Anchor.MiddleCenter);
         CreateUIs(_gbBg.gameObject);
     }
 
@@ -49,7 +49,7 @@ internal class UnionItem : IUIListEffectItem
 
     protected override void CreateUIs(GameObject parent)
     {
-        Goblin gobj = Goblin.CreateSimple(parent.transform, new Vector3(0, -21.39562f, -0.1f), "Union/bg_item2", null, GBE_Anchor.MidMid);
+        Goblin gobj = Goblin.CreateSimple(parent.transform, new Vector3(0, -21.39562f, -0.1f), "Union/bg_item2", null, GBE_Anchor.MiddleCenter);
 
         _sign = ComUICtrl.CreatText(gobj.gameObject, new Vector3(-60, -0.9270325f, -1), "Sign",
                 "",

@@ -39,7 +39,7 @@ class UnionMemberBase : IUIListEffectItem
     public override void Start2()
     {
         base.Start2();
-        GB_Bg = Goblin.CreateSimple(transform, Vector3.zero, gbd_Union.innerBar);
+        GB_Bg = Goblin.CreateSimple(transform, Vector3.zero, "ListSource/liebiao_small");
         CreateUIs(GB_Bg.gameObject);
     }
 

@@ -17,7 +17,7 @@ class UnionMemberItem : UnionMemberBase
         {
             if (null == parent)
             {
-                parent = GetParent<UnionMemberPage>(gameObject);
+                parent = PageBase.GetParent<UnionMemberPage>(gameObject);
             }
             return parent;
         }
@@ -184,7 +184,7 @@ class UnionMemberItem : UnionMemberBase
     void LookPlayerInfo(JsonData msg)
     {
         LookPlayerInfoMsg lookPlayerInfoMsg = GameDataMng.JsonToObject<LookPlayerInfoMsg>(msg);
-        LookPlayerInfoPage lookPlayerInfoPage = getParentPage(gameObject).CreatePage<LookPlayerInfoPage>(false);
+        LookPlayerInfoPage lookPlayerInfoPage = PageBase.getParentPage(gameObject).CreatePage<LookPlayerInfoPage>(false);
         lookPlayerInfoPage.lookPlayerInfoMsg = lookPlayerInfoMsg.result;
     }
 

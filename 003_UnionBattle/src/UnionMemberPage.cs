@@ -83,7 +83,7 @@ class UnionMemberPage : UnionPageBase
     private void createUIs()
     {
         // 说明
-        Goblin goblin = Goblin.CreateSimple(transform, new Vector3(0f, 82.06754f, -200f), "CommonBg/tiaotiao_bg", GBE_Anchor.UpperCenter);
+        Goblin goblin = Goblin.CreateSimple(transform, new Vector3(0f, 82.06754f, -200f), "CommonBg/tiaotiao_bg", anchor: GBE_Anchor.TopCenter);
         ComUICtrl.CreatText(goblin.gameObject, new Vector3(0, 0, -1), "tips", ComUICtrl.ColorTransform(255, 225, 40) + MLString.UnionAppoint_Tip, Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 120, 0, true);
 
         float y = -57.34f;
@@ -99,7 +99,7 @@ class UnionMemberPage : UnionPageBase
         float fTextY = -63;
         // 底部东东
         GameObject bottomObj = ComUICtrl.CreateObj(gameObject, new Vector3(0, 0, -200f), "BottomObj",false);
-        Goblin.CreateSimple(bottomObj.transform, new Vector3(0f, y, -1f), "CommonBtnUI/bg_xian", GBE_Anchor.UpperCenter);
+        Goblin.CreateSimple(bottomObj.transform, new Vector3(0f, y, -1f), "CommonBtnUI/bg_xian", anchor: GBE_Anchor.TopCenter);
         pageIndex = ComUICtrl.CreatText(bottomObj, new Vector3(0, fTextY, -1), "Index", "1/1", Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0, true);
 
         // 右搜索按钮
@@ -155,7 +155,7 @@ class UnionMemberPage : UnionPageBase
         // the count matches.
         while (cut < memberList.Count)
         {
-            memberList.RemoveItem(cut);
+            memberList.RemoveItem(cut, true);
         }
 
         // Shows curIndex, not the index argument, so Resetmembers shows the current page number

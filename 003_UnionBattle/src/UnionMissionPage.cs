@@ -196,7 +196,7 @@ class UnionMissionPage : UnionPageBase
         // Removes from the back so indices of items still to be removed do not shift.
         for (int j = list.Count - 1; j >= i; j--)
         {
-            list.RemoveItem(j);
+            list.RemoveItem(j, true);
         }
     }
 

@@ -17,7 +17,7 @@ class UnionPostMemberItem : UnionMemberBase
         {
             if (null == parent)
             {
-                parent = GetParent<UnionAppointPage>(gameObject);
+                parent = PageBase.GetParent<UnionAppointPage>(gameObject);
             }
             return parent;
         }
@@ -75,7 +75,7 @@ class UnionPostMemberItem : UnionMemberBase
             // Picking the current holder sets them back to JiaoZhong; otherwise the selected post
             // is given, passing the old holder's ID or 0 if vacant.
             bool isDef = (null != maskMember) && (maskMember.ID == member.ID);
-            WebRequestHelper.UnionAppointMember(member.ID, isDef ? UnionMember.PostType.JiaoZhong : Parent.SeletedPost.PostType, null == maskMember ? 0 : maskMember.ID, webManaged);
+            WebRequestHelper.UnionAppointMember(member.ID, isDef ? UnionMember.PostType.Normal : Parent.SeletedPost.PostType, null == maskMember ? 0 : maskMember.ID, webManaged);
         }        
     }
 

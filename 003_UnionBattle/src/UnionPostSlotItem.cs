@@ -71,7 +71,7 @@ class UnionPostSlotItem : IUIListEffectItem
     public override void Start2()
     {
         base.Start2();
-        GB_Bg = Goblin.Create(transform, new Vector3(RightRange, 0), "ListSource/liebiao_small");
+        GB_Bg = Goblin.CreateSimple(transform, new Vector3(RightRange, 0), "ListSource/liebiao_small");
 
         CreateUIs(GB_Bg.gameObject);
     }
@@ -185,7 +185,7 @@ class UnionPostSlotItem : IUIListEffectItem
         else
         {
             name.Text = member.NickName;
-            if (postType == UnionMember.PostType.Captain)
+            if (postType == UnionMember.PostType.Chief)
             {
                 btn.Text = MLString.UnionPost_Demiss;
             }
@@ -231,8 +231,8 @@ class UnionPostSlotItem : IUIListEffectItem
             UnionMember curMember = GameDataMng.UserInfo.Union.UnionMember;
             // Only PLevel 1 may act on the Captain slot. Other slots need a viewer who outranks
             // the post, meaning a lower PLevel.
-            if (((postType == UnionMember.PostType.Captain) && (curMember.PLevel != 1))
-                || ((postType != UnionMember.PostType.Captain) && (curMember.PLevel >= (int)postType))
+            if (((postType == UnionMember.PostType.Chief) && (curMember.PLevel != 1))
+                || ((postType != UnionMember.PostType.Chief) && (curMember.PLevel >= (int)postType))
                 )
             {
                 MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(MLString.UnionPost_Limited, 2.5f);

@@ -41,10 +41,10 @@ class UnionRewardPage : PageBase
 											GetBtnCallback, MLString.LING_QU, "CommonBtnUI/button_H",
 											SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center);
 
-		Goblin.CreateSimple(transform, new Vector3(34f, 37, -1f), "Cards/newzhangfei", null, GBE_Anchor.MCenter
+		Goblin.CreateSimple(transform, new Vector3(34f, 37, -1f), "Cards/newzhangfei", null, GBE_Anchor.MiddleCenter
 			).transform.localScale = new Vector3(1.24f, 1.24f, 1);
-		Goblin.CreateSimple(transform, new Vector3(-32.5f, 52, -1f), "JiangLi/txt_gonghui", null, GBE_Anchor.MCenter);
-		Goblin.CreateSimple(transform, gbd_comm.TextBackLeft, new Rect(0, 0, 350f, 130f), "BlackBack", GBE_Anchor.MLeft
+		Goblin.CreateSimple(transform, new Vector3(-32.5f, 52, -1f), "JiangLi/txt_gonghui", null, GBE_Anchor.MiddleCenter);
+		Goblin.CreateSimple(transform, gbd_comm.TextBackLeft, new Rect(0, 0, 350f, 130f), "BlackBack", GBE_Anchor.MiddleLeft
 			).transform.localPosition = new Vector3(-67f, 52.5f, 0);
 
 		ComUICtrl.CreateWallBg(gameObject, new Vector3(0, -32f, 0), false, 330f
@@ -78,7 +78,7 @@ class UnionRewardPage : PageBase
 		if (GameDataMng.GameInfo.UnionRewardConfig.TryGetValue(_unionLevel, out reward) && reward != null)
 		{
 			//当前级别天赏
-			Goblin textBack = Goblin.CreateSimple(_root.transform, gbd_comm.TextBackCenter, new Rect(0, 0, 590f, 26f), "FadeBg", null, GBE_Anchor.MCenter);
+			Goblin textBack = Goblin.CreateSimple(_root.transform, gbd_comm.TextBackCenter, new Rect(0, 0, 590f, 26f), "FadeBg", GBE_Anchor.MiddleCenter);
 			textBack.SetCellColor(new Color(0.5882353f, 0.03137255f, 0.03137255f), 0, 0);
 			textBack.transform.localPosition = new Vector3(0, -4.3f, -1f);
 
@@ -95,14 +95,14 @@ class UnionRewardPage : PageBase
 
 			if (isNext && reward != null)
 			{
-				Goblin nextTextBack = Goblin.CreateSimple(_root.transform, gbd_comm.TextBackCenter, new Rect(0, 0, 590f, 26f), "FadeBg", null, GBE_Anchor.MCenter);
+				Goblin nextTextBack = Goblin.CreateSimple(_root.transform, gbd_comm.TextBackCenter, new Rect(0, 0, 590f, 26f), "FadeBg", GBE_Anchor.MiddleCenter);
 				nextTextBack.SetCellColor(new Color(0.5882353f, 0.03137255f, 0.03137255f), 0, 0);
 				nextTextBack.transform.localPosition = new Vector3(0, -35.5f, -1f);
 
 				Goblin.CreateSimple(nextTextBack.transform, new Vector3(-24.5f, -0.4556313f, -1f),
-									"JiangLi/jiantou", null, GBE_Anchor.MCenter);
+									"JiangLi/jiantou", null, GBE_Anchor.MiddleCenter);
 				Goblin.CreateSimple(nextTextBack.transform, new Vector3(24.5f, -0.4556313f, -1f),
-									"JiangLi/jiantou", null, GBE_Anchor.MCenter);
+									"JiangLi/jiantou", null, GBE_Anchor.MiddleCenter);
 
 				ComUICtrl.CreatText(nextTextBack.gameObject, new Vector3(0, 0, -1f), "IntoTip", MLString.UnionDailyReward_NextReward, Color.white,
 									FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left,

@@ -96,7 +96,7 @@ internal class UnionShopItem : UIListItemContainer
         {
             mPriceType = UnionShopPage.ShopCategory.Medal;
         }
-        else if (data.Category == (int)UnionShopPage.ShopCategory.Limit)
+        else if (data.Category == (int)UnionShopPage.ShopCategory.WeekLimit)
         {
             // Limited items are priced in medals only when they have a medal price; otherwise they
             // stay priced in score.
@@ -259,7 +259,7 @@ internal class UnionShopItem : UIListItemContainer
                 return;
             }
         }
-        if (data.Category == (int)UnionShopPage.ShopCategory.Limit)
+        if (data.Category == (int)UnionShopPage.ShopCategory.WeekLimit)
         {
             if (mLeftCount < 1)
             {
@@ -328,7 +328,7 @@ internal class UnionShopItem : UIListItemContainer
     /// </summary>
     private void updateItemLeftCount()
     {
-        if (data.Category == (int)UnionShopPage.ShopCategory.Limit)
+        if (data.Category == (int)UnionShopPage.ShopCategory.WeekLimit)
         {
             GameDataMng.UserInfo.UnionShopLimit_can_buy.TryGetValue(data.ID, out mLeftCount);
 

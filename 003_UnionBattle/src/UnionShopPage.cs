@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using LitJson;
 using System.Collections;
 using UnityEngine;
-using GameMessage.Hot;
 
 class UnionShopPage : UnionPageBase
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using fan = FanFramework;
 
 /// <summary>
 /// Temple page: one scroll-list item per prayer tier in the config, an info strip for the snapped
@@ -85,7 +84,7 @@ class UnionTemplePage : UnionPageBase
 		{
 			// The loop bound of 6 must match the lengths of positions and scales, or the index
 			// runs past the array.
-			Goblin star = Goblin.CreateSimple(binObj.transform, positions[i], "QiangHua/light_star", null, GBE_Anchor.Center);
+			Goblin star = Goblin.CreateSimple(binObj.transform, positions[i], "QiangHua/light_star", null, GBE_Anchor.MiddleCenter);
 			LocalScaleChange change = star.gameObject.AddComponent<LocalScaleChange>();
 			change.setBlinkTime(onceTime,scales[i]);
 			// OrgScale is set to the same value passed to setBlinkTime, so each star blinks around
@@ -105,7 +104,7 @@ class UnionTemplePage : UnionPageBase
 				new Vector3(0,10,0),
 				"Union/Temple/foxiang",
 				null,
-				GBE_Anchor.Center).transform.localScale = new Vector3(1 , 1.03f , 1);
+				GBE_Anchor.MiddleCenter).transform.localScale = new Vector3(1 , 1.03f , 1);
 		
 		// Items follow the dictionary's enumeration order, and each takes its key as PrayLevel; a
 		// key's list index is only its position in that order.
@@ -141,7 +140,7 @@ class UnionTemplePage : UnionPageBase
 				new Vector3(-45 , imgY , -2),
 				"DaoJu/YuanBao",
 				null,
-				GBE_Anchor.Center);
+				GBE_Anchor.MiddleCenter);
 		needImg.transform.localScale = new Vector3(0.3682961f , 0.3682961f , 1);
 				
 		yuanbaoNeed = ComUICtrl.CreatText(info.gameObject,
@@ -175,7 +174,7 @@ class UnionTemplePage : UnionPageBase
 			new Vector3(21,imgY - gongXianHeight,-2),
 			"Union/Home/ico_gongxian",
 			null,
-			GBE_Anchor.Center);
+			GBE_Anchor.MiddleCenter);
 		
 		gongxianGet = ComUICtrl.CreatText(info,
 			new Vector3(31.5f,imgY,-2),
@@ -193,7 +192,7 @@ class UnionTemplePage : UnionPageBase
 			new Vector3(41.5f,imgY - 0.5f,-2),
 			"Union/Home/ico_jinpai",
 			null,
-			GBE_Anchor.Center);
+			GBE_Anchor.MiddleCenter);
 		
 		medalGet = ComUICtrl.CreatText(info,
 			new Vector3(45.0f,imgY,-2),
@@ -276,10 +275,10 @@ class UnionTemplePage : UnionPageBase
 	/// </summary>
 	public void ShowResult(string getStr,int medal)
 	{
-		Goblin backGround = Goblin.CreateSimple(transform, gbd_CommonBg.HighLightBorder, new Rect(0, 0, 564, 200), "InfoFrame", GBE_Anchor.Center);
+		Goblin backGround = Goblin.CreateSimple(transform, gbd_CommonBg.HighLightBorder, new Rect(0, 0, 564, 200), "InfoFrame", GBE_Anchor.MiddleCenter);
 	    backGround.transform.localPosition = new Vector3(0, -44.9364f, -60);
 
-        Goblin innerBg = Goblin.CreateSimple(backGround.transform, gbd_CommonBg.singleColor, new Rect(0, 0, 562, 198), "InFoBack", GBE_Anchor.Center);
+        Goblin innerBg = Goblin.CreateSimple(backGround.transform, gbd_CommonBg.singleColor, new Rect(0, 0, 562, 198), "InFoBack", GBE_Anchor.MiddleCenter);
 	    innerBg.transform.localPosition = new Vector3(0, 0, 1);
 	    innerBg.SetFadeInTime(0);
 	    innerBg.SetCellColor(new Color(0, 0, 0, 0.7f), 0, 0);
@@ -299,7 +298,7 @@ class UnionTemplePage : UnionPageBase
 		
 		GameObject result = ComUICtrl.CreateObj(backGround.gameObject , Vector3.zero , "Root" , false);
 		
-        Goblin.CreateSimple(result.transform, new Vector3(7.02888f, 0, -1), "Union/Home/ico_gongxian", null, GBE_Anchor.Center);
+        Goblin.CreateSimple(result.transform, new Vector3(7.02888f, 0, -1), "Union/Home/ico_gongxian", null, GBE_Anchor.MiddleCenter);
 
         ComUICtrl.CreatText(result.gameObject,
             new Vector3(15.97471f , 0 , -1),
@@ -315,7 +314,7 @@ class UnionTemplePage : UnionPageBase
 			
 		if(medal > 0)
 		{
-            Goblin.CreateSimple(result.transform, new Vector3(7.02888f, -11.5f, -1), "Union/Home/ico_jinpai", null, GBE_Anchor.Center);
+            Goblin.CreateSimple(result.transform, new Vector3(7.02888f, -11.5f, -1), "Union/Home/ico_jinpai", null, GBE_Anchor.MiddleCenter);
 			
             ComUICtrl.CreatText(result.gameObject,
               new Vector3(15.97471f, -11.5f, -1),

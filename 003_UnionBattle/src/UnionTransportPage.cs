@@ -179,7 +179,7 @@ class UnionTransportPage : UnionPageBase
 			"CommonBtnUI/button_H",
 			SpriteText.Anchor_Pos.Middle_Center,
 			SpriteText.Alignment_Type.Center,
-			buttonOffset: -1.5f
+			closing: -1.5f
 		);
 
 		UnionID = GameDataMng.UserInfo.Union.ID;
@@ -278,7 +278,7 @@ class UnionTransportPage : UnionPageBase
 		_diffState = HasFlag(FilterType.Diff) ? 2 : 1;
 		
 		_filterOpenBtn = ComUICtrl.CreateImageButton(parent, new Vector3(62f, 0f, -99f), MainPath + "jiantou_1", FilterOpenCallback);
-		_filterBg = Goblin.CreateSimple(parent.transform, gbd_HuoDong.BlackLace, new Rect(0f, 0f, 250f, 230f), "FilterTable", GBE_Anchor.Center);
+		_filterBg = Goblin.CreateSimple(parent.transform, gbd_HuoDong.BlackLace, new Rect(0f, 0f, 250f, 230f), "FilterTable", GBE_Anchor.MiddleCenter);
 		_filterBg.transform.localPosition = new Vector3(73f, 0f, -100f);
 		ComUICtrl.CreatText(_filterBg.gameObject, new Vector3(24f, 18.5f, -1f), "FilterText", MLString.UnionTransport_ShaiXuan, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left);
 		const float yOffset = -1.6f;
@@ -289,7 +289,7 @@ class UnionTransportPage : UnionPageBase
 		var bg1 = Goblin.CreateSimple(_filterBg.transform, new Vector3(24.4f, 11f + yOffset, -1f), MainPath + "itemBg_1");
 		Goblin.CreateSimple(bg1.transform, new Vector3(-15f, -.3f, -1f), MainPath + "ico_qi2");
 		ComUICtrl.CreatText(bg1.gameObject, new Vector3(-9f, 0, -1f), "SameText", MLString.UnionTransport_MyUnion, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left);
-		_sameUnionBtn = ComUICtrl.CreateStateButton(bg1.gameObject, new Vector3(15f, 0f, -1f), "CommonBtnUI/select_big", null, xScale: 1f, yScale: 1f);
+		_sameUnionBtn = ComUICtrl.CreateStateButton(bg1.gameObject, new Vector3(15f, 0f, -1f), "CommonBtnUI/select_big", null, btnScaleX: 1f, btnScaleY: 1f);
 		_sameUnionBtn.transform.localScale = new Vector3(.6f, .6f, 1f);
 		_sameUnionBtn.SetButtonState(_sameState, 0);
 		_sameUnionBtn.ButtonCallBack = () =>
@@ -310,7 +310,7 @@ class UnionTransportPage : UnionPageBase
 		var bg2 = Goblin.CreateSimple(_filterBg.transform, new Vector3(24.4f, 0f + yOffset, -1f), MainPath + "itemBg_0");
 		Goblin.CreateSimple(bg2.transform, new Vector3(-15f, -.3f, -1f), MainPath + "ico_qi3");
 		ComUICtrl.CreatText(bg2.gameObject, new Vector3(-9f, 0, -1f), "EnemyText", MLString.UnionTransport_Enemy, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left);
-		_enemyBtn = ComUICtrl.CreateStateButton(bg2.gameObject, new Vector3(15f, 0f, -1f), "CommonBtnUI/select_big", null, xScale: 1f, yScale: 1f);
+		_enemyBtn = ComUICtrl.CreateStateButton(bg2.gameObject, new Vector3(15f, 0f, -1f), "CommonBtnUI/select_big", null, btnScaleX: 1f, btnScaleY: 1f);
 		_enemyBtn.SetButtonState(_enemyState, 0);
 		_enemyBtn.transform.localScale = new Vector3(.6f, .6f, 1f);
 		_enemyBtn.ButtonCallBack = () =>
@@ -331,7 +331,7 @@ class UnionTransportPage : UnionPageBase
 		var bg3 = Goblin.CreateSimple(_filterBg.transform, new Vector3(24.4f, -11f + yOffset, -1f), MainPath + "itemBg_1");
 		Goblin.CreateSimple(bg3.transform, new Vector3(-15f, -.3f, -1f), MainPath + "ico_qi4");
 		ComUICtrl.CreatText(bg3.gameObject, new Vector3(-9f, 0, -1f), "DiffText", MLString.UnionTransport_Diff, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left);
-		_diffUnionBtn = ComUICtrl.CreateStateButton(bg3.gameObject, new Vector3(15f, 0f, -1f), "CommonBtnUI/select_big", null, xScale: 1f, yScale: 1f);
+		_diffUnionBtn = ComUICtrl.CreateStateButton(bg3.gameObject, new Vector3(15f, 0f, -1f), "CommonBtnUI/select_big", null, btnScaleX: 1f, btnScaleY: 1f);
 		_diffUnionBtn.SetButtonState(_diffState, 0);
 		_diffUnionBtn.transform.localScale = new Vector3(.6f, .6f, 1f);
 		_diffUnionBtn.ButtonCallBack = () =>
@@ -472,7 +472,7 @@ class UnionTransportPage : UnionPageBase
 
 	void CreateBack(Transform parent)
 	{
-		var back = Goblin.CreateSimple(parent, gbd_comm.TextBackCenter, new Rect(0, 0, 194, 28), "TextBack", GBE_Anchor.Center);
+		var back = Goblin.CreateSimple(parent, gbd_comm.TextBackCenter, new Rect(0, 0, 194, 28), "TextBack", GBE_Anchor.MiddleCenter);
 		back.transform.localPosition = new Vector3(-4.5f, 0, .1f);
 		back.SetCellColor(new Color(0, 0, 0, 0.5f));
 	}
@@ -739,7 +739,7 @@ class UnionTransportPage : UnionPageBase
 				"CommonBtnUI/button_H",
 				SpriteText.Anchor_Pos.Middle_Center,
 				SpriteText.Alignment_Type.Center,
-				buttonOffset: -1.5f
+				closing: -1.5f
 			);
 			_particleEffect = UnityEngine.Object.Instantiate(Resources.Load("Particles/fx_kuang_round1", typeof(GameObject))) as GameObject;
 			if (_particleEffect != null)
@@ -816,7 +816,7 @@ class UnionTransportPage : UnionPageBase
 				MainPath + "quick",
 				SpriteText.Anchor_Pos.Middle_Center,
 				SpriteText.Alignment_Type.Center,
-				buttonOffset: -1.5f
+				closing: -1.5f
 			);
 			var countBg = Goblin.CreateSimple(_jiaSuBtn.transform, new Vector3(-16.6f, 0, .1f), MainPath + "timebg");
 			_myCountdownTime = ComUICtrl.CreatText(countBg.gameObject, new Vector3(-1.5f, .5f, -1f), "MyCountDownTime", string.Empty,

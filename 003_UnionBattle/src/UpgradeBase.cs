@@ -28,7 +28,7 @@ public class UpgradeBase : MyPanelBase
     /// </summary>
     public void SetLvUpObj(string texturePath)
     {
-        SpriteTextureScaleBase SpriteBone = ComUICtrl.CreateAsyncTextureSprite(gameObject, new Vector3(0, 67.5f, -2f), texturePath);
+        AsyncTextureSprite SpriteBone = ComUICtrl.CreateAsyncTextureSprite(gameObject, new Vector3(0, 67.5f, -2f), texturePath);
         Vector3 JLPos = SpriteBone.gameObject.transform.position;
         SpriteBone.gameObject.transform.localScale = Vector3.one;
         // MoveFrom starts at the lower y and animates back to the position read just before the

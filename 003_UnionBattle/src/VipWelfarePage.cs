@@ -51,14 +51,14 @@ class VipWelfarePage : PageBase
 		Goblin whiteFadeBg = Goblin.Create(tipInfo.transform, "whiteFadeBg", new Vector3(-19.774f, 10.844f, 0.5f), gbd_comm.JDAutoBg);
 		whiteFadeBg.transform.localScale = new Vector3(0.86f, 0.91f, 1f);
 
-		Goblin orb = Goblin.CreateSimple(tipInfo.transform, new Vector3(43f, 2.36f, -1f), "Cards/zhugeke4", null, GBE_Anchor.MCenter);
+		Goblin orb = Goblin.CreateSimple(tipInfo.transform, new Vector3(43f, 2.36f, -1f), "Cards/zhugeke4", null, GBE_Anchor.MiddleCenter);
 		orb.transform.localScale = new Vector3(1.3f, 1.3f, 1f);
-		Goblin vipShenhuaImg = Goblin.CreateSimple(tipInfo.transform, new Vector3(-51f, 14.52f, -1f), "vip/txt_vip", null, GBE_Anchor.MCenter);
-		Goblin guang = Goblin.CreateSimple(vipShenhuaImg.transform, new Vector3(0f, 0f, 1f), "GainCardInfo/guang", null, GBE_Anchor.MCenter);
+		Goblin vipShenhuaImg = Goblin.CreateSimple(tipInfo.transform, new Vector3(-51f, 14.52f, -1f), "vip/txt_vip", null, GBE_Anchor.MiddleCenter);
+		Goblin guang = Goblin.CreateSimple(vipShenhuaImg.transform, new Vector3(0f, 0f, 1f), "GainCardInfo/guang", null, GBE_Anchor.MiddleCenter);
 		guang.transform.localScale = new Vector3(0.7f, 0.7f, 1f);
 		// Spins the glow one full turn every 10 seconds, forever.
 		iTween.RotateAdd(guang.gameObject, iTween.Hash("z", 360, "time", 10, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.loop));
-		Goblin jiangliImg = Goblin.CreateSimple(tipInfo.transform, new Vector3(-8.38f, 15.25f, -2f), "vip/txt_biaoti", null, GBE_Anchor.MCenter);
+		Goblin jiangliImg = Goblin.CreateSimple(tipInfo.transform, new Vector3(-8.38f, 15.25f, -2f), "vip/txt_biaoti", null, GBE_Anchor.MiddleCenter);
 		GameObject particleObj = (GameObject)GameObject.Instantiate(Resources.Load("Particles/star_shine", typeof(GameObject)));
 		particleObj.transform.parent = jiangliImg.transform;
 		particleObj.transform.localPosition = new Vector3(0f, 0f, -1f);
@@ -82,8 +82,8 @@ class VipWelfarePage : PageBase
 	private void createWelfarePanel()
 	{
 		GameObject welfareObj = ComUICtrl.CreateObj(gameObject, new Vector3(0f, -23.5f, -2f), "WelfareObj", true);
-		Goblin kuangImg = Goblin.CreateSimple(welfareObj.transform, gbd_CommonBg.GreenBg, new Rect(0f, 0f, 617f, 270f), "Frame", GBE_Anchor.MCenter);
-		Goblin topKuangImg = Goblin.CreateSimple(kuangImg.transform, new Vector3(0f, 27.173f, -1f), "comm/kuang_top", null, GBE_Anchor.MCenter);
+		Goblin kuangImg = Goblin.CreateSimple(welfareObj.transform, gbd_CommonBg.GreenBg, new Rect(0f, 0f, 617f, 270f), "Frame", GBE_Anchor.MiddleCenter);
+		Goblin topKuangImg = Goblin.CreateSimple(kuangImg.transform, new Vector3(0f, 27.173f, -1f), "comm/kuang_top", null, GBE_Anchor.MiddleCenter);
 
 		//welfareTpile
 		ComUICtrl.CreatText(topKuangImg.gameObject, new Vector3(0f, 0f, -1f), "WelfareTitle", string.Format(MLString.VIPDailyWelfare, mCurVIPLevel), Color.white, FontSize.None,

@@ -106,7 +106,7 @@ public class WebRequestHelper
         string eventParam = "";
         switch (action)
         {
-            case XieHouAction.BoBing:
+            case XieHouAction.QiangDuo:
                 eventParam = "Fighting";
                 break;
             case XieHouAction.WenHou:
@@ -155,7 +155,7 @@ public class WebRequestHelper
     }
 
     /***********************************2012.08.06 新版本工会功能网络接口 start***********************************/
-    static void UnionManager(JsonData msg, Action<JsonData> callback, UnionMember.PType pType = UnionMember.PType.NONE)
+    static void UnionManager(JsonData msg, Action<JsonData> callback, UnionMember.PType pType = UnionMember.PType.None)
     {
         UnionInfo unionInfo = GameDataMng.UserInfo.Union;
         //未加入工会
@@ -171,9 +171,9 @@ public class WebRequestHelper
         }
 
         UnionMember unionMember = unionInfo.UnionMember;
-        // With the default PType.NONE the post check is skipped, which is what every caller in
+        // With the default PType.None the post check is skipped, which is what every caller in
         // this class does, so only the membership test applies to them.
-        if (pType != UnionMember.PType.NONE && !unionMember.CheckPosition(pType))
+        if (pType != UnionMember.PType.None && !unionMember.CheckPosition(pType))
         {
             PopWindowRoot.instance.MsgBox(
                 MLString.Union_DemotionTip,
@@ -445,7 +445,7 @@ public class WebRequestHelper
     /// <param name="callback"></param>
     /// <param name="unionID"></param>
     /// <param name="lastTime"></param>
-    public static void GetUnionNotice(Action<JsonData> callback, int unionID, int lastTime)
+    public static void GetUnionNotice(Action<JsonData> callback, int unionID, int lastTime = 0)
     {
         // bForceWait is set to false on this request only; it is polled, unlike the other guild
         // calls.
@@ -562,7 +562,7 @@ public class WebRequestHelper
             {
                 UnionManager(msg, callback);
             },
-            "buff", buff == BuffType.GongJi ? "1" : "2"
+            "buff", buff == BuffType.Single ? "1" : "2"
             );
     }
     //工会战中开启防护罩

@@ -35,9 +35,9 @@ class WordsExchangeItem : UIListItemContainer
 		string jiangliBgPath = "JiangLi/jizihuodong/";
 		Goblin jiangliBg = Goblin.Create(transform, "BG", Vector3.zero, gbd_comm.JiangliKuang2);
 		Goblin iconBg = Goblin.CreateSimple(jiangliBg.transform, new Vector3(-51.5661f, 10.86724f, -1f),
-											jiangliBgPath + "jiang_" + _wordsMatch.Level, null, GBE_Anchor.MCenter);
+											jiangliBgPath + "jiang_" + _wordsMatch.Level, null, GBE_Anchor.MiddleCenter);
 		Goblin.CreateSimple(iconBg.transform, new Vector3(-2.231712f, 0.3417482f, -1f),
-							jiangliBgPath + "ico_" + _wordsMatch.Level, null, GBE_Anchor.MCenter);
+							jiangliBgPath + "ico_" + _wordsMatch.Level, null, GBE_Anchor.MiddleCenter);
 
 		//描述
 		ComUICtrl.CreatText(jiangliBg.gameObject, new Vector3(-35.27616f, 11.2118f, -1f),
@@ -58,7 +58,7 @@ class WordsExchangeItem : UIListItemContainer
 				}, string.Empty, "JiangLi/ling", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center);
 		_lingJiangBtn.transform.localScale = new Vector3(0.6396947f, 0.6396947f, 1f);//0.64
 		_btnBg = Goblin.CreateSimple(_lingJiangBtn.transform, new Vector3(0f, 0f, 1f),
-									 "JiangLi/ling_bg", null, GBE_Anchor.MCenter);
+									 "JiangLi/ling_bg", null, GBE_Anchor.MiddleCenter);
 		// Every row starts disabled; MatchItem later enables rows whose conditions are met.
 		BtnActive(false);
 	}
@@ -80,7 +80,7 @@ class WordsExchangeItem : UIListItemContainer
 		foreach (var item in config)
 		{
 			Goblin img = Goblin.CreateSimple(imgObj.transform, new Vector3(totalW, 0f), "JiangLi/jizihuodong/small_" + item.Value,
-											 null, GBE_Anchor.MLeft);
+											 null, GBE_Anchor.MiddleLeft);
 			img.SetGray();
 			if (add)
 			{
@@ -129,7 +129,7 @@ class WordsExchangeItem : UIListItemContainer
 		// State 0 means claimed, so the "over" marker is added once and kept on later calls.
 		if (_wordsMatch.State == 0 && _alreadyGetFag == null)
 		{
-			_alreadyGetFag = Goblin.CreateSimple(_lingJiangBtn.transform, new Vector3(0f, 0f, -2f), "JiangLi/over_txt", null, GBE_Anchor.MCenter);
+			_alreadyGetFag = Goblin.CreateSimple(_lingJiangBtn.transform, new Vector3(0f, 0f, -2f), "JiangLi/over_txt", null, GBE_Anchor.MiddleCenter);
 			_alreadyGetFag.transform.localScale = new Vector3(1.5f, 1.5f, 1f);
 		}
 

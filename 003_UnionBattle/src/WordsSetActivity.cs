@@ -346,7 +346,7 @@ internal class WordsSetActivity : PageBase
 		// The selected card is cleared only when the reward panel closes.
 		if (_selectedCard != null && _selectedCard.Reward != null)
 		{
-			PageBase pageBase = MyPanelBase.CreatePanel<BaoXiang>(base.transform, new Vector3(0f, 0f, -40f));
+			MyPanelBase pageBase = MyPanelBase.CreatePanel<BaoXiang>(base.transform, new Vector3(0f, 0f, -40f));
 			((BaoXiang)pageBase).SetData(_selectedCard.Reward, delegate
 			{
 				_selectedCard = null;

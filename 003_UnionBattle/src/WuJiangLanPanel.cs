@@ -43,7 +43,7 @@ public class WuJiangLanPanel : MyPanelBase
 		this.showPrentObj.transform.localPosition = new Vector3(0f, 0f, 0f);
 		// The rotating glow sits behind the card image and text because its z of -17 is larger
 		// than their -25.
-		Goblin goblin = Goblin.CreateSimple(this.showPrentObj.transform, new Vector3(0f, 2.25f, -17f), "GainCardInfo/guang", null, GBE_Anchor.Middle_Center);
+		Goblin goblin = Goblin.CreateSimple(this.showPrentObj.transform, new Vector3(0f, 2.25f, -17f), "GainCardInfo/guang", null, GBE_Anchor.MiddleCenter);
 		goblin.transform.localScale = Vector3.one * 3.6f;
 		goblin.transform.localRotation = new Quaternion(30f, 0f, 0f, 0f);
 		iTween.PunchScale(goblin.gameObject, new Vector3(10f, 10f, 0f), 3f);

@@ -88,7 +88,7 @@ public class WuJiangNodeBase : UIEffectListItem
         m_MainGard.HeadAct = HeadBtnCallback;
 
         siteIco = ComUICtrl.CreateAsyncTextureSprite(GB_Bg.gameObject, new Vector3(-46.90494f, 11.72076f, z - 1));
-        zhenYing = Goblin.CreateSimple(GB_Bg.transform, new Vector3(x_1, y_1, z), "ListSource/shu", GBE_Anchor.MiddleRight);
+        zhenYing = Goblin.CreateSimple(GB_Bg.transform, new Vector3(x_1, y_1, z), "ListSource/shu", anchor: GBE_Anchor.MiddleRight);
         name = ComUICtrl.CreatText(zhenYing.gameObject, new Vector3(9.258141f, 0, 0), "Name", string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Center, 100.0f, 0, true);
         level = ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(43.49875f, y_1, z), "DengJi", string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100.0f, 0, true);
         gong = ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(x_1, y_2, z), "GongJi", string.Empty, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Center, 100.0f, 0, true);
@@ -141,9 +141,9 @@ public class WuJiangNodeBase : UIEffectListItem
             level.Text = deng_ji;
             // The shown attack, defence and health include the favour bonus. The sort comparer
             // uses the raw values without it.
-            gong.Text = MLString.GONG_1 + childColor + " " + (cardInfo.Attack + cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.Attack));
-            fang.Text = MLString.FANG_1 + childColor + " " + (cardInfo.Defence + cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.Defence));
-            xue.Text = MLString.XUE_1 + childColor + " " + (cardInfo.HP + cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.HP));
+            gong.Text = MLString.GONG_1 + childColor + " " + (cardInfo.Attack + cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.AttackType));
+            fang.Text = MLString.FANG_1 + childColor + " " + (cardInfo.Defence + cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.DefenceType));
+            xue.Text = MLString.XUE_1 + childColor + " " + (cardInfo.HP + cardInfo.favorAttributeAdd(OneCardInfo.AttributeType.HPType));
             ji.Text = MLString.JI_E + childColor + " " + skillName;
             // 1 means leader and 2 or more means deputy, the same split the comparer's InCardGroup
             // ranking uses.

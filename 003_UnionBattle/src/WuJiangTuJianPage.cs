@@ -48,10 +48,10 @@ sealed class WuJiangTuJianPage : PageBase
   {
     base.Start();
 
-    _tabToZhenDic.Add(0, ZhenYingType.Shu);
-    _tabToZhenDic.Add(1, ZhenYingType.Wei);
-    _tabToZhenDic.Add(2, ZhenYingType.Wu);
-    _tabToZhenDic.Add(3, ZhenYingType.Qun);
+    _tabToZhenDic.Add(0, ZhenYingType.shu);
+    _tabToZhenDic.Add(1, ZhenYingType.wei);
+    _tabToZhenDic.Add(2, ZhenYingType.wu);
+    _tabToZhenDic.Add(3, ZhenYingType.qun);
 
     _scrollList = ComUICtrl.CreateScrollList(gameObject, new Vector3(0, 4.899689f), "ScrollList",
         new Vector2(135f, 146f), false, UIScrollList.ORIENTATION.HORIZONTAL, 10f);
@@ -146,16 +146,16 @@ sealed class WuJiangTuJianPage : PageBase
 
       switch (m.Value.ZhengYing)
       {
-        case ZhenYingType.Shu:
+        case ZhenYingType.shu:
           shugroup.Add(new CardGroup(card));
           break;
-        case ZhenYingType.Wei:
+        case ZhenYingType.wei:
           weiGroup.Add(new CardGroup(card));
           break;
-        case ZhenYingType.Wu:
+        case ZhenYingType.wu:
           wuGroup.Add(new CardGroup(card));
           break;
-        case ZhenYingType.Qun:
+        case ZhenYingType.qun:
           qunGroup.Add(new CardGroup(card));
           break;
       }
@@ -166,10 +166,10 @@ sealed class WuJiangTuJianPage : PageBase
     wuGroup.Sort(Compare);
     qunGroup.Sort(Compare);
 
-    _cardGroup.Add(ZhenYingType.Shu, shugroup);
-    _cardGroup.Add(ZhenYingType.Wei, weiGroup);
-    _cardGroup.Add(ZhenYingType.Wu, wuGroup);
-    _cardGroup.Add(ZhenYingType.Qun, qunGroup);
+    _cardGroup.Add(ZhenYingType.shu, shugroup);
+    _cardGroup.Add(ZhenYingType.wei, weiGroup);
+    _cardGroup.Add(ZhenYingType.wu, wuGroup);
+    _cardGroup.Add(ZhenYingType.qun, qunGroup);
   }
 
   private void CreateTitle()

@@ -95,7 +95,7 @@ class XiLianPage : PageBase
         ImageButton b = ComUICtrl.CreateImageButton(_emptyObj, new Vector3(0, 0, -30f), "ZhuangBei/kuang", new Action(ImageBtnCallback), MLString.DIAN_JI_XUAN_ZE_ZHUANG_BEI, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 36, 1f);
         b.spriteText.transform.localPosition = new Vector3(0, -10, -1);
         b.spriteText.gameObject.AddComponent<BlinkSprite>();
-        Goblin.CreateSimple(b.transform, new Vector3(0, 0, -5), "MainPageInfo/icon_Add", null, GBE_Anchor.Middle_Center);
+        Goblin.CreateSimple(b.transform, new Vector3(0, 0, -5), "MainPageInfo/icon_Add", null, GBE_Anchor.MiddleCenter);
 
         GameObject lightObj = Instantiate(Resources.Load("Particles/Electricity")) as GameObject;
         if (lightObj != null)
@@ -118,7 +118,7 @@ class XiLianPage : PageBase
         float otherY = 60;
         float otherY2 = 49;
         float otherY3 = 38;
-        Goblin background = Goblin.CreateSimple(attrObj.transform, gbd_comm.TextBackCenter, new Rect(0, 0, 440, 186), "Black", GBE_Anchor.Middle_Center);
+        Goblin background = Goblin.CreateSimple(attrObj.transform, gbd_comm.TextBackCenter, new Rect(0, 0, 440, 186), "Black", GBE_Anchor.MiddleCenter);
         background.transform.localPosition = new Vector3(22f, 49.74855f, 0f);
         background.SetCellColor(new Color(0f, 0f, 0f, 0.4f), 0, 0);
         _attrTextObj = ComUICtrl.CreateObj(attrObj, new Vector3(-8.8f, 0), "AttrTextObj");
@@ -126,7 +126,7 @@ class XiLianPage : PageBase
         _xiLianLevel = ComUICtrl.CreatText(_attrTextObj, new Vector3(nameX, otherY2, -1), "XiLianLevelValue", string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100f, 0, true);
         _xiLianExp = ComUICtrl.CreatText(_attrTextObj, new Vector3(43, otherY3 + 0.3f, -1), "XiLianExpValue", string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100f, 0, true);
 
-        Goblin expBackGround = Goblin.CreateSimple(_attrTextObj.transform, new Vector3(16, otherY3, -1), "RenWu/bar_short", null, GBE_Anchor.Middle_Center);
+        Goblin expBackGround = Goblin.CreateSimple(_attrTextObj.transform, new Vector3(16, otherY3, -1), "RenWu/bar_short", null, GBE_Anchor.MiddleCenter);
         var _imgBgBtn = ComUICtrl.CreatUIProgressBarBtn(expBackGround.gameObject, new Vector3(0, 0, -1), "RenWu/bar_blue", 0f, ProgressBarType.blue);
         _xiLianExpBar = ComUICtrl.CreateComponent<ProChanged2>(attrObj.transform, Vector3.zero);
         _xiLianExpBar.Init(_imgBgBtn, 0, 0);
@@ -135,9 +135,9 @@ class XiLianPage : PageBase
 
     void ShowAttrMinor(GameObject parent)
     {
-        Goblin attrMinorBg = Goblin.CreateSimple(parent.transform, gbd_ZhaoMu.Kuang, new Rect(0, 0, 584, 174), "MinorBg", GBE_Anchor.Middle_Center);
+        Goblin attrMinorBg = Goblin.CreateSimple(parent.transform, gbd_ZhaoMu.Kuang, new Rect(0, 0, 584, 174), "MinorBg", GBE_Anchor.MiddleCenter);
         attrMinorBg.transform.localPosition = new Vector3(0, 20.5f, -1f);
-        Goblin kuangTop = Goblin.CreateSimple(attrMinorBg.transform, new Vector3(0, 17.15f, -0.1f), "comm/kuang_top", null, GBE_Anchor.Middle_Center);
+        Goblin kuangTop = Goblin.CreateSimple(attrMinorBg.transform, new Vector3(0, 17.15f, -0.1f), "comm/kuang_top", null, GBE_Anchor.MiddleCenter);
         ComUICtrl.CreatText(kuangTop.gameObject, new Vector3(0, 0.35f, -1), "MinorTitleText", MLString.XiLian_FuShuXing, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0, true);
         #region 属性文本
         float attrName1X = -50f;
@@ -213,7 +213,7 @@ class XiLianPage : PageBase
     {
         if (_selectBtnObj == null)
         {
-            Goblin background = Goblin.CreateSimple(parent.transform, gbd_CommonBg.TextBg_59x508, new Rect(0, 0, 584, 184), "SelectBg", GBE_Anchor.Middle_Center);
+            Goblin background = Goblin.CreateSimple(parent.transform, gbd_CommonBg.TextBg_59x508, new Rect(0, 0, 584, 184), "SelectBg", GBE_Anchor.MiddleCenter);
             background.transform.localPosition = new Vector3(0f, -21.5f, 0f);
 
             float firstBtn_X = -51f;
@@ -718,7 +718,7 @@ class XiLianPage : PageBase
                 // Pushed well in front of the page (more negative z) so the dialog draws above it;
                 // the panel sits 2 further forward than the dim layer.
                 float pageZValue = -501;
-                BGButton _bg = ComUICtrl.CreateBGButton(obj, new Rect(-width * 0.5f, -height * 0.5f, width, height), null, 0.7f);
+                UIButton _bg = ComUICtrl.CreateBGButton(obj, new Rect(-width * 0.5f, -height * 0.5f, width, height), null, 0.7f);
                 _bg.transform.localPosition = new Vector3(0, 0, pageZValue);
 
                 Goblin bg = Goblin.Create(obj.transform, "UseItemBg", new Vector3(0, 0, pageZValue - 2), gbd_CommonBg.UseItem);

@@ -158,7 +158,7 @@ public class XunLianPage : StrengthPage
                 UpdateCardList(1);
             }
         }
-        quanxuanBtn.SetButtonState((int)StateButtonState.Normal, 0);
+        quanxuanBtn.SetButtonState((int)StateButton.EBtnState.normal, 0);
         ResetImageInfo(mainCardInfo);
     }
 
@@ -761,7 +761,7 @@ public class XunLianPage : StrengthPage
                 
             }
             quanXuan = false;
-            quanxuanBtn.SetButtonState((int)StateButtonState.Normal, 0);
+            quanxuanBtn.SetButtonState((int)StateButton.EBtnState.normal, 0);
         }
         mSelectAllBtnClicking = false;//选择全部按钮点击完毕
     }
@@ -904,7 +904,7 @@ public class XunLianPage : StrengthPage
                     if (iItemNum < selectdCardIDs.Count && bIsDouble)
                     {
                         bIsDouble = false;
-                        DaoJuShiYongBtn.SetButtonState((int)StateButtonState.Normal, 0);
+                        DaoJuShiYongBtn.SetButtonState((int)StateButton.EBtnState.normal, 0);
                         MyPanelBase.CreatePopTip<Tip>(new Vector3(0.0f, 50.0f, 0.0f), null).SetData(MLString.TuFeiDan_BuZuo,2.5f);
                     }
                 }
@@ -947,7 +947,7 @@ public class XunLianPage : StrengthPage
                     if (iItemNum < selectdCardIDs.Count && bIsDouble)
                     {
                         bIsDouble = false;
-                        DaoJuShiYongBtn.SetButtonState((int)StateButtonState.Normal, 0);
+                        DaoJuShiYongBtn.SetButtonState((int)StateButton.EBtnState.normal, 0);
                         MyPanelBase.CreatePopTip<Tip>(new Vector3(0.0f, 50.0f, 0.0f), null).SetData(MLString.TuFeiDan_BuZuo, 2.5f);
                     }
                     if (IsSameSkill(cardInfoTemp.OrgSkill1, mainCardSkillID))
@@ -1171,7 +1171,7 @@ public class XunLianPage : StrengthPage
         }
         else if (bIsDouble)
         {
-            DaoJuShiYongBtn.SetButtonState((int)StateButtonState.Normal, 0);
+            DaoJuShiYongBtn.SetButtonState((int)StateButton.EBtnState.normal, 0);
             bIsDouble = false;
         }
         SetListItemInfo_vice();

@@ -34,7 +34,7 @@ public class XunLianSelect : PageBase
         GameObject mCardGameObject = ComUICtrl.CreateObj(base.gameObject, new Vector3(0,51f, -1f), "General", false);
         // The wall background is stretched 1.275 times vertically to hold the three stacked
         // buttons, which sit 14.5 units apart.
-        ComUICtrl.CreateWallBg(mCardGameObject, Vector3.zero, false, 213, true).transform.localScale = new Vector3(1, 1.275f, 1f);
+        ComUICtrl.CreateWallBg(mCardGameObject, Vector3.zero, false, 213).transform.localScale = new Vector3(1, 1.275f, 1f);
         Goblin wujiangTitle = Goblin.CreateSimple(mCardGameObject.transform, new Vector3(-31f, 0, -2f), "Compose_Sale_Enhance/ico_wujiang", null, GBE_Anchor.MiddleCenter);
         TexButton xunLian = ComUICtrl.CreateTexButton(mCardGameObject.gameObject, new Vector3(23f, 14.5f, -1f), () =>
         {
@@ -57,7 +57,7 @@ public class XunLianSelect : PageBase
         GuidePage.CheckGuide(null, GuidePage.GuideType.XunLian_Start, xunLian.Btn);
         //装备端
         GameObject mEquipGameObject = ComUICtrl.CreateObj(base.gameObject, new Vector3(0, -35.4f, -1f), "Equip", false);
-        ComUICtrl.CreateWallBg(mEquipGameObject, Vector3.zero, true, 213f, true).transform.localScale = new Vector3(1, 1.275f, 1f);
+        ComUICtrl.CreateWallBg(mEquipGameObject, Vector3.zero, true, 213f).transform.localScale = new Vector3(1, 1.275f, 1f);
         Goblin equipTitle = Goblin.CreateSimple(mEquipGameObject.transform, new Vector3(31f, 0, -2f), "Compose_Sale_Enhance/ico_zhuangbei", null, GBE_Anchor.MiddleCenter);
         TexButton rongLian = ComUICtrl.CreateTexButton(mEquipGameObject.gameObject, new Vector3(-23f, 14.5f, -1f), () =>
         {
@@ -82,7 +82,7 @@ public class XunLianSelect : PageBase
             xiLian.SetGray();
             xiLian.ButtonCallBack = () =>
             {
-                MyPanelBase tip = MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50f, 0), null);
+                Tip tip = MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50f, 0), null);
                 tip.SetData(string.Format(MLString.MainMenu_XiLianLocked,GameDataMng.GameInfo.RefineUnlockLv),2.5f);
             };
         }

@@ -232,7 +232,7 @@ public class XunlianEffect : PageBase
 
     private void XunLianTextInfo(GameObject bg)
     {
-        Goblin.CreateSimple(bg.transform, gbd_CommonBg.singleColor, new Rect(0, 0, 600, 220), "comm/bg_Fang4", null, GBE_Anchor.MiddleCenter).SetCellColor(new Color(1, 1, 1, 0.2156863f)); ;
+        Goblin.CreateSimple(bg.transform, gbd_CommonBg.singleColor, new Rect(0, 0, 600, 220), "comm/bg_Fang4", GBE_Anchor.MiddleCenter).SetCellColor(new Color(1, 1, 1, 0.2156863f)); ;
         wenziParent = new GameObject();
         wenziParent.transform.parent = bg.transform;
         wenziParent.transform.localPosition = new Vector3(0, -10f);
@@ -334,7 +334,7 @@ public class Xunliancard : MyPanelBase
     {
         GameObject cardnameParent = new GameObject("kapai");
         cardnameParent.transform.parent = transform;
-        mEquip = transform.CreateComponent<Equip317>(new Vector3(0f, 26.77f, -1f));
+        mEquip = ComUICtrl.CreateComponent<Equip317>(transform, new Vector3(0f, 26.77f, -1f));
         mEquip.Init(equipInfo);
         return mEquip;
     }
@@ -344,7 +344,7 @@ public class Xunliancard : MyPanelBase
         GameObject cardnameParent = new GameObject();
         cardnameParent.transform.parent = transform;
         cardnameParent.name = "kapai";
-        mCard = transform.CreateComponent<Card317>(new Vector3(0f, 26.77f, -20f));
+        mCard = ComUICtrl.CreateComponent<Card317>(transform, new Vector3(0f, 26.77f, -20f));
         mCard.Init(mainCard,true);
         return mCard;
     }

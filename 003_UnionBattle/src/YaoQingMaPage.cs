@@ -37,7 +37,7 @@ public class YaoQingMaPage : PageBase
             FontSize.ENMIDTOONE,
             SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 120f, 0,true);
 
-        Goblin commonbg = Goblin.CreateSimple(transform, new Vector3(0f, 0f), "CommonBg/gonggongkuang_2", null, GBE_Anchor.Middle_Center);
+        Goblin commonbg = Goblin.CreateSimple(transform, new Vector3(0f, 0f), "CommonBg/gonggongkuang_2", null, GBE_Anchor.MiddleCenter);
 
         // The scroll area reaches from 57.08 above to 45.208 below the frame center, so its height
         // is 102.288 units.

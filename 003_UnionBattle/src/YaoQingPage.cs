@@ -60,7 +60,7 @@ public class YaoQingPage : HaoYouBasePage {
 
     void XinXiTiao()
     {
-        Goblin bg = Goblin.CreateSimple(transform, new Vector3(0, 63.1497f, -200), "CommonBg/tiaotiao_bg", null, GBE_Anchor.Middle_Center);
+        Goblin bg = Goblin.CreateSimple(transform, new Vector3(0, 63.1497f, -200), "CommonBg/tiaotiao_bg", null, GBE_Anchor.MiddleCenter);
         txtHaoyou = ComUICtrl.CreatText(bg.gameObject, new Vector3(-35, 0, -201), "haoyoushu", string.Empty, Color.white, FontSize.SML,
                 SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0,true);
         txtZuijiu = ComUICtrl.CreatText(bg.gameObject, new Vector3(35, 0, -201), "zuijiudu", string.Empty, Color.white, FontSize.SML,

@@ -22,7 +22,7 @@ class ZhanGongAwardPanel : PageBase
 
     public override int BG_Top_Y
     {
-        get { return base.MAIN_TOP; }
+        get { return MAIN_TOP; }
     }
 
     public void Init(Func<TiaoZhanPanel, MyPanelBase> toHomepanel)
@@ -85,7 +85,7 @@ class ZhanGongAwardPanel : PageBase
     void AddBarItem(string texName, string text)
     {
         GameObject obj = ComUICtrl.CreateComponent<UIListItemContainer>(transform, Vector3.zero).gameObject;
-        Goblin item = ComUICtrl.CreateImageButton(obj, Vector3.zero, texName, null, text, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CENTER, 100, 1.0f);
+        ImageButton item = ComUICtrl.CreateImageButton(obj, Vector3.zero, texName, null, text, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CENTER, 100, 1.0f);
         item.transform.localScale = scale;
         scrollList.AddItem(obj);
     }

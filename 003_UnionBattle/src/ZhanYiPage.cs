@@ -790,7 +790,7 @@ internal class ZhanYiPage : PageBase
 				finalBoss.gameObject.AddComponent<DaoGuangAnimation>().SetData(1, delegate
 				{
 					UnityEngine.Object.Destroy(finalBoss.gameObject);
-				});
+				}, 0f);
 				_selectAction(TiaoZhanPanel.Tiaozhan);
 				((CurTiaoZhanPanel)UnityEngine.Object.FindObjectOfType(typeof(CurTiaoZhanPanel))).NeedAni = true;
 			});
@@ -1031,7 +1031,7 @@ internal class ZhanYiPage : PageBase
 			return;
 		}
 		bagReward bagReward = GameDataMng.JsonToObject<bagReward>(msg["FloorReward"]);
-		TiaoZhanRewardPage tiaoZhanRewardPage = CreatePage<TiaoZhanRewardPage>(useCache: false);
+		TiaoZhanRewardPage tiaoZhanRewardPage = CreatePage<TiaoZhanRewardPage>(false);
 		tiaoZhanRewardPage.Init(TiaoZhanRewardType.FloorReward, bagReward, delegate
 		{
 			act();
@@ -1048,7 +1048,7 @@ internal class ZhanYiPage : PageBase
 		if (msg.ContainsKey("TowerReward"))
 		{
 			bagReward bagReward = GameDataMng.JsonToObject<bagReward>(msg["TowerReward"]);
-			CreatePage<TiaoZhanRewardPage>(useCache: false).Init(TiaoZhanRewardType.TowerReward, bagReward, delegate
+			CreatePage<TiaoZhanRewardPage>(false).Init(TiaoZhanRewardType.TowerReward, bagReward, delegate
 			{
 				ResetZhanGongBar(delegate
 				{
@@ -1059,7 +1059,7 @@ internal class ZhanYiPage : PageBase
 		if (msg.ContainsKey("FloorReward"))
 		{
 			bagReward bagReward2 = GameDataMng.JsonToObject<bagReward>(msg["FloorReward"]);
-			CreatePage<TiaoZhanRewardPage>(useCache: false).Init(TiaoZhanRewardType.FloorReward, bagReward2);
+			CreatePage<TiaoZhanRewardPage>(false).Init(TiaoZhanRewardType.FloorReward, bagReward2);
 		}
 	}
 

@@ -105,7 +105,7 @@ class ZhanYiPage_PVP : PageBase
             MyDebug.Log("MainCardID : " + info.Value.MainCardID);
 
             Goblin card = Goblin.CreateSimple(ele.transform, new Vector3(-18.55064f, -1.801971f, 0), "Cards/" + GameInfoHelp.GetOneCardInfo(
-                info.Value.MainCardID).Image, null, GBE_Anchor.Center_Bottom);
+                info.Value.MainCardID).Image, null, GBE_Anchor.BottomCenter);
 
             _cardList.AddItem(ele);
         }
@@ -310,7 +310,7 @@ class ZhanYiPage_PVP : PageBase
         {
             _infoHeight = 10f;
             _infoBg = Goblin.CreateSimple(_pvpEventObj.transform, gbd_comm.TextBackRight,
-                new Rect(0, 0, 300f, _infoHeight), "comm/bg_Fang", GBE_Anchor.Left_Center);
+                new Rect(0, 0, 300f, _infoHeight), "comm/bg_Fang", GBE_Anchor.MiddleLeft);
             _infoBg.SetCellColor(new Color(1, 1, 1, 0.2f));
 
             _infoBg.transform.localPosition = new Vector3(66.6311f, 63.3333f, -1f);
@@ -323,7 +323,7 @@ class ZhanYiPage_PVP : PageBase
             // Growth starts 10 frames after the frame appears, and the height is capped at 180.
             // Starting from 10, it goes 15, 25, 40 and so on.
             _infoHeight = Math.Min(_infoHeight + frame * 5, 180f);
-            _infoBg.SetCellSizeRect(new Rect(0, 0, 300f, _infoHeight), 0, GBE_Anchor.Left_Center);
+            _infoBg.SetCellSizeRect(new Rect(0, 0, 300f, _infoHeight), 0, GBE_Anchor.MiddleLeft);
         }
     }
 
@@ -369,7 +369,7 @@ class ZhanYiPage_PVP : PageBase
             Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0);
 
         //玩家神魂
-        Goblin shenjia = Goblin.CreateSimple(_infoObj.transform, new Vector3(-59.40138f, -26.75742f, -1f), "WenZi/shenjia", null, GBE_Anchor.Middle_Left);
+        Goblin shenjia = Goblin.CreateSimple(_infoObj.transform, new Vector3(-59.40138f, -26.75742f, -1f), "WenZi/shenjia", null, GBE_Anchor.MiddleLeft);
         ComUICtrl.CreateTextDJ(shenjia.gameObject, new Vector3(shenjia.M_GBInfo.Cells[0].SrcRect.width / UIManager.ScreenPos2LocalPos, 0.5620155f, -1f), "ShenJia", EnemyInfo.Soul.ToString(),
             Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0);
 
@@ -601,7 +601,7 @@ class ZhanYiPage_PVP : PageBase
             Goblin.CreateSimple(btn.transform, new Vector3(12.08022f, 6.425724f, -2f), effectStr);
 
         ComUICtrl.CreatText(btn.gameObject, new Vector3(0f, 3.341385f, -1f), "AttackName", _attackName[cnt - 1],
-            Color.white, GameConfig.Language == LanguageType.EN ? FontSize.TILTLE - 3 : FontSize.TILTLE - 8, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f, true);
+            Color.white, GameConfig.Language == LanguageType.EN ? FontSize.TITLE - 3 : FontSize.TITLE - 8, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f, true);
         ComUICtrl.CreatText(btn.gameObject, new Vector3(0f, -3.34137f, -1f), "AttackConsume", string.Format(MLString.PVP_XiaoHao_JunLing, cnt),
             Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f, true);
 
@@ -810,7 +810,7 @@ class ZhanYiPage_PVP : PageBase
         
         // The bar starts at Floor + OrgProChange, and ResetProgress then sets the target to the
         // real Floor, so the bar animates the one-floor change.
-        proChange.Init(pro, CalculateComplete(GameDataMng.UserInfo.UserBossMap.Floor + OrgProChange), perSpeed:1f, perChangeRate:1.0f);
+        proChange.Init(pro, CalculateComplete(GameDataMng.UserInfo.UserBossMap.Floor + OrgProChange), speed: 1f);
 
         jinDuTxt = ComUICtrl.CreatText(proObj, new Vector3(0f, 7.815414f, -1f), "JinDuTxt",
             string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f, true);
@@ -873,7 +873,7 @@ class ZhanYiPage_PVP : PageBase
 
         tiLiChange = eneryObj.AddComponent<ProChanged>();
         // Stamina is shown as a 0 to 1 fraction. With 30 out of 60 the bar is half full.
-        tiLiChange.Init(pro, (float)GameDataMng.UserInfo.Energy / (float)GameDataMng.UserInfo.EnergyMax, perSpeed:1f, perChangeRate:1.0f);
+        tiLiChange.Init(pro, (float)GameDataMng.UserInfo.Energy / (float)GameDataMng.UserInfo.EnergyMax, speed: 1f);
 
         curTiLi = ComUICtrl.CreatText(eneryBg.gameObject, new Vector3(0, -0.9476395f, -1f), "CurTiLi", string.Empty,
             Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f, true);
@@ -899,7 +899,7 @@ class ZhanYiPage_PVP : PageBase
                 if (toastIco == null)
                 {
                     toastIco = Goblin.CreateSimple(proObj.transform, new Vector3(-65.56224f, 11.73217f, -8f),
-                        "MainPageInfo/ico_" + toastInfo.ID, null, GBE_Anchor.Left_Bottom);
+                        "MainPageInfo/ico_" + toastInfo.ID, null, GBE_Anchor.BottomLeft);
 
                     toastTimer = ComUICtrl.CreatText(toastIco.gameObject, new Vector3(1.244873f, 3.9836f, -1f), "ToastTimer",
                         string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Left, 100, 0f, true);

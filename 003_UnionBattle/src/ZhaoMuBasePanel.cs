@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Peldatro.Scripts;
 using UnityEngine;
 
 abstract class ZhaoMuBasePanel : MyPanelBase
@@ -127,8 +126,8 @@ abstract class ZhaoMuBasePanel : MyPanelBase
             fontSize = 35;
         }
         // The left button's z offset follows the font size, which is larger for Thai.
-        leftBtn = ComUICtrl.CreateTexButton(mBtnObj.gameObject, new Vector3(-25, 0), buttonText: string.Empty, anchorPos: SpriteText.Anchor_Pos.Middle_Center, textAlign: SpriteText.Alignment_Type.Center, zOffsetAdd: fontSize);
-        rightBtn = ComUICtrl.CreateTexButton(mBtnObj.gameObject, new Vector3(25, 0), buttonText: string.Empty, anchorPos: SpriteText.Anchor_Pos.Middle_Center, textAlign: SpriteText.Alignment_Type.Center, zOffsetAdd: 30);
+        leftBtn = ComUICtrl.CreateTexButton(mBtnObj.gameObject, new Vector3(-25, 0), null, string.Empty, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, fontSize);
+        rightBtn = ComUICtrl.CreateTexButton(mBtnObj.gameObject, new Vector3(25, 0), null, string.Empty, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30);
         if (GameConfig.Language == LanguageType.TH)
         {
             leftBtn.spriteText.st.SetLineSpacing(0.8f);
@@ -152,7 +151,7 @@ class ZhaoMuYuanBaoPanel : ZhaoMuBasePanel
     /// </summary>
     public void SetData(string title, System.Action leftAct, string leftStr, System.Action rightAct, string rightStr, bool single, int leftRecruitNum = 10, RecruitType type = RecruitType.NULL)
     {
-        ComUICtrl.CreatText(bg.gameObject, new Vector3(0, 60.85f, -1), "Title", bundle: title, style: FontSize.SML, anchorPos: Peldatro.Scripts.SpriteText.Anchor_Pos.Middle_Center, textAlign: Peldatro.Scripts.SpriteText.Alignment_Type.Left, bound: 100, bundleCount: 0, autoWrap: true);		
+        ComUICtrl.CreatText(bg.gameObject, new Vector3(0, 60.85f, -1), "Title", title, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0, true);		
         if (single)
         {
             OneBtn();
@@ -176,31 +175,31 @@ class ZhaoMuYuanBaoPanel : ZhaoMuBasePanel
         // times that count, e.g. 5 × 10 = 50.
         if (single == false)
         {
-            mDiscountObj = ComUICtrl.CreateObj(mBtnObj.gameObject, new Vector3(0f, 0f, -5), "DiscountObj", active: true);
+            mDiscountObj = ComUICtrl.CreateObj(mBtnObj.gameObject, new Vector3(0f, 0f, -5), "DiscountObj");
             var leftLine = Goblin.CreateSimple(mDiscountObj.transform, new Vector3(leftBtn.transform.localPosition.x, -leftBtn.spriteText.boundary.y / 4f), "comm/bg_Fang4", anchor: GBE_Anchor.MiddleCenter);
             leftLine.SetCellColor(Color.yellow);
             leftLine.transform.localScale = new Vector3(leftBtn.spriteText.boundary.x *UIManager.ScreenPos2LocalPos/5f , 0.3f);
 
-            ComUICtrl.CreatText(mDiscountObj.gameObject,new Vector3(-25f,9f),  "LDiscountValue", bundle: string.Format(MLString.DisCountTextFormat, ZhaoMuItem.getRecruitDiscount(mRecruitType) * leftRecruitNum), anchorPos: SpriteText.Anchor_Pos.Middle_Center, textAlign: SpriteText.Alignment_Type.Left);
+            ComUICtrl.CreatText(mDiscountObj.gameObject, new Vector3(-25f,9f), "LDiscountValue", string.Format(MLString.DisCountTextFormat, ZhaoMuItem.getRecruitDiscount(mRecruitType) * leftRecruitNum), Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left);
 
             var rightLine = Goblin.CreateSimple(mDiscountObj.transform, new Vector3(rightBtn.transform.localPosition.x, -rightBtn.spriteText.boundary.y / 4f), "comm/bg_Fang4", anchor: GBE_Anchor.MiddleCenter);
             rightLine.SetCellColor(Color.yellow);
             rightLine.transform.localScale = new Vector3(rightBtn.spriteText.boundary.x *UIManager.ScreenPos2LocalPos/5f , 0.3f);
           
-            ComUICtrl.CreatText(mDiscountObj.gameObject,new Vector3(25,  9f), "RDiscountValue", string.Format(MLString.DisCountTextFormat, ZhaoMuItem.getRecruitDiscount(mRecruitType)), anchorPos: SpriteText.Anchor_Pos.Middle_Center, textAlign: SpriteText.Alignment_Type.Left);
+            ComUICtrl.CreatText(mDiscountObj.gameObject, new Vector3(25,  9f), "RDiscountValue", string.Format(MLString.DisCountTextFormat, ZhaoMuItem.getRecruitDiscount(mRecruitType)), Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left);
             mDiscountObj.SetActive(false);
         }
     }
 
     private void OneBtn()
     {
-        rightBtn = ComUICtrl.CreateTexButton(bg.gameObject, new Vector3(0, -52.5f, -1f), buttonText: string.Empty, anchorPos: SpriteText.Anchor_Pos.Middle_Center, textAlign: SpriteText.Alignment_Type.Center, zOffsetAdd: 30);
+        rightBtn = ComUICtrl.CreateTexButton(bg.gameObject, new Vector3(0, -52.5f, -1f), null, string.Empty, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30);
     }
 
     protected override void OtherUI()
     {
         var YongYouObj = ComUICtrl.CreateObj(bg.gameObject, new Vector3(0, -32.0393f, -1f), "YuanBaoObj");
-        var YongYou = ComUICtrl.CreatText(YongYouObj, new Vector3(0f, 0, -1), "YongYou", bundle: MLString.Yong_You, style: FontSize.SML, anchorPos: Peldatro.Scripts.SpriteText.Anchor_Pos.Middle_Left, textAlign: Peldatro.Scripts.SpriteText.Alignment_Type.Left, bound: 100, bundleCount: 0, autoWrap: true);		
+        var YongYou = ComUICtrl.CreatText(YongYouObj, new Vector3(0f, 0, -1), "YongYou", MLString.Yong_You, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0, true);		
         // Lays out label, icon and amount left to right, then shifts the group back by half its
         // width to centre it.
         float posX = YongYou.boundary.x + 2.3f;
@@ -209,7 +208,7 @@ class ZhaoMuYuanBaoPanel : ZhaoMuBasePanel
         // Converts the icon's screen width to local units and applies the same 0.4049496 scale as
         // the sprite.
         posX += YuanBao.SizeRect.width / UIManager.ScreenPos2LocalPos * 0.4049496f;
-        var yuanbaoNum = ComUICtrl.CreatText(YongYouObj, new Vector3(posX, 0, -1), "YuanBaoNum", ":" + GameDataMng.UserInfo.YuanBao, style: FontSize.SML, anchorPos: Peldatro.Scripts.SpriteText.Anchor_Pos.Middle_Left, textAlign: Peldatro.Scripts.SpriteText.Alignment_Type.Left, bound: 100, bundleCount: 0, autoWrap: true);		
+        var yuanbaoNum = ComUICtrl.CreatText(YongYouObj, new Vector3(posX, 0, -1), "YuanBaoNum", ":" + GameDataMng.UserInfo.YuanBao, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0, true);		
         posX += yuanbaoNum.boundary.x;
         YongYouObj.transform.localPosition -= new Vector3(posX / 2f, 0);
     }
@@ -249,12 +248,12 @@ class ZhaoMuItemPanel : ZhaoMuBasePanel
         // An unknown item id leaves the title and count out, but the buttons still work.
         if (GameDataMng.GameInfo.Item.TryGetValue(daoJuID, out itemInfo))
         {
-            ComUICtrl.CreatText(bg.gameObject, new Vector3(0, 60.85f, -1), "Title", bundle: itemInfo.Name, style: FontSize.SML, anchorPos: Peldatro.Scripts.SpriteText.Anchor_Pos.Middle_Center, textAlign: Peldatro.Scripts.SpriteText.Alignment_Type.Left, bound: 100, bundleCount: 0, autoWrap: true);			
+            ComUICtrl.CreatText(bg.gameObject, new Vector3(0, 60.85f, -1), "Title", itemInfo.Name, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0, true);			
             var YuanBaoObj = ComUICtrl.CreateObj(bg.gameObject, new Vector3(0, -31.86574f, -1f), "YuanBaoObj");
             Goblin YuanBao = Goblin.CreateSimple(YuanBaoObj.transform, new Vector3(0, 0, -1), "DaoJu/" + itemInfo.Image, anchor: GBE_Anchor.MiddleLeft);			
             YuanBao.transform.localScale = new Vector3(0.6544366f, 0.6544366f, 1);
             float posX = YuanBao.SizeRect.width / UIManager.ScreenPos2LocalPos * 0.6544366f;
-            var yuanbaoNum = ComUICtrl.CreatText(YuanBaoObj, new Vector3(posX, 0, -1), "YuanBaoNum", "x" + itemNum, style: FontSize.SML, anchorPos: Peldatro.Scripts.SpriteText.Anchor_Pos.Middle_Left, textAlign: Peldatro.Scripts.SpriteText.Alignment_Type.Left, bound: 100, bundleCount: 0, autoWrap: true);			
+            var yuanbaoNum = ComUICtrl.CreatText(YuanBaoObj, new Vector3(posX, 0, -1), "YuanBaoNum", "x" + itemNum, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0, true);			
             posX += yuanbaoNum.boundary.x;
             YuanBaoObj.transform.localPosition -= new Vector3(posX / 2f, 0);
         }
@@ -323,7 +322,7 @@ class ZhaoMuItemPanel : ZhaoMuBasePanel
 
     private void NotEnoughItem()
     {
-        MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0)).SetData("没有足够的道具", changeTime: 2.5f);
+        MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0)).SetData("没有足够的道具", invokeTime: 2.5f);
         // The panel closes after the tip, so the user can't click again with the same count.
         DestroySelf();
     }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Peldatro.Scripts;
 
 public class ZhaoMuItem : UIListItemContainer
 {
@@ -111,7 +110,7 @@ public class ZhaoMuItem : UIListItemContainer
         base.Awake();
 
         ItemBg = Goblin.CreateSimple(transform, Vector3.zero, "ZhaoMuUI/shili_bg");
-        rightBtn = ComUICtrl.CreateTexButton(ItemBg.gameObject, new Vector3(42f, -11.42211f, -5), buttonName: "CommonBtnUI/button_H", buttonText: string.Empty, anchorPos: SpriteText.Anchor_Pos.Middle_Center, textAlign: SpriteText.Alignment_Type.Center, zOffsetAdd: 30);		
+        rightBtn = ComUICtrl.CreateTexButton(ItemBg.gameObject, new Vector3(42f, -11.42211f, -5), null, string.Empty, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30);		
 		rightText = ComUICtrl.CreatText(rightBtn.gameObject, new Vector3(-0.7474899f, 0.2046413f, -6f), "yuanbao");
 		if (GameConfig.Language == LanguageType.VN)
 		{
@@ -127,12 +126,12 @@ public class ZhaoMuItem : UIListItemContainer
             rightText.characterSpacing = 1f;
         }
 
-        leftBtn = ComUICtrl.CreateTexButton(ItemBg.gameObject, new Vector3(-1.129684f, -11.42211f, -5), buttonName: "CommonBtnUI/button_H", buttonText: string.Empty, anchorPos: SpriteText.Anchor_Pos.Middle_Center, textAlign: SpriteText.Alignment_Type.Center, zOffsetAdd: 30);
+        leftBtn = ComUICtrl.CreateTexButton(ItemBg.gameObject, new Vector3(-1.129684f, -11.42211f, -5), null, string.Empty, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, FontSize.None, 30);
         if (GameConfig.Language == LanguageType.TH)
         {
             leftBtn.spriteText.transform.localPosition = new Vector3(0f, -0.6796f, -1);
         }
-        desc = ComUICtrl.CreatText(ItemBg.gameObject, new Vector3(-20.5f, 9.950443f, -5), "desc", bundle: "", style: FontSize.None, anchorPos: Peldatro.Scripts.SpriteText.Anchor_Pos.Middle_Left, textAlign: Peldatro.Scripts.SpriteText.Alignment_Type.Left, bound: 85, bundleCount: 0, autoWrap: true);
+        desc = ComUICtrl.CreatText(ItemBg.gameObject, new Vector3(-20.5f, 9.950443f, -5), "desc", "", Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 85, 0, true);
         Goblin.Create(ItemBg.transform, "textbg", new Vector3(17.20441f, 9.654835f, -3), gbd_ZhaoMu.TextBg);
 
         createDiscountObj();
@@ -155,16 +154,16 @@ public class ZhaoMuItem : UIListItemContainer
 			posy = 21.6342f;
 		}
         // freeTime is only created here, so setting FreeTime before Start2 would hit a null field.
-        freeTime = ComUICtrl.CreatText(ItemBg.gameObject, new Vector3(-20.5f, posy, -5), "Time", bundle: ChangeTimeForm.SetTimeInfo((int)GameDataMng.UserInfo.CardPumpTimer), textAlign: SpriteText.Alignment_Type.Center, bundleCount: -1);
+        freeTime = ComUICtrl.CreatText(ItemBg.gameObject, new Vector3(-20.5f, posy, -5), "Time", ChangeTimeForm.SetTimeInfo((int)GameDataMng.UserInfo.CardPumpTimer), Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100f, -1);
     }
     private void createDiscountObj()
     {
         // The discount group hangs under rightText so it moves with the price label; it starts
         // hidden.
-        mDiscountObj = ComUICtrl.CreateObj(rightText.gameObject, Vector3.zero, "Discount", active: true);		
+        mDiscountObj = ComUICtrl.CreateObj(rightText.gameObject, Vector3.zero, "Discount");		
 		mDiscountLine = Goblin.CreateSimple(mDiscountObj.transform, Vector3.zero, "comm/bg_Fang4", anchor: GBE_Anchor.MiddleCenter);
 		mDiscountLine.SetCellColor(Color.yellow);
-		mDiscountValue = ComUICtrl.CreatText(mDiscountObj.gameObject, new Vector3(.747f,  9f, -1),  "DiscountValue",bundle: string.Empty, anchorPos: SpriteText.Anchor_Pos.Middle_Center, textAlign: SpriteText.Alignment_Type.Left);
+		mDiscountValue = ComUICtrl.CreatText(mDiscountObj.gameObject, new Vector3(.747f,  9f, -1), "DiscountValue", string.Empty, Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left);
 
         mDiscountObj.SetActive(false);
     }

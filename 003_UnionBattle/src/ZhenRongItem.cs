@@ -81,7 +81,7 @@ class ZhenRongItem : UIListItemContainer
 
 
             // 名字底板
-            Goblin nameBg1 = Goblin.CreateSimple(this.transform, new Vector3(-57.46351f, -27.18614f, -1f), "comm/name_bg", null, GBE_Anchor.Middle_Left);
+            Goblin nameBg1 = Goblin.CreateSimple(this.transform, new Vector3(-57.46351f, -27.18614f, -1f), "comm/name_bg", null, GBE_Anchor.MiddleLeft);
             this.wuJiangName = ComUICtrl.CreateTextDJ(nameBg1.gameObject, new Vector3(0f, 0f, -1f), "Name", string.Empty, Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Left,
                 SpriteText.Alignment_Type.Left, 100, 0f);
         }
@@ -307,7 +307,7 @@ class ZhenRongItem : UIListItemContainer
 
             // The guide button is added only for the first slot of the second list entry, during
             // the equipment intro guide.
-            if (GuidePage.CurGuideType == GuidePage.GuideType.Equip_Init && index == 0 && this.listIndex == 1)  //进入引导界面
+            if (GuidePage.CurGuideType == (int)GuidePage.GuideType.Equip_Type && index == 0 && this.listIndex == 1)  //进入引导界面
             {
                 ImageButton imageButton = ComUICtrl.CreateImageButton(equips[index].transform.parent.gameObject, new Vector3(0, 0, 2), "EquipBG/empty_1", delegate()
                   {
@@ -436,7 +436,7 @@ class ZhenRongItem : UIListItemContainer
 
         if (gong == null)
         {
-            gong = Goblin.CreateSimple(mainInfoBg.transform, new Vector3(sx, sy_S, -1f), "WenZi/gong", null, GBE_Anchor.Upper_Left);
+            gong = Goblin.CreateSimple(mainInfoBg.transform, new Vector3(sx, sy_S, -1f), "WenZi/gong", null, GBE_Anchor.TopLeft);
             // Each value label starts at the width of its label sprite converted to local units,
             // plus a gap of sy.
             gongValue = ComUICtrl.CreatText(gong.gameObject, new Vector3(gong.M_GBInfo.Cells[0].SrcRect.width / UIManager.ScreenPos2LocalPos + sy, 0.7603378f), "Attack",
@@ -446,7 +446,7 @@ class ZhenRongItem : UIListItemContainer
         //防御力.
         if (fang == null)
         {
-            fang = Goblin.CreateSimple(mainInfoBg.transform, new Vector3(sx, sy_S - offsety, -1f), "WenZi/fang", null, GBE_Anchor.Upper_Left);
+            fang = Goblin.CreateSimple(mainInfoBg.transform, new Vector3(sx, sy_S - offsety, -1f), "WenZi/fang", null, GBE_Anchor.TopLeft);
             fangValue = ComUICtrl.CreatText(fang.gameObject, new Vector3(fang.M_GBInfo.Cells[0].SrcRect.width / UIManager.ScreenPos2LocalPos + sy, 0.7603378f), "Defense",
                 string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Left, 100, 0, true);
         }
@@ -454,7 +454,7 @@ class ZhenRongItem : UIListItemContainer
         //血量.
         if (xue == null)
         {
-            xue = Goblin.CreateSimple(mainInfoBg.transform, new Vector3(sx, sy_S - offsety * 2, -1f), "WenZi/xue", null, GBE_Anchor.Upper_Left);
+            xue = Goblin.CreateSimple(mainInfoBg.transform, new Vector3(sx, sy_S - offsety * 2, -1f), "WenZi/xue", null, GBE_Anchor.TopLeft);
             xueValue = ComUICtrl.CreatText(xue.gameObject, new Vector3(xue.M_GBInfo.Cells[0].SrcRect.width / UIManager.ScreenPos2LocalPos + sy, 0.7603378f), "Hp",
                   string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Left, 100, 0, true);
         }
@@ -462,7 +462,7 @@ class ZhenRongItem : UIListItemContainer
         //技能.
         if (ji == null)
         {
-            ji = Goblin.CreateSimple(mainInfoBg.transform, new Vector3(-5.707031f, sy_S, -1f), "WenZi/ji", null, GBE_Anchor.Upper_Left);
+            ji = Goblin.CreateSimple(mainInfoBg.transform, new Vector3(-5.707031f, sy_S, -1f), "WenZi/ji", null, GBE_Anchor.TopLeft);
             jiValue = ComUICtrl.CreatText(ji.gameObject, new Vector3(ji.M_GBInfo.Cells[0].SrcRect.width / UIManager.ScreenPos2LocalPos + sy, 0.7603378f), "JiNengDescr",
                 string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Left,50, -1.3f, true);
         }

@@ -246,7 +246,7 @@ internal class ZhenRongPage : PageBase
                 tempNode.ResetInfo = ResetTopInfo;
                 detailList.AddItem(tempNode);
 
-                if (GuidePage.CurGuideType == (int)GuidePage.GuideType.BianDui_End)
+                if (GuidePage.CurGuideType == (int)GuidePage.GuideType.Sign_In_End)
                 {
                     MainMenuMeths.Inst.ZhuYeBtn.ButtonCallBack();
                 }

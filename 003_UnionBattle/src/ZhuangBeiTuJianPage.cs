@@ -1,4 +1,3 @@
-using down;
 using UnityEngine;
 
 /// <summary>
@@ -157,9 +156,9 @@ class ZhuangBeiTuJianPage : PageBase
         // 设置Tabs
         foreach (var tab in _tabBtns)
         {
-            tab.SetButtonState((int)TexStateButton.TexState.Normal);
+            tab.SetButtonState((int)StateButton.EBtnState.normal);
         }
-        _tabBtns[tabIndex].SetButtonState((int)TexStateButton.TexState.Selected);
+        _tabBtns[tabIndex].SetButtonState((int)StateButton.EBtnState.click);
 
         // Tabs and arrows stay disabled until the queued list rebuild has run, so a second tab
         // press cannot start during it.

@@ -1,4 +1,3 @@
-using GameInfo;
 
 /// <summary>
 /// Implicit values from KaPai = 0 to ZiZhong = 10, so new entries belong at the end.

@@ -127,13 +127,13 @@ public class cMainPlayerInfo : UIPanel
             "DengJi", string.Empty, Color.white, FontSize.MID);
 
         expText = ComUICtrl.CreateTextDJ(bgBtn.gameObject, new Vector3(-34.64269f, line3, z),
-            "ExpValue", string.Empty);
+            "ExpValue", string.Empty, Color.white, FontSize.None);
         tiLiText = ComUICtrl.CreateTextDJ(bgBtn.gameObject, new Vector3(8.2118f, line3, z),
-            "TiLi", string.Empty);
+            "TiLi", string.Empty, Color.white, FontSize.None);
         Goblin.CreateSimple(bgBtn.transform, new Vector3(-8.995083f, -6.005287f, z), "MainPageInfo/top_ico_ti", null, GBE_Anchor.MiddleLeft);
 
         taofaLingText = ComUICtrl.CreateTextDJ(bgBtn.gameObject, new Vector3(46.5742f, line3, z),
-            "taofaling", string.Empty);
+            "taofaling", string.Empty, Color.white, FontSize.None);
         Goblin.CreateSimple(bgBtn.transform, new Vector3(29.39054f, -5.739388f, z), "MainPageInfo/top_ico_ling", null, GBE_Anchor.MiddleLeft);
 
         createExpBar(bgBtn, z);
@@ -371,9 +371,9 @@ public class cMainPlayerInfo : UIPanel
             cards.Add(i);
         }
 
-        zhanLi_Other += ConfirmArms(cards, CardArmType.Melee);
-        zhanLi_Other += ConfirmArms(cards, CardArmType.Support);
-        zhanLi_Other += ConfirmArms(cards, CardArmType.Ranged);
+        zhanLi_Other += ConfirmArms(cards, CardArmType.BU);
+        zhanLi_Other += ConfirmArms(cards, CardArmType.CESHI);
+        zhanLi_Other += ConfirmArms(cards, CardArmType.GONG);
 
         for (int i = 0; i < cards.Count; i++)
         {
@@ -441,7 +441,7 @@ public class cMainPlayerInfo : UIPanel
         int allprecise = 0;    //武魂身上所有装备精炼系数
         for (int i = 0; i < eList.Count; i++)
         {
-            equipattr += eList[i].Attribute;    //每件装备的攻防血：数值
+            equipattr += (float)eList[i].Attribute;    //每件装备的攻防血：数值
             allprecise += eList[i].SkillLevel;   //这个武魂身上装备的精炼之和
         }
 
@@ -479,21 +479,21 @@ public class cMainPlayerInfo : UIPanel
 
                 switch (bingZhong)
                 {
-                    case CardArmType.Melee:
+                    case CardArmType.BU:
                         {
                             str = "DefenceAndAdd";
                             GameDataMng.UserInfo.Talents.TryGetValue(4, out bufftalent1);//战力加成值
                             GameDataMng.UserInfo.Talents.TryGetValue(7, out bufftalent2);
                         }
                         break;
-                    case CardArmType.Ranged:
+                    case CardArmType.GONG:
                         {
                             str = "AttackAndAdd";
                             GameDataMng.UserInfo.Talents.TryGetValue(5, out bufftalent1);
                             GameDataMng.UserInfo.Talents.TryGetValue(8, out bufftalent2);
                         }
                         break;
-                    case CardArmType.Support:
+                    case CardArmType.CESHI:
                         {
                             str = "AttackAndAdd";
                             GameDataMng.UserInfo.Talents.TryGetValue(6, out bufftalent1);

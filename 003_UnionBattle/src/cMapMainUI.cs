@@ -1,5 +1,4 @@
 using UnityEngine;
-using AppGameInfo;
 
 //地图页（副本页）
 public class cMapMainUI : PageBase
@@ -52,7 +51,7 @@ public class cMapMainUI : PageBase
             SpriteText.Anchor_Pos.Middle_Center,
             SpriteText.Alignment_Type.Center,
             FontSize.None, 30, false, 1.0f, -1.5f);
-        Goblin go = Goblin.CreateSimple(BottomBar.transform, new Vector3(0, 0, 0), "RenWu/mapwhite",null, GBE_Anchor.CENTER);
+        Goblin go = Goblin.CreateSimple(BottomBar.transform, new Vector3(0, 0, 0), "RenWu/mapwhite",null, GBE_Anchor.MiddleCenter);
         go.transform.localScale = new Vector3(128, 1, 1);
 
         //引导时强制开启当前未完章节

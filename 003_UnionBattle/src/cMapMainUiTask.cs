@@ -1,4 +1,3 @@
-using AppGameInfo;
 using System;
 using UnityEngine;
 

@@ -55,7 +55,7 @@ public class cQueRenPage : PageBase
         // Moves the panel 350 units toward the camera so it draws over the page beneath it.
         base.transform.localPosition += new Vector3(0f, 0f, -350f);
         ComUICtrl.CreatBlackBgFullScreen(base.gameObject, new Vector3(0f, 0f, 5f), 0.7f);
-        Goblin goblin = Goblin.CreateSimple(base.transform, new Vector3(0f, 11f, 1f), "CommonBg/MsgBoxBg_Big", null, GBE_Anchor.Center);
+        Goblin goblin = Goblin.CreateSimple(base.transform, new Vector3(0f, 11f, 1f), "CommonBg/MsgBoxBg_Big", null, GBE_Anchor.MiddleCenter);
         string text = null;
         if (this.daojuPageType == DaojuPageType.Buy)
         {
@@ -74,9 +74,9 @@ public class cQueRenPage : PageBase
         {
             num = -4.805252f;
         }
-        Goblin.CreateSimple(gameObject.transform, new Vector3(-41.2354f, num, -3f), "DaoJu/" + this.itemInfo.Image, null, GBE_Anchor.Center);
+        Goblin.CreateSimple(gameObject.transform, new Vector3(-41.2354f, num, -3f), "DaoJu/" + this.itemInfo.Image, null, GBE_Anchor.MiddleCenter);
         ComUICtrl.CreatText(gameObject.gameObject, new Vector3(-15.5f, 11.88f, -1f), "ItemName", this.itemInfo.Name, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
-        Goblin goblin2 = Goblin.CreateSimple(gameObject.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 370f, 119f), "CommonBg/MsgBoxBgTextBg", new GBE_Anchor?(GBE_Anchor.Center));
+        Goblin goblin2 = Goblin.CreateSimple(gameObject.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 370f, 119f), "CommonBg/MsgBoxBgTextBg", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
         goblin2.transform.localPosition = new Vector3(15f, -5.768f, -1f);
         FontSize fontSize = FontSize.None;
         float num2 = 0f;
@@ -95,12 +95,12 @@ public class cQueRenPage : PageBase
         {
             ComUICtrl.CreatText(goblin2.gameObject, new Vector3(num3, -8.1f, -1f), "GiftBuyTimeTip", MLString.BuyGiftLess + ": [#00ff00]" + GameDataMng.UserInfo.buyGiftLess[this.itemInfo.ID].ToString(), Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100f, 0f, true);
         }
-        if (UserInfoUtils.IsActivityOpen(ActivityType.Feedback) && GameDataMng.UserInfo.Activity.Config.ItemCountConfig.ContainsKey(this.itemInfo.ID))
+        if (UserInfoUtils.IsActivityOpen(75) && GameDataMng.UserInfo.Activity.Config.ItemCountConfig.ContainsKey(this.itemInfo.ID))
         {
             spriteText.Text += "\n" + MLString.FeedbackItemGetFromMail;
         }
-        Goblin goblin3 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 15f, -1f), "CommonBg/Separator", null, GBE_Anchor.Center);
-        Goblin goblin4 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, -13f, -1f), "CommonBg/Separator", null, GBE_Anchor.Center);
+        Goblin goblin3 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, 15f, -1f), "CommonBg/Separator", null, GBE_Anchor.MiddleCenter);
+        Goblin goblin4 = Goblin.CreateSimple(goblin.transform, new Vector3(0f, -13f, -1f), "CommonBg/Separator", null, GBE_Anchor.MiddleCenter);
         GameObject gameObject2 = ComUICtrl.CreateObj(goblin.gameObject, new Vector3(0f, 0f, -1f), "Amount", false);
         ComUICtrl.CreatText(gameObject2.gameObject, new Vector3(0f, 9f, -1f), "bugTip", MLString.BuyAmountTip, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
         if (UserInfoUtils.isGeneralGift(this.itemInfo))
@@ -128,7 +128,7 @@ public class cQueRenPage : PageBase
             this.chooseCntNumber.Num = maxCount;
         }, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.CenterText, 100, 1f);
         GameObject gameObject3 = ComUICtrl.CreateObj(goblin.gameObject, new Vector3(0f, -29f, -1f), "MoneyObj", false);
-        Goblin goblin5 = Goblin.CreateSimple(gameObject3.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 500f, 119f), "CommonBg/MsgBoxBgTextBg", new GBE_Anchor?(GBE_Anchor.Center));
+        Goblin goblin5 = Goblin.CreateSimple(gameObject3.transform, gbd_CommonBg.MsgBoxTextBg, new Rect(0f, 0f, 500f, 119f), "CommonBg/MsgBoxBgTextBg", new GBE_Anchor?(GBE_Anchor.MiddleCenter));
         goblin5.transform.localPosition = new Vector3(0f, 0f, -1f);
         if (this.daojuPageType == DaojuPageType.Buy)
         {
@@ -169,11 +169,11 @@ public class cQueRenPage : PageBase
             Goblin goblin6;
             if (GameConfig.Language == LanguageType.EN)
             {
-                goblin6 = Goblin.CreateSimple(spriteText2.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.Center);
+                goblin6 = Goblin.CreateSimple(spriteText2.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.MiddleCenter);
             }
             else
             {
-                goblin6 = Goblin.CreateSimple(spriteText2.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.Center);
+                goblin6 = Goblin.CreateSimple(spriteText2.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.MiddleCenter);
             }
             goblin6.transform.localScale = new Vector3(0.3080675f, 0.3080675f, 1f);
             SpriteText spriteText3 = ComUICtrl.CreatText(spriteText2.gameObject, new Vector3(num5, 0f, 0f), "DanJiaValue", this.danjia.ToString(), Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.CenterText, 100f, 0f, true);
@@ -194,11 +194,11 @@ public class cQueRenPage : PageBase
             Goblin goblin7;
             if (GameConfig.Language == LanguageType.EN)
             {
-                goblin7 = Goblin.CreateSimple(spriteText4.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.Center);
+                goblin7 = Goblin.CreateSimple(spriteText4.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.MiddleCenter);
             }
             else
             {
-                goblin7 = Goblin.CreateSimple(spriteText4.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.Center);
+                goblin7 = Goblin.CreateSimple(spriteText4.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.MiddleCenter);
             }
             goblin7.transform.localScale = new Vector3(0.3080675f, 0.3080675f, 1f);
             this.itemZongJiaText = ComUICtrl.CreatText(spriteText4.gameObject, new Vector3(num5, 0f, -1f), "ZongJiaValue", this.zongjia.ToString(), Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.CenterText, 100f, 0f, true);
@@ -206,11 +206,11 @@ public class cQueRenPage : PageBase
             Goblin goblin8;
             if (GameConfig.Language == LanguageType.EN)
             {
-                goblin8 = Goblin.CreateSimple(spriteText5.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.Center);
+                goblin8 = Goblin.CreateSimple(spriteText5.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.MiddleCenter);
             }
             else
             {
-                goblin8 = Goblin.CreateSimple(spriteText5.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.Center);
+                goblin8 = Goblin.CreateSimple(spriteText5.transform, new Vector3(num4, 0f, 0f), text2, null, GBE_Anchor.MiddleCenter);
             }
             goblin8.transform.localScale = new Vector3(0.3080675f, 0.3080675f, 1f);
             this.itemYuanBaoText = ComUICtrl.CreatText(spriteText5.gameObject, new Vector3(num5, 0f, -1f), "DangQianYuanBaoValue", this.dangqian.ToString(), Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.CenterText, 100f, 0f, true);
@@ -379,7 +379,7 @@ public class cQueRenPage : PageBase
     /// </summary>
     private void CreateDaZheNote(SpriteText parent)
     {
-        if (!UserInfoUtils.IsActivityOpen(ActivityType.DaojuDazhe))
+        if (!UserInfoUtils.IsActivityOpen(13))
         {
             return;
         }
@@ -388,7 +388,7 @@ public class cQueRenPage : PageBase
             this.danjia = GameDataMng.UserInfo.Activity.Config.DaojuDazheInfo[this.itemInfo.ID];
             // The strike line's width follows the rendered label width, converted from screen
             // units to local units.
-            Goblin.CreateSimple(parent.transform, gbd_comm.oneNote, new Rect(0f, 0f, parent.boundary.x * UIManager.ScreenPos2LocalPos, 4f), "Note", new GBE_Anchor?(GBE_Anchor.Up_Center)).transform.localPosition = Vector3.back;
+            Goblin.CreateSimple(parent.transform, gbd_comm.oneNote, new Rect(0f, 0f, parent.boundary.x * UIManager.ScreenPos2LocalPos, 4f), "Note", new GBE_Anchor?(GBE_Anchor.TopCenter)).transform.localPosition = Vector3.back;
             ComUICtrl.CreatText(parent.gameObject, new Vector3(0f, parent.boundary.y - 0.5f), "price", "[#ffff00]" + this.danjia, Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100f, 0f, true);
         }
     }

@@ -180,8 +180,8 @@ public class cUpgradePage : UpgradeBase
 		}
 		
 		//不是升级引导页-》回到首页
-		if( GuidePage.isGuiding && GuidePage.CurGuideType != GuidePage.GuideType.ShengJi
-			&& GuidePage.CurGuideType != GuidePage.GuideType.ShengJi_2 && GuidePage.CurGuideType != GuidePage.GuideType.ShengJi_3)
+		if( GuidePage.isGuiding && GuidePage.CurGuideType != (int)GuidePage.GuideType.ShengJi
+			&& GuidePage.CurGuideType != (int)GuidePage.GuideType.RenWu_ShengJi && GuidePage.CurGuideType != (int)GuidePage.GuideType.Upgrade_OpenBox)
 		{
 			MainMenuMeths.Inst.SetBtnMainZhuYe();
 		}

@@ -46,14 +46,14 @@ public class BossInfo
 	}
 
 	/// <summary>
-	/// A status of 1 whose timer has run out reports Loss; other values cast straight to
+	/// A status of 1 whose timer has run out reports fail; other values cast straight to
 	/// BossStatus.
 	/// </summary>
 	public BossStatus getBossStatus()
 	{
 		if (bossStatus == 1 && bossTime <= 0)
 		{
-			return BossStatus.Loss;
+			return BossStatus.fail;
 		}
 		return (BossStatus)bossStatus;
 	}

@@ -24,7 +24,7 @@ public struct GB_CELL_INFO  {
 	public GB_CELL_INFO(GBE_DrawType drawType
 	                    ,Vector2 ng_TL, Vector2 ng_BR
 	                    ,Rect sizeRect, Rect uvRect
-	                    , GB_CELL_ANIM_FRAME []anim)
+	                    , params GB_CELL_ANIM_FRAME []anim)
 	{
 		this.DrawType = drawType;
 		

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GB_Goblin_Info  {
 
-	public GB_Goblin_Info(float frameRate, GB_CELL_INFO []cells )
+	public GB_Goblin_Info(float frameRate, params GB_CELL_INFO []cells )
 	{
 		this.FrameRate = frameRate;
 		this.Cells = cells;

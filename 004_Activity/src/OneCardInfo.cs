@@ -1,4 +1,3 @@
-using Cross;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -381,7 +380,7 @@ public class OneCardInfo
         get
         {
             if (OrgAttr == null)
-                return ZhenYingType.ZhenYingTypeShu;
+                return ZhenYingType.shu;
             return OrgAttr.ZhengYing;
         }
     }

@@ -13,6 +13,9 @@ public class UserInfoUtils
 	public const int IntimacyZhiJiMax = 40;
 	public const int IntimacyJieBaiMax = 70;
 	public const int IntimacyShengSiZhiJiaoMax = 100;
+
+	// Seconds in 365 days; an activity lasting this long or longer has no time limit.
+	public const int Day365seconds = 365 * 24 * 3600;
 	
     /// <summary>
     /// Upper bounds are exclusive: 9 is RenShi, 10 is ShuXi, and anything at 70 or above is

@@ -87,7 +87,7 @@ public class UserSetting
 		return val;
 	}
 
-	public int GetInt(string key, int defVal, string version = "")
+	public int GetInt(string key, int defVal = 0, string version = "")
 	{
 		var s = getAttr(key, version);
 		int v;

@@ -87,55 +87,27 @@ namespace UnionBattle
             gb_goblin.Cells[0].SizeRect = new Rect(-320f, -36f, 640f, 72f);
 
             Goblin.Create(
-                parent: uiController.transform,
-                prefabName: "NodeBG",
-                pos: Vector3.zero,
-                gb_Info: gb_goblin);
+                uiController.transform,
+                "NodeBG",
+                Vector3.zero,
+                gb_goblin);
 
             #endregion
 
-            btnArrowLeft = ComUICtrl.CreateImageButton(
-                parent: uiController.gameObject,
-                position: new Vector3(-36f, 0f, -1f),
-                texName: "CommonBg/jiantou",
-                callback: () =>
+            btnArrowLeft = ComUICtrl.CreateImageButton(uiController.gameObject, new Vector3(-36f, 0f, -1f), "CommonBg/jiantou", () =>
                 {
                     pager.Prev();
-                },
-                title: string.Empty,
-                textAnchor: SpriteText.Anchor_Pos.Middle_Center,
-                textAlignment: SpriteText.Alignment_Type.Center,
-                spriteTextOrder: 100,
-                spriteTextOffsetZ: 1f);
+                }, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100, 1f);
             // The same arrow texture is used for both buttons; turning this one 180 degrees about
             // Y makes it point left.
             btnArrowLeft.transform.Rotate(0, 180f, 0);
 
-            btnArrowRight = ComUICtrl.CreateImageButton(
-                parent: uiController.gameObject,
-                position: new Vector3(36f, 0f, -1f),
-                texName: "CommonBg/jiantou",
-                callback: () =>
+            btnArrowRight = ComUICtrl.CreateImageButton(uiController.gameObject, new Vector3(36f, 0f, -1f), "CommonBg/jiantou", () =>
                 {
                     pager.Next();
-                },
-                title: string.Empty,
-                textAnchor: SpriteText.Anchor_Pos.Middle_Center,
-                textAlignment: SpriteText.Alignment_Type.Center,
-                spriteTextOrder: 100,
-                spriteTextOffsetZ: 1f);
+                }, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100, 1f);
 
-            txtPage = ComUICtrl.CreateTextDJ(
-                        parent: uiController.gameObject,
-                        position: new Vector3(0f, 0f, -1f),
-                        name: "page",
-                        text: string.Empty,
-                        color: Color.white,
-                        fontsize: FontSize.BIG,
-                        anchor: SpriteText.Anchor_Pos.Middle_Center,
-                        alignment: SpriteText.Alignment_Type.Left,
-                        order: 100,
-                        shadowOffset: 0f);
+            txtPage = ComUICtrl.CreateTextDJ(uiController.gameObject, new Vector3(0f, 0f, -1f), "page", string.Empty, Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
 
             // The controller is added to the scroll list as an ordinary item, so it scrolls with
             // the rows.

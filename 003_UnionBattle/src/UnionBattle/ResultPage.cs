@@ -1,9 +1,6 @@
-using Communicate;
-using BossGameInfo;
 using System.Collections.Generic;
 using UnionBattle;
 using UnityEngine;
-using MyGameInfo;
 
 namespace UnionBattle
 {
@@ -131,24 +128,15 @@ namespace UnionBattle
             DJText txtTitle; CompareBar cbar;
             Common.CreateVsInfo(
                 parent: gameObject,
-                leftName: _resultInfo.UnionOne.Name,
-                leftPoint: _resultInfo.UnionOne.VictoryPoint,
-                rightName: _resultInfo.UnionTwo.Name,
-                rightPoint: _resultInfo.UnionTwo.VictoryPoint,
-                resultInfo: str,
-                txtTitle: out txtTitle,
-                cbar: out cbar);
+                myUnionName: _resultInfo.UnionOne.Name,
+                myVictoryPoint: _resultInfo.UnionOne.VictoryPoint,
+                enemyUnionName: _resultInfo.UnionTwo.Name,
+                enemyVictoryPoint: _resultInfo.UnionTwo.VictoryPoint,
+                tip: str,
+                djText: out txtTitle,
+                compareBar: out cbar);
 
-            _bombRecordBtn = ComUICtrl.CreateImageButton(
-                parent: gameObject,
-                position: new Vector3(55.5f, 56, -205),
-                texName: "DaoJu/bomb",
-                callback: ChangRecordState,
-                title: MLString.UnionBattle_ZhaDanJiLu,
-                textAnchor: SpriteText.Anchor_Pos.Middle_Center,
-                textAlignment: SpriteText.Alignment_Type.Center,
-                spriteTextOrder: 100,
-                spriteTextOffsetZ: 1f);
+            _bombRecordBtn = ComUICtrl.CreateImageButton(gameObject, new Vector3(55.5f, 56, -205), "DaoJu/bomb", ChangRecordState, MLString.UnionBattle_ZhaDanJiLu, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100, 1f);
             _bombRecordBtn.spriteText.transform.localPosition = new Vector3(0, -4.15f, -1f);
             _bombRecordBtn.texture.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
 
@@ -174,41 +162,11 @@ namespace UnionBattle
 
             #region 标题
 
-            ComUICtrl.CreateTextDJ(
-                parent: bg.gameObject,
-                position: new Vector3(-42.57215f, 54.31943f, -201),
-                name: MLString.UnionBattle_WanJia,
-                text: MLString.WAN_JIA,
-                color: Color.white,
-                fontsize: FontSize.MID,
-                anchor: SpriteText.Anchor_Pos.Middle_Center,
-                alignment: SpriteText.Alignment_Type.Left,
-                order: 100,
-                shadowOffset: 0f);
+            ComUICtrl.CreateTextDJ(bg.gameObject, new Vector3(-42.57215f, 54.31943f, -201), MLString.UnionBattle_WanJia, MLString.WAN_JIA, Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
 
-            _middleText = ComUICtrl.CreateTextDJ(
-                parent: bg.gameObject,
-                position: new Vector3(5.258137f, 54.31943f, -201),
-                name: MLString.UnionBattle_ShengFuShu,
-                text: MLString.UnionBattle_WinLoseNum,
-                color: Color.white,
-                fontsize: FontSize.MID,
-                anchor: SpriteText.Anchor_Pos.Middle_Center,
-                alignment: SpriteText.Alignment_Type.Left,
-                order: 100,
-                shadowOffset: 0f);
+            _middleText = ComUICtrl.CreateTextDJ(bg.gameObject, new Vector3(5.258137f, 54.31943f, -201), MLString.UnionBattle_ShengFuShu, MLString.UnionBattle_WinLoseNum, Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
 
-            _rightText = ComUICtrl.CreateTextDJ(
-                parent: bg.gameObject,
-                position: new Vector3(48.63569f, 54.31943f, -201),
-                name: MLString.UnionBattle_JueShengDian,
-                text: MLString.UnionBattle_VP,
-                color: Color.white,
-                fontsize: FontSize.MID,
-                anchor: SpriteText.Anchor_Pos.Middle_Center,
-                alignment: SpriteText.Alignment_Type.Left,
-                order: 100,
-                shadowOffset: 0f);
+            _rightText = ComUICtrl.CreateTextDJ(bg.gameObject, new Vector3(48.63569f, 54.31943f, -201), MLString.UnionBattle_JueShengDian, MLString.UnionBattle_VP, Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
 
             #endregion
 
@@ -216,43 +174,13 @@ namespace UnionBattle
 
             // The sum of both guilds' member counts, shown below the list as the total.
             int totalNum = _resultInfo.UnionOne.Member + _resultInfo.UnionTwo.Member;
-            ComUICtrl.CreateTextDJ(
-                parent: bg.gameObject,
-                position: new Vector3(0, -45.16785f, -201),
-                name: MLString.UnionBattle_TotalMember,
-                text: MLString.UnionBattle_TotalNum + totalNum,
-                color: Color.white,
-                fontsize: FontSize.SML,
-                anchor: SpriteText.Anchor_Pos.Middle_Center,
-                alignment: SpriteText.Alignment_Type.Left,
-                order: 100,
-                shadowOffset: 0f);
+            ComUICtrl.CreateTextDJ(bg.gameObject, new Vector3(0, -45.16785f, -201), MLString.UnionBattle_TotalMember, MLString.UnionBattle_TotalNum + totalNum, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
 
             string str1 = string.Format(MLString.UnionBattle_UnionNum, _resultInfo.UnionOne.Name, _resultInfo.UnionOne.Member);
-            ComUICtrl.CreateTextDJ(
-                parent: bg.gameObject,
-                position: new Vector3(-66.07352f, -51.43822f, -201),
-                name: "text1",
-                text: str1,
-                color: Color.white,
-                fontsize: FontSize.SML,
-                anchor: SpriteText.Anchor_Pos.Middle_Left,
-                alignment: SpriteText.Alignment_Type.Left,
-                order: 100,
-                shadowOffset: 0f);
+            ComUICtrl.CreateTextDJ(bg.gameObject, new Vector3(-66.07352f, -51.43822f, -201), "text1", str1, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0f);
 
             string str2 = string.Format(MLString.UnionBattle_UnionNum, _resultInfo.UnionTwo.Name, _resultInfo.UnionTwo.Member);
-            ComUICtrl.CreateTextDJ(
-                parent: bg.gameObject,
-                position: new Vector3(66.07352f, -51.43822f, -201),
-                name: "text2",
-                text: str2,
-                color: Color.white,
-                fontsize: FontSize.SML,
-                anchor: SpriteText.Anchor_Pos.Middle_Right,
-                alignment: SpriteText.Alignment_Type.Left,
-                order: 100,
-                shadowOffset: 0f);
+            ComUICtrl.CreateTextDJ(bg.gameObject, new Vector3(66.07352f, -51.43822f, -201), "text2", str2, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Left, 100, 0f);
             #endregion
 
             float dy = 38.18826f;
@@ -343,46 +271,18 @@ namespace UnionBattle
         /// </summary>
         private void AddController(GameObject parent)
         {
-            _btnArrowLeft = ComUICtrl.CreateImageButton(
-                parent: parent,
-                position: new Vector3(-36f, -35.45275f, -202),
-                texName: "CommonBg/jiantou",
-                callback: () =>
+            _btnArrowLeft = ComUICtrl.CreateImageButton(parent, new Vector3(-36f, -35.45275f, -202), "CommonBg/jiantou", () =>
                 {
                     _pager.Prev();
-                },
-                title: string.Empty,
-                textAnchor: SpriteText.Anchor_Pos.Middle_Center,
-                textAlignment: SpriteText.Alignment_Type.Center,
-                spriteTextOrder: 100,
-                spriteTextOffsetZ: 1f);
+                }, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100, 1f);
             _btnArrowLeft.transform.Rotate(0, 180f, 0);
 
-            _btnArrowRight = ComUICtrl.CreateImageButton(
-                parent: parent,
-                position: new Vector3(36f, -35.45275f, -202),
-                texName: "CommonBg/jiantou",
-                callback: () =>
+            _btnArrowRight = ComUICtrl.CreateImageButton(parent, new Vector3(36f, -35.45275f, -202), "CommonBg/jiantou", () =>
                 {
                     _pager.Next();
-                },
-                title: string.Empty,
-                textAnchor: SpriteText.Anchor_Pos.Middle_Center,
-                textAlignment: SpriteText.Alignment_Type.Center,
-                spriteTextOrder: 100,
-                spriteTextOffsetZ: 1f);
+                }, string.Empty, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100, 1f);
 
-            _txtPage = ComUICtrl.CreateTextDJ(
-                            parent: parent,
-                            position: new Vector3(0f, -35.45275f, -202),
-                            name: "page",
-                            text: string.Empty,
-                            color: Color.white,
-                            fontsize: FontSize.BIG,
-                            anchor: SpriteText.Anchor_Pos.Middle_Center,
-                            alignment: SpriteText.Alignment_Type.Left,
-                            order: 100,
-                            shadowOffset: 0f);
+            _txtPage = ComUICtrl.CreateTextDJ(parent, new Vector3(0f, -35.45275f, -202), "page", string.Empty, Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
         }
 
         public override void BackCallback()

@@ -1,4 +1,3 @@
-using Communicate;
 using UnionBattle;
 using UnityEngine;
 
@@ -168,17 +167,7 @@ namespace UnionBattle
                 ComUICtrl.CreateComponent<UIListItemContainer>(null, Vector3.zero);
             Goblin item = Goblin.CreateSimple(uiItem.transform, Vector3.zero, texName);
 
-            ComUICtrl.CreatText(
-                parent: item.gameObject,
-                position: new Vector3(0, 0, -1f),
-                name: "Title",
-                text: text,
-                color: Color.white,
-                fontsize: FontSize.SML,
-                anchor: SpriteText.Anchor_Pos.Middle_Center,
-                alignment: SpriteText.Alignment_Type.Left,
-                order: 100f,
-                shadowOffset: 0f);
+            ComUICtrl.CreatText(item.gameObject, new Vector3(0, 0, -1f), "Title", text, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f);
             scrollList.AddItem(uiItem.gameObject);
         }
 
@@ -190,15 +179,7 @@ namespace UnionBattle
             smallTextBg.transform.localScale = new Vector3(1f, .6f, 1f);
             ComUICtrl.CreateAsyncTextureSprite(item, new Vector3(-40f, 0f, -1f), texName);
 
-            ComUICtrl.CreatText(
-                parent: item.gameObject,
-                position: new Vector3(5.216323f, 0, -1),
-                name: "text",
-                text: itemName + " X " + num,
-                color: Color.yellow,
-                fontsize: FontSize.SML,
-                anchor: SpriteText.Anchor_Pos.Middle_Left,
-                alignment: SpriteText.Alignment_Type.Left);
+            ComUICtrl.CreatText(item.gameObject, new Vector3(5.216323f, 0, -1), "text", itemName + " X " + num, Color.yellow, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left);
             scrollList.AddItem(item);
         }
 
@@ -209,15 +190,7 @@ namespace UnionBattle
             smallTextBg.transform.localScale = new Vector3(1f, .6f, 1f);
             ComUICtrl.CreateAsyncTextureSprite(item, new Vector3(-40f, 0f, -1f), texName);
 
-            ComUICtrl.CreatText(
-                parent: item.gameObject,
-                position: new Vector3(5.216323f, 0, -1),
-                name: "text",
-                text: string.Format(MLString.UnionBattle_ScoreAddPercent,percent),
-                color: Color.yellow,
-                fontsize: FontSize.SML,
-                anchor: SpriteText.Anchor_Pos.Middle_Left,
-                alignment: SpriteText.Alignment_Type.Left);
+            ComUICtrl.CreatText(item.gameObject, new Vector3(5.216323f, 0, -1), "text", string.Format(MLString.UnionBattle_ScoreAddPercent,percent), Color.yellow, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left);
             scrollList.AddItem(item);
         }
 
@@ -241,16 +214,7 @@ namespace UnionBattle
         {
             GameObject item = ComUICtrl.CreateComponent<UIListItemContainer>(transform, Vector3.zero).gameObject;
 
-            ComUICtrl.CreatText(
-                parent: item,
-                position: new Vector3(0, 0, -1),
-                name: "text",
-                text: text,
-                color: Color.yellow,
-                fontsize: FontSize.BIG,
-                anchor: SpriteText.Anchor_Pos.Middle_Center,
-                alignment: SpriteText.Alignment_Type.Center,
-                autoBreakLine: true);
+            ComUICtrl.CreatText(item, new Vector3(0, 0, -1), "text", text, Color.yellow, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100f, 0f, true);
             scrollList.AddItem(item);
         }
 

@@ -1,4 +1,3 @@
-using BossGameInfo;
 
 namespace UnionBattle
 {

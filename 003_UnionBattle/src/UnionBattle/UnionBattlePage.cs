@@ -57,7 +57,7 @@ namespace UnionBattle
         {
             get
             {
-                return base.MAIN_BOTTON;
+                return MAIN_BOTTON;
             }
         }
 
@@ -221,10 +221,10 @@ namespace UnionBattle
         private void AddEnemy()
         {
             UIListItemContainer uIListItemContainer = ComUICtrl.CreateComponent<UIListItemContainer>(null, Vector3.zero);
-            this._dun = Goblin.CreateSimple(uIListItemContainer.transform, Vector3.zero, "Union/Battle/dun", null, GBE_Anchor.Middle);
-            this._enemy = Goblin.CreateSimple(this._dun.transform, new Vector3(-47f, 0f, -1f), "Union/Battle/coudi", null, GBE_Anchor.Middle);
+            this._dun = Goblin.CreateSimple(uIListItemContainer.transform, Vector3.zero, "Union/Battle/dun", null, GBE_Anchor.MiddleCenter);
+            this._enemy = Goblin.CreateSimple(this._dun.transform, new Vector3(-47f, 0f, -1f), "Union/Battle/coudi", null, GBE_Anchor.MiddleCenter);
             this._effectText = ComUICtrl.CreatText(this._dun.gameObject, new Vector3(-47f, -6.5f, -2f), "EffectText", string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
-            Goblin goblin = Goblin.CreateSimple(this._dun.transform, gbd_comm.TextBackCenter, new Rect(0f, 0f, 200f, 70f), "TextBg", GBE_Anchor.Middle);
+            Goblin goblin = Goblin.CreateSimple(this._dun.transform, gbd_comm.TextBackCenter, new Rect(0f, 0f, 200f, 70f), "TextBg", GBE_Anchor.MiddleCenter);
             goblin.transform.localPosition = Vector3.back;
             goblin.SetCellColor(new Color(1f, 1f, 1f, 0.5f), 0, 0);
             this._dunText = ComUICtrl.CreatText(goblin.gameObject, new Vector3(0f, 0f, -1f), "DunText", string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100f, 0f, true);
@@ -475,7 +475,7 @@ namespace UnionBattle
         private void addTopOneTitle(string title)
         {
             UIListItemContainer uIListItemContainer = ComUICtrl.CreateComponent<UIListItemContainer>(null, Vector3.zero);
-            Goblin goblin = Goblin.CreateSimple(uIListItemContainer.transform, new Vector3(0f, 0f, -1f), "Union/Battle/ding", null, GBE_Anchor.Middle);
+            Goblin goblin = Goblin.CreateSimple(uIListItemContainer.transform, new Vector3(0f, 0f, -1f), "Union/Battle/ding", null, GBE_Anchor.MiddleCenter);
             ComUICtrl.CreatText(uIListItemContainer.gameObject, new Vector3(0f, 0f, -1f), "rank_text", title, Color.white, FontSize.None, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100f, 0f, true);
             this.scrollList.AddItem(uIListItemContainer.gameObject);
         }

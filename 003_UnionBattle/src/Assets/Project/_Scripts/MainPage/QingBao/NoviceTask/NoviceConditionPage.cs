@@ -1,10 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Stage3D;
-using GameInfo;
-using Assets.Script;
-using Assets.Script.GAME;
 
 namespace Assets.Project._Scripts.MainPage.QingBao.NoviceTask
 {
@@ -174,9 +170,9 @@ namespace Assets.Project._Scripts.MainPage.QingBao.NoviceTask
                     pos.x = -41.25f;
                     button.spriteText.transform.localPosition = pos;
 
-                    Goblin goblin1 = Goblin.CreateSimple(button.transform, new Vector3(50.03227f, 0f, -1f), "NoviceTask/biangkuang", null, GBE_Anchor.Center);
+                    Goblin goblin1 = Goblin.CreateSimple(button.transform, new Vector3(50.03227f, 0f, -1f), "NoviceTask/biangkuang", null, GBE_Anchor.MiddleCenter);
                     goblin1.transform.Rotate(0f, 0f, 180f);
-                    Goblin.CreateSimple(button.transform, new Vector3(-50.03227f, 0f, -1f), "NoviceTask/biangkuang", null, GBE_Anchor.Center);
+                    Goblin.CreateSimple(button.transform, new Vector3(-50.03227f, 0f, -1f), "NoviceTask/biangkuang", null, GBE_Anchor.MiddleCenter);
 
                     // A type missing from _achievement leaves the button enabled; only -1 disables
                     // it.
@@ -192,7 +188,7 @@ namespace Assets.Project._Scripts.MainPage.QingBao.NoviceTask
                     // animated arrow.
                     if (!button.controlIsEnabled)
                     {
-                        Goblin goblin = Goblin.CreateSimple(button.transform, new Vector3(36.84348f, 0, -5f), "JiangLi/over_txt", null, GBE_Anchor.Center);
+                        Goblin goblin = Goblin.CreateSimple(button.transform, new Vector3(36.84348f, 0, -5f), "JiangLi/over_txt", null, GBE_Anchor.MiddleCenter);
                         goblin.transform.Rotate(0f, 0f, 355.4047f);
                         goblin.transform.localScale = new Vector3(0.7021691f, 0.7021691f, 1);
                     }
@@ -223,19 +219,19 @@ namespace Assets.Project._Scripts.MainPage.QingBao.NoviceTask
 
             Goblin card = Goblin.Create(transform, "Card", new Vector3(0, 0, -1), new GB_Goblin_Info(SelectInfo()));
             card.transform.localScale = new Vector3(0.7472f, 0.7472f, 1);
-            card.SetCellColor(Color.clear, (int)gbs_Comm.Frame);
-            card.SetCellColor(Color.clear, (int)gbs_Comm.Band);
+            card.SetCellColor(Color.clear, gbd_comm.CI_CommonCard_B_bg);
+            card.SetCellColor(Color.clear, gbd_comm.CI_CommonCard_B_card);
             //给卡牌添加稀有度
-            card.SetCellTexture("CommonBg/card_kuang_" + cardInfo.Grade, (int)gbs_Common_B.Band, 0, 0.5f);
+            card.SetCellTexture("CommonBg/card_kuang_" + cardInfo.Grade, gbd_comm.CI_CommonCard_B_kuang, 0, 0.5f);
 
-            Goblin cardBg = Goblin.CreateSimple(card.transform, new Vector3(0, 0, ex + 4f), "CardBG/" + cardInfo.ImageBg, null, GBE_Anchor.Center);
+            Goblin cardBg = Goblin.CreateSimple(card.transform, new Vector3(0, 0, ex + 4f), "CardBG/" + cardInfo.ImageBg, null, GBE_Anchor.MiddleCenter);
             cardBg.transform.localScale = new Vector3(1.359518f, 1.359518f, 1f);
 
-            Goblin cardG = Goblin.CreateSimple(cardBg.transform, new Vector3(0, 0, -1), "Cards/" + cardInfo.Image, null, GBE_Anchor.Center);
+            Goblin cardG = Goblin.CreateSimple(cardBg.transform, new Vector3(0, 0, -1), "Cards/" + cardInfo.Image, null, GBE_Anchor.MiddleCenter);
             // This one card's art is mirrored horizontally.
             if (cardInfo.ID == 2026)
                 cardG.transform.Rotate(0, 180f, 0);
-            Goblin goblin1 = Goblin.CreateSimple(card.transform, new Vector3(20.52614f, 13.83786f, 2), "NoviceTask/txtBg", null, GBE_Anchor.Center);
+            Goblin goblin1 = Goblin.CreateSimple(card.transform, new Vector3(20.52614f, 13.83786f, 2), "NoviceTask/txtBg", null, GBE_Anchor.MiddleCenter);
 
             ComUICtrl.CreatText(goblin1.gameObject, new Vector3(0.75f, 14.29397f, -3 + ex), "Name", cardInfo.Name, Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Upper_Left, 100);
 
@@ -259,12 +255,12 @@ namespace Assets.Project._Scripts.MainPage.QingBao.NoviceTask
             float sx = -(cardInfo.Grade - 1) * 5.35059f / 2.0f;
             for (int j = 0; j < cardInfo.Grade; j++)
             {
-                Goblin.CreateSimple(goblin1.transform, new Vector3(sx, 4.657558f, -3), "comm/star3", null, GBE_Anchor.Center);
+                Goblin.CreateSimple(goblin1.transform, new Vector3(sx, 4.657558f, -3), "comm/star3", null, GBE_Anchor.MiddleCenter);
                 sx += 5.35059f;
             }
 
             //设置武将遮挡图片
-            Goblin ZhedangGBW = Goblin.CreateSimple(card.transform, gbd_CommonBg.singleColor, new Rect(0, 0, 356f, 356f), "ZheDang", GBE_Anchor.Center);
+            Goblin ZhedangGBW = Goblin.CreateSimple(card.transform, gbd_CommonBg.singleColor, new Rect(0, 0, 356f, 356f), "ZheDang", GBE_Anchor.MiddleCenter);
             ZhedangGBW.transform.localPosition = new Vector3(0, 0, -5);
             //将实例加入List
             _wuJiangList.Add(card);

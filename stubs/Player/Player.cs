@@ -1,0 +1,249 @@
+// Stand-in for Unity's player: loads the game as its scene did (the main camera and the GameObject holding SNSCardApp),
+// points the game at the server stand-in through its debug settings file exdbg.txt, and runs frames. The screen and the
+// touches are typed, one command a line: show, click NAME, type NAME TEXT, wait SECONDS, quit.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+public class Player
+{
+    const float FrameTime = 1f / 30f;
+
+    GameServer.Server server;
+
+    public int Port { get; private set; }
+    public bool Quit { get; private set; }
+
+    /// <summary>Starts the server stand-in on port (0 = any free one), writes exdbg.txt and loads the scene.</summary>
+    public int Start(int port = 0)
+    {
+        server = new GameServer.Server();
+        Port = server.Start(port);
+
+        // ExDbgSetting reads exdbg.txt from AppActions.Fun_GetPersistentDataPath: on a desktop player Application.dataPath
+        // + "/..", which is the persistent data path.
+        File.WriteAllText(Application.persistentDataPath + "/exdbg.txt",
+            "CheckValue=DontCheckValue\nServerName=" + server.Url + "\n");
+
+        GameObject cam = new GameObject("Main Camera");
+        cam.tag = "MainCamera";
+        Camera camera = cam.AddComponent<Camera>();
+        camera.orthographic = true;
+        cam.transform.position = new Vector3(0, 0, -1000);
+
+        GameObject logo = new GameObject("logo");
+        logo.tag = "logo";
+
+        new GameObject("SNSCardApp").AddComponent<SNSCardApp>();
+        return Port;
+    }
+
+    public void Stop()
+    {
+        if (server != null)
+            server.Stop();
+        server = null;
+    }
+
+    /// <summary>Runs one command and returns what it prints.</summary>
+    public string Execute(string line)
+    {
+        line = line.Trim();
+        int sp = line.IndexOf(' ');
+        string cmd = sp < 0 ? line : line.Substring(0, sp);
+        string arg = sp < 0 ? string.Empty : line.Substring(sp + 1).Trim();
+        switch (cmd)
+        {
+            case "":
+                return string.Empty;
+            case "show":
+                return Show();
+            case "click":
+            case "type":
+                // As in Unity, an exception in the game's input handling is logged and the run goes on.
+                try { return cmd == "click" ? Click(arg) : Type(arg); }
+                catch (Exception e)
+                {
+                    Debug.LogException(e);
+                    return cmd + ": " + e.GetType().Name + ": " + e.Message + "\n";
+                }
+            case "wait":
+                float seconds;
+                if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                    return "wait: not a number: " + arg + "\n";
+                Wait(seconds);
+                return string.Empty;
+            case "quit":
+                if (!PlayerLoop.QuitRequested)
+                    Application.Quit();
+                Quit = true;
+                Stop();
+                return string.Empty;
+        }
+        return "unknown command: " + cmd + "\n";
+    }
+
+    /// <summary>Runs frames for that much game time, each no faster than real time, so replies and worker threads keep up.</summary>
+    public void Wait(float seconds)
+    {
+        int frames = Mathf.Max(1, Mathf.RoundToInt(seconds / FrameTime));
+        for (int i = 0; i < frames && !PlayerLoop.QuitRequested; i++)
+        {
+            DateTime begin = DateTime.UtcNow;
+            PlayerLoop.RunFrame(FrameTime);
+            int rest = (int)(FrameTime * 1000 - (DateTime.UtcNow - begin).TotalMilliseconds);
+            if (rest > 0)
+                Thread.Sleep(rest);
+        }
+        if (PlayerLoop.QuitRequested)
+            Quit = true;
+    }
+
+    // ---- the screen ----
+
+    /// <summary>Every active GameObject, by path; a sibling sharing a name gets #2, #3... after it.</summary>
+    static List<KeyValuePair<string, GameObject>> Objects()
+    {
+        List<KeyValuePair<string, GameObject>> list = new List<KeyValuePair<string, GameObject>>();
+        Add(list, null, new List<GameObject>(PlayerLoop.Roots));
+        return list;
+    }
+
+    static void Add(List<KeyValuePair<string, GameObject>> list, string parent, List<GameObject> objects)
+    {
+        Dictionary<string, int> seen = new Dictionary<string, int>();
+        foreach (GameObject go in objects)
+        {
+            int n;
+            seen.TryGetValue(go.name, out n);
+            seen[go.name] = ++n;
+            if (!go.activeInHierarchy)
+                continue;
+            string path = (parent == null ? string.Empty : parent + "/") + go.name + (n > 1 ? "#" + n : string.Empty);
+            list.Add(new KeyValuePair<string, GameObject>(path, go));
+            List<GameObject> children = new List<GameObject>();
+            foreach (Transform t in go.transform)
+                children.Add(t.gameObject);
+            Add(list, path, children);
+        }
+    }
+
+    /// <summary>A text inside a button or text field: shown as that control's text.</summary>
+    static bool InControl(GameObject go)
+    {
+        for (Transform t = go.transform.parent; t != null; t = t.parent)
+            if (t.GetComponent<UIButton>() != null || t.GetComponent<UITextField>() != null)
+                return true;
+        return false;
+    }
+
+    /// <summary>A shadow text: a copy of its parent's text (DJText).</summary>
+    static bool IsShadow(GameObject go, SpriteText text)
+    {
+        SpriteText main = go.transform.parent == null ? null : go.transform.parent.GetComponent<SpriteText>();
+        return main != null && main.Text == text.Text;
+    }
+
+    /// <summary>The button's label: the first text shown inside it.</summary>
+    static string Label(UIButton button)
+    {
+        foreach (SpriteText text in button.GetComponentsInChildren<SpriteText>())
+            if (text.gameObject.activeInHierarchy && !text.IsHidden() && !string.IsNullOrEmpty(text.Text))
+                return text.Text;
+        return string.Empty;
+    }
+
+    string Show()
+    {
+        StringBuilder sb = new StringBuilder();
+        foreach (KeyValuePair<string, GameObject> item in Objects())
+        {
+            GameObject go = item.Value;
+            UIButton button = go.GetComponent<UIButton>();
+            UITextField field = go.GetComponent<UITextField>();
+            SpriteText text = go.GetComponent<SpriteText>();
+            if (button != null)
+                sb.Append(item.Key).Append(" [button").Append(button.CanClick ? "" : ", disabled").Append("] \"").Append(Label(button)).Append("\"\n");
+            else if (field != null)
+                sb.Append(item.Key).Append(" [field] \"").Append(field.spriteText != null ? field.spriteText.Text : field.Text).Append("\"\n");
+            else if (text != null && !string.IsNullOrEmpty(text.Text) && !text.IsHidden() && !InControl(go) && !IsShadow(go, text))
+                sb.Append(item.Key).Append(" \"").Append(text.Text).Append("\"\n");
+        }
+        return sb.ToString();
+    }
+
+    /// <summary>
+    /// The control named: the active GameObject whose path is name, else those whose path ends in /name or whose name is
+    /// name, the first that can take a touch before the others.
+    /// </summary>
+    static T Find<T>(string name) where T : AutoSpriteControlBase
+    {
+        T first = null;
+        foreach (KeyValuePair<string, GameObject> item in Objects())
+        {
+            T c = item.Value.GetComponent<T>();
+            if (c == null)
+                continue;
+            if (item.Key == name)
+                return c;
+            if ((item.Key.EndsWith("/" + name) || item.Value.name == name) && (first == null || (!first.CanClick && c.CanClick)))
+                first = c;
+        }
+        return first;
+    }
+
+    string Click(string name)
+    {
+        UIButton button = Find<UIButton>(name);
+        if (button == null)
+            return "no button " + name + "\n";
+        if (!button.Click())
+            return "button " + name + " is disabled\n";
+        return string.Empty;
+    }
+
+    string Type(string arg)
+    {
+        string name, text;
+        if (arg.StartsWith("\""))
+        {
+            int end = arg.IndexOf('"', 1);
+            if (end < 0)
+                return "type: missing \"\n";
+            name = arg.Substring(1, end - 1);
+            text = arg.Substring(end + 1).Trim();
+        }
+        else
+        {
+            int sp = arg.IndexOf(' ');
+            name = sp < 0 ? arg : arg.Substring(0, sp);
+            text = sp < 0 ? string.Empty : arg.Substring(sp + 1);
+        }
+        UITextField field = Find<UITextField>(name);
+        if (field == null)
+            return "no text field " + name + "\n";
+        field.Type(text);
+        return string.Empty;
+    }
+
+    public static void Main(string[] args)
+    {
+        Player player = new Player();
+        int port = 0;
+        if (args.Length > 0)
+            int.TryParse(args[0], out port);
+        player.Start(port);
+        Console.Out.WriteLine("server on port " + player.Port);
+        string line;
+        while (!player.Quit && (line = Console.In.ReadLine()) != null)
+        {
+            Console.Out.Write(player.Execute(line));
+            Console.Out.Flush();
+        }
+        player.Stop();
+    }
+}

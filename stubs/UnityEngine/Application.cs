@@ -1,0 +1,121 @@
+// Part of the stand-in for Unity's engine (UnityEngine): Application and PlayerPrefs.
+// Paths: persistentDataPath is the folder named by the environment variable UNITY_PERSISTENT_DATA_PATH when it is set,
+// else the folder "persistent" beside the program; it is created when first asked for.
+// The platform is WindowsPlayer (the game's desktop branch), and dataPath is persistentDataPath + "/Data": the game's
+// desktop branch keeps its files beside the executable (dataPath + "/..": exdbg.txt, ExtData/, ExtResource/, UserSaveData/),
+// and so they land in persistentDataPath. PlayerPrefs live in PlayerPrefs.txt in persistentDataPath.
+// Application.Quit sends OnApplicationQuit and sets PlayerLoop.QuitRequested; the Player ends its run on it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+	public enum RuntimePlatform
+	{
+		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5,
+		WindowsEditor = 7, IPhonePlayer = 8, PS3 = 9, XBOX360 = 10, Android = 11, LinuxPlayer = 13, FlashPlayer = 15,
+		WP8Player = 18, MetroPlayerX86 = 19, MetroPlayerX64 = 20, MetroPlayerARM = 21, BlackBerryPlayer = 22
+	}
+	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum SystemLanguage { Chinese = 6, English = 10, Japanese = 22, Korean = 23, Unknown = 42 }
+
+	public static class Application
+	{
+		static string s_persistent;
+
+		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
+		public static bool isEditor { get { return false; } }
+		public static bool isPlaying { get { return true; } }
+		public static bool isMobilePlatform { get { return false; } }
+		public static bool runInBackground { get; set; }
+		public static int targetFrameRate { get; set; } = -1;
+		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+		public static SystemLanguage systemLanguage { get { return SystemLanguage.Chinese; } }
+		public static int loadedLevel { get; private set; }
+		public static string loadedLevelName { get; private set; } = "";
+		public static bool isLoadingLevel { get { return false; } }
+
+		static string Beside(string name) { return Path.Combine(AppContext.BaseDirectory, name).Replace('\\', '/'); }
+		public static string dataPath { get { return persistentDataPath + "/Data"; } }
+		public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
+		public static string persistentDataPath
+		{
+			get
+			{
+				if (s_persistent == null)
+				{
+					string env = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+					s_persistent = (string.IsNullOrEmpty(env) ? Beside("persistent") : Path.GetFullPath(env)).Replace('\\', '/').TrimEnd('/');
+					Directory.CreateDirectory(s_persistent + "/Data");
+				}
+				return s_persistent;
+			}
+		}
+		public static string temporaryCachePath { get { string p = persistentDataPath + "/cache"; Directory.CreateDirectory(p); return p; } }
+
+		public static void Quit()
+		{
+			foreach (GameObject go in PlayerLoop.Roots) go.BroadcastMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
+			PlayerPrefs.Save();
+			PlayerLoop.QuitRequested = true;
+		}
+		public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
+		public static void LoadLevel(int index) { LoadLevel(index, "Level" + index); }
+		public static void LoadLevel(string name) { LoadLevel(loadedLevel + 1, name); }
+		static void LoadLevel(int index, string name)
+		{
+			// No scene files here: loading a level clears the scene at the end of the frame (but what DontDestroyOnLoad keeps).
+			PlayerLoop.UnloadScene();
+			loadedLevel = index;
+			loadedLevelName = name;
+		}
+	}
+
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, string> s_values;
+
+		static string FilePath { get { return Application.persistentDataPath + "/PlayerPrefs.txt"; } }
+		static Dictionary<string, string> Values
+		{
+			get
+			{
+				if (s_values == null)
+				{
+					s_values = new Dictionary<string, string>();
+					if (File.Exists(FilePath))
+						foreach (string line in File.ReadAllLines(FilePath, Encoding.UTF8))
+						{
+							int tab = line.IndexOf('\t');
+							if (tab > 0) s_values[Uri.UnescapeDataString(line.Substring(0, tab))] = Uri.UnescapeDataString(line.Substring(tab + 1));
+						}
+				}
+				return s_values;
+			}
+		}
+		static void Set(string key, string v) { Values[key] = v; Save(); }
+		static string Get(string key) { string v; return Values.TryGetValue(key, out v) ? v : null; }
+
+		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
+		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
+		public static void SetString(string key, string value) { Set(key, value ?? ""); }
+		public static int GetInt(string key) { return GetInt(key, 0); }
+		public static int GetInt(string key, int defaultValue) { int v; return int.TryParse(Get(key), out v) ? v : defaultValue; }
+		public static float GetFloat(string key) { return GetFloat(key, 0f); }
+		public static float GetFloat(string key, float defaultValue) { float v; return float.TryParse(Get(key), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultValue; }
+		public static string GetString(string key) { return GetString(key, ""); }
+		public static string GetString(string key, string defaultValue) { return Get(key) ?? defaultValue; }
+		public static bool HasKey(string key) { return Values.ContainsKey(key); }
+		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
+		public static void DeleteAll() { Values.Clear(); Save(); }
+		public static void Save()
+		{
+			if (s_values == null) return;
+			StringBuilder sb = new StringBuilder();
+			foreach (KeyValuePair<string, string> kv in s_values) sb.Append(Uri.EscapeDataString(kv.Key)).Append('\t').Append(Uri.EscapeDataString(kv.Value)).Append('\n');
+			File.WriteAllText(FilePath, sb.ToString(), Encoding.UTF8);
+		}
+	}
+}

@@ -1,0 +1,209 @@
+// Part of the stand-in for Unity's engine (UnityEngine): Matrix4x4, Plane, SystemInfo, Profiler, GL, Handheld, GUI textures
+// and the engine's exceptions.
+using System;
+
+namespace UnityEngine
+{
+	public struct Matrix4x4
+	{
+		public float m00, m10, m20, m30, m01, m11, m21, m31, m02, m12, m22, m32, m03, m13, m23, m33;
+
+		public float this[int row, int col]
+		{
+			get { return this[row + col * 4]; }
+			set { this[row + col * 4] = value; }
+		}
+		public float this[int i]
+		{
+			get
+			{
+				switch (i)
+				{
+					case 0: return m00; case 1: return m10; case 2: return m20; case 3: return m30;
+					case 4: return m01; case 5: return m11; case 6: return m21; case 7: return m31;
+					case 8: return m02; case 9: return m12; case 10: return m22; case 11: return m32;
+					case 12: return m03; case 13: return m13; case 14: return m23; case 15: return m33;
+				}
+				throw new IndexOutOfRangeException();
+			}
+			set
+			{
+				switch (i)
+				{
+					case 0: m00 = value; break; case 1: m10 = value; break; case 2: m20 = value; break; case 3: m30 = value; break;
+					case 4: m01 = value; break; case 5: m11 = value; break; case 6: m21 = value; break; case 7: m31 = value; break;
+					case 8: m02 = value; break; case 9: m12 = value; break; case 10: m22 = value; break; case 11: m32 = value; break;
+					case 12: m03 = value; break; case 13: m13 = value; break; case 14: m23 = value; break; case 15: m33 = value; break;
+					default: throw new IndexOutOfRangeException();
+				}
+			}
+		}
+		public static Matrix4x4 identity { get { return new Matrix4x4 { m00 = 1, m11 = 1, m22 = 1, m33 = 1 }; } }
+		public static Matrix4x4 zero { get { return new Matrix4x4(); } }
+
+		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+		{
+			Vector3 x = q * new Vector3(s.x, 0, 0), y = q * new Vector3(0, s.y, 0), z = q * new Vector3(0, 0, s.z);
+			return new Matrix4x4
+			{
+				m00 = x.x, m10 = x.y, m20 = x.z, m01 = y.x, m11 = y.y, m21 = y.z, m02 = z.x, m12 = z.y, m22 = z.z,
+				m03 = pos.x, m13 = pos.y, m23 = pos.z, m33 = 1
+			};
+		}
+		public static Matrix4x4 Scale(Vector3 s) { return TRS(Vector3.zero, Quaternion.identity, s); }
+
+		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
+		{
+			Matrix4x4 r = new Matrix4x4();
+			for (int i = 0; i < 4; i++)
+				for (int j = 0; j < 4; j++)
+				{
+					float s = 0;
+					for (int k = 0; k < 4; k++) s += a[i, k] * b[k, j];
+					r[i, j] = s;
+				}
+			return r;
+		}
+		public static Vector4 operator *(Matrix4x4 m, Vector4 v)
+		{
+			return new Vector4(
+				m.m00 * v.x + m.m01 * v.y + m.m02 * v.z + m.m03 * v.w,
+				m.m10 * v.x + m.m11 * v.y + m.m12 * v.z + m.m13 * v.w,
+				m.m20 * v.x + m.m21 * v.y + m.m22 * v.z + m.m23 * v.w,
+				m.m30 * v.x + m.m31 * v.y + m.m32 * v.z + m.m33 * v.w);
+		}
+		public Vector3 MultiplyPoint(Vector3 v)
+		{
+			Vector4 r = this * new Vector4(v.x, v.y, v.z, 1f);
+			return r.w != 0 && r.w != 1f ? new Vector3(r.x / r.w, r.y / r.w, r.z / r.w) : new Vector3(r.x, r.y, r.z);
+		}
+		public Vector3 MultiplyPoint3x4(Vector3 v) { Vector4 r = this * new Vector4(v.x, v.y, v.z, 1f); return new Vector3(r.x, r.y, r.z); }
+		public Vector3 MultiplyVector(Vector3 v) { Vector4 r = this * new Vector4(v.x, v.y, v.z, 0f); return new Vector3(r.x, r.y, r.z); }
+		public Vector4 GetColumn(int i) { return new Vector4(this[0, i], this[1, i], this[2, i], this[3, i]); }
+		public Vector4 GetRow(int i) { return new Vector4(this[i, 0], this[i, 1], this[i, 2], this[i, 3]); }
+		public void SetColumn(int i, Vector4 v) { this[0, i] = v.x; this[1, i] = v.y; this[2, i] = v.z; this[3, i] = v.w; }
+		public void SetRow(int i, Vector4 v) { this[i, 0] = v.x; this[i, 1] = v.y; this[i, 2] = v.z; this[i, 3] = v.w; }
+		public Matrix4x4 transpose { get { Matrix4x4 r = new Matrix4x4(); for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) r[i, j] = this[j, i]; return r; } }
+		public Matrix4x4 inverse
+		{
+			get
+			{
+				// Gauss-Jordan elimination
+				float[,] a = new float[4, 8];
+				for (int i = 0; i < 4; i++) { for (int j = 0; j < 4; j++) a[i, j] = this[i, j]; a[i, 4 + i] = 1; }
+				for (int c = 0; c < 4; c++)
+				{
+					int p = c;
+					for (int r = c + 1; r < 4; r++) if (Math.Abs(a[r, c]) > Math.Abs(a[p, c])) p = r;
+					if (Math.Abs(a[p, c]) < 1e-12f) return zero;
+					for (int j = 0; j < 8; j++) { float t = a[c, j]; a[c, j] = a[p, j]; a[p, j] = t; }
+					float d = a[c, c];
+					for (int j = 0; j < 8; j++) a[c, j] /= d;
+					for (int r = 0; r < 4; r++)
+						if (r != c) { float f = a[r, c]; for (int j = 0; j < 8; j++) a[r, j] -= f * a[c, j]; }
+				}
+				Matrix4x4 m = new Matrix4x4();
+				for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) m[i, j] = a[i, 4 + j];
+				return m;
+			}
+		}
+		public static Matrix4x4 Inverse(Matrix4x4 m) { return m.inverse; }
+		public bool isIdentity { get { return this == identity; } }
+		public static bool operator ==(Matrix4x4 a, Matrix4x4 b) { for (int i = 0; i < 16; i++) if (a[i] != b[i]) return false; return true; }
+		public static bool operator !=(Matrix4x4 a, Matrix4x4 b) { return !(a == b); }
+		public override bool Equals(object o) { return o is Matrix4x4 && this == (Matrix4x4)o; }
+		public override int GetHashCode() { return m00.GetHashCode() ^ m11.GetHashCode() ^ m22.GetHashCode() ^ m03.GetHashCode() ^ m13.GetHashCode(); }
+	}
+
+	public struct Plane
+	{
+		Vector3 m_normal;
+		float m_distance;
+		public Plane(Vector3 inNormal, Vector3 inPoint) { m_normal = inNormal.normalized; m_distance = -Vector3.Dot(m_normal, inPoint); }
+		public Plane(Vector3 inNormal, float d) { m_normal = inNormal.normalized; m_distance = d; }
+		public Vector3 normal { get { return m_normal; } set { m_normal = value; } }
+		public float distance { get { return m_distance; } set { m_distance = value; } }
+		public void SetNormalAndPosition(Vector3 inNormal, Vector3 inPoint) { this = new Plane(inNormal, inPoint); }
+		public float GetDistanceToPoint(Vector3 p) { return Vector3.Dot(m_normal, p) + m_distance; }
+		public bool GetSide(Vector3 p) { return GetDistanceToPoint(p) > 0f; }
+		public bool Raycast(Ray ray, out float enter)
+		{
+			float vdot = Vector3.Dot(ray.direction, m_normal);
+			float ndot = -Vector3.Dot(ray.origin, m_normal) - m_distance;
+			if (Mathf.Approximately(vdot, 0f)) { enter = 0f; return false; }
+			enter = ndot / vdot;
+			return enter > 0f;
+		}
+	}
+
+	public static class SystemInfo
+	{
+		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
+		// Stable for a machine, like a device's own identifier.
+		public static string deviceUniqueIdentifier
+		{
+			get
+			{
+				byte[] h = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName));
+				return Convert.ToHexString(h).ToLowerInvariant();
+			}
+		}
+		public static string deviceModel { get { return "PC"; } }
+		public static string deviceName { get { return Environment.MachineName; } }
+		public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
+		public static int processorCount { get { return Environment.ProcessorCount; } }
+	}
+
+	public static class Profiler
+	{
+		public static uint GetMonoHeapSize() { return (uint)Math.Min(uint.MaxValue, GC.GetGCMemoryInfo().HeapSizeBytes); }
+		public static uint GetMonoUsedSize() { return (uint)Math.Min(uint.MaxValue, GC.GetTotalMemory(false)); }
+	}
+
+	// Native rendering plug-ins are not here: their events go nowhere.
+	public static class GL
+	{
+		public static void IssuePluginEvent(int eventID) { }
+	}
+
+	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+	public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
+	// Movies are not played.
+	public static class Handheld
+	{
+		public static bool PlayFullScreenMovie(string path) { return false; }
+		public static bool PlayFullScreenMovie(string path, Color bgColor) { return false; }
+		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode) { return false; }
+		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode, FullScreenMovieScalingMode scalingMode) { return false; }
+		public static void Vibrate() { }
+	}
+
+	public class GUIElement : Behaviour { }
+	public sealed class GUITexture : GUIElement
+	{
+		public Texture texture { get; set; }
+		public Color color { get; set; } = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+		public Rect pixelInset { get; set; }
+	}
+	public sealed class GUIText : GUIElement
+	{
+		public string text { get; set; }
+		public Color color { get; set; } = Color.white;
+	}
+
+	public class UnityException : Exception
+	{
+		public UnityException() { }
+		public UnityException(string message) : base(message) { }
+	}
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException() { }
+		public MissingReferenceException(string message) : base(message) { }
+	}
+	public class MissingComponentException : Exception
+	{
+		public MissingComponentException() { }
+		public MissingComponentException(string message) : base(message) { }
+	}
+}
