@@ -209,7 +209,8 @@ public class cUpgradePage : UpgradeBase
 		
 		ComUICtrl.CreatText(this.gameObject , new Vector3(0f , -17.62097f , -2) , "shengJiJiangLi" , MLString.SHENG_JI_JIANG_LI , Color.white , FontSize.SML , SpriteText.Anchor_Pos.Middle_Center , SpriteText.Alignment_Type.Center);
 		
-		// Both rewards stay 0 when the table has no entry for the current level.
+		// The rewards (and the chest DoBlink opens) stay 0 when the table has no entry for the
+		// current level.
 		int gold = 0, yuanBao = 0;
 		foreach(KeyValuePair<int,UserLevelExpMax_t> item in GameDataMng.GameInfo.UserLevelExpMax)
 		{
@@ -217,6 +218,7 @@ public class cUpgradePage : UpgradeBase
 			{
 				gold = item.Value.Gold;
 				yuanBao = item.Value.YuanBao;
+				liBaoId = item.Value.RewardID;
 				break;
 			}
 		}

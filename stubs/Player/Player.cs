@@ -132,11 +132,20 @@ public class Player
         }
     }
 
+    /// <summary>
+    /// The component T of go, or null. (GetComponents: GetComponent would give a placeholder prefab any component asked for.)
+    /// </summary>
+    static T Get<T>(GameObject go) where T : Component
+    {
+        T[] all = go.GetComponents<T>();
+        return all.Length > 0 ? all[0] : null;
+    }
+
     /// <summary>A text inside a button or text field: shown as that control's text.</summary>
     static bool InControl(GameObject go)
     {
         for (Transform t = go.transform.parent; t != null; t = t.parent)
-            if (t.GetComponent<UIButton>() != null || t.GetComponent<UITextField>() != null)
+            if (Get<UIButton>(t.gameObject) != null || Get<UITextField>(t.gameObject) != null)
                 return true;
         return false;
     }
@@ -144,7 +153,7 @@ public class Player
     /// <summary>A shadow text: a copy of its parent's text (DJText).</summary>
     static bool IsShadow(GameObject go, SpriteText text)
     {
-        SpriteText main = go.transform.parent == null ? null : go.transform.parent.GetComponent<SpriteText>();
+        SpriteText main = go.transform.parent == null ? null : Get<SpriteText>(go.transform.parent.gameObject);
         return main != null && main.Text == text.Text;
     }
 
@@ -163,9 +172,9 @@ public class Player
         foreach (KeyValuePair<string, GameObject> item in Objects())
         {
             GameObject go = item.Value;
-            UIButton button = go.GetComponent<UIButton>();
-            UITextField field = go.GetComponent<UITextField>();
-            SpriteText text = go.GetComponent<SpriteText>();
+            UIButton button = Get<UIButton>(go);
+            UITextField field = Get<UITextField>(go);
+            SpriteText text = Get<SpriteText>(go);
             if (button != null)
                 sb.Append(item.Key).Append(" [button").Append(button.CanClick ? "" : ", disabled").Append("] \"").Append(Label(button)).Append("\"\n");
             else if (field != null)
@@ -185,7 +194,7 @@ public class Player
         T first = null;
         foreach (KeyValuePair<string, GameObject> item in Objects())
         {
-            T c = item.Value.GetComponent<T>();
+            T c = Get<T>(item.Value);
             if (c == null)
                 continue;
             if (item.Key == name)

@@ -46,7 +46,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
 		static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
 		static readonly List<KeyValuePair<Object, float>> s_destroys = new List<KeyValuePair<Object, float>>();
-		static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
 		static readonly Dictionary<string, Type> s_types = new Dictionary<string, Type>();
 
 		class InvokeEntry { public MonoBehaviour owner; public string name; public float time; public float rate; public bool cancelled; }
@@ -188,7 +188,7 @@ namespace UnityEngine
 		// ---- messages ----
 		internal static MethodInfo FindMethod(Type type, string name)
 		{
-			string key = type.AssemblyQualifiedName + ":" + name;
+			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, name);
 			MethodInfo m;
 			if (s_methods.TryGetValue(key, out m)) return m;
 			for (Type t = type; t != null && t != typeof(Behaviour); t = t.BaseType)

@@ -2,6 +2,7 @@
 // Debug writes to standard error, so that standard output stays for the Player's own screen text.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -135,13 +136,15 @@ namespace UnityEngine
 		public static bool GetButtonDown(string name) { return false; }
 	}
 
-	// Art is not here: every load gives an empty placeholder of the asked type. A prefab is an empty GameObject
+	// Text assets are read from Resources/<path>.txt (or .json, .bytes, .xml, .csv) beside the program or in dataPath, and
+	// are empty when there is no such file.
+	// Art is not here: every other load gives an empty placeholder of the asked type. A prefab is an empty GameObject
 	// whose scripts are unknown: it and its clones hand out any component the game asks them for (see GameObject.GetComponent).
 	public static class Resources
 	{
 		static readonly Dictionary<string, Object> s_loaded = new Dictionary<string, Object>();
 
-		public static Object Load(string path) { return Load(path, typeof(GameObject)); }
+		public static Object Load(string path) { return Load(path, TextFile(path) != null ? typeof(TextAsset) : typeof(GameObject)); }
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 		public static Object Load(string path, Type type)
 		{
@@ -152,6 +155,18 @@ namespace UnityEngine
 			o = Placeholder(path, type);
 			s_loaded[key] = o;
 			return o;
+		}
+		// A text asset's file: Resources/<path>.txt (or .json, .bytes, .xml, .csv) beside the program or in dataPath.
+		static string TextFile(string path)
+		{
+			if (string.IsNullOrEmpty(path)) return null;
+			foreach (string dir in new[] { Path.Combine(AppContext.BaseDirectory, "Resources"), Application.dataPath + "/Resources" })
+				foreach (string ext in new[] { ".txt", ".json", ".bytes", ".xml", ".csv" })
+				{
+					string f = Path.Combine(dir, path + ext);
+					if (File.Exists(f)) return f;
+				}
+			return null;
 		}
 		public static Object[] LoadAll(string path) { return new Object[0]; }
 		public static Object[] LoadAll(string path, Type type) { return (Object[])Array.CreateInstance(type, 0); }
@@ -169,6 +184,7 @@ namespace UnityEngine
 				o = go.GetComponent(type) ?? PlayerLoop.AddComponent(go, type);
 			}
 			else if (type == typeof(Texture2D) || type == typeof(Texture)) o = new Texture2D(2, 2);
+			else if (type == typeof(TextAsset)) { string f = TextFile(path); o = new TextAsset(f != null ? File.ReadAllBytes(f) : new byte[0]); }
 			else o = (Object)Activator.CreateInstance(type, true);
 			o.name = name;
 			return o;

@@ -35,6 +35,14 @@ public class JsonMapper : LitJson.JsonMapper
         setValue(obj, name, data == null ? null : toValue(data, typeOf(obj, name)));
     }
 
+    /// <summary>
+    /// The package's ToObject, but through toValue, so that dictionaries keyed by numbers are read.
+    /// </summary>
+    public new static T ToObject<T>(string json)
+    {
+        return (T)toValue(LitJson.JsonMapper.ToObject(json), typeof(T));
+    }
+
     static void fill(object obj, JsonData data)
     {
         foreach (string name in data.Keys)
