@@ -29,6 +29,16 @@ public class Player
         File.WriteAllText(Application.persistentDataPath + "/exdbg.txt",
             "CheckValue=DontCheckValue\nServerName=" + server.Url + "\n");
 
+        // The game's ext data (its string table) is installed beside the program; the desktop build reads it from
+        // Application.dataPath + "/../ExtData/".
+        foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "ExtData")))
+        {
+            string dest = Application.persistentDataPath + "/ExtData/" + Path.GetFileName(file);
+            Directory.CreateDirectory(Path.GetDirectoryName(dest));
+            if (!File.Exists(dest))
+                File.Copy(file, dest);
+        }
+
         GameObject cam = new GameObject("Main Camera");
         cam.tag = "MainCamera";
         Camera camera = cam.AddComponent<Camera>();
@@ -157,12 +167,18 @@ public class Player
         return main != null && main.Text == text.Text;
     }
 
-    /// <summary>The button's label: the first text shown inside it.</summary>
+    /// <summary>
+    /// The button's label: the first text shown inside it, else its caption image (TexButton shows a caption as the
+    /// image BtnTexture/caption when that texture exists).
+    /// </summary>
     static string Label(UIButton button)
     {
         foreach (SpriteText text in button.GetComponentsInChildren<SpriteText>())
             if (text.gameObject.activeInHierarchy && !text.IsHidden() && !string.IsNullOrEmpty(text.Text))
                 return text.Text;
+        foreach (Transform child in button.transform)
+            if (child.gameObject.activeInHierarchy && child.name.StartsWith("BtnTexture/"))
+                return child.name.Substring("BtnTexture/".Length);
         return string.Empty;
     }
 

@@ -17,7 +17,7 @@ public struct POINTER_INFO
 	public Ray ray;
 	public Ray prevRay;
 
-	// A touch at the screen point of a control, still on its press position.
+	// A touch on a control, still on its press position.
 	public static POINTER_INFO At(INPUT_EVENT evt, Vector3 screenPos)
 	{
 		POINTER_INFO ptr = new POINTER_INFO();
@@ -103,11 +103,10 @@ static class UIInput
 		return null;
 	}
 
-	// A touch on c: a press, then (if c is still there) a tap, at c's screen point.
+	// A touch on c: a press, then (if c is still there) a tap, at c's position.
 	internal static bool Click(MonoBehaviour c, Action<POINTER_INFO> onInput)
 	{
-		Camera cam = Camera.main;
-		Vector3 pos = cam != null ? cam.WorldToScreenPoint(c.transform.position) : c.transform.position;
+		Vector3 pos = c.transform.position;
 		onInput(POINTER_INFO.At(POINTER_INFO.INPUT_EVENT.PRESS, pos));
 		if (c == null || !c.gameObject.activeInHierarchy) return true;
 		onInput(POINTER_INFO.At(POINTER_INFO.INPUT_EVENT.TAP, pos));

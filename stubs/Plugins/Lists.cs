@@ -91,16 +91,16 @@ public class UIListItemContainer : ControlBase, IUIListObject, IUIContainer
 		foreach (SpriteRoot s in GetComponentsInChildren<SpriteRoot>(true))
 		{
 			Vector3 p = transform.InverseTransformPoint(s.transform.position);
-			Vector3 sc = s.transform.lossyScale;
-			Vector3 me = transform.lossyScale;
-			float hw = s.width * 0.5f * (me.x != 0f ? sc.x / me.x : 1f), hh = s.height * 0.5f * (me.y != 0f ? sc.y / me.y : 1f);
+			Vector3 sc = ScaleBelow(s.transform);
+			float hw = s.width * 0.5f * sc.x, hh = s.height * 0.5f * sc.y;
 			Grow(ref any, ref xMin, ref xMax, ref yMin, ref yMax, p.x - hw, p.x + hw, p.y - hh, p.y + hh);
 		}
 		foreach (SpriteText t in GetComponentsInChildren<SpriteText>(true))
 		{
 			if (string.IsNullOrEmpty(t.Text)) continue;
 			Vector3 p = transform.InverseTransformPoint(t.transform.position);
-			Vector2 b = t.boundary;
+			Vector3 sc = ScaleBelow(t.transform);
+			Vector2 b = new Vector2(t.boundary.x * sc.x, t.boundary.y * sc.y);
 			float left = p.x, top = p.y;
 			string a = t.Anchor.ToString();
 			if (a.EndsWith("Center")) left -= b.x / 2f; else if (a.EndsWith("Right")) left -= b.x;
@@ -111,11 +111,19 @@ public class UIListItemContainer : ControlBase, IUIListObject, IUIContainer
 		m_bottomRightEdge = new Vector2(xMax, yMin);
 	}
 
+	// The scale of t relative to this item.
+	Vector3 ScaleBelow(Transform t)
+	{
+		Vector3 sc = Vector3.one;
+		for (; t != null && t != transform; t = t.parent) sc = Vector3.Scale(sc, t.localScale);
+		return sc;
+	}
+
 	static void Grow(ref bool any, ref float xMin, ref float xMax, ref float yMin, ref float yMax, float x0, float x1, float y0, float y1)
 	{
 		if (!any) { xMin = x0; xMax = x1; yMin = y0; yMax = y1; any = true; return; }
-		xMin = Mathf.Min(xMin, x0); xMax = Mathf.Max(xMax, x1);
-		yMin = Mathf.Min(yMin, y0); yMax = Mathf.Max(yMax, y1);
+		xMin = Math.Min(xMin, x0); xMax = Math.Max(xMax, x1);
+		yMin = Math.Min(yMin, y0); yMax = Math.Max(yMax, y1);
 	}
 
 	public bool IsContainer() { return true; }
@@ -388,7 +396,7 @@ public class UIScrollList : ControlBase, IUIContainer
 		contentExtents = cursor + extraEndSpacing;
 		amtOfPlay = Mathf.Max(0f, contentExtents - (vertical ? viewableArea.y : viewableArea.x));
 		float hx = viewableArea.x * 0.5f, hy = viewableArea.y * 0.5f;
-		clientClippingRect = new Rect3D(transform.TransformPoint(-hx, hy, 0f), transform.TransformPoint(hx, hy, 0f), transform.TransformPoint(-hx, -hy, 0f));
+		clientClippingRect = new Rect3D(transform.TransformPoint(new Vector3(-hx, hy, 0f)), transform.TransformPoint(new Vector3(hx, hy, 0f)), transform.TransformPoint(new Vector3(-hx, -hy, 0f)));
 		UpdateMover();
 	}
 

@@ -19,16 +19,24 @@ public struct Rect3D
 		bottomLeft = bl;
 	}
 
-	public static Rect3D MultFast(Rect3D rect, Matrix4x4 matrix)
+	// The rect with its corners multiplied by an affine matrix.
+	public static Rect3D MultFast(Rect3D rect, Matrix4x4 m)
 	{
-		return new Rect3D(matrix.MultiplyPoint3x4(rect.topLeft), matrix.MultiplyPoint3x4(rect.topRight), matrix.MultiplyPoint3x4(rect.bottomLeft));
+		return new Rect3D(Mult(m, rect.topLeft), Mult(m, rect.topRight), Mult(m, rect.bottomLeft));
+	}
+
+	static Vector3 Mult(Matrix4x4 m, Vector3 p)
+	{
+		return new Vector3(m.m00 * p.x + m.m01 * p.y + m.m02 * p.z + m.m03,
+			m.m10 * p.x + m.m11 * p.y + m.m12 * p.z + m.m13,
+			m.m20 * p.x + m.m21 * p.y + m.m22 * p.z + m.m23);
 	}
 
 	public Rect GetRect()
 	{
-		float xMin = Mathf.Min(topLeft.x, topRight.x), xMax = Mathf.Max(topLeft.x, topRight.x);
-		float yMin = Mathf.Min(topLeft.y, bottomLeft.y), yMax = Mathf.Max(topLeft.y, bottomLeft.y);
-		return Rect.MinMaxRect(xMin, yMin, xMax, yMax);
+		float xMin = Math.Min(topLeft.x, topRight.x), xMax = Math.Max(topLeft.x, topRight.x);
+		float yMin = Math.Min(topLeft.y, bottomLeft.y), yMax = Math.Max(topLeft.y, bottomLeft.y);
+		return new Rect(xMin, yMin, xMax - xMin, yMax - yMin);
 	}
 }
 
@@ -84,7 +92,8 @@ public class TextureAnim
 }
 
 // Base of every sprite: its size, colour, UVs and hidden flag. Start runs once and then Start2.
-[RequireComponent(typeof(MeshFilter), typeof(MeshRenderer))]
+[RequireComponent(typeof(MeshFilter))]
+[RequireComponent(typeof(MeshRenderer))]
 public class SpriteRoot : MonoBehaviour
 {
 	public enum ANCHOR_METHOD { UPPER_LEFT, LOWER_LEFT }
@@ -201,7 +210,8 @@ public class SpriteFont
 
 // Text of a label: keeps its text, colour, size, anchor and alignment and measures its lines;
 // nothing is drawn.
-[RequireComponent(typeof(MeshFilter), typeof(MeshRenderer))]
+[RequireComponent(typeof(MeshFilter))]
+[RequireComponent(typeof(MeshRenderer))]
 public class SpriteText : MonoBehaviour
 {
 	public enum Anchor_Pos
@@ -422,7 +432,7 @@ public class SpriteText : MonoBehaviour
 
 		float lineHeight = characterSize * lineSpacing;
 		float maxW = 0f;
-		foreach (float lw in widths) maxW = Mathf.Max(maxW, lw);
+		foreach (float lw in widths) maxW = Math.Max(maxW, lw);
 		m_boundary = new Vector2(maxW, lines.Count * lineHeight);
 		m_displayString = string.Join("\n", lines.ToArray());
 

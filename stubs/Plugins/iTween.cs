@@ -25,7 +25,23 @@ public class iTween : MonoBehaviour
 	LoopType m_loop = LoopType.none;
 	bool m_running, m_reverse;
 	// What is tweened: position, scale, euler angles, colour (x = r ... w = a) or a value.
-	Vector4 m_from, m_to;
+	struct Values
+	{
+		public float x, y, z, w;
+		public Values(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		public Values(Vector3 v) : this(v.x, v.y, v.z, 0f) { }
+		public Vector3 Vector { get { return new Vector3(x, y, z); } }
+		public static Values Lerp(Values a, Values b, float t)
+		{
+			return new Values(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
+		}
+		public static float Distance(Values a, Values b)
+		{
+			float dx = b.x - a.x, dy = b.y - a.y, dz = b.z - a.z, dw = b.w - a.w;
+			return (float)Math.Sqrt(dx * dx + dy * dy + dz * dz + dw * dw);
+		}
+	}
+	Values m_from, m_to;
 	Vector3[] m_path;
 	Vector3 m_origin;
 	Renderer[] m_renderers;
@@ -161,7 +177,7 @@ public class iTween : MonoBehaviour
 				else if (method == "by")
 				{
 					Vector3 amount = Arg("amount") is Vector3 ? (Vector3)Arg("amount") : Axes(Vector3.zero);
-					target = cur + t.TransformDirection(amount);
+					target = cur + amount;
 				}
 				else target = VectorArg("position", cur);
 				Setup(cur, target, method);
@@ -191,7 +207,7 @@ public class iTween : MonoBehaviour
 				if (Arg("b") != null) target.b = Float("b", target.b);
 				if (Arg("a") != null) target.a = Float("a", target.a);
 				if (Arg("alpha") != null) target.a = Float("alpha", target.a);
-				Vector4 c = new Vector4(cur.r, cur.g, cur.b, cur.a), d = new Vector4(target.r, target.g, target.b, target.a);
+				Values c = new Values(cur.r, cur.g, cur.b, cur.a), d = new Values(target.r, target.g, target.b, target.a);
 				if (method == "from") { m_from = d; m_to = c; Apply(0f); }
 				else { m_from = c; m_to = d; }
 				break;
@@ -201,22 +217,22 @@ public class iTween : MonoBehaviour
 				object from = Arg("from"), to = Arg("to");
 				m_valueIsVector = from is Vector3;
 				m_valueIsInt = from is int;
-				m_from = m_valueIsVector ? (Vector4)(Vector3)from : new Vector4(Convert.ToSingle(from), 0, 0, 0);
-				m_to = m_valueIsVector ? (Vector4)(Vector3)to : new Vector4(Convert.ToSingle(to), 0, 0, 0);
+				m_from = m_valueIsVector ? new Values((Vector3)from) : new Values(Convert.ToSingle(from), 0, 0, 0);
+				m_to = m_valueIsVector ? new Values((Vector3)to) : new Values(Convert.ToSingle(to), 0, 0, 0);
 				break;
 			}
 			case Kind.Punch:
 			case Kind.Shake:
 			{
 				m_origin = method == "scale" ? t.localScale : method == "rotation" ? t.localEulerAngles : t.localPosition;
-				m_to = Arg("amount") is Vector3 ? (Vector3)Arg("amount") : Axes(Vector3.zero);
+				m_to = new Values(Arg("amount") is Vector3 ? (Vector3)Arg("amount") : Axes(Vector3.zero));
 				break;
 			}
 		}
 		if (Arg("speed") != null)
 		{
 			float speed = Float("speed", 1f);
-			if (speed > 0f) { Vector4 d = m_to - m_from; m_time = Mathf.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z + d.w * d.w) / speed; }
+			if (speed > 0f) m_time = Values.Distance(m_from, m_to) / speed;
 		}
 		Callback("onstart");
 	}
@@ -225,21 +241,21 @@ public class iTween : MonoBehaviour
 	{
 		if (method == "from")
 		{
-			m_from = target;
-			m_to = cur;
+			m_from = new Values(target);
+			m_to = new Values(cur);
 			Apply(0f);
 		}
 		else
 		{
-			m_from = cur;
-			m_to = target;
+			m_from = new Values(cur);
+			m_to = new Values(target);
 		}
 	}
 
 	void Apply(float percent)
 	{
 		float e = Ease(m_ease, percent);
-		Vector4 v = m_from + (m_to - m_from) * e;
+		Values v = Values.Lerp(m_from, m_to, e);
 		Transform t = transform;
 		switch (m_kind)
 		{
@@ -250,16 +266,16 @@ public class iTween : MonoBehaviour
 					int i = Mathf.Min((int)f, m_path.Length - 2);
 					t.position = Vector3.Lerp(m_path[i], m_path[i + 1], f - i);
 				}
-				else t.position = v;
+				else t.position = v.Vector;
 				break;
-			case Kind.Scale: t.localScale = v; break;
-			case Kind.Rotate: t.eulerAngles = v; break;
+			case Kind.Scale: t.localScale = v.Vector; break;
+			case Kind.Rotate: t.eulerAngles = v.Vector; break;
 			case Kind.Color:
 				foreach (Renderer r in m_renderers)
 					if (r != null && r.material != null) r.material.color = new Color(v.x, v.y, v.z, v.w);
 				break;
 			case Kind.Value:
-				if (m_valueIsVector) Callback("onupdate", (Vector3)v);
+				if (m_valueIsVector) Callback("onupdate", v.Vector);
 				else if (m_valueIsInt) Callback("onupdate", Mathf.RoundToInt(v.x));
 				else Callback("onupdate", v.x);
 				break;
@@ -268,8 +284,8 @@ public class iTween : MonoBehaviour
 			{
 				string method = (string)m_args["method"];
 				Vector3 offset;
-				if (m_kind == Kind.Punch) offset = (Vector3)m_to * (Mathf.Sin(percent * Mathf.PI * 4f) * (1f - percent));
-				else offset = percent >= 1f ? Vector3.zero : Vector3.Scale((Vector3)m_to, new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f))) * (1f - percent);
+				if (m_kind == Kind.Punch) offset = m_to.Vector * (Mathf.Sin(percent * Mathf.PI * 4f) * (1f - percent));
+				else offset = percent >= 1f ? Vector3.zero : Vector3.Scale(m_to.Vector, new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f))) * (1f - percent);
 				if (method == "scale") t.localScale = m_origin + offset;
 				else if (method == "rotation") t.localEulerAngles = m_origin + offset;
 				else t.localPosition = m_origin + offset;

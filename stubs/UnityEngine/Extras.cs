@@ -1,5 +1,5 @@
-// Part of the stand-in for Unity's engine (UnityEngine): Matrix4x4, Plane, SystemInfo, Profiler, GL, Handheld, GUI textures
-// and the engine's exceptions.
+// Part of the stand-in for Unity's engine (UnityEngine): Matrix4x4, Plane, SystemInfo, Profiler, GL, Handheld, GUITexture
+// and MissingReferenceException.
 using System;
 
 namespace UnityEngine
@@ -50,7 +50,6 @@ namespace UnityEngine
 				m03 = pos.x, m13 = pos.y, m23 = pos.z, m33 = 1
 			};
 		}
-		public static Matrix4x4 Scale(Vector3 s) { return TRS(Vector3.zero, Quaternion.identity, s); }
 
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
 		{
@@ -78,12 +77,6 @@ namespace UnityEngine
 			return r.w != 0 && r.w != 1f ? new Vector3(r.x / r.w, r.y / r.w, r.z / r.w) : new Vector3(r.x, r.y, r.z);
 		}
 		public Vector3 MultiplyPoint3x4(Vector3 v) { Vector4 r = this * new Vector4(v.x, v.y, v.z, 1f); return new Vector3(r.x, r.y, r.z); }
-		public Vector3 MultiplyVector(Vector3 v) { Vector4 r = this * new Vector4(v.x, v.y, v.z, 0f); return new Vector3(r.x, r.y, r.z); }
-		public Vector4 GetColumn(int i) { return new Vector4(this[0, i], this[1, i], this[2, i], this[3, i]); }
-		public Vector4 GetRow(int i) { return new Vector4(this[i, 0], this[i, 1], this[i, 2], this[i, 3]); }
-		public void SetColumn(int i, Vector4 v) { this[0, i] = v.x; this[1, i] = v.y; this[2, i] = v.z; this[3, i] = v.w; }
-		public void SetRow(int i, Vector4 v) { this[i, 0] = v.x; this[i, 1] = v.y; this[i, 2] = v.z; this[i, 3] = v.w; }
-		public Matrix4x4 transpose { get { Matrix4x4 r = new Matrix4x4(); for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) r[i, j] = this[j, i]; return r; } }
 		public Matrix4x4 inverse
 		{
 			get
@@ -107,8 +100,6 @@ namespace UnityEngine
 				return m;
 			}
 		}
-		public static Matrix4x4 Inverse(Matrix4x4 m) { return m.inverse; }
-		public bool isIdentity { get { return this == identity; } }
 		public static bool operator ==(Matrix4x4 a, Matrix4x4 b) { for (int i = 0; i < 16; i++) if (a[i] != b[i]) return false; return true; }
 		public static bool operator !=(Matrix4x4 a, Matrix4x4 b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Matrix4x4 && this == (Matrix4x4)o; }
@@ -124,8 +115,6 @@ namespace UnityEngine
 		public Vector3 normal { get { return m_normal; } set { m_normal = value; } }
 		public float distance { get { return m_distance; } set { m_distance = value; } }
 		public void SetNormalAndPosition(Vector3 inNormal, Vector3 inPoint) { this = new Plane(inNormal, inPoint); }
-		public float GetDistanceToPoint(Vector3 p) { return Vector3.Dot(m_normal, p) + m_distance; }
-		public bool GetSide(Vector3 p) { return GetDistanceToPoint(p) > 0f; }
 		public bool Raycast(Ray ray, out float enter)
 		{
 			float vdot = Vector3.Dot(ray.direction, m_normal);
@@ -148,10 +137,6 @@ namespace UnityEngine
 				return Convert.ToHexString(h).ToLowerInvariant();
 			}
 		}
-		public static string deviceModel { get { return "PC"; } }
-		public static string deviceName { get { return Environment.MachineName; } }
-		public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
-		public static int processorCount { get { return Environment.ProcessorCount; } }
 	}
 
 	public static class Profiler
@@ -167,43 +152,22 @@ namespace UnityEngine
 	}
 
 	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-	public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
 	// Movies are not played.
 	public static class Handheld
 	{
-		public static bool PlayFullScreenMovie(string path) { return false; }
-		public static bool PlayFullScreenMovie(string path, Color bgColor) { return false; }
 		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode) { return false; }
-		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode, FullScreenMovieScalingMode scalingMode) { return false; }
-		public static void Vibrate() { }
 	}
 
-	public class GUIElement : Behaviour { }
-	public sealed class GUITexture : GUIElement
+	public sealed class GUITexture : Behaviour
 	{
 		public Texture texture { get; set; }
 		public Color color { get; set; } = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Rect pixelInset { get; set; }
 	}
-	public sealed class GUIText : GUIElement
-	{
-		public string text { get; set; }
-		public Color color { get; set; } = Color.white;
-	}
 
-	public class UnityException : Exception
-	{
-		public UnityException() { }
-		public UnityException(string message) : base(message) { }
-	}
 	public class MissingReferenceException : Exception
 	{
 		public MissingReferenceException() { }
 		public MissingReferenceException(string message) : base(message) { }
-	}
-	public class MissingComponentException : Exception
-	{
-		public MissingComponentException() { }
-		public MissingComponentException(string message) : base(message) { }
 	}
 }
