@@ -1,0 +1,35 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+/// <summary>
+/// Runs the Player as the README's start command does, in a new persistent data folder, with the
+/// commands typed on its standard input; returns what it printed.
+/// </summary>
+static class GameRun
+{
+    public static string Play(params string[] commands)
+    {
+        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"))
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+        };
+        start.Environment["UNITY_PERSISTENT_DATA_PATH"] = Directory.CreateTempSubdirectory().FullName;
+        using (Process player = Process.Start(start))
+        {
+            player.ErrorDataReceived += (s, e) => { };
+            player.BeginErrorReadLine();
+            foreach (string command in commands)
+                player.StandardInput.WriteLine(command);
+            player.StandardInput.WriteLine("quit");
+            string output = player.StandardOutput.ReadToEnd();
+            player.WaitForExit();
+            return output;
+        }
+    }
+
+    /// <summary>The commands that register from the home page and reach the main page.</summary>
+    public static readonly string[] ToMainPage = { "wait 3", "click ShouYe/botton", "wait 3", "click HuoDongPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1" };
+}
