@@ -10,7 +10,7 @@ using UnityEngine;
 class TiaoZhanPage : PageBase
 {
 	GameObject TabPanelsRoot;
-	TiaoZhanPanel startPanel;
+	TiaoZhanPanel startPanel = TiaoZhanPanel.Home;
 
 	public override int BG_Top_Y
 	{

@@ -436,7 +436,7 @@ public class UnionPage : UnionPageBase
             // The whole response is re-serialized and mapped onto UnionBattleInfo so LitJson fills
             // it by field name.
             UnionBattle.UnionBattleInfo info =
-                LitJson.JsonMapper.ToObject<UnionBattle.UnionBattleInfo>(data.ToJson());
+                JsonMapper.ToObject<UnionBattle.UnionBattleInfo>(data.ToJson());
           
             GameDataMng.UserInfo.Union.Countdown = (float)info.countdown;
             GameDataMng.UserInfo.Union.Round = info.Round;

@@ -49,6 +49,9 @@ public class Player
         logo.tag = "logo";
 
         new GameObject("SNSCardApp").AddComponent<SNSCardApp>();
+
+        // The store SDKs answer to the scene's GameObject "Store", which holds the Store component.
+        new GameObject("Store").AddComponent<Store>();
         return Port;
     }
 

@@ -297,7 +297,13 @@ public class UIScrollList : ControlBase, IUIContainer
 			item.transform.localRotation = Quaternion.identity;
 			item.transform.localScale = Vector3.one;
 		}
+		// An added item is started at once (it builds its controls), so the game can snap to it or move its
+		// controls right after adding it.
+		// It is in the list first, so its Start can find the list.
 		Insert(item, position);
+		UIListItemContainer container = item as UIListItemContainer;
+		if (container != null && container.gameObject.activeInHierarchy)
+			container.Start();
 	}
 
 	// Adds an entry that borrows its GameObject from a shared item; it takes it over when it comes

@@ -12,12 +12,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform
-	{
-		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5,
-		WindowsEditor = 7, IPhonePlayer = 8, PS3 = 9, XBOX360 = 10, Android = 11, LinuxPlayer = 13, FlashPlayer = 15,
-		WP8Player = 18, MetroPlayerX86 = 19, MetroPlayerX64 = 20, MetroPlayerARM = 21, BlackBerryPlayer = 22
-	}
+	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
 	public static class Application
@@ -30,7 +25,6 @@ namespace UnityEngine
 		public static int targetFrameRate { get; set; } = -1;
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 		public static int loadedLevel { get; private set; }
-		public static string loadedLevelName { get; private set; } = "";
 
 		static string Beside(string name) { return Path.Combine(AppContext.BaseDirectory, name).Replace('\\', '/'); }
 		public static string dataPath { get { return persistentDataPath + "/Data"; } }
@@ -50,19 +44,16 @@ namespace UnityEngine
 
 		public static void Quit()
 		{
-			foreach (GameObject go in PlayerLoop.Roots) go.BroadcastMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
+			foreach (GameObject go in PlayerLoop.Roots) go.BroadcastMessage("OnApplicationQuit", null, SendMessageOptions.DontRequireReceiver);
 			PlayerPrefs.Save();
-			PlayerLoop.QuitRequested = true;
+			PlayerLoop.RequestQuit();
 		}
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
-		public static void LoadLevel(int index) { LoadLevel(index, "Level" + index); }
-		public static void LoadLevel(string name) { LoadLevel(loadedLevel + 1, name); }
-		static void LoadLevel(int index, string name)
+		// No scene files here: loading a level clears the scene at the end of the frame (but what DontDestroyOnLoad keeps).
+		public static void LoadLevel(int index)
 		{
-			// No scene files here: loading a level clears the scene at the end of the frame (but what DontDestroyOnLoad keeps).
 			PlayerLoop.UnloadScene();
 			loadedLevel = index;
-			loadedLevelName = name;
 		}
 	}
 
@@ -92,9 +83,8 @@ namespace UnityEngine
 		static string Get(string key) { string v; return Values.TryGetValue(key, out v) ? v : null; }
 
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { int v; return int.TryParse(Get(key), out v) ? v : defaultValue; }
-		public static void Save()
+		internal static void Save()
 		{
 			if (s_values == null) return;
 			StringBuilder sb = new StringBuilder();

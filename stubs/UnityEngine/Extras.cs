@@ -8,12 +8,12 @@ namespace UnityEngine
 	{
 		public float m00, m10, m20, m30, m01, m11, m21, m31, m02, m12, m22, m32, m03, m13, m23, m33;
 
-		public float this[int row, int col]
+		internal float this[int row, int col]
 		{
 			get { return this[row + col * 4]; }
 			set { this[row + col * 4] = value; }
 		}
-		public float this[int i]
+		internal float this[int i]
 		{
 			get
 			{
@@ -38,10 +38,9 @@ namespace UnityEngine
 				}
 			}
 		}
-		public static Matrix4x4 identity { get { return new Matrix4x4 { m00 = 1, m11 = 1, m22 = 1, m33 = 1 }; } }
-		public static Matrix4x4 zero { get { return new Matrix4x4(); } }
+		internal static Matrix4x4 zero { get { return new Matrix4x4(); } }
 
-		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+		internal static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
 			Vector3 x = q * new Vector3(s.x, 0, 0), y = q * new Vector3(0, s.y, 0), z = q * new Vector3(0, 0, s.z);
 			return new Matrix4x4
@@ -71,13 +70,7 @@ namespace UnityEngine
 				m.m20 * v.x + m.m21 * v.y + m.m22 * v.z + m.m23 * v.w,
 				m.m30 * v.x + m.m31 * v.y + m.m32 * v.z + m.m33 * v.w);
 		}
-		public Vector3 MultiplyPoint(Vector3 v)
-		{
-			Vector4 r = this * new Vector4(v.x, v.y, v.z, 1f);
-			return r.w != 0 && r.w != 1f ? new Vector3(r.x / r.w, r.y / r.w, r.z / r.w) : new Vector3(r.x, r.y, r.z);
-		}
-		public Vector3 MultiplyPoint3x4(Vector3 v) { Vector4 r = this * new Vector4(v.x, v.y, v.z, 1f); return new Vector3(r.x, r.y, r.z); }
-		public Matrix4x4 inverse
+		internal Matrix4x4 inverse
 		{
 			get
 			{
@@ -110,10 +103,7 @@ namespace UnityEngine
 	{
 		Vector3 m_normal;
 		float m_distance;
-		public Plane(Vector3 inNormal, Vector3 inPoint) { m_normal = inNormal.normalized; m_distance = -Vector3.Dot(m_normal, inPoint); }
-		public Plane(Vector3 inNormal, float d) { m_normal = inNormal.normalized; m_distance = d; }
-		public Vector3 normal { get { return m_normal; } set { m_normal = value; } }
-		public float distance { get { return m_distance; } set { m_distance = value; } }
+		internal Plane(Vector3 inNormal, Vector3 inPoint) { m_normal = inNormal.normalized; m_distance = -Vector3.Dot(m_normal, inPoint); }
 		public void SetNormalAndPosition(Vector3 inNormal, Vector3 inPoint) { this = new Plane(inNormal, inPoint); }
 		public bool Raycast(Ray ray, out float enter)
 		{
@@ -161,13 +151,8 @@ namespace UnityEngine
 	public sealed class GUITexture : Behaviour
 	{
 		public Texture texture { get; set; }
-		public Color color { get; set; } = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Rect pixelInset { get; set; }
 	}
 
-	public class MissingReferenceException : Exception
-	{
-		public MissingReferenceException() { }
-		public MissingReferenceException(string message) : base(message) { }
-	}
+	public class MissingReferenceException : Exception { }
 }

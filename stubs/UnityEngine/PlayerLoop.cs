@@ -1,7 +1,7 @@
 // Part of the stand-in for Unity's engine (UnityEngine): the frame loop and object registry.
 // PlayerLoop is the stand-in's driver for the Player (stubs/Player):
 //   PlayerLoop.RunFrame(deltaTime) runs one frame: advances Time, then pending Start, Update, Invoke/InvokeRepeating,
-//   coroutines, LateUpdate, WaitForEndOfFrame coroutines and the destroys due (Object.Destroy is deferred to frame end).
+//   coroutines, LateUpdate and the destroys due (Object.Destroy is deferred to frame end).
 //   PlayerLoop.Roots enumerates the root GameObjects of the scene (active or not).
 //   PlayerLoop.QuitRequested turns true once the game calls Application.Quit.
 // Script exceptions are logged through Debug.LogException and the frame goes on, as in Unity.
@@ -18,14 +18,9 @@ namespace UnityEngine
 		internal float m_seconds;
 		public WaitForSeconds(float seconds) { m_seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public class AsyncOperation : YieldInstruction
 	{
-		public virtual bool isDone { get { return true; } }
-		public virtual float progress { get { return isDone ? 1f : 0f; } }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get; set; } = true;
+		internal bool isDone { get { return true; } }
 	}
 
 	public sealed class Coroutine : YieldInstruction
@@ -47,11 +42,11 @@ namespace UnityEngine
 		static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
 		static readonly List<KeyValuePair<Object, float>> s_destroys = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
-		static readonly Dictionary<string, Type> s_types = new Dictionary<string, Type>();
 
 		class InvokeEntry { public MonoBehaviour owner; public string name; public float time; public float rate; public bool cancelled; }
 
-		public static bool QuitRequested { get; internal set; }
+		public static bool QuitRequested { get; private set; }
+		internal static void RequestQuit() { QuitRequested = true; }
 
 		public static IEnumerable<GameObject> Roots
 		{
@@ -78,9 +73,8 @@ namespace UnityEngine
 				}
 			foreach (MonoBehaviour mb in s_behaviours.ToArray()) if (mb.m_started && Live(mb)) Call(mb, "Update");
 			RunInvokes();
-			RunCoroutines(false);
+			RunCoroutines();
 			foreach (MonoBehaviour mb in s_behaviours.ToArray()) if (mb.m_started && Live(mb)) Call(mb, "LateUpdate");
-			RunCoroutines(true);
 			RunDestroys();
 			s_behaviours.RemoveAll(mb => mb.m_destroyed);
 			s_objects.RemoveAll(go => go.m_destroyed);
@@ -103,9 +97,8 @@ namespace UnityEngine
 		{
 			foreach (object a in type.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				RequireComponent rc = (RequireComponent)a;
-				foreach (Type t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (t != null && go.GetComponent(t) == null) AddComponent(go, t);
+				Type t = ((RequireComponent)a).m_Type0;
+				if (go.GetComponent(t) == null) AddComponent(go, t);
 			}
 			Component c;
 			try { c = CreateComponent(type, go); }
@@ -170,20 +163,6 @@ namespace UnityEngine
 			return list;
 		}
 
-		internal static Type FindType(string name)
-		{
-			Type t;
-			if (s_types.TryGetValue(name, out t)) return t;
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				Type[] types;
-				try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
-				foreach (Type x in types) if (x != null && x.Name == name && typeof(Component).IsAssignableFrom(x)) { t = x; break; }
-				if (t != null) break;
-			}
-			s_types[name] = t;
-			return t;
-		}
 
 		// ---- messages ----
 		internal static MethodInfo FindMethod(Type type, string name)
@@ -264,11 +243,9 @@ namespace UnityEngine
 
 		static void Finish(Coroutine c) { c.m_done = true; s_coroutines.Remove(c); }
 
-		static bool Ready(Coroutine c, bool endOfFrame)
+		static bool Ready(Coroutine c)
 		{
 			object w = c.m_wait;
-			if (w is WaitForEndOfFrame) return endOfFrame;
-			if (endOfFrame) return false;
 			if (w is WaitForSeconds) return Time.time >= c.m_resumeTime;
 			if (w is WWW) return ((WWW)w).isDone;
 			if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
@@ -276,14 +253,14 @@ namespace UnityEngine
 			return Time.frameCount >= c.m_resumeFrame;
 		}
 
-		static void RunCoroutines(bool endOfFrame)
+		static void RunCoroutines()
 		{
 			foreach (Coroutine c in s_coroutines.ToArray())
 			{
 				if (c.m_done) continue;
 				MonoBehaviour o = c.m_owner;
 				if (o.m_destroyed || o.m_gameObject == null || !o.m_gameObject.activeInHierarchy) { Finish(c); continue; }
-				if (Ready(c, endOfFrame)) Step(c);
+				if (Ready(c)) Step(c);
 			}
 		}
 
@@ -418,7 +395,6 @@ namespace UnityEngine
 			go.m_activeSelf = src.m_activeSelf;
 			go.m_placeholder = src.m_placeholder;
 			go.tag = src.tag;
-			go.layer = src.layer;
 			map[src] = go;
 			map[src.transform] = go.transform;
 			Transform t = go.transform;

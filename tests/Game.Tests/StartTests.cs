@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using Xunit;
 
-// Jobs 1 to 3: the start, the account and the main page.
-public class StartTests
+// Job 1: the start, in this process, as the Player runs it. The game's state is static, so the tests that run
+// its code in this process share one collection and never run side by side.
+[Collection("InProcess")]
+public class StartInProcessTests
 {
     [Fact]
     public void StartOpensTheHomePageOnPagesRoot()
@@ -26,7 +28,11 @@ public class StartTests
             player.Stop();
         }
     }
+}
 
+// Jobs 1 to 3 through the Player: the home page, the account and the main page.
+public class StartTests
+{
     [Fact]
     public void HomePageShowsItsButtonsAndTexts()
     {
@@ -42,5 +48,57 @@ public class StartTests
         string screen = GameRun.Play(GameRun.ToMainPage[0], GameRun.ToMainPage[1], GameRun.ToMainPage[2], GameRun.ToMainPage[3], GameRun.ToMainPage[4], "show");
         Assert.Contains("cMainPlayerInfo/maininfo/CommonBg/topBg [button] \"Tester\"", screen);
         Assert.Contains("PagesRoot/MainBtn/CommonBtnUI/ico_5 [button]", screen);
+    }
+
+    static readonly string[] ToRegisterPanel = { "wait 3", "click naniu/CommonBtnUI/button_H", "wait 1", "click Login/CommonBtnUI/button_H#2", "wait 1" };
+
+    static string Register(string name, string password, string again, string mail)
+    {
+        var commands = new System.Collections.Generic.List<string>(ToRegisterPanel);
+        commands.Add("type RegisterPanel/Login/TextField/UITextField " + name);
+        commands.Add("type RegisterPanel/Login/TextField#2/UITextField " + password);
+        commands.Add("type RegisterPanel/Login/TextField#3/UITextField " + again);
+        commands.Add("type RegisterPanel/Login/TextField#4/UITextField " + mail);
+        commands.Add("click RegisterPanel/Login/CommonBtnUI/button_H");
+        // A tip shows for a moment; the main page comes with the server's reply.
+        commands.Add("wait 1");
+        commands.Add("show");
+        commands.Add("wait 2");
+        commands.Add("show");
+        return GameRun.Play(commands.ToArray());
+    }
+
+    [Fact]
+    public void RegisterPanelRefusesAnEmptyNameThenRegistersAndOpensTheMainPage()
+    {
+        string screen = GameRun.Play(ToRegisterPanel[0], ToRegisterPanel[1], ToRegisterPanel[2], ToRegisterPanel[3], ToRegisterPanel[4],
+            "click RegisterPanel/Login/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("Tip/BiaoTi \"ERRORTIPS_SIGNIN_INFOERR\"", screen);
+        Assert.DoesNotContain("cMainPlayerInfo", screen);
+
+        screen = Register("hero01", "pass01", "pass01", "a@b.cn");
+        Assert.Contains("cMainPlayerInfo/maininfo/CommonBg/topBg [button] \"Tester\"", screen);
+    }
+
+    [Fact]
+    public void RegisterPanelRefusesAPasswordOfUnderThreeCharacters()
+    {
+        string screen = Register("hero01", "ab", "ab", "a@b.cn");
+        Assert.Contains("Tip/BiaoTi \"ERRORTIPS_WRONG_PASSWORD\"", screen);
+        Assert.DoesNotContain("cMainPlayerInfo", screen);
+    }
+
+    [Fact]
+    public void MainMenuButtonsOpenTheirPages()
+    {
+        var commands = new System.Collections.Generic.List<string>(GameRun.ToMainPage);
+        foreach (int button in new[] { 1, 2, 5, 0 })
+            commands.AddRange(new[] { "click MainBtn/CommonBtnUI/ico_" + button, "wait 2", "show" });
+        string screen = GameRun.Play(commands.ToArray());
+        int formation = screen.IndexOf("PagesRoot/ZhenRongPage/");
+        int map = screen.IndexOf("PagesRoot/cMapMainUI/");
+        int bazaar = screen.IndexOf("PagesRoot/BazaarPage/");
+        int home = screen.IndexOf("PagesRoot/cMainPageList/");
+        Assert.True(formation >= 0 && map > formation && bazaar > map && home > bazaar, screen);
     }
 }

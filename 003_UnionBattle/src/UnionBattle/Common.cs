@@ -96,7 +96,7 @@ namespace UnionBattle
         /// </summary>
         private static void viewRewardCallback(LitJson.JsonData data)
         {
-            Rewards rewardsMsg = LitJson.JsonMapper.ToObject<Rewards>(data.ToJson());
+            Rewards rewardsMsg = JsonMapper.ToObject<Rewards>(data.ToJson());
             UnionPage.Inst.SwitchPanel(UnionPanel.BattleReward, rewardsMsg);
         }
 
@@ -107,7 +107,7 @@ namespace UnionBattle
 
         private static void refleshCallback(LitJson.JsonData data)
         {
-            UnionBattleInfo info = LitJson.JsonMapper.ToObject<UnionBattleInfo>(data.ToJson());
+            UnionBattleInfo info = JsonMapper.ToObject<UnionBattleInfo>(data.ToJson());
             UnionPage.Inst.SwitchPanel(UnionPanel.UnionBattle, info);
         }
 
@@ -118,7 +118,7 @@ namespace UnionBattle
 
         private static void viewHistoryCallback(LitJson.JsonData data)
         {
-            ResultInfo info = LitJson.JsonMapper.ToObject<ResultInfo>(data.ToJson());
+            ResultInfo info = JsonMapper.ToObject<ResultInfo>(data.ToJson());
             UnionPage.Inst.SwitchPanel(UnionPanel.BattleResult, info);
         }
 
@@ -129,7 +129,7 @@ namespace UnionBattle
 
         private static void fightCallback(LitJson.JsonData data)
         {
-            OpponentList opponentList = LitJson.JsonMapper.ToObject<OpponentList>(data.ToJson());
+            OpponentList opponentList = JsonMapper.ToObject<OpponentList>(data.ToJson());
             UnionPage.Inst.SwitchPanel(UnionPanel.BattleOpponent, opponentList);
         }
 

@@ -159,7 +159,7 @@ namespace UnionBattle
 
         private void attackCallback(LitJson.JsonData data)
         {
-            BattleInfo battleInfo = LitJson.JsonMapper.ToObject<BattleInfo>(data.ToJson());
+            BattleInfo battleInfo = JsonMapper.ToObject<BattleInfo>(data.ToJson());
             // When the battle ends it returns through Common.Fight, which fetches a fresh opponent
             // list.
             PagesRoot.CreatePage<BattlePage>().init(battleInfo, Common.Fight, FightFromType.UnionBattle, true, false);

@@ -1,0 +1,143 @@
+using System.Linq;
+using Xunit;
+
+// Jobs 6 to 8: the arena, the challenge (boss maps, ranks, rewards) and PVP.
+public class ArenaTests
+{
+    static string Play(params string[] commands)
+    {
+        return GameRun.Play(GameRun.ToMainPage.Concat(commands).ToArray());
+    }
+
+    const string Arena = "SNSCardApp/PagesRoot/ArenaPage/";
+
+    [Fact]
+    public void ArenaListsTheOpponentsAndAttackingOnePlaysTheBattle()
+    {
+        string screen = Play("click mid_botton_4", "wait 2", "show",
+            "click ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show", "wait 4", "show");
+        Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/Name \"Lu Bu\"", screen);
+        Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem#2/ListSource/liebiao_small/Name \"Diao Chan\"", screen);
+        Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"TIAOZHAN\"", screen);
+        // arena.arenaAttack's battle: the opponent and the player face each other.
+        Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Lu Bu\"", screen);
+        Assert.Contains("BattlePage/BattleUI/bottom_left/SelfName \"Tester\"", screen);
+        // Then its result, with the reply's rewards.
+        Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]100\"", screen);
+        Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINEXPLOIT      [#71d000]20\"", screen);
+    }
+
+    [Fact]
+    public void ArenaRankAndHistoryListTheRepliesEntries()
+    {
+        string screen = Play("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H", "wait 2", "show",
+            "click close_titleBg/CommonBg/close", "wait 1", "click TabObj/CommonBtnUI/button_H#2", "wait 2", "show");
+        Assert.Contains(Arena + "ArenaRankPage/battlePersonList/Mover/ArenaOpponentItem#2/ListSource/liebiao_small/Name \"Zhao Yun\"", screen);
+        Assert.Contains(Arena + "ArenaRankPage/battlePersonList/Mover/ArenaOpponentItem#3/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"CHA_KAN\"", screen);
+        Assert.Contains("ArenaHistoryPage/List/Mover/UIListItemContainer/Record", screen);
+        Assert.Contains("COMMON_WHITELu Bu defeated you\"", screen);
+        Assert.Contains("COMMON_WHITEYou defeated Diao Chan\"", screen);
+    }
+
+    [Fact]
+    public void ArenaShopUpgradesATalentAndRefusesOneBeyondTheExploit()
+    {
+        string screen = Play("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H#3", "wait 2",
+            "click ArenaTalentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("ArenaTalentItem/ListSource/liebiao_small/Name \"Sharp Blades (1/5)\"", screen);
+        Assert.Contains(Arena + "comm/Top_BG/Score#2 \"400\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UPGRADE_SUCCESS\"", screen);
+
+        // The second tab's talent costs 1000 exploit; the player has 500, so the page refuses it itself.
+        screen = Play("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H#3", "wait 2",
+            "click TabObj/CommonBtnUI/Tab#2", "wait 1", "click ArenaTalentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("ArenaTalentItem/ListSource/liebiao_small/Name \"Granaries (0/5)\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"ArenaTalentLackOfScore\"", screen);
+        Assert.Contains(Arena + "comm/Top_BG/Score#2 \"500\"", screen);
+    }
+    const string Challenge = "SNSCardApp/PagesRoot/TiaoZhanPage/TabPanelsRoot/";
+
+    [Fact]
+    public void ChallengeShowsTheTowerAndBossMapAndAttackingTheBossHitsIt()
+    {
+        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "show", "click zhanchangbg", "wait 2", "show",
+            "click EventObj/CommonBtnUI/button_H", "wait 2", "click AttackObj/TiaoZhan/btn_attack", "wait 1", "show");
+        // TiaoZhanPage opens its home panel (the season and tower) once BossMap.getBossMapData answers.
+        Assert.Contains(Challenge + "TiaoZhanHomePanel/CommonBg/titlebg/Title \"Season 1\"", screen);
+        Assert.Contains(Challenge + "TiaoZhanHomePanel/bar1/Tower \"[#93CDDD]Red Cliff Tower\"", screen);
+        // The boss map's floor holds the boss of the reply.
+        Assert.Contains(Challenge + "ZhanYiPage/EventObj/BossName \"Hua Xiong  JI10\"", screen);
+        // BossAttack.bossKill unlocks the boss; BossAttack.myAttack's harm is taken from its health.
+        Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/BossObj/TiaoZhan/hp/HPText \"4700/5000\"", screen);
+        Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/HarmObj/Damage \"FA_DONG_GONG_JI\"", screen);
+    }
+
+    [Fact]
+    public void ChallengeRefusesAnAttackBeyondTheAttemptsLeft()
+    {
+        // Three strikes cost 3 x 4 attempts; the player has 10, so the panel offers the refill item instead.
+        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
+            "click EventObj/CommonBtnUI/button_H", "wait 2", "click AttackObj/TiaoZhan/btn_attack#3", "wait 1", "show");
+        Assert.Contains(Challenge + "CurTiaoZhanPanel/RefresherLackTip/CommonBg/MsgBoxBg_Big/titleText \"Refresher_Lack\"", screen);
+        Assert.Contains("RefresherLackTip/CommonBg/MsgBoxBg_Big/MidInfoObj/ItemDesc \"Restores attack attempts.\"", screen);
+        Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/BossObj/TiaoZhan/hp/HPText \"5000/5000\"", screen);
+    }
+
+    [Fact]
+    public void ChallengeFriendHelpIsRefusedAtFullHealthThenListsTheFriends()
+    {
+        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
+            "click EventObj/CommonBtnUI/button_H", "wait 2", "click junlingbg/TiaoZhan/zi_yuan", "wait 1", "show",
+            "click AttackObj/TiaoZhan/btn_attack", "wait 3", "click junlingbg/TiaoZhan/zi_yuan", "wait 2", "--", "show");
+        string before = screen.Substring(0, screen.IndexOf("unknown command: --"));
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"ManXueBoss_YuanZhu_Tip\"", before);
+        Assert.DoesNotContain("LeiguPage", before);
+        // Once hit, userFriends.friendHelpList's friends are offered (LeiguPage).
+        Assert.Contains("SNSCardApp/PagesRoot/LeiguPage/list/Mover/MyFriendItemForTiaozhanPageImp/ListSource/liebiao_small/Name \"Guan Yu\"", screen);
+        Assert.Contains("SNSCardApp/PagesRoot/LeiguPage/list/Mover/MyFriendItemForTiaozhanPageImp#2/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"YAO_QING\"", screen);
+    }
+
+    [Fact]
+    public void ChallengeDailyAndSeasonRanksListTheRepliesEntries()
+    {
+        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "click tiaotiao_bg", "wait 2", "show",
+            "click titlebg/Title/CommonBtnUI/half_button", "wait 1", "click tiaotiao_bg#2", "wait 2", "show");
+        Assert.Contains(Challenge + "DailyRankPanel/list/Mover/UIListItemContainer/TiaoZhan/jiangli_1/Name \"Lu Bu\"", screen);
+        // The player's own row is marked.
+        Assert.Contains(Challenge + "DailyRankPanel/list/Mover/UIListItemContainer#2/TiaoZhan/jiangli_2/Name \"COMMON_YELLOWTester\"", screen);
+        Assert.Contains(Challenge + "BossRankPage/PanelsRoot/list/Mover/BossRankListItem#2/ListSource/liebiao_small/Name \"Zhao Yun\"", screen);
+        Assert.Contains(Challenge + "BossRankPage/PanelsRoot/list/Mover/BossRankListItem/StraightWin \"9800\"", screen);
+    }
+    [Fact]
+    public void ChallengeFloorRewardIsClaimedOnTheWayUp()
+    {
+        // Retreat from the boss, refresh the player met (BossMap.PVPRefurbish), then take the stairs:
+        // BossMap.enterNextFloor hands the floor's reward, which the chest gives when tapped.
+        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
+            "click EventObj/CommonBtnUI/button_H#2", "wait 3", "click EventObj/CommonBtnUI/button_H#2", "wait 3", "show",
+            "click EventObj/CommonBtnUI/button_H", "wait 2", "click ShouYe/shouyeBg", "wait 2", "show",
+            "click BaoXiang/ShouYe/shouyeBg", "wait 3", "--", "show");
+        Assert.Contains(Challenge + "ZhanYiPage/EventObj/CommonBtnUI/button_H [button] \"JinRu_XiaYiCeng\"", screen);
+        Assert.Contains("SNSCardApp/PagesRoot/TiaoZhanRewardPage/BaoXiang/showPrentObj/name \"TONG_QIAN  1000\"", screen);
+        Assert.Contains("TiaoZhanRewardPage/BaoXiang/ShouYe/shouyeBg [button] \"DIAN_JI_LING_QU\"", screen);
+        // Claimed: the chest is gone and the next floor waits with no event.
+        string after = screen.Substring(screen.IndexOf("unknown command: --"));
+        Assert.DoesNotContain("TiaoZhanRewardPage", after);
+        Assert.Contains(Challenge + "ZhanYiPage/EventObj/CommonBtnUI/button_H [button] \"QIAN_JIN\"", after);
+    }
+
+    [Fact]
+    public void PvpOpponentOnTheBossMapIsPickedAndAttacked()
+    {
+        // Leaving the boss (BossMap.bossRetreat) brings a player on the map; BossAttack.PVPKill lists the opponents.
+        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
+            "click EventObj/CommonBtnUI/button_H#2", "wait 3", "show", "click EventObj/CommonBtnUI/button_H", "wait 2", "show",
+            "click AttackObj/CommonBtnUI/button_PVP", "wait 4", "show");
+        Assert.Contains(Challenge + "ZhanYiPage/EventObj/PlayerName \"Zhao Yun  JI11\"", screen);
+        Assert.Contains(Challenge + "PVPAttackPage/PanelRoot/PlayerList/Mover/PVPScroItem/comm/bg_Fang/Name \"[#69FF34]Zhao Yun\"", screen);
+        Assert.Contains(Challenge + "PVPAttackPage/PanelRoot/PlayerList/Mover/PVPScroItem#2/comm/bg_Fang/Name \"[#69FF34]Diao Chan\"", screen);
+        Assert.Contains(Challenge + "PVPAttackPage/PanelRoot/AttackObj/CommonBtnUI/button_PVP [button] \"PVP_GongJi\"", screen);
+        // PVPAttack.myPVPAttack's battle ends on its result.
+        Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINEXPLOIT      [#71d000]15\"", screen);
+    }
+}

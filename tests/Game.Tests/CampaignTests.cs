@@ -1,0 +1,95 @@
+using System.Linq;
+using Xunit;
+
+// Jobs 4 and 5: the campaign (maps, stages, events, boss fights, sweep) and the battle with its result, played through the Player.
+public class CampaignTests
+{
+    static string PlayFromMainPage(params string[] commands)
+    {
+        return GameRun.Play(GameRun.ToMainPage.Concat(commands).ToArray());
+    }
+
+    // From the main page to the stage list of the chapter the player has reached.
+    static readonly string[] ToStages = { "click ico_2", "wait 1", "click cMapMainUI/RenWu/map/BottomObj/CommonBtnUI/button_H", "wait 1" };
+
+    // On the stage list: the first stage of the last area, then its play or sweep button.
+    static readonly string[] ToFirstStage = ToStages.Concat(new[] { "click MidCrossItem#5/RenWu/state_0", "wait 1" }).ToArray();
+
+    [Fact]
+    public void TheMapListsTheChaptersAndEnteringShowsTheirStages()
+    {
+        string screen = PlayFromMainPage(ToStages.Take(2).Concat(new[] { "show" }).Concat(ToStages.Skip(2)).Concat(new[] { "show" }).ToArray());
+        Assert.Contains("cMapMainUI/RenWu/map/Tasks/cMapMainUiTask/taskName \"Yellow Turbans\"", screen);
+        Assert.Contains("cMapMainUI/RenWu/map/Tasks/cMapMainUiTask#2/taskName \"Hulao Pass\"", screen);
+        Assert.Contains("cMapMainUI/Equips/1/EquipName \"Iron Sword\"", screen);
+        Assert.Contains("ChuangGuanPage/CommonBg/titlebg/Title \"DI_JI_ZHANG Yellow Turbans\"", screen);
+        Assert.Contains("PanelList/Mover/StageListItemNormal/stageInfoName \"1-5-1 Stage 1-25\"", screen);
+        Assert.Contains("PanelList/Mover/StageListItemBoss/RenWu/txt_bg/CommonBtnUI/button_H [button] \"Zhan\"", screen);
+    }
+
+    [Fact]
+    public void EnteringAStageMeetsAFriendWhoseGreetingGivesEnergy()
+    {
+        string screen = PlayFromMainPage(ToFirstStage.Concat(new[] {
+            "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 3", "show",
+            "click XieHouPanel/XieHou/CommonBtnUI/button_H", "wait 1", "show" }).ToArray());
+        Assert.Contains("ChuangGuanPage/XieHouPanel/XieHou/name \"Liu Bei\"", screen);
+        Assert.Contains("ChuangGuanPage/XieHouPanel/XieHou/CommonBtnUI/button_H [button] \"WEN_HOU\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"ZENG_JIA_TI_LI_FRIEND\"", screen);
+    }
+
+    [Fact]
+    public void ABossFightPlaysTheBattleAndEndsOnTheRewards()
+    {
+        string screen = PlayFromMainPage("click ico_2", "wait 1", "click BossBtn/head", "wait 1", "show",
+            "click BossListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show", "wait 10", "show");
+        Assert.Contains("BossChallengePage/list/Mover/BossListItem/ListSource/liebiao_small/BossName \"Sun Quan\"", screen);
+        Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Sun Quan\"", screen);
+        Assert.Contains("BattlePage/BattleUI/bottom_left/SelfName \"Tester\"", screen);
+        Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]300\"", screen);
+        Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINEXP         [#71d000]60\"", screen);
+    }
+
+    [Fact]
+    public void SweepingShowsTheRunsRewardsAndStopsOnTheEnergyTip()
+    {
+        string screen = PlayFromMainPage(ToFirstStage.Concat(new[] {
+            "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H#2", "wait 1",
+            "click ChuangGuan_SaoDang/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 4", "show" }).ToArray());
+        Assert.Contains("List/Mover/UIListItemContainer#2/Exp&Gold \"JING_YAN:20    YIN_LIANG_N\"", screen);
+        Assert.Contains("List/Mover/UIListItemContainer#2/Extra \"ChuangGuan_SaoDang_HaoYou\"", screen);
+        Assert.Contains("ChuangGuan_SaoDang/CommonBg/gonggongkuang_2/TiLiValue \"3/100\"", screen);
+        Assert.Contains("ChuangGuan_SaoDang/EnergyLackTip/CommonBg/MsgBoxBg_Big/titleText \"Energy_Lack\"", screen);
+    }
+
+    [Fact]
+    public void EnteringAStageWithNoEnergyLeftShowsTheEnergyTip()
+    {
+        string screen = PlayFromMainPage(ToFirstStage.Concat(new[] {
+            "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 3",
+            "click XieHouPanel/XieHou/CommonBtnUI/button_H", "wait 3",
+            "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 1", "show" }).ToArray());
+        Assert.Contains("ChuangGuanPage/EnergyLackTip/CommonBg/MsgBoxBg_Big/titleText \"Energy_Lack\"", screen);
+        Assert.Contains("ChuangGuanPage/EnergyLackTip/CommonBg/MsgBoxBg_Big/TopInfoObj/mLackInfo \"TI_LI_BU_ZU_TALK\"", screen);
+        Assert.DoesNotContain("XieHouPanel", screen);
+    }
+
+    [Fact]
+    public void AChapterAboveThePlayersLevelRefusesWithItsUnlockTip()
+    {
+        string screen = PlayFromMainPage("click ico_2", "wait 1", "click cMapMainUiTask#2/CityFightUIInfo/cheng_4", "wait 1", "show");
+        Assert.Contains("TipManager/Tip/BiaoTi \"ChuangGuan_Unlock\"", screen);
+        // The chapter info stays on the chapter the player could enter.
+        Assert.Contains("cMapMainUI/TaskInfoObj/renwuName \"DI_JI_ZHANG  Yellow Turbans\"", screen);
+    }
+
+    [Fact]
+    public void SkippingTheBattleGoesStraightToTheResult()
+    {
+        string screen = PlayFromMainPage("click ico_2", "wait 1", "click BossBtn/head", "wait 1",
+            "click BossListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1.5",
+            "click BattleUI/CommonBtnUI/jiantou", "wait 1", "show");
+        Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]300\"", screen);
+        Assert.DoesNotContain("BattlePage/BattleUI", screen);
+    }
+}

@@ -1,0 +1,272 @@
+using System.Linq;
+using Xunit;
+
+// Jobs 12 to 16: equipment, smelting, recruiting, items and shops, played through the Player.
+public class EquipmentTests
+{
+    static string PlayFromMainPage(params string[] commands)
+    {
+        return GameRun.Play(GameRun.ToMainPage.Concat(commands).ToArray());
+    }
+
+    [Fact]
+    public void RecruitingForFreeShowsTheNewGeneral()
+    {
+        string screen = PlayFromMainPage("click ico_5", "wait 2",
+            "click Mover/ZhaoMuItem/ZhaoMuUI/shili_bg/CommonBtnUI/button_H", "wait 2",
+            "click ZhaoMuYuanBaoPanel/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H", "wait 6", "show",
+            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 2", "show");
+        Assert.Contains("GainCardPage/PanelRoot/GainWuJiangPage/TextBg/ListSource/wu/CardNameValue \"Sun Quan\"", screen);
+        // Tapping on leaves the new general for the recruit panel again.
+        Assert.Contains("ZhaoMuItem/ZhaoMuUI/shili_bg/desc \"Common recruits\"", screen);
+    }
+
+    [Fact]
+    public void RecruitingWithATokenTheBagHasNotIsRefused()
+    {
+        string screen = PlayFromMainPage("click ico_5", "wait 2", "show",
+            "click Mover/ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2", "wait 1", "show");
+        Assert.Contains("ZhaoMuItem/ZhaoMuUI/shili_bg/desc \"Common recruits\"", screen);
+        Assert.Contains("ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2 [button] \"Good Recruit Token\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"ZhaoMuLing_BuZu\"", screen);
+        Assert.DoesNotContain("GainWuJiangPage", screen);
+    }
+
+    [Fact]
+    public void BuyingATokenInTheShopTakesTheYuanBao()
+    {
+        string screen = PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2",
+            "click ShangDianItem#2/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1",
+            "click bottonjia", "wait 1",
+            "click cQueRenPage/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H", "wait 2",
+            "click shouyeBg", "wait 2", "show");
+        Assert.Contains("ShangDianItem#2/ListSource/liebiao_item/daoJuName \"Recruit Token\"", screen);
+        Assert.Contains("tiaotiao_bg/YinLiang#2 \"COMMON_TIP_COLORDANGQIAN_YUANBAO290\"", screen);
+    }
+
+    [Fact]
+    public void TheShopRefusesABuyWithNothingChosenOrTooLittleYuanBao()
+    {
+        string screen = PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2",
+            "click ShangDianItem#2/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1",
+            "click cQueRenPage/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H", "wait 1", "show",
+            "click cQueRenPage/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H#2", "wait 1",
+            "click ShangDianItem#5/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("TipManager/Tip/BiaoTi \"QING_XUAN_ZE_DAO\"", screen);
+        Assert.Contains("ShangDianItem#5/Dialog/contentText \"YUAN_BAO_BU_ZU\"", screen);
+        Assert.DoesNotContain("CheckResultPage", screen);
+    }
+
+    [Fact]
+    public void TheBagListsItemsAndUsesAnEnergyPill()
+    {
+        string screen = PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
+            "click DaoJuNode#2/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("DaoJuPanel/list/Mover/DaoJuNode#2/ListSource/liebiao_item/daoJuName \"Energy Pill\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"TI_LI_SHI_YONG_TIP\"", screen);
+    }
+
+    [Fact]
+    public void TheBagRefusesToOpenAChestWithoutItsKey()
+    {
+        string screen = PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
+            "click DaoJuNode#3/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("DaoJuNode#3/ListSource/liebiao_item/daoJuName \"Bronze Chest\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"YAO_SHI_BU_ZU\"", screen);
+    }
+
+    [Fact]
+    public void SellingChosenEquipmentTakesItOffTheList()
+    {
+        string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
+            "click SelectEquipNodeItem/ListSource/liebiao_small/CommonBtnUI/Select", "wait 1",
+            "click BtnObj/CommonBtnUI/button_H#2", "wait 1",
+            "click PopWindowRoot/Dialog/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("TipManager/Tip/BiaoTi \"CHU_SHOW_CHENG_GONG\"", screen);
+        Assert.Contains("SaleEquipPage/ScrollList/Mover/SelectEquipNodeItem/ListSource/liebiao_small/Name \"Wooden Shield\"", screen);
+        Assert.DoesNotContain("Leather Armour", screen);
+    }
+
+    [Fact]
+    public void SellingWithNothingChosenIsRefused()
+    {
+        string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
+            "click BtnObj/CommonBtnUI/button_H#2", "wait 1", "show");
+        Assert.Contains("SelectEquipNodeItem/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"QING_XUAN_ZHUANG_BEI\"", screen);
+        Assert.DoesNotContain("PopWindowRoot/Dialog", screen);
+    }
+
+    [Fact]
+    public void TheFurnaceSmeltsTheChosenEquipmentForGold()
+    {
+        string screen = PlayFromMainPage("click mid_botton_8", "wait 2",
+            "click LianHuaLuPage/CommonBtnUI/button_H#2", "wait 1", "show",
+            "click LianHuaLuPage/CommonBtnUI/button_PVP_2", "wait 2", "show");
+        Assert.Contains("LianHuaLuPage/ZhuangBei/kuang [button] \"Bronze Sword\"", screen);
+        Assert.Contains("BaoXiang/showPrentObj/name \"TONG_QIAN  500\"", screen);
+    }
+
+    [Fact]
+    public void TheFurnaceRefusesToSmeltNothing()
+    {
+        string screen = PlayFromMainPage("click mid_botton_8", "wait 2",
+            "click LianHuaLuPage/CommonBtnUI/button_PVP_2", "wait 1", "show");
+        Assert.Contains("TipManager/Tip/BiaoTi \"NotSelectLianHuaItem\"", screen);
+        Assert.DoesNotContain("BaoXiang", screen);
+    }
+
+    [Fact]
+    public void AppraisingTheChosenEquipmentRevealsItsGeneralAndSkill()
+    {
+        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#2", "wait 2",
+            "click BaseInfoObj/ZhuangBei/kuang", "wait 2",
+            "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click BtnsObj/CommonBtnUI/button_H#3", "wait 3", "show");
+        Assert.Contains("ChuiZiPanel/Kuang/WnaCheng \"JianDing_ChengGong\"", screen);
+        Assert.Contains("ChuiZiPanel/equipGeneralObj/WuJiang#2 \"COMMON_YELLOW_3Cao Cao\"", screen);
+        Assert.Contains("ChuiZiPanel/equipSkillObj/XiaoGuo#2 \"[#74f038]Fierce StrikeXing\"", screen);
+    }
+
+    [Fact]
+    public void AppraisingWithNoEquipmentChosenIsRefused()
+    {
+        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#2", "wait 2",
+            "click BtnsObj/CommonBtnUI/button_H#3", "wait 1", "show");
+        Assert.Contains("TipManager/Tip/BiaoTi \"QING_XUAN_JIAN_ZHUANG\"", screen);
+        Assert.DoesNotContain("ChuiZiPanel", screen);
+    }
+
+    [Fact]
+    public void RefiningShowsTheNewAttributesToAcceptOrDiscard()
+    {
+        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#3", "wait 2",
+            "click EmptyObj/ZhuangBei/kuang", "wait 2",
+            "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click OneBtnObj/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("XiLianPage/AttrObj/AttrTextObj/EquipName \"Leather Armour(Lv1)\"", screen);
+        Assert.Contains("MinorBg/Attr1/AttrValue1/AttrAdd1 \"[#00ff00]+50\"", screen);
+        Assert.Contains("MinorBg/Potential/PotentialValue/PotentialAdd \"[#ff0000]-1\"", screen);
+        Assert.Contains("XiLianPage/TwoBtnObj/CommonBtnUI/button_H [button] \"XiLian_JieShou\"", screen);
+    }
+
+    [Fact]
+    public void RefiningEquipmentWithoutPotentialIsRefused()
+    {
+        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#3", "wait 2",
+            "click EmptyObj/ZhuangBei/kuang", "wait 2",
+            "click EquipChooseNodeItem#2/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click OneBtnObj/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("XiLianPage/AttrObj/AttrTextObj/EquipName \"Iron Sword(Lv1)\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"XiLian_BuNengXiLian\"", screen);
+        Assert.DoesNotContain("TwoBtnObj", screen);
+    }
+
+    [Fact]
+    public void ComposingEnoughPiecesGivesTheEquipment()
+    {
+        string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Compose/CommonBtnUI/button_H#2", "wait 2", "show",
+            "click ZhaoMuUI/duihuan", "wait 6", "show");
+        Assert.Contains("EquipSuiPianNode/comm/HuFuBg/ZhaoMuUI/duihuan [button] \"\"", screen);
+        // Four pieces of the ten needed: the page leaves that exchange disabled.
+        Assert.Contains("EquipSuiPianNode/comm/HuFuBg#2/ZhaoMuUI/duihuan [button, disabled] \"\"", screen);
+        Assert.Contains("GainCardPage/PanelRoot/GainEquipPanel/TextBg/CardNameValue \"Iron Sword\"", screen);
+    }
+
+    [Fact]
+    public void TradingTigerTalliesGivesTheGeneral()
+    {
+        string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Compose/CommonBtnUI/button_H", "wait 2", "show",
+            "click ZhaoMuUI/duihuan", "wait 6", "show");
+        Assert.Contains("HuFuNode/comm/HuFuBg/Num \"YONG_YOU_SHU: COMMON_GREEN30\"", screen);
+        // Five tallies of the twenty needed: that trade stays disabled.
+        Assert.Contains("HuFuNode/comm/HuFuBg#2/ZhaoMuUI/duihuan [button, disabled] \"\"", screen);
+        Assert.Contains("GainCardPage/PanelRoot/GainWuJiangPage/TextBg/ListSource/shu/CardNameValue \"Liu Bei\"", screen);
+    }
+
+    [Fact]
+    public void TheMysticalShopListsBuysAndRefreshes()
+    {
+        string screen = PlayFromMainPage("click mid_botton_8", "wait 2", "click Title/CommonBtnUI/half_button#2", "wait 3",
+            "click MysticalShopItem/bg/CommonBtnUI/button_H", "wait 2", "show",
+            "click shouyeBg", "wait 1",
+            "click MysticalShopPage/CommonBtnUI/button_H", "wait 1",
+            "click MysticalShopPage/Dialog/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("MysticalShopPage/list/Mover/MysticalShopItem/bg/daoJuName \"Energy Pill x 2\"", screen);
+        Assert.Contains("BaoXiang/showPrentObj/name \"Energy Pill  x2\"", screen);
+        Assert.Contains("MysticalShopPage/hunyu_num \"90\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"ShuaXinChengGong\"", screen);
+        Assert.Contains("MysticalShopPage/list/Mover/MysticalShopItem/bg/daoJuName \"[#6DDAFF]Wooden Shield x 1\"", screen);
+    }
+
+    [Fact]
+    public void TheMysticalShopRefusesAGoodThePlayerCannotPayFor()
+    {
+        string screen = PlayFromMainPage("click mid_botton_8", "wait 2", "click Title/CommonBtnUI/half_button#2", "wait 3",
+            "click MysticalShopItem#2/bg/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("MysticalShopItem#2/bg/daoJuName \"[#6DDAFF]Leather Armour x 1\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"HunYuBuZu\"", screen);
+        Assert.DoesNotContain("BaoXiang", screen);
+    }
+
+    [Fact]
+    public void StrengtheningFeedsTheChosenPieceIntoTheMainEquipment()
+    {
+        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H", "wait 2",
+            "click RongLianPage/ZhuangBei/kuang", "wait 2",
+            "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click MiddleBtnList/Mover/UIListItemContainer/EquipCommon/CommonBtnUI/select_big", "wait 1", "show",
+            "click RongLianPage/CommonBtnUI/button_H", "wait 3", "show",
+            "click shouyeBg", "wait 2", "show");
+        Assert.Contains("RongLianPage/MiddleBtnList/Mover/UIListItemContainer/EquipCommon/CardName \"Bronze Sw...\"", screen);
+        Assert.Contains("RongLianPage/YinLiangObj/suoxuyinliang \"SUOXU_TONGQIANTIAOZHAN_ORANGE380\"", screen);
+        Assert.Contains("RonglianEffect/ShouYe/shouyeBg [button]", screen);
+        Assert.Contains("RongLianPage/YinLiangObj/dangqianyinlian \"DANGQIAN_TONGQIANTIAOZHAN_ORANGE49700\"", screen);
+    }
+
+    [Fact]
+    public void StrengtheningWithNoMainEquipmentIsRefused()
+    {
+        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H", "wait 2",
+            "click RongLianPage/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("TipManager/Tip/BiaoTi \"Select_Main_WuQi\"", screen);
+        Assert.DoesNotContain("RonglianEffect", screen);
+    }
+
+    [Fact]
+    public void WearingAndRemovingEquipmentOnAGeneral()
+    {
+        string screen = PlayFromMainPage("click ico_1", "wait 2",
+            "click ZhenRongItem#2/EquipObj#2/EquipCommon/card/GoblinButton", "wait 2",
+            "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click ZhenRongItem/EquipObj/EquipCommon/card/GoblinButton", "wait 2",
+            "click EquipInfoUI/button/CommonBtnUI/button_H#2", "wait 2",
+            "click DressEquipPage/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("ZhenRongItem#2/EquipObj#2/EquipBG/namebg_3/Name \"Wooden Shield  Lv 1\"", screen);
+        Assert.DoesNotContain("Iron Sword", screen);
+        Assert.Contains("ZhenRongItem/MainInfoBg/WenZi/gong/Attack \"[#00ff00]103\"", screen);
+    }
+
+    [Fact]
+    public void RemovingFromAnEmptySlotIsRefused()
+    {
+        string screen = PlayFromMainPage("click ico_1", "wait 2",
+            "click ZhenRongItem#2/EquipObj#2/EquipCommon/card/GoblinButton", "wait 2",
+            "click DressEquipPage/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("DressEquipPage/ScrollList/Mover/EquipChooseNodeItem/ListSource/liebiao_small/Name \"Wooden Shield\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"MeiYou_ZhuangBei\"", screen);
+    }
+
+    [Fact]
+    public void AutoAppraisalOpensOnlyForAnAppraisedPiece()
+    {
+        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#2", "wait 2",
+            "click BaseInfoObj/ZhuangBei/kuang", "wait 2",
+            "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click BtnsObj/CommonBtnUI/button_H#2", "wait 1", "show",
+            "click BtnsObj/CommonBtnUI/button_H#3", "wait 3", "click ChuiZiPanel/ShouYe/shouyeBg", "wait 1",
+            "click BtnsObj/CommonBtnUI/button_H#2", "wait 2", "show");
+        Assert.Contains("TipManager/Tip/BiaoTi \"JianDing_AutoCondition\"", screen);
+        Assert.Contains("AutoJianDingPage/CommonBg/MsgBoxBg_Big/Title \"JianDing_Auto\"", screen);
+    }
+}

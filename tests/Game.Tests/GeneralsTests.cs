@@ -1,0 +1,185 @@
+using System.Linq;
+using Xunit;
+
+// Jobs 9 to 11 and 26: the generals, the formation, growing generals and the catalogue, through the Player.
+public class GeneralsTests
+{
+    static string Play(params string[] commands)
+    {
+        return GameRun.Play(GameRun.ToMainPage.Concat(commands).Concat(new[] { "show" }).ToArray());
+    }
+
+    /// <summary>What the last `show` printed (each starts with the main page's guide blocker).</summary>
+    static string LastScreen(string screen)
+    {
+        return screen.Substring(screen.LastIndexOf("PagesRoot/guideDisableInputBtn"));
+    }
+
+    [Fact]
+    public void GeneralsListShowsTheAccountsGeneralsAndSortsThemByLevel()
+    {
+        string screen = Play("click MainPageInfo/kuang", "wait 2", "click Title/CommonBtnUI/half_button", "wait 1",
+            "click TaxisBtnsObj#2/CommonBtnUI/choose#2", "click MsgBoxBg_Big/CommonBtnUI/button_H", "wait 1");
+        Assert.Contains("AllWuJiangPage/CommonBg/titlebg/Title \"WU_JIANG_YI_LAN\"", screen);
+        Assert.DoesNotContain("WuJiangFilterAndTaxisPage", screen);
+        // Lowest level first: the Exp 0 and 100 Turbans, then Sun Quan (Exp 500), then a Liu Bei (600); six are shown.
+        int sun = screen.IndexOf("/Name \"Sun Quan\""), liu = screen.IndexOf("/Name \"Liu Bei\"");
+        Assert.True(screen.IndexOf("/Name \"Turban Elite\"") < sun && screen.IndexOf("/Name \"Yellow Turban\"") < sun && sun < liu, screen);
+        Assert.DoesNotContain("/Name \"Cao Cao\"", screen);
+    }
+
+    [Fact]
+    public void CardInfoShowsTheGeneralsAttributesFromTheTables()
+    {
+        string screen = Play("click MainPageInfo/kuang", "wait 2", "click WuJiangItem#2/ListSource/liebiao_small/CardCommon/card/GoblinButton", "wait 2");
+        Assert.Contains("CardInfoPage/CommonBg/titlebg/Title \"[#69E53DFF]SHU [#ffffff]Liu Bei\"", screen);
+        // Attack 110 + (11 - 110) / 60 * level 8, defence alike, HP 950 + (95 - 950) / 60 * 8; worth its Price.
+        Assert.Contains("GONG_1:[#FFFFFF]97 ", screen);
+        Assert.Contains("XUE_1:[#FFFFFF]835 ", screen);
+        Assert.Contains("WEI_WANG:[#FFFFFF]1000 ", screen);
+        Assert.Contains("CardInfoPanel/comm/ico_unlock [button]", screen);
+    }
+
+    [Fact]
+    public void MoreRoomIsBoughtOnceThenRefusedForWantOfGold()
+    {
+        string screen = Play("click MainPageInfo/kuang", "wait 2", "click AllWuJiangPage/CommonBtnUI/button_H", "wait 1",
+            "click Dialog/CommonBtnUI/button_H", "wait 1", "show", "click AllWuJiangPage/CommonBtnUI/button_H", "wait 1");
+        Assert.Contains("\"KaBaoKuoChong_Success\"", screen);
+        // The second step costs 200 and the account has 150 left: the page offers recharge instead.
+        Assert.Contains("KuoChongkaBao_BuZu", screen);
+    }
+
+    [Fact]
+    public void SellingRefusesAnEmptyChoiceThenSellsTheChosenGeneral()
+    {
+        string screen = Play("click MainPageInfo/ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H", "wait 2",
+            "click BtnObj/CommonBtnUI/button_H#2", "wait 1", "show",
+            "click WuJiangSelectItem#5/ListSource/liebiao_small/CommonBtnUI/select_big", "wait 1", "click BtnObj/CommonBtnUI/button_H#2", "wait 2");
+        Assert.Contains("\"QING_XUAN_WU_JIANG\"", screen);
+        Assert.Contains("\"CHU_SHOW_CHENG_GONG\"", screen);
+        string after = LastScreen(screen);
+        Assert.Single(after.Split('\n').Where(l => l.Contains("/Name \"Yellow Turban\"")));
+        Assert.Contains("/Name \"Sun Quan\"", after);
+    }
+
+    [Fact]
+    public void ALockedGeneralCannotBeChosenForSale()
+    {
+        string screen = Play("click MainPageInfo/kuang", "wait 2", "click WuJiangItem#4/ListSource/liebiao_small/CardCommon/card/GoblinButton", "wait 2",
+            "click CardInfoPanel/comm/ico_unlock", "wait 1", "click CardInfoPage/CommonBg/titlebg/Title/CommonBtnUI/half_button#2", "wait 1",
+            "click MainPageInfo/ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H", "wait 2",
+            "click WuJiangSelectItem#2/ListSource/liebiao_small/CommonBtnUI/select_big", "wait 1");
+        Assert.Contains("SaleWuJiangPage/ScrollList/Mover/WuJiangSelectItem#2/ListSource/liebiao_small/ListSource/shu/Name \"Sun Quan\"", screen);
+        Assert.Contains("Tip/BiaoTi \"LockTip\"", screen);
+    }
+
+    [Fact]
+    public void ChangingAGeneralSendsTheLineUpAndShowsTheNewOne()
+    {
+        string screen = Play("click MainBtn/CommonBtnUI/ico_1", "wait 2", "click ZhenRongItem#3/Card317/card/GoblinButton", "wait 2",
+            "click WuJiangChooseItem#2/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2");
+        Assert.Contains("ZhenRongPage/CommonBg/titlebg/Title \"ZHEN_RONG\"", screen);
+        Assert.Contains("ZhenRongItem#3/comm/name_bg/Name \"[#11A3F7FF]WU [#ffffff]Sun Quan Lv 6\"", screen);
+        Assert.DoesNotContain("ChangeWuJiangPage", LastScreen(screen));
+    }
+
+    [Fact]
+    public void RemovingRefusesAnEmptySlotAndTheMainGeneral()
+    {
+        string screen = Play("click MainBtn/CommonBtnUI/ico_1", "wait 2", "click ZhenRongItem#3/Card317/card/GoblinButton", "wait 2",
+            "click ChangeWuJiangPage/CommonBtnUI/button_H", "wait 1", "show", "click ChangeWuJiangPage/CommonBg/titlebg/Title/CommonBtnUI/half_button#2", "wait 1",
+            "click ZhenRongItem/Card317/card/GoblinButton", "wait 2", "click CardInfoPanel/button/CommonBtnUI/button_H#2", "wait 2",
+            "click ChangeWuJiangPage/CommonBtnUI/button_H", "wait 1");
+        Assert.Contains("\"MeiYou_WuJiang\"", screen);
+        Assert.Contains("\"BuNeng_YiChu_ZhuJiang\"", screen);
+    }
+
+    [Fact]
+    public void ConfirmingTheNineGridSendsItAndReturnsToTheLineUp()
+    {
+        string screen = Play("click MainBtn/CommonBtnUI/ico_1", "wait 2", "click ZhenRongPage/CommonBtnUI/button_PVP#2", "wait 2", "show",
+            "click FormationPage/CommonBtnUI/button_H#2", "wait 2");
+        Assert.Contains("FormationPage/CommonBg/titlebg/Title \"ZHEN_XING\"", screen);
+        Assert.Contains("FormationPage/CardItem/ListSource/liebiao_small/ListSource/shu/Name \"Cao Cao\"", screen);
+        string after = LastScreen(screen);
+        Assert.Contains("ZhenRongPage/CommonBg/titlebg/Title \"ZHEN_RONG\"", after);
+        Assert.DoesNotContain("FormationPage", after);
+    }
+
+    [Fact]
+    public void CatalogueShowsGeneralsAndEquipmentFromTheTables()
+    {
+        string generals = Play("click MainPageInfo/ico_tujian", "wait 2", "click TuJianPage/Atlas/ico_wujiang2", "wait 2", "click TabObj/CommonBtnUI/Tab#2", "wait 1",
+            "click UIListItemContainer/CardCommon/card/GoblinButton", "wait 2");
+        string equipment = Play("click MainPageInfo/ico_tujian", "wait 2", "click TuJianPage/Atlas/ico_zhuangbei2", "wait 2",
+            "click UIListItemContainer/EquipCommon/card/GoblinButton", "wait 2");
+        // The Wei tab holds Cao Cao, shown at level 0 from his table row.
+        Assert.Contains("CardInfoPage/CommonBg/titlebg/Title \"[#FF3E24FF]WEI [#ffffff]Cao Cao\"", generals);
+        Assert.Contains("GONG_1:[#FFFFFF]120 ", generals);
+        Assert.Contains("EquipInfoUI/CommonBg/titlebg/Title \"Iron Sword\"", equipment);
+        Assert.Contains("EquipInfoUI/AttrObj/MainAttrObj/Attribute \"COMMON_YELLOW_3GONG_1: COMMON_WHITE50\"", equipment);
+    }
+
+    [Fact]
+    public void ClaimingACompleteSetMovesItToTheFinishedSets()
+    {
+        string screen = Play("click MainPageInfo/ico_tujian", "wait 2", "click TuJianPage/Atlas/ico_zhuhe", "wait 2",
+            "click PhotoListItemWujiang/CommonBtnUI/button_H", "wait 1", "show",
+            "click ZuHeTuJianPage/CommonBg/titlebg/Title/CommonBtnUI/half_button#2", "wait 1");
+        Assert.Contains("Tip/BiaoTi \"PHOTO_REWARD_FINISH :[#FF0000FF]Three Lords[#FFFFFFFF]PHOTO_REWARD_GAINTONG_QIAN+500\"", screen);
+        Assert.Contains("ZuHeTuJianPage/PhotoList/Mover/UIListItemContainer/tip \"MEI_YOU_WU_JIANG\"", screen);
+        Assert.Contains("PhotoListItemWujiang/CommonBtnUI/button_H [button, disabled] \"FINISH\"", LastScreen(screen));
+    }
+
+    const string LiuBeiInfo = "click WuJiangItem#2/ListSource/liebiao_small/CardCommon/card/GoblinButton";
+
+    [Fact]
+    public void TrainingRefusesNoMaterialThenStrengthensWithTheChosenGeneral()
+    {
+        string screen = Play("click MainPageInfo/kuang", "wait 2", LiuBeiInfo, "wait 2", "click CardInfoPanel/button/CommonBtnUI/button_H", "wait 2",
+            "click XunLianPage/CommonBtnUI/button_H", "wait 1", "show",
+            "click UIListItemContainer/CardCommon#3/CommonBtnUI/select_big", "wait 1", "click XunLianPage/CommonBtnUI/button_H", "wait 3");
+        Assert.Contains("XunLianPage/CommonBg/titlebg/Title \"XUN_LIAN\"", screen);
+        Assert.Contains("\"QIANG_HUA_BIAO_TI_TIP\"", screen);
+        Assert.Contains("XunlianEffect/ShouYe/shouyeBg [button] \"DIAN_JI_PING_MU_JI_XU\"", LastScreen(screen));
+    }
+
+    [Fact]
+    public void AwakeningSendsTheChosenCopyAndShowsTheResult()
+    {
+        string screen = Play("click MainPageInfo/kuang", "wait 2", LiuBeiInfo, "wait 2", "click CardInfoPanel/button/CommonBtnUI/button_H#2", "wait 2", "show",
+            "click BtnObj/CommonBtnUI/button_H", "wait 1", "show", "click Dialog/CommonBtnUI/button_H", "wait 3");
+        Assert.Contains("JueXingPage/BG/CardList/Mover/JueXingViceNode/ViceDescr \"Liu Bei", screen);
+        // Neither card is at its top level, so the page asks first.
+        Assert.Contains("JueXingPage/Dialog/contentText \"JueXing_ManJi\"", screen);
+        Assert.Contains("JueXingResult/Obj/ShouYe/shouyeBg [button] \"DIAN_JI_PING_MU_JI_XU\"", LastScreen(screen));
+    }
+
+    [Fact]
+    public void AwakeningAndBreakingThroughRefuseWhenNothingIsChosen()
+    {
+        string screen = Play("click MainPageInfo/kuang", "wait 2", "click WuJiangItem#4/ListSource/liebiao_small/CardCommon/card/GoblinButton", "wait 2",
+            "click CardInfoPanel/button/CommonBtnUI/button_H#2", "wait 2", "click BtnObj/CommonBtnUI/button_H", "wait 1", "show",
+            "click JueXingPage/CommonBg/titlebg/Title/CommonBtnUI/half_button#2", "wait 2", "click General/CommonBtnUI/button_H#3", "wait 2",
+            "click TuPoPage/BtnObj/CommonBtnUI/button_H", "wait 1");
+        // Sun Quan has no copy to awaken with; the break-through page has no general chosen.
+        Assert.Contains("JueXingPage/BG/CardList/Mover/JueXingViceNode/yangpingka \"SuCai_BuZuo\"", screen);
+        Assert.Contains("\"COMBINATION_VICECARDSELECT_NOTSELECTCAR\"", screen);
+        Assert.Contains("TuPoPage/CommonBg/titlebg/Title \"TuPo\"", screen);
+        Assert.Contains("\"TuPo_MeiYouZuKa\"", screen);
+    }
+
+    [Fact]
+    public void BreakingThroughSendsTheChosenGeneralAndMaterial()
+    {
+        string screen = Play("click MainPageInfo/kuang", "wait 2", LiuBeiInfo, "wait 2", "click CardInfoPanel/button/CommonBtnUI/button_H", "wait 2",
+            "click XunLianPage/CommonBg/titlebg/Title/CommonBtnUI/half_button#2", "wait 2", "click General/CommonBtnUI/button_H#3", "wait 2",
+            "click TuPoPage/MaincardObj/ZhuangBei/kuang", "wait 2", "click WuJiangChooseItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click TuPoPage/BtnObj/CommonBtnUI/button_H", "wait 1", "show", "click Dialog/CommonBtnUI/button_H", "wait 3");
+        // Only the awakened Turbans (ComN 4) can break through; the other one is the material the table asks for.
+        Assert.Contains("TuPoPage/CardList/Mover/JueXingViceNode/ViceDescr \"Turban Elite", screen);
+        Assert.Contains("TuPoPage/Dialog/contentText \"TuPo_WeiManJi\"", screen);
+        Assert.Contains("JueXingResult/Obj/ShouYe/shouyeBg [button] \"DIAN_JI_PING_MU_JI_XU\"", LastScreen(screen));
+    }
+}

@@ -1,0 +1,229 @@
+using System.Collections.Generic;
+using Xunit;
+
+// Jobs 20 to 22: the guild, the guild war and the guild transport.
+public class GuildTests
+{
+    const string CreatePage = "UnionCreatePage/CommonBg/gonggongkuang_2/";
+
+    /// <summary>From the main page: the guild button, then the dialog's create button, a name typed (or not) and the ingot button.</summary>
+    static List<string> ToCreate(string name, string payButton = "CommonBtnUI/button_H")
+    {
+        var commands = new List<string>(GameRun.ToMainPage);
+        commands.Add("click mid_botton_7");
+        commands.Add("wait 1");
+        commands.Add("click Dialog/CommonBtnUI/button_H");
+        commands.Add("wait 1");
+        if (name != null)
+            commands.Add("type " + CreatePage + "SingleLineField/TextField/UITextField " + name);
+        commands.Add("click " + CreatePage + payButton);
+        commands.Add("wait 2");
+        return commands;
+    }
+
+    static string Play(List<string> commands, params string[] more)
+    {
+        commands.AddRange(more);
+        commands.Add("show");
+        return GameRun.Play(commands.ToArray());
+    }
+
+    [Fact]
+    public void CreatingAGuildOpensItsHomePage()
+    {
+        string screen = Play(ToCreate("Phoenix"));
+        Assert.Contains("UnionHomePage/Union/Home/expbg/Union/Home/bar_long/exp \"300/1000\"", screen);
+        Assert.Contains("UnionHomePage/MainPageInfo/kuang [button] \"UnionMemberList\"", screen);
+        Assert.Contains("UnionHomePage/BtnObj/Union/Home/btn_zhanzheng [button]", screen);
+    }
+
+    [Fact]
+    public void CreatePageRefusesAnEmptyNameAndTooLittleSilver()
+    {
+        string empty = Play(ToCreate(null, "CommonBtnUI/button_H"), "wait 0.5");
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionCreate_Empty\"", empty);
+        Assert.DoesNotContain("UnionHomePage", empty);
+
+        // 50000 silver against a cost of 100000.
+        string poor = Play(ToCreate("Phoenix", "CommonBtnUI/button_H#2"));
+        Assert.Contains("TipManager/Tip/BiaoTi \"YIN_LIANG_BU_ZU\"", poor);
+        Assert.DoesNotContain("UnionHomePage", poor);
+    }
+
+    [Fact]
+    public void FindPageListsTheGuildsAndRefusesAFullOne()
+    {
+        var commands = new List<string>(GameRun.ToMainPage);
+        commands.Add("click mid_botton_7");
+        commands.Add("wait 1");
+        commands.Add("click Dialog/CommonBtnUI/button_H#2");
+        commands.Add("wait 2");
+        string screen = Play(commands, "click UnionItem#2/Union/bg_item/CommonBtnUI/button_H", "wait 0.5");
+        Assert.Contains("UnionList/Mover/UnionItem/Union/bg_item/Union/bg_item2/Sign \"[#FFE34A]Brave and loyal.\"", screen);
+        Assert.Contains("UnionList/Mover/UnionItem#2/Union/bg_item/CommonBtnUI/button_H [button] \"Union_AutoJoin\"", screen);
+        // Tigers holds 25 of the 25 members its level allows.
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionApply_Full\"", screen);
+    }
+
+    [Fact]
+    public void SigningUpForTheWarAndViewingTheOpponents()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_zhanzheng", "wait 2",
+            "click SignUpPage/CommonBtnUI/button_PVP_2", "wait 1", "show",
+            "click SignUpPage/Union/Battle/bg/CommonBtnUI/button_H", "wait 1");
+        Assert.Contains("SignUpPage/Union/Battle/bg/title \"UnionBattle_Map\"", screen);
+        Assert.Contains("SignUpPage/CommonBtnUI/button_PVP_2 [button] \"UnionBattle_Applied\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionBattle_Apply2\"", screen);
+        // The opponents, the one with the higher bonus first.
+        Assert.Contains("UnionEnemyPage/EnemyList/Mover/UnionEnemyItem/GbBg/EnemyName \"Wolves\"", screen);
+        Assert.Contains("UnionEnemyPage/EnemyList/Mover/UnionEnemyItem#2/GbBg/EnemyName \"Tigers\"", screen);
+    }
+
+    const string ToolPanel = "TransSelectToolPanel/Kuang/";
+
+    [Fact]
+    public void StartingATransportWithTheChosenBoat()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_yunliang", "wait 2",
+            "click UnionTransportPage/CommonBtnUI/button_H#2", "wait 1", "show",
+            "click " + ToolPanel + "Ship/GoblinButton", "click " + ToolPanel + "CommonBtnUI/button_H", "wait 2");
+        Assert.Contains(ToolPanel + "Ship#4/ToolName \"Tower Ship\"", screen);
+        // The player's own cart (green) is out, and the speed-up button counts its time down.
+        Assert.Contains("TransTool#3/ToolObj/FirstName \"[#00ff00]P\"", screen);
+        Assert.Contains("UnionTransportPage/Union/Transport/quick [button]", screen);
+    }
+
+    [Fact]
+    public void TransportRefusesABoatAboveThePlayersVip()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_yunliang", "wait 2",
+            "click UnionTransportPage/CommonBtnUI/button_H#2", "wait 1",
+            "click " + ToolPanel + "Ship#4/GoblinButton", "click " + ToolPanel + "CommonBtnUI/button_H", "wait 0.5");
+        Assert.Contains(ToolPanel + "Rent \"UnionTransport_VipKaiQi\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionTransport_LackOfVip\"", screen);
+        Assert.DoesNotContain("Transport/quick", screen);
+    }
+
+    [Fact]
+    public void ApplyingToAGuildIsRefusedTheSecondTime()
+    {
+        var commands = new List<string>(GameRun.ToMainPage);
+        commands.Add("click mid_botton_7");
+        commands.Add("wait 1");
+        commands.Add("click Dialog/CommonBtnUI/button_H#2");
+        commands.Add("wait 2");
+        const string apply = "click UnionItem/Union/bg_item/CommonBtnUI/button_H";
+        string screen = Play(commands, apply, "wait 0.5", "show", apply, "wait 0.5");
+        int second = screen.LastIndexOf("UnionFind_Title");
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionApply_Success\"", screen.Substring(0, second));
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionApply_Repeat\"", screen.Substring(second));
+    }
+
+    [Fact]
+    public void AppointingAMemberAsViceChief()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_quanxian", "wait 2",
+            "click UnionPostSlotItem#2/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show",
+            "click UnionPostMemberItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 3");
+        Assert.Contains("UnionPostMemberItem/ListSource/liebiao_small/Name \"Guan\"", screen);
+        Assert.Contains("UnionPostSlotItem#2/ListSource/liebiao_small/Name \"Guan\"", screen);
+        Assert.Contains("UnionPostSlotItem#2/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"UnionPost_Change\"", screen);
+    }
+
+    [Fact]
+    public void HomePageRefusesUpgradeWithoutExpAndRenameWithoutAScroll()
+    {
+        string upgrade = Play(ToCreate("Phoenix"), "click UnionPage/ComObj/CommonBtnUI/half_button#2", "wait 0.5");
+        // 300 of the 1000 experience level 1 needs.
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionUpgrade_LackOfExp\"", upgrade);
+
+        string rename = Play(ToCreate("Phoenix"), "click btn_xiaomishu", "wait 1", "click MsgBoxBg/CommonBtnUI/button_H#3", "wait 0.5");
+        Assert.Contains("TipManager/Tip/BiaoTi \"Union_ChangName_Lack\"", rename);
+        Assert.DoesNotContain("NameObj", rename);
+    }
+
+    [Fact]
+    public void ShopSellsForContributionAndLocksItemsAboveTheGuildLevel()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_junku", "wait 2", "show",
+            "click UnionShopItem/CommonBtnUI/button_H", "wait 2");
+        Assert.Contains("ShopList/Mover/UnionShopItem#2/CommonBtnUI/button_H [button, disabled]", screen);
+        Assert.Contains("ShopList/BaoXiang/showPrentObj/name \"Energy Pill  x1\"", screen);
+    }
+
+    [Fact]
+    public void ViewingTheLastWarsRewardsAndHistory()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_zhanzheng", "wait 2",
+            "click SignUpPage/Union/Battle/button", "wait 2", "show",
+            "click UnionPage/ComObj/CommonBtnUI/half_button", "wait 2",
+            "click SignUpPage/Union/Battle/button#2", "wait 2");
+        Assert.Contains("RewardPage/list/Mover/UIListItemContainer#3/text \"UnionBattle_Reward_TaoFaLing X 5\"", screen);
+        Assert.Contains("ResultPage/Union/Battle/vs_bg/enemy union \"[#5FCEFC]Wolves\"", screen);
+        Assert.Contains("ResultPage/list/Mover/ResultListItem/name \"Tester\"", screen);
+    }
+
+    [Fact]
+    public void RobbingAnEnemyCartStartsTheFight()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_yunliang", "wait 2",
+            "click TransTool#2/ToolObj/Union/Transport/chuan_3/GoblinButton", "wait 1", "show",
+            "click TransSelectTargetPanel/GbBg/CommonBtnUI/button_H", "wait 2");
+        Assert.Contains("TransSelectTargetPanel/GbBg/Name \"Lu\"", screen);
+        Assert.Contains("TransSelectTargetPanel/GbBg/CommonBtnUI/button_H#2 [button] \"Union_YunLiang_FuChou\"", screen);
+        Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Lu\"", screen);
+    }
+
+    [Fact]
+    public void SpeedingUpATransportAndClaimingItsReward()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_yunliang", "wait 2",
+            "click UnionTransportPage/CommonBtnUI/button_H#2", "wait 1",
+            "click " + ToolPanel + "Ship/GoblinButton", "click " + ToolPanel + "CommonBtnUI/button_H", "wait 2",
+            "click Union/Transport/quick", "wait 1", "click Dialog/CommonBtnUI/button_H", "wait 1", "show",
+            "click UnionTransportPage/CommonBtnUI/button_H#2", "wait 2");
+        Assert.Contains("UnionTransportPage/CommonBtnUI/button_H#2 [button] \"UnionTransport_LingJinag\"", screen);
+        Assert.Contains("UnionTransportPage/BaoXiang/showPrentObj/name \"TONG_QIAN  2000\"", screen);
+    }
+
+    [Fact]
+    public void TransportRankListsTheGuilds()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_yunliang", "wait 2",
+            "click UnionTransportPage/CommonBtnUI/button_H", "wait 2", "click TransRankPanel/CommonBtnUI/Tab#2", "wait 2");
+        Assert.Contains("TransRankPanel/UnionList/Mover/TransUnionRankItem#2/ListSource/liebiao_small/Rank", screen);
+        Assert.Contains("TransRankPanel/UnionList/Mover/UIListItemContainer/CommonBg/tiaotiao_bg/GroupText \"UnionTransport_Rank_Primary\"", screen);
+    }
+
+    [Fact]
+    public void NoticePageListsTheNewsAndTheChiefEditsTheNotice()
+    {
+        string news = Play(ToCreate("Phoenix"), "click btn_tuanyuan", "wait 2");
+        Assert.Contains("UnionNoticePage/UnionList/Mover/UnionNoticeItem/NodeBG/Name \"Guan became vice chief.\"", news);
+        Assert.Contains("UnionNoticePage/UnionList/Mover/UnionNoticeItem#2/NodeBG/Name \"Zhang joined the guild.\"", news);
+
+        string edit = Play(ToCreate("Phoenix"), "click btn_xiaomishu", "wait 1", "click MsgBoxBg/CommonBtnUI/button_H#2", "wait 1",
+            "type LeaveMessageUI/MultilineInputBox/TextField/UITextField Meet at the river.", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1");
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", edit);
+        Assert.DoesNotContain("LeaveMessageUI", edit);
+    }
+
+    [Fact]
+    public void PrayingAtTheTempleGivesContribution()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_shenmiao", "wait 2", "click TempleBoxItem/Union/Temple/chouqian_0", "wait 4");
+        Assert.Contains("UnionTemplePage/info/info/YuanBaoNeed \"1000\"", screen);
+        Assert.Contains("UnionTemplePage/InfoFrame/Root/BPGet \"[#00ff00]10+2\"", screen);
+    }
+
+    [Fact]
+    public void ExecutingAGuildMissionAdvancesIt()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_neizheng", "wait 2", "show",
+            "click UnionMissionItem/RenWu/txt_bg/CommonBtnUI/button_H", "wait 3");
+        int after = screen.LastIndexOf("UnionMissionItem/RenWu/txt_bg/Title");
+        Assert.Contains("UnionMissionItem/RenWu/txt_bg/Rate \"40%\"", screen.Substring(0, after));
+        Assert.Contains("UnionMissionItem/RenWu/txt_bg/Rate \"60%\"", screen.Substring(after));
+        Assert.Contains("UnionMissionItem#2/RenWu/txt_bg/Title \"Escort the envoy\"", screen);
+    }
+}

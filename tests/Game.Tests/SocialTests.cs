@@ -1,0 +1,117 @@
+using System.Linq;
+using Xunit;
+
+// Jobs 17, 18, 19, 28 and 30: recharge and VIP through the store stand-in, friends, messages and chat, other players,
+// sharing.
+public class SocialTests
+{
+    static string Play(params string[] commands)
+    {
+        return GameRun.Play(GameRun.ToMainPage.Concat(commands).ToArray());
+    }
+
+    [Fact]
+    public void RechargePageListsItsItemsAndAnUnpaidPurchaseShowsTheGamesAnswer()
+    {
+        string screen = Play("click ico_chongzhi_0", "wait 2",
+            "click ChongZhiItem/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("RechargePanel/PageList/Mover/ChongZhiItem/ListSource/liebiao_item/renMinBi \"CHONG_ZHI60_REN_MIN_BI\"", screen);
+        Assert.Contains("RechargePanel/PageList/Mover/ChongZhiItem#6/ListSource/liebiao_item/CommonBtnUI/button_H [button] \"GOU_MAI\"", screen);
+        // The order is placed with the server, the store answers unpaid and the game says so; no yuanbao arrive.
+        Assert.Contains("TipManager/Tip/BiaoTi \"AGAINCHONGZHI\"", screen);
+        Assert.Contains("\"DANGQIAN_YUANBAO300\"", screen);
+        Assert.DoesNotContain("CheckResultPage", screen);
+    }
+
+    [Fact]
+    public void FriendsPageListsFriendsToastsOneAndDeletesAnother()
+    {
+        string screen = Play("click ico_haoyou", "wait 2",
+            "click HaoYouListObject/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show",
+            "click HaoYouListObject#2/CommonBtnUI/button_H", "wait 1", "click Dialog/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("HaoYouListObject/ListSource/liebiao_small/Name \"Guan Yu\"", screen);
+        Assert.Contains("HaoYouListObject/ListSource/liebiao_small/CommonBtnUI/button_H [button, disabled] \"YI_JING_JIU\"", screen);
+        Assert.Contains("\"CHENG_GONG  FIGHTRESULT_GAINGOLD100HUO_DE_YOU_QING_DIAN5\"", screen);
+        // The last screen (each begins with the camera's lines), after the delete.
+        screen = screen.Substring(screen.LastIndexOf("Main Camera/"));
+        Assert.DoesNotContain("Zhang Fei", screen);
+    }
+
+    [Fact]
+    public void InvitePageRefusesAnEmptyNameThenFindsAndInvitesAPlayer()
+    {
+        string screen = Play("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
+            "click HaoYou/ico_chazhao", "wait 1", "click InputBox/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("TipManager/Tip/BiaoTi \"QING_SHU_RU_NICKNAME\"", screen);
+
+        screen = Play("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
+            "click HaoYou/ico_chazhao", "wait 1", "type InputBox/TextField/UITextField Zhao Yun", "click InputBox/CommonBtnUI/button_H", "wait 1",
+            "click TuiJianHaoYouListObject/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("TuiJianHaoYouListObject/ListSource/liebiao_small/Name \"Zhao Yun\"", screen);
+        Assert.DoesNotContain("Ma Chao", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"YAO_QING_CHENG_GONG\"", screen);
+    }
+
+    [Fact]
+    public void WaitingFriendIsRefusedAndLeavesTheList()
+    {
+        string screen = Play("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H#2", "wait 2",
+            "click DengDaiHaoYouListObject/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("TipManager/Tip/BiaoTi \"JUE_JUE_YAO_QING\"", screen);
+        Assert.Contains("DengDaiHaoYouPage/list/Mover/UIListItemContainer/tip \"DENG_DAI_CHU_LI\"", screen);
+        Assert.DoesNotContain("Huang Zhong", screen);
+    }
+
+    [Fact]
+    public void ToastBuffIsBoughtWithTipsinessAndCancelled()
+    {
+        string screen = Play("click ico_haoyou", "wait 2", "click HaoYou/ico_zuijiu", "wait 2", "show",
+            "click JingJiuBuffItem/CommonBtnUI/button_H", "wait 1", "show",
+            "click JingJiuBuffItem/CommonBtnUI/button_H", "wait 1", "show", "click JingJiuBuffItem/Dialog/CommonBtnUI/button_H", "wait 1", "show");
+        // The third buff needs more tipsiness (100) than the account has (40).
+        Assert.Contains("JingJiuBuffItem#3/CommonBtnUI/button_H [button, disabled] \"X_DIAN_ZUI_JIU_DU\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"KA_ZU_ZONG_SHU_XING + 5%,CHI_XU\"", screen);
+        Assert.Contains("JingJiuBuffItem/Dialog/contentText \"NI_QUE_DING_YAO_QU_XIAO_JING_JIU\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"NIN_DE_ZHUANG_TAI_YI\"", screen);
+    }
+
+    [Fact]
+    public void MailboxListsEachKindOfMessageClaimsAGiftAndRepliesToAPlayer()
+    {
+        string screen = Play("click ico_youjian", "wait 2", "show", "click MsgGiftBoxItem/Msg/bg_Msg/CommonBtnUI/button_H", "wait 2", "show",
+            "click MsgPage/TabObj/CommonBtnUI/Tab#2", "wait 2", "show",
+            "click MsgPage/TabObj/CommonBtnUI/Tab#4", "wait 2", "show",
+            "click MsgPage/TabObj/CommonBtnUI/Tab#3", "wait 2", "show",
+            "click MsgPlayerItem/CommonBtnUI/button_H", "wait 2", "show",
+            "type LeaveMessageUI/MultilineInputBox/TextField/UITextField See you at the pass", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("MsgGiftBoxItem/Msg/bg_Msg/GiftName \"Guan Yu\"", screen);
+        Assert.Contains("MsgPage/BaoXiang/showPrentObj/name \"TONG_QIAN  500\"", screen);
+        Assert.Contains("MsgSystemItem/Content \"Server maintenance tonight\"", screen);
+        Assert.Contains("MsgBattleItem/Content \"Zhang Fei attacked your city and lost\"", screen);
+        Assert.Contains("MsgPlayerItem/Content \"Shall we fight together?\"", screen);
+        Assert.Contains("LeaveMessageUI/Title \"GEI_SHUI_LIU_YAN\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"LEAVE_MESSAGE_SUC\"", screen);
+    }
+
+    [Fact]
+    public void ChatShowsTheWorldChatRefusesAnEmptyLineAndSendsOne()
+    {
+        string screen = Play("click GongGaoMarqueeEffect/blackwhite/black", "wait 2",
+            "click LiaoTianPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1",
+            "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
+            "type LeaveMessageUI/MultilineInputBox/TextField/UITextField Hello, lords!", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("ChatList/Mover/UIListItemContainer/Text \"COMMON_BlUEGuan Yu            quanJiao_maoHaoCOMMON_WHITEWho rides with me to Fancheng?\"", screen);
+        Assert.Contains("\"MessageEdit_Empty\"", screen);
+        Assert.Contains("ChatList/Mover/UIListItemContainer#3/Text \"COMMON_BlUETester  quanJiao_maoHaoCOMMON_WHITEHello, lords!\"", screen);
+    }
+
+    [Fact]
+    public void AFriendsInfoShowsTheirRankTitleAndGenerals()
+    {
+        string screen = Play("click ico_haoyou", "wait 2", "click HaoYouListObject/ListSource/liebiao_small/CardCommon/card/GoblinButton", "wait 2", "show");
+        Assert.Contains("MsgBoxBgTextBg/OtherName \"[#2de3eb]NI_CHENG\t[#ffffff]Guan Yu\"", screen);
+        Assert.Contains("MsgBoxBgTextBg/JunXian \"[#2de3eb]PlayerInfoJunxian[#ffffff]\tCaptain\"", screen);
+        Assert.Contains("LookPlayerInfoPage/ScrollList/Mover/UIListItemContainer/CommonBg/font_bg/cardName \"[#69E53DFF]SHU[#ffffff] Liu Bei\"", screen);
+        Assert.Contains("LookPlayerInfoPage/ScrollList/Mover/UIListItemContainer#2/CommonBg/font_bg/cardName \"[#11A3F7FF]WU[#ffffff] Sun Quan\"", screen);
+    }
+}
