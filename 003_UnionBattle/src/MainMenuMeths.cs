@@ -177,7 +177,7 @@ public class MainMenuMeths : PagesRoot
 		IsInGame = false;
 		if (cMainPlayerInfo.Inst != null && cMainPlayerInfo.Inst)
 		{
-			Destroy(cMainPlayerInfo.Inst);
+			Destroy(cMainPlayerInfo.Inst.gameObject);
 		}
 		if (MainBtnGO != null && MainBtnGO)
 		{

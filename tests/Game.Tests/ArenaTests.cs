@@ -140,4 +140,19 @@ public class ArenaTests
         // PVPAttack.myPVPAttack's battle ends on its result.
         Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINEXPLOIT      [#71d000]15\"", screen);
     }
+    [Fact]
+    public void PvpRaidListsThePlayersRefusesTheCityWarBelowItsLevelAndPlaysTheBattle()
+    {
+        string screen = Play("click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 1", "show",
+            "click FightPersonListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 5", "show");
+        // userFighting.showFightingUser's players.
+        Assert.Contains("SNSCardApp/PagesRoot/GeRenZhanPage/FightPersonList/Mover/FightPersonListItem/ListSource/liebiao_small/Name \"Yuan Shao\"", screen);
+        Assert.Contains("SNSCardApp/PagesRoot/GeRenZhanPage/FightPersonList/Mover/FightPersonListItem#2/ListSource/liebiao_small/Name \"Dong Zhuo\"", screen);
+        // The city war opens at level 15; the player is 9.
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"GONGCHENGZHAN_OPEN_LEVEL\"", screen);
+        Assert.DoesNotContain("GongChengZhanPage", screen);
+        // userFighting's battle ends on its result.
+        Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]800\"", screen);
+        Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINEXP         [#71d000]40\"", screen);
+    }
 }

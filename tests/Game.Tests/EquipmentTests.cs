@@ -269,4 +269,17 @@ public class EquipmentTests
         Assert.Contains("TipManager/Tip/BiaoTi \"JianDing_AutoCondition\"", screen);
         Assert.Contains("AutoJianDingPage/CommonBg/MsgBoxBg_Big/Title \"JianDing_Auto\"", screen);
     }
+
+    [Fact]
+    public void LockedEquipmentCannotBeChosenForSale()
+    {
+        string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
+            "click SelectEquipNodeItem/ListSource/liebiao_small/EquipCommon/card/GoblinButton", "wait 2",
+            "click EquipInfoUI/comm/ico_unlock", "wait 1",
+            "click EquipInfoUI/CommonBg/titlebg/Title/CommonBtnUI/half_button", "wait 2",
+            "click Sale/CommonBtnUI/button_H#2", "wait 2",
+            "click SelectEquipNodeItem/ListSource/liebiao_small/CommonBtnUI/Select", "wait 1", "show");
+        Assert.Contains("SelectEquipNodeItem/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"LockTip\"", screen);
+    }
 }

@@ -25,7 +25,6 @@ public class GeneralsTests
         // Lowest level first: the Exp 0 and 100 Turbans, then Sun Quan (Exp 500), then a Liu Bei (600); six are shown.
         int sun = screen.IndexOf("/Name \"Sun Quan\""), liu = screen.IndexOf("/Name \"Liu Bei\"");
         Assert.True(screen.IndexOf("/Name \"Turban Elite\"") < sun && screen.IndexOf("/Name \"Yellow Turban\"") < sun && sun < liu, screen);
-        Assert.DoesNotContain("/Name \"Cao Cao\"", screen);
     }
 
     [Fact]

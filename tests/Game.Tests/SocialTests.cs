@@ -53,8 +53,13 @@ public class SocialTests
     }
 
     [Fact]
-    public void WaitingFriendIsRefusedAndLeavesTheList()
+    public void WaitingFriendIsAcceptedOrRefusedAndLeavesTheList()
     {
+        string accepted = Play("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H#2", "wait 2",
+            "click DengDaiHaoYouListObject/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("TipManager/Tip/BiaoTi \"JIE_SHOU_CHENG_GONG\"", accepted);
+        Assert.DoesNotContain("Huang Zhong", accepted);
+
         string screen = Play("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H#2", "wait 2",
             "click DengDaiHaoYouListObject/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"JUE_JUE_YAO_QING\"", screen);
@@ -78,8 +83,8 @@ public class SocialTests
     [Fact]
     public void MailboxListsEachKindOfMessageClaimsAGiftAndRepliesToAPlayer()
     {
-        string screen = Play("click ico_youjian", "wait 2", "show", "click MsgGiftBoxItem/Msg/bg_Msg/CommonBtnUI/button_H", "wait 2", "show",
-            "click MsgPage/TabObj/CommonBtnUI/Tab#2", "wait 2", "show",
+        string screen = Play("click ico_youjian", "wait 2", "show",
+            "click MsgPage/TabObj/CommonBtnUI/Tab", "wait 2", "show", "click MsgGiftBoxItem/Msg/bg_Msg/CommonBtnUI/button_H", "wait 2", "show",
             "click MsgPage/TabObj/CommonBtnUI/Tab#4", "wait 2", "show",
             "click MsgPage/TabObj/CommonBtnUI/Tab#3", "wait 2", "show",
             "click MsgPlayerItem/CommonBtnUI/button_H", "wait 2", "show",
@@ -113,5 +118,35 @@ public class SocialTests
         Assert.Contains("MsgBoxBgTextBg/JunXian \"[#2de3eb]PlayerInfoJunxian[#ffffff]\tCaptain\"", screen);
         Assert.Contains("LookPlayerInfoPage/ScrollList/Mover/UIListItemContainer/CommonBg/font_bg/cardName \"[#69E53DFF]SHU[#ffffff] Liu Bei\"", screen);
         Assert.Contains("LookPlayerInfoPage/ScrollList/Mover/UIListItemContainer#2/CommonBg/font_bg/cardName \"[#11A3F7FF]WU[#ffffff] Sun Quan\"", screen);
+    }
+
+    [Fact]
+    public void FirstRechargeVipWelfareAndVipPagesShowTheirSampleData()
+    {
+        string screen = Play("click ico_jiangli", "wait 2", "show",
+            "click HuoDongTabBtn#3/CommonBtnUI/Tab", "wait 2", "show",
+            "click VipWelfarePage/TipInfo/CommonBtnUI/botton_m#2", "wait 2", "show");
+        // The first-recharge gift (Activity.Config.FirstCZ): gold and yuanbao.
+        Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1/JiangLi/txtbg/descr \"HUO_DE_TONG_QIAN_1\"", screen);
+        Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1#2/JiangLi/txtbg/descr \"YuanBao_Num\"", screen);
+        // A VIP 0 player is told how to reach VIP 1 and shown its welfare.
+        Assert.Contains("VipWelfarePage/TipInfo/TipText \"VIPWelfareTip\"", screen);
+        Assert.Contains("VipWelfarePage/WelfareObj/Root/HuoDong/xiaofange_1/Number \"HUO_DE_TONG_QIAN_1\"", screen);
+        // VIP 1 needs 10 recharged.
+        Assert.Contains("VipPage/TopInfo/VIP Level \"VIP 0\"", screen);
+        Assert.Contains("VipPage/TopInfo/ProgressValue \"0/10\"", screen);
+        Assert.Contains("PrivilegeList_All/Mover/UIListItemContainer/PrivilegeDesc \"VIP_TEQUAN_1\"", screen);
+    }
+
+    [Fact]
+    public void SparringWithAFriendEndsInTheComparisonOfBothSides()
+    {
+        // The battle of the sparring match plays out before the result page shows.
+        string screen = Play("click ico_haoyou", "wait 2", "click HaoYouListObject/ListSource/liebiao_small/CardCommon/card/GoblinButton", "wait 2",
+            "click LookPlayerInfoPage/CommonBtnUI/button_H", "wait 12", "click FightResultMeths/CommonBtnUI/button_H#2", "wait 2", "show");
+        Assert.Contains("MilitaryComparePanel/NameBG/MyName \"COMMON_BlUETester\"", screen);
+        Assert.Contains("MilitaryComparePanel/NameBG#2/EnemyName \"COMMON_REDGuan Yu\"", screen);
+        Assert.Contains("MilitaryComparePanel/Player#2/Mover/901/Name \"[#69E53DFF]SHU COMMON_WHITELiu Bei\"", screen);
+        Assert.Contains("ProgressBar_Full_blue/MyPercent \"COMMON_YELLOW78PERCENT\"", screen);
     }
 }
