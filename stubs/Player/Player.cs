@@ -154,12 +154,17 @@ public class Player
         return all.Length > 0 ? all[0] : null;
     }
 
-    /// <summary>A text inside a button or text field: shown as that control's text.</summary>
-    static bool InControl(GameObject go)
+    /// <summary>A text shown as a control's text: any text inside a text field, the label of a button.</summary>
+    static bool InControl(GameObject go, SpriteText text)
     {
         for (Transform t = go.transform.parent; t != null; t = t.parent)
-            if (Get<UIButton>(t.gameObject) != null || Get<UITextField>(t.gameObject) != null)
+        {
+            if (Get<UITextField>(t.gameObject) != null)
                 return true;
+            UIButton button = Get<UIButton>(t.gameObject);
+            if (button != null)
+                return Label(button) == text.Text;
+        }
         return false;
     }
 
@@ -198,7 +203,7 @@ public class Player
                 sb.Append(item.Key).Append(" [button").Append(button.CanClick ? "" : ", disabled").Append("] \"").Append(Label(button)).Append("\"\n");
             else if (field != null)
                 sb.Append(item.Key).Append(" [field] \"").Append(field.spriteText != null ? field.spriteText.Text : field.Text).Append("\"\n");
-            else if (text != null && !string.IsNullOrEmpty(text.Text) && !text.IsHidden() && !InControl(go) && !IsShadow(go, text))
+            else if (text != null && !string.IsNullOrEmpty(text.Text) && !text.IsHidden() && !InControl(go, text) && !IsShadow(go, text))
                 sb.Append(item.Key).Append(" \"").Append(text.Text).Append("\"\n");
         }
         return sb.ToString();

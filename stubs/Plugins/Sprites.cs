@@ -43,8 +43,8 @@ public struct Rect3D
 // Screen and focus settings of the UI.
 public class UIManager
 {
-	// Screen pixels (640 x 960 design screen) per local UI unit.
-	public static float ScreenPos2LocalPos = 5f;
+	// Screen pixels (640 x 960 design screen) per local UI unit: 4.8, the inverse of the 0.2083333 that PagesRoot and Goblin scale pixels by.
+	public static float ScreenPos2LocalPos = 4.8f;
 	public static float ScreenWidth = 640f;
 	public static string SystemUIGroundPic = "ZhaoMuUI/";
 

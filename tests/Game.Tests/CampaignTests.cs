@@ -84,12 +84,16 @@ public class CampaignTests
     }
 
     [Fact]
-    public void SkippingTheBattleGoesStraightToTheResult()
+    public void SkippingTheBattleGoesStraightToTheResultWhoseConfirmReturnsToTheBosses()
     {
         string screen = PlayFromMainPage("click ico_2", "wait 1", "click BossBtn/head", "wait 1",
             "click BossListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1.5",
-            "click BattleUI/CommonBtnUI/jiantou", "wait 1", "show");
+            "click BattleUI/CommonBtnUI/jiantou", "wait 1", "show",
+            "click FightResultMeths/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]300\"", screen);
         Assert.DoesNotContain("BattlePage/BattleUI", screen);
+        // The boss list was hidden under the battle, so it shows only after the result is confirmed.
+        string afterConfirm = screen.Substring(screen.LastIndexOf("FightResultMeths"));
+        Assert.Contains("BossChallengePage/list/Mover/BossListItem/ListSource/liebiao_small/BossName \"Sun Quan\"", afterConfirm);
     }
 }

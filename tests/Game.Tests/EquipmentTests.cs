@@ -9,6 +9,17 @@ public class EquipmentTests
         return GameRun.Play(GameRun.ToMainPage.Concat(commands).ToArray());
     }
 
+    /// <summary>
+    /// The path of the list row (ShangDianItem, DaoJuNode...) whose item name is name on a screen, as the
+    /// shared sample data may add items before it.
+    /// </summary>
+    static string Row(string screen, string row, string name)
+    {
+        string line = screen.Split('\n').First(l => l.EndsWith("/daoJuName \"" + name + "\"") || l.EndsWith("/Name \"" + name + "\""));
+        int start = line.IndexOf("/" + row) + 1;
+        return line.Substring(start, line.IndexOf("/ListSource", start) - start);
+    }
+
     [Fact]
     public void RecruitingForFreeShowsTheNewGeneral()
     {
@@ -33,57 +44,62 @@ public class EquipmentTests
     }
 
     [Fact]
-    public void BuyingATokenInTheShopTakesTheYuanBao()
+    public void BuyingAnItemInTheShopTakesTheYuanBao()
     {
+        string pill = Row(PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2", "show"), "ShangDianItem", "Energy Pill");
         string screen = PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2",
-            "click ShangDianItem#2/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1",
+            "click " + pill + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1",
             "click bottonjia", "wait 1",
             "click cQueRenPage/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H", "wait 2",
             "click shouyeBg", "wait 2", "show");
-        Assert.Contains("ShangDianItem#2/ListSource/liebiao_item/daoJuName \"Recruit Token\"", screen);
-        Assert.Contains("tiaotiao_bg/YinLiang#2 \"COMMON_TIP_COLORDANGQIAN_YUANBAO290\"", screen);
+        Assert.Contains("tiaotiao_bg/YinLiang#2 \"COMMON_TIP_COLORDANGQIAN_YUANBAO280\"", screen);
     }
 
     [Fact]
     public void TheShopRefusesABuyWithNothingChosenOrTooLittleYuanBao()
     {
+        string shop = PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2", "show");
+        string pill = Row(shop, "ShangDianItem", "Energy Pill"), chest = Row(shop, "ShangDianItem", "Bronze Chest");
         string screen = PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2",
-            "click ShangDianItem#2/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1",
+            "click " + pill + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1",
             "click cQueRenPage/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H", "wait 1", "show",
             "click cQueRenPage/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H#2", "wait 1",
-            "click ShangDianItem#5/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1", "show");
+            "click " + chest + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"QING_XUAN_ZE_DAO\"", screen);
-        Assert.Contains("ShangDianItem#5/Dialog/contentText \"YUAN_BAO_BU_ZU\"", screen);
+        Assert.Contains(chest + "/Dialog/contentText \"YUAN_BAO_BU_ZU\"", screen);
         Assert.DoesNotContain("CheckResultPage", screen);
     }
 
     [Fact]
     public void TheBagListsItemsAndUsesAnEnergyPill()
     {
+        string pill = Row(PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2", "show"), "DaoJuNode", "Energy Pill");
         string screen = PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
-            "click DaoJuNode#2/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show");
-        Assert.Contains("DaoJuPanel/list/Mover/DaoJuNode#2/ListSource/liebiao_item/daoJuName \"Energy Pill\"", screen);
+            "click " + pill + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("DaoJuPanel/list/Mover/" + pill + "/ListSource/liebiao_item/daoJuName \"Energy Pill\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"TI_LI_SHI_YONG_TIP\"", screen);
     }
 
     [Fact]
     public void TheBagRefusesToOpenAChestWithoutItsKey()
     {
+        string chest = Row(PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2", "show"), "DaoJuNode", "Bronze Chest");
         string screen = PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
-            "click DaoJuNode#3/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1", "show");
-        Assert.Contains("DaoJuNode#3/ListSource/liebiao_item/daoJuName \"Bronze Chest\"", screen);
+            "click " + chest + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"YAO_SHI_BU_ZU\"", screen);
+        Assert.DoesNotContain("SHI_YONG_CHENG_GONG", screen);
     }
 
     [Fact]
     public void SellingChosenEquipmentTakesItOffTheList()
     {
+        string armour = Row(PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2", "show"), "SelectEquipNodeItem", "Leather Armour");
         string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
-            "click SelectEquipNodeItem/ListSource/liebiao_small/CommonBtnUI/Select", "wait 1",
+            "click " + armour + "/ListSource/liebiao_small/CommonBtnUI/Select", "wait 1",
             "click BtnObj/CommonBtnUI/button_H#2", "wait 1",
             "click PopWindowRoot/Dialog/CommonBtnUI/button_H", "wait 2", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"CHU_SHOW_CHENG_GONG\"", screen);
-        Assert.Contains("SaleEquipPage/ScrollList/Mover/SelectEquipNodeItem/ListSource/liebiao_small/Name \"Wooden Shield\"", screen);
+        Assert.Contains("/ListSource/liebiao_small/Name \"Wooden Shield\"", screen);
         Assert.DoesNotContain("Leather Armour", screen);
     }
 
@@ -92,7 +108,8 @@ public class EquipmentTests
     {
         string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
             "click BtnObj/CommonBtnUI/button_H#2", "wait 1", "show");
-        Assert.Contains("SelectEquipNodeItem/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
+        Assert.Contains("SaleEquipPage/ScrollList/Mover/", screen);
+        Assert.Contains("/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"QING_XUAN_ZHUANG_BEI\"", screen);
         Assert.DoesNotContain("PopWindowRoot/Dialog", screen);
     }
@@ -273,13 +290,14 @@ public class EquipmentTests
     [Fact]
     public void LockedEquipmentCannotBeChosenForSale()
     {
+        string armour = Row(PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2", "show"), "SelectEquipNodeItem", "Leather Armour");
         string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
-            "click SelectEquipNodeItem/ListSource/liebiao_small/EquipCommon/card/GoblinButton", "wait 2",
+            "click " + armour + "/ListSource/liebiao_small/EquipCommon/card/GoblinButton", "wait 2",
             "click EquipInfoUI/comm/ico_unlock", "wait 1",
             "click EquipInfoUI/CommonBg/titlebg/Title/CommonBtnUI/half_button", "wait 2",
             "click Sale/CommonBtnUI/button_H#2", "wait 2",
-            "click SelectEquipNodeItem/ListSource/liebiao_small/CommonBtnUI/Select", "wait 1", "show");
-        Assert.Contains("SelectEquipNodeItem/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
+            "click " + armour + "/ListSource/liebiao_small/CommonBtnUI/Select", "wait 1", "show");
+        Assert.Contains(armour + "/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"LockTip\"", screen);
     }
 }

@@ -47,6 +47,9 @@ public class StartTests
     {
         string screen = GameRun.Play(GameRun.ToMainPage[0], GameRun.ToMainPage[1], GameRun.ToMainPage[2], GameRun.ToMainPage[3], GameRun.ToMainPage[4], "show");
         Assert.Contains("cMainPlayerInfo/maininfo/CommonBg/topBg [button] \"Tester\"", screen);
+        Assert.Contains("topBg/DengJi \"10\"", screen);
+        Assert.Contains("topBg/JinQian \"50000\"", screen);
+        Assert.Contains("topBg/YuanBao \"300\"", screen);
         Assert.Contains("PagesRoot/MainBtn/CommonBtnUI/ico_5 [button]", screen);
     }
 
