@@ -95,13 +95,14 @@ public class StartTests
     public void MainMenuButtonsOpenTheirPages()
     {
         var commands = new System.Collections.Generic.List<string>(GameRun.ToMainPage);
-        foreach (int button in new[] { 1, 2, 5, 0 })
+        foreach (int button in new[] { 1, 2, 3, 4, 5, 0 })
             commands.AddRange(new[] { "click MainBtn/CommonBtnUI/ico_" + button, "wait 2", "show" });
         string screen = GameRun.Play(commands.ToArray());
-        int formation = screen.IndexOf("PagesRoot/ZhenRongPage/");
-        int map = screen.IndexOf("PagesRoot/cMapMainUI/");
-        int bazaar = screen.IndexOf("PagesRoot/BazaarPage/");
-        int home = screen.IndexOf("PagesRoot/cMainPageList/");
-        Assert.True(formation >= 0 && map > formation && bazaar > map && home > bazaar, screen);
+        int at = 0;
+        foreach (string page in new[] { "ZhenRongPage", "cMapMainUI", "GeRenZhanPage", "MeiRiRenWuPage", "BazaarPage", "cMainPageList" })
+        {
+            at = screen.IndexOf("PagesRoot/" + page + "/", at);
+            Assert.True(at >= 0, page + " did not open:\n" + screen);
+        }
     }
 }
