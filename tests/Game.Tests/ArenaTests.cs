@@ -4,17 +4,12 @@ using Xunit;
 // Jobs 6 to 8: the arena, the challenge (boss maps, ranks, rewards) and PVP.
 public class ArenaTests
 {
-    static string Play(params string[] commands)
-    {
-        return GameRun.Play(GameRun.ToMainPage.Concat(commands).ToArray());
-    }
-
     const string Arena = "SNSCardApp/PagesRoot/ArenaPage/";
 
     [Fact]
     public void ArenaListsTheOpponentsAndAttackingOnePlaysTheBattle()
     {
-        string screen = Play("click mid_botton_4", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_4", "wait 2", "show",
             "click ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show", "wait 4", "show");
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/Name \"Lu Bu\"", screen);
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem#2/ListSource/liebiao_small/Name \"Diao Chan\"", screen);
@@ -30,7 +25,7 @@ public class ArenaTests
     [Fact]
     public void ArenaRankAndHistoryListTheRepliesEntries()
     {
-        string screen = Play("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H", "wait 2", "show",
             "click close_titleBg/CommonBg/close", "wait 1", "click TabObj/CommonBtnUI/button_H#2", "wait 2", "show");
         Assert.Contains(Arena + "ArenaRankPage/battlePersonList/Mover/ArenaOpponentItem#2/ListSource/liebiao_small/Name \"Zhao Yun\"", screen);
         Assert.Contains(Arena + "ArenaRankPage/battlePersonList/Mover/ArenaOpponentItem#3/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"CHA_KAN\"", screen);
@@ -42,14 +37,14 @@ public class ArenaTests
     [Fact]
     public void ArenaShopUpgradesATalentAndRefusesOneBeyondTheExploit()
     {
-        string screen = Play("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H#3", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H#3", "wait 2",
             "click ArenaTalentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show");
         Assert.Contains("ArenaTalentItem/ListSource/liebiao_small/Name \"Sharp Blades (1/5)\"", screen);
         Assert.Contains(Arena + "comm/Top_BG/Score#2 \"400\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"UPGRADE_SUCCESS\"", screen);
 
         // The second tab's talent costs 1000 exploit; the player has 500, so the page refuses it itself.
-        screen = Play("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H#3", "wait 2",
+        screen = GameRun.PlayFromMainPage("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H#3", "wait 2",
             "click TabObj/CommonBtnUI/Tab#2", "wait 1", "click ArenaTalentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("ArenaTalentItem/ListSource/liebiao_small/Name \"Granaries (0/5)\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"ArenaTalentLackOfScore\"", screen);
@@ -60,7 +55,7 @@ public class ArenaTests
     [Fact]
     public void ChallengeShowsTheTowerAndBossMapAndAttackingTheBossHitsIt()
     {
-        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "show", "click zhanchangbg", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click tianti_bg/GoblinButton", "wait 2", "show", "click zhanchangbg", "wait 2", "show",
             "click EventObj/CommonBtnUI/button_H", "wait 2", "click AttackObj/TiaoZhan/btn_attack", "wait 1", "show");
         // TiaoZhanPage opens its home panel (the season and tower) once BossMap.getBossMapData answers.
         Assert.Contains(Challenge + "TiaoZhanHomePanel/CommonBg/titlebg/Title \"Season 1\"", screen);
@@ -76,7 +71,7 @@ public class ArenaTests
     public void ChallengeRefusesAnAttackBeyondTheAttemptsLeft()
     {
         // Three strikes cost 3 x 4 attempts; the player has 10, so the panel offers the refill item instead.
-        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
             "click EventObj/CommonBtnUI/button_H", "wait 2", "click AttackObj/TiaoZhan/btn_attack#3", "wait 1", "show");
         Assert.Contains(Challenge + "CurTiaoZhanPanel/RefresherLackTip/CommonBg/MsgBoxBg_Big/titleText \"Refresher_Lack\"", screen);
         Assert.Contains("RefresherLackTip/CommonBg/MsgBoxBg_Big/MidInfoObj/ItemDesc \"Restores attack attempts.\"", screen);
@@ -86,7 +81,7 @@ public class ArenaTests
     [Fact]
     public void ChallengeFriendHelpIsRefusedAtFullHealthThenListsTheFriends()
     {
-        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
             "click EventObj/CommonBtnUI/button_H", "wait 2", "click junlingbg/TiaoZhan/zi_yuan", "wait 1", "show",
             "click AttackObj/TiaoZhan/btn_attack", "wait 3", "click junlingbg/TiaoZhan/zi_yuan", "wait 2", "--", "show");
         string before = screen.Substring(0, screen.IndexOf("unknown command: --"));
@@ -100,7 +95,7 @@ public class ArenaTests
     [Fact]
     public void ChallengeDailyAndSeasonRanksListTheRepliesEntries()
     {
-        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "click tiaotiao_bg", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click tianti_bg/GoblinButton", "wait 2", "click tiaotiao_bg", "wait 2", "show",
             "click titlebg/Title/CommonBtnUI/half_button", "wait 1", "click tiaotiao_bg#2", "wait 2", "show");
         Assert.Contains(Challenge + "DailyRankPanel/list/Mover/UIListItemContainer/TiaoZhan/jiangli_1/Name \"Lu Bu\"", screen);
         // The player's own row is marked.
@@ -113,7 +108,7 @@ public class ArenaTests
     {
         // Retreat from the boss, refresh the player met (BossMap.PVPRefurbish), then take the stairs:
         // BossMap.enterNextFloor hands the floor's reward, which the chest gives when tapped.
-        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
             "click EventObj/CommonBtnUI/button_H#2", "wait 3", "click EventObj/CommonBtnUI/button_H#2", "wait 3", "show",
             "click EventObj/CommonBtnUI/button_H", "wait 2", "click ShouYe/shouyeBg", "wait 2", "show",
             "click BaoXiang/ShouYe/shouyeBg", "wait 3", "--", "show");
@@ -130,7 +125,7 @@ public class ArenaTests
     public void PvpOpponentOnTheBossMapIsPickedAndAttacked()
     {
         // Leaving the boss (BossMap.bossRetreat) brings a player on the map; BossAttack.PVPKill lists the opponents.
-        string screen = Play("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
             "click EventObj/CommonBtnUI/button_H#2", "wait 3", "show", "click EventObj/CommonBtnUI/button_H", "wait 2", "show",
             "click AttackObj/CommonBtnUI/button_PVP", "wait 4", "show");
         Assert.Contains(Challenge + "ZhanYiPage/EventObj/PlayerName \"Zhao Yun  JI11\"", screen);
@@ -143,7 +138,7 @@ public class ArenaTests
     [Fact]
     public void PvpRaidListsThePlayersRefusesTheCityWarBelowItsLevelAndPlaysTheBattle()
     {
-        string screen = Play("click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 1", "show",
+        string screen = GameRun.PlayFromMainPage("click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 1", "show",
             "click FightPersonListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 5", "show");
         // userFighting.showFightingUser's players.
         Assert.Contains("SNSCardApp/PagesRoot/GeRenZhanPage/FightPersonList/Mover/FightPersonListItem/ListSource/liebiao_small/Name \"Yuan Shao\"", screen);

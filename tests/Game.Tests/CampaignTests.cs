@@ -4,11 +4,6 @@ using Xunit;
 // Jobs 4 and 5: the campaign (maps, stages, events, boss fights, sweep) and the battle with its result, played through the Player.
 public class CampaignTests
 {
-    static string PlayFromMainPage(params string[] commands)
-    {
-        return GameRun.Play(GameRun.ToMainPage.Concat(commands).ToArray());
-    }
-
     // From the main page to the stage list of the chapter the player has reached.
     static readonly string[] ToStages = { "click ico_2", "wait 1", "click cMapMainUI/RenWu/map/BottomObj/CommonBtnUI/button_H", "wait 1" };
 
@@ -18,7 +13,7 @@ public class CampaignTests
     [Fact]
     public void TheMapListsTheChaptersAndEnteringShowsTheirStages()
     {
-        string screen = PlayFromMainPage(ToStages.Take(2).Concat(new[] { "show" }).Concat(ToStages.Skip(2)).Concat(new[] { "show" }).ToArray());
+        string screen = GameRun.PlayFromMainPage(ToStages.Take(2).Concat(new[] { "show" }).Concat(ToStages.Skip(2)).Concat(new[] { "show" }).ToArray());
         Assert.Contains("cMapMainUI/RenWu/map/Tasks/cMapMainUiTask/taskName \"Yellow Turbans\"", screen);
         Assert.Contains("cMapMainUI/RenWu/map/Tasks/cMapMainUiTask#2/taskName \"Hulao Pass\"", screen);
         Assert.Contains("cMapMainUI/Equips/1/EquipName \"Iron Sword\"", screen);
@@ -30,7 +25,7 @@ public class CampaignTests
     [Fact]
     public void EnteringAStageMeetsAFriendWhoseGreetingGivesEnergy()
     {
-        string screen = PlayFromMainPage(ToFirstStage.Concat(new[] {
+        string screen = GameRun.PlayFromMainPage(ToFirstStage.Concat(new[] {
             "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 3", "show",
             "click XieHouPanel/XieHou/CommonBtnUI/button_H", "wait 1", "show" }).ToArray());
         Assert.Contains("ChuangGuanPage/XieHouPanel/XieHou/name \"Liu Bei\"", screen);
@@ -41,7 +36,7 @@ public class CampaignTests
     [Fact]
     public void ABossFightPlaysTheBattleAndEndsOnTheRewards()
     {
-        string screen = PlayFromMainPage("click ico_2", "wait 1", "click BossBtn/head", "wait 1", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_2", "wait 1", "click BossBtn/head", "wait 1", "show",
             "click BossListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show", "wait 10", "show");
         Assert.Contains("BossChallengePage/list/Mover/BossListItem/ListSource/liebiao_small/BossName \"Sun Quan\"", screen);
         Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Sun Quan\"", screen);
@@ -53,7 +48,7 @@ public class CampaignTests
     [Fact]
     public void SweepingShowsTheRunsRewardsAndStopsOnTheEnergyTip()
     {
-        string screen = PlayFromMainPage(ToFirstStage.Concat(new[] {
+        string screen = GameRun.PlayFromMainPage(ToFirstStage.Concat(new[] {
             "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H#2", "wait 1",
             "click ChuangGuan_SaoDang/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 4", "show" }).ToArray());
         Assert.Contains("List/Mover/UIListItemContainer#2/Exp&Gold \"JING_YAN:20    YIN_LIANG_N\"", screen);
@@ -65,7 +60,7 @@ public class CampaignTests
     [Fact]
     public void EnteringAStageWithNoEnergyLeftShowsTheEnergyTip()
     {
-        string screen = PlayFromMainPage(ToFirstStage.Concat(new[] {
+        string screen = GameRun.PlayFromMainPage(ToFirstStage.Concat(new[] {
             "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 3",
             "click XieHouPanel/XieHou/CommonBtnUI/button_H", "wait 3",
             "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 1", "show" }).ToArray());
@@ -77,7 +72,7 @@ public class CampaignTests
     [Fact]
     public void AChapterAboveThePlayersLevelRefusesWithItsUnlockTip()
     {
-        string screen = PlayFromMainPage("click ico_2", "wait 1", "click cMapMainUiTask#2/CityFightUIInfo/cheng_4", "wait 1", "show");
+        string screen = GameRun.PlayFromMainPage("click ico_2", "wait 1", "click cMapMainUiTask#2/CityFightUIInfo/cheng_4", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"ChuangGuan_Unlock\"", screen);
         // The chapter info stays on the chapter the player could enter.
         Assert.Contains("cMapMainUI/TaskInfoObj/renwuName \"DI_JI_ZHANG  Yellow Turbans\"", screen);
@@ -86,7 +81,7 @@ public class CampaignTests
     [Fact]
     public void SkippingTheBattleGoesStraightToTheResultWhoseConfirmReturnsToTheBosses()
     {
-        string screen = PlayFromMainPage("click ico_2", "wait 1", "click BossBtn/head", "wait 1",
+        string screen = GameRun.PlayFromMainPage("click ico_2", "wait 1", "click BossBtn/head", "wait 1",
             "click BossListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1.5",
             "click BattleUI/CommonBtnUI/jiantou", "wait 1", "show",
             "click FightResultMeths/CommonBtnUI/button_H", "wait 1", "show");

@@ -4,11 +4,6 @@ using Xunit;
 // Jobs 12 to 16: equipment, smelting, recruiting, items and shops, played through the Player.
 public class EquipmentTests
 {
-    static string PlayFromMainPage(params string[] commands)
-    {
-        return GameRun.Play(GameRun.ToMainPage.Concat(commands).ToArray());
-    }
-
     /// <summary>
     /// The path of the list row (ShangDianItem, DaoJuNode...) whose item name is name on a screen, as the
     /// shared sample data may add items before it.
@@ -23,7 +18,7 @@ public class EquipmentTests
     [Fact]
     public void RecruitingForFreeShowsTheNewGeneral()
     {
-        string screen = PlayFromMainPage("click ico_5", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_5", "wait 2",
             "click Mover/ZhaoMuItem/ZhaoMuUI/shili_bg/CommonBtnUI/button_H", "wait 2",
             "click ZhaoMuYuanBaoPanel/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H", "wait 6", "show",
             "click GainWuJiangPage/ShouYe/shouyeBg", "wait 2", "show");
@@ -35,7 +30,7 @@ public class EquipmentTests
     [Fact]
     public void RecruitingWithATokenTheBagHasNotIsRefused()
     {
-        string screen = PlayFromMainPage("click ico_5", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_5", "wait 2", "show",
             "click Mover/ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2", "wait 1", "show");
         Assert.Contains("ZhaoMuItem/ZhaoMuUI/shili_bg/desc \"Common recruits\"", screen);
         Assert.Contains("ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2 [button] \"Good Recruit Token\"", screen);
@@ -46,8 +41,8 @@ public class EquipmentTests
     [Fact]
     public void BuyingAnItemInTheShopTakesTheYuanBao()
     {
-        string pill = Row(PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2", "show"), "ShangDianItem", "Energy Pill");
-        string screen = PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2",
+        string pill = Row(GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2", "show"), "ShangDianItem", "Energy Pill");
+        string screen = GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2",
             "click " + pill + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1",
             "click bottonjia", "wait 1",
             "click cQueRenPage/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H", "wait 2",
@@ -58,9 +53,9 @@ public class EquipmentTests
     [Fact]
     public void TheShopRefusesABuyWithNothingChosenOrTooLittleYuanBao()
     {
-        string shop = PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2", "show");
+        string shop = GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2", "show");
         string pill = Row(shop, "ShangDianItem", "Energy Pill"), chest = Row(shop, "ShangDianItem", "Bronze Chest");
-        string screen = PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Tab#2", "wait 2",
             "click " + pill + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1",
             "click cQueRenPage/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H", "wait 1", "show",
             "click cQueRenPage/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H#2", "wait 1",
@@ -73,8 +68,8 @@ public class EquipmentTests
     [Fact]
     public void TheBagListsItemsAndUsesAnEnergyPill()
     {
-        string pill = Row(PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2", "show"), "DaoJuNode", "Energy Pill");
-        string screen = PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
+        string pill = Row(GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2", "show"), "DaoJuNode", "Energy Pill");
+        string screen = GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
             "click " + pill + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show");
         Assert.Contains("DaoJuPanel/list/Mover/" + pill + "/ListSource/liebiao_item/daoJuName \"Energy Pill\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"TI_LI_SHI_YONG_TIP\"", screen);
@@ -83,8 +78,8 @@ public class EquipmentTests
     [Fact]
     public void TheBagRefusesToOpenAChestWithoutItsKey()
     {
-        string chest = Row(PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2", "show"), "DaoJuNode", "Bronze Chest");
-        string screen = PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
+        string chest = Row(GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2", "show"), "DaoJuNode", "Bronze Chest");
+        string screen = GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
             "click " + chest + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"YAO_SHI_BU_ZU\"", screen);
         Assert.DoesNotContain("SHI_YONG_CHENG_GONG", screen);
@@ -93,8 +88,8 @@ public class EquipmentTests
     [Fact]
     public void SellingChosenEquipmentTakesItOffTheList()
     {
-        string armour = Row(PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2", "show"), "SelectEquipNodeItem", "Leather Armour");
-        string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
+        string armour = Row(GameRun.PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2", "show"), "SelectEquipNodeItem", "Leather Armour");
+        string screen = GameRun.PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
             "click " + armour + "/ListSource/liebiao_small/CommonBtnUI/Select", "wait 1",
             "click BtnObj/CommonBtnUI/button_H#2", "wait 1",
             "click PopWindowRoot/Dialog/CommonBtnUI/button_H", "wait 2", "show");
@@ -106,7 +101,7 @@ public class EquipmentTests
     [Fact]
     public void SellingWithNothingChosenIsRefused()
     {
-        string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
             "click BtnObj/CommonBtnUI/button_H#2", "wait 1", "show");
         Assert.Contains("SaleEquipPage/ScrollList/Mover/", screen);
         Assert.Contains("/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
@@ -117,7 +112,7 @@ public class EquipmentTests
     [Fact]
     public void TheFurnaceSmeltsTheChosenEquipmentForGold()
     {
-        string screen = PlayFromMainPage("click mid_botton_8", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_8", "wait 2",
             "click LianHuaLuPage/CommonBtnUI/button_H#2", "wait 1", "show",
             "click LianHuaLuPage/CommonBtnUI/button_PVP_2", "wait 2", "show");
         Assert.Contains("LianHuaLuPage/ZhuangBei/kuang [button] \"Bronze Sword\"", screen);
@@ -127,7 +122,7 @@ public class EquipmentTests
     [Fact]
     public void TheFurnaceRefusesToSmeltNothing()
     {
-        string screen = PlayFromMainPage("click mid_botton_8", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_8", "wait 2",
             "click LianHuaLuPage/CommonBtnUI/button_PVP_2", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"NotSelectLianHuaItem\"", screen);
         Assert.DoesNotContain("BaoXiang", screen);
@@ -136,7 +131,7 @@ public class EquipmentTests
     [Fact]
     public void AppraisingTheChosenEquipmentRevealsItsGeneralAndSkill()
     {
-        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#2", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#2", "wait 2",
             "click BaseInfoObj/ZhuangBei/kuang", "wait 2",
             "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
             "click BtnsObj/CommonBtnUI/button_H#3", "wait 3", "show");
@@ -148,7 +143,7 @@ public class EquipmentTests
     [Fact]
     public void AppraisingWithNoEquipmentChosenIsRefused()
     {
-        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#2", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#2", "wait 2",
             "click BtnsObj/CommonBtnUI/button_H#3", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"QING_XUAN_JIAN_ZHUANG\"", screen);
         Assert.DoesNotContain("ChuiZiPanel", screen);
@@ -157,7 +152,7 @@ public class EquipmentTests
     [Fact]
     public void RefiningShowsTheNewAttributesToAcceptOrDiscard()
     {
-        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#3", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#3", "wait 2",
             "click EmptyObj/ZhuangBei/kuang", "wait 2",
             "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
             "click OneBtnObj/CommonBtnUI/button_H", "wait 2", "show");
@@ -170,7 +165,7 @@ public class EquipmentTests
     [Fact]
     public void RefiningEquipmentWithoutPotentialIsRefused()
     {
-        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#3", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#3", "wait 2",
             "click EmptyObj/ZhuangBei/kuang", "wait 2",
             "click EquipChooseNodeItem#2/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
             "click OneBtnObj/CommonBtnUI/button_H", "wait 1", "show");
@@ -182,7 +177,7 @@ public class EquipmentTests
     [Fact]
     public void ComposingEnoughPiecesGivesTheEquipment()
     {
-        string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Compose/CommonBtnUI/button_H#2", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_kapai", "wait 2", "click Compose/CommonBtnUI/button_H#2", "wait 2", "show",
             "click ZhaoMuUI/duihuan", "wait 6", "show");
         Assert.Contains("EquipSuiPianNode/comm/HuFuBg/ZhaoMuUI/duihuan [button] \"\"", screen);
         // Four pieces of the ten needed: the page leaves that exchange disabled.
@@ -193,7 +188,7 @@ public class EquipmentTests
     [Fact]
     public void TradingTigerTalliesGivesTheGeneral()
     {
-        string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Compose/CommonBtnUI/button_H", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_kapai", "wait 2", "click Compose/CommonBtnUI/button_H", "wait 2", "show",
             "click ZhaoMuUI/duihuan", "wait 6", "show");
         Assert.Contains("HuFuNode/comm/HuFuBg/Num \"YONG_YOU_SHU: COMMON_GREEN30\"", screen);
         // Five tallies of the twenty needed: that trade stays disabled.
@@ -204,7 +199,7 @@ public class EquipmentTests
     [Fact]
     public void TheMysticalShopListsBuysAndRefreshes()
     {
-        string screen = PlayFromMainPage("click mid_botton_8", "wait 2", "click Title/CommonBtnUI/half_button#2", "wait 3",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_8", "wait 2", "click Title/CommonBtnUI/half_button#2", "wait 3",
             "click MysticalShopItem/bg/CommonBtnUI/button_H", "wait 2", "show",
             "click shouyeBg", "wait 1",
             "click MysticalShopPage/CommonBtnUI/button_H", "wait 1",
@@ -219,7 +214,7 @@ public class EquipmentTests
     [Fact]
     public void TheMysticalShopRefusesAGoodThePlayerCannotPayFor()
     {
-        string screen = PlayFromMainPage("click mid_botton_8", "wait 2", "click Title/CommonBtnUI/half_button#2", "wait 3",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_8", "wait 2", "click Title/CommonBtnUI/half_button#2", "wait 3",
             "click MysticalShopItem#2/bg/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("MysticalShopItem#2/bg/daoJuName \"[#6DDAFF]Leather Armour x 1\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"HunYuBuZu\"", screen);
@@ -229,7 +224,7 @@ public class EquipmentTests
     [Fact]
     public void StrengtheningFeedsTheChosenPieceIntoTheMainEquipment()
     {
-        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H", "wait 2",
             "click RongLianPage/ZhuangBei/kuang", "wait 2",
             "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
             "click MiddleBtnList/Mover/UIListItemContainer/EquipCommon/CommonBtnUI/select_big", "wait 1", "show",
@@ -244,7 +239,7 @@ public class EquipmentTests
     [Fact]
     public void StrengtheningWithNoMainEquipmentIsRefused()
     {
-        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H", "wait 2",
             "click RongLianPage/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"Select_Main_WuQi\"", screen);
         Assert.DoesNotContain("RonglianEffect", screen);
@@ -253,7 +248,7 @@ public class EquipmentTests
     [Fact]
     public void WearingAndRemovingEquipmentOnAGeneral()
     {
-        string screen = PlayFromMainPage("click ico_1", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_1", "wait 2",
             "click ZhenRongItem#2/EquipObj#2/EquipCommon/card/GoblinButton", "wait 2",
             "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
             "click ZhenRongItem/EquipObj/EquipCommon/card/GoblinButton", "wait 2",
@@ -267,7 +262,7 @@ public class EquipmentTests
     [Fact]
     public void RemovingFromAnEmptySlotIsRefused()
     {
-        string screen = PlayFromMainPage("click ico_1", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_1", "wait 2",
             "click ZhenRongItem#2/EquipObj#2/EquipCommon/card/GoblinButton", "wait 2",
             "click DressEquipPage/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("DressEquipPage/ScrollList/Mover/EquipChooseNodeItem/ListSource/liebiao_small/Name \"Wooden Shield\"", screen);
@@ -277,7 +272,7 @@ public class EquipmentTests
     [Fact]
     public void AutoAppraisalOpensOnlyForAnAppraisedPiece()
     {
-        string screen = PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#2", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#2", "wait 2",
             "click BaseInfoObj/ZhuangBei/kuang", "wait 2",
             "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
             "click BtnsObj/CommonBtnUI/button_H#2", "wait 1", "show",
@@ -290,8 +285,8 @@ public class EquipmentTests
     [Fact]
     public void LockedEquipmentCannotBeChosenForSale()
     {
-        string armour = Row(PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2", "show"), "SelectEquipNodeItem", "Leather Armour");
-        string screen = PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
+        string armour = Row(GameRun.PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2", "show"), "SelectEquipNodeItem", "Leather Armour");
+        string screen = GameRun.PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
             "click " + armour + "/ListSource/liebiao_small/EquipCommon/card/GoblinButton", "wait 2",
             "click EquipInfoUI/comm/ico_unlock", "wait 1",
             "click EquipInfoUI/CommonBg/titlebg/Title/CommonBtnUI/half_button", "wait 2",

@@ -30,6 +30,14 @@ static class GameRun
         }
     }
 
+    /// <summary>Plays the commands from the main page: ToMainPage first.</summary>
+    public static string PlayFromMainPage(params string[] commands)
+    {
+        var all = new System.Collections.Generic.List<string>(ToMainPage);
+        all.AddRange(commands);
+        return Play(all.ToArray());
+    }
+
     /// <summary>The commands that register from the home page and reach the main page.</summary>
     public static readonly string[] ToMainPage = { "wait 3", "click ShouYe/botton", "wait 3", "click HuoDongPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1" };
 }

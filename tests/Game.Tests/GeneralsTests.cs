@@ -6,7 +6,7 @@ public class GeneralsTests
 {
     static string Play(params string[] commands)
     {
-        return GameRun.Play(GameRun.ToMainPage.Concat(commands).Concat(new[] { "show" }).ToArray());
+        return GameRun.PlayFromMainPage(commands.Concat(new[] { "show" }).ToArray());
     }
 
     /// <summary>What the last `show` printed (each starts with the main page's guide blocker).</summary>

@@ -5,15 +5,10 @@ using Xunit;
 // sharing.
 public class SocialTests
 {
-    static string Play(params string[] commands)
-    {
-        return GameRun.Play(GameRun.ToMainPage.Concat(commands).ToArray());
-    }
-
     [Fact]
     public void RechargePageListsItsItemsAndAnUnpaidPurchaseShowsTheGamesAnswer()
     {
-        string screen = Play("click ico_chongzhi_0", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_chongzhi_0", "wait 2",
             "click ChongZhiItem/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show");
         Assert.Contains("RechargePanel/PageList/Mover/ChongZhiItem/ListSource/liebiao_item/renMinBi \"CHONG_ZHI60_REN_MIN_BI\"", screen);
         Assert.Contains("RechargePanel/PageList/Mover/ChongZhiItem#6/ListSource/liebiao_item/CommonBtnUI/button_H [button] \"GOU_MAI\"", screen);
@@ -26,7 +21,7 @@ public class SocialTests
     [Fact]
     public void FriendsPageListsFriendsToastsOneAndDeletesAnother()
     {
-        string screen = Play("click ico_haoyou", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2",
             "click HaoYouListObject/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show",
             "click HaoYouListObject#2/CommonBtnUI/button_H", "wait 1", "click Dialog/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("HaoYouListObject/ListSource/liebiao_small/Name \"Guan Yu\"", screen);
@@ -40,11 +35,11 @@ public class SocialTests
     [Fact]
     public void InvitePageRefusesAnEmptyNameThenFindsAndInvitesAPlayer()
     {
-        string screen = Play("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
             "click HaoYou/ico_chazhao", "wait 1", "click InputBox/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"QING_SHU_RU_NICKNAME\"", screen);
 
-        screen = Play("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
+        screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
             "click HaoYou/ico_chazhao", "wait 1", "type InputBox/TextField/UITextField Zhao Yun", "click InputBox/CommonBtnUI/button_H", "wait 1",
             "click TuiJianHaoYouListObject/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TuiJianHaoYouListObject/ListSource/liebiao_small/Name \"Zhao Yun\"", screen);
@@ -55,12 +50,12 @@ public class SocialTests
     [Fact]
     public void WaitingFriendIsAcceptedOrRefusedAndLeavesTheList()
     {
-        string accepted = Play("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H#2", "wait 2",
+        string accepted = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H#2", "wait 2",
             "click DengDaiHaoYouListObject/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"JIE_SHOU_CHENG_GONG\"", accepted);
         Assert.DoesNotContain("Huang Zhong", accepted);
 
-        string screen = Play("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H#2", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H#2", "wait 2",
             "click DengDaiHaoYouListObject/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"JUE_JUE_YAO_QING\"", screen);
         Assert.Contains("DengDaiHaoYouPage/list/Mover/UIListItemContainer/tip \"DENG_DAI_CHU_LI\"", screen);
@@ -70,7 +65,7 @@ public class SocialTests
     [Fact]
     public void ToastBuffIsBoughtWithTipsinessAndCancelled()
     {
-        string screen = Play("click ico_haoyou", "wait 2", "click HaoYou/ico_zuijiu", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYou/ico_zuijiu", "wait 2", "show",
             "click JingJiuBuffItem/CommonBtnUI/button_H", "wait 1", "show",
             "click JingJiuBuffItem/CommonBtnUI/button_H", "wait 1", "show", "click JingJiuBuffItem/Dialog/CommonBtnUI/button_H", "wait 1", "show");
         // The third buff needs more tipsiness (100) than the account has (40).
@@ -83,7 +78,7 @@ public class SocialTests
     [Fact]
     public void MailboxListsEachKindOfMessageClaimsAGiftAndRepliesToAPlayer()
     {
-        string screen = Play("click ico_youjian", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_youjian", "wait 2", "show",
             "click MsgPage/TabObj/CommonBtnUI/Tab", "wait 2", "show", "click MsgGiftBoxItem/Msg/bg_Msg/CommonBtnUI/button_H", "wait 2", "show",
             "click MsgPage/TabObj/CommonBtnUI/Tab#4", "wait 2", "show",
             "click MsgPage/TabObj/CommonBtnUI/Tab#3", "wait 2", "show",
@@ -101,7 +96,7 @@ public class SocialTests
     [Fact]
     public void ChatShowsTheWorldChatRefusesAnEmptyLineAndSendsOne()
     {
-        string screen = Play("click GongGaoMarqueeEffect/blackwhite/black", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click GongGaoMarqueeEffect/blackwhite/black", "wait 2",
             "click LiaoTianPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1",
             "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
             "type LeaveMessageUI/MultilineInputBox/TextField/UITextField Hello, lords!", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show");
@@ -113,7 +108,7 @@ public class SocialTests
     [Fact]
     public void AFriendsInfoShowsTheirRankTitleAndGenerals()
     {
-        string screen = Play("click ico_haoyou", "wait 2", "click HaoYouListObject/ListSource/liebiao_small/CardCommon/card/GoblinButton", "wait 2", "show");
+        string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouListObject/ListSource/liebiao_small/CardCommon/card/GoblinButton", "wait 2", "show");
         Assert.Contains("MsgBoxBgTextBg/OtherName \"[#2de3eb]NI_CHENG\t[#ffffff]Guan Yu\"", screen);
         Assert.Contains("MsgBoxBgTextBg/JunXian \"[#2de3eb]PlayerInfoJunxian[#ffffff]\tCaptain\"", screen);
         Assert.Contains("LookPlayerInfoPage/ScrollList/Mover/UIListItemContainer/CommonBg/font_bg/cardName \"[#69E53DFF]SHU[#ffffff] Liu Bei\"", screen);
@@ -123,7 +118,7 @@ public class SocialTests
     [Fact]
     public void FirstRechargeVipWelfareAndVipPagesShowTheirSampleData()
     {
-        string screen = Play("click ico_jiangli", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_jiangli", "wait 2", "show",
             "click HuoDongTabBtn#3/CommonBtnUI/Tab", "wait 2", "show",
             "click VipWelfarePage/TipInfo/CommonBtnUI/botton_m#2", "wait 2", "show");
         // The first-recharge gift (Activity.Config.FirstCZ): gold and yuanbao.
@@ -142,7 +137,7 @@ public class SocialTests
     public void SparringWithAFriendEndsInTheComparisonOfBothSides()
     {
         // The battle of the sparring match plays out before the result page shows.
-        string screen = Play("click ico_haoyou", "wait 2", "click HaoYouListObject/ListSource/liebiao_small/CardCommon/card/GoblinButton", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouListObject/ListSource/liebiao_small/CardCommon/card/GoblinButton", "wait 2",
             "click LookPlayerInfoPage/CommonBtnUI/button_H", "wait 12", "click FightResultMeths/CommonBtnUI/button_H#2", "wait 2", "show");
         Assert.Contains("MilitaryComparePanel/NameBG/MyName \"COMMON_BlUETester\"", screen);
         Assert.Contains("MilitaryComparePanel/NameBG#2/EnemyName \"COMMON_REDGuan Yu\"", screen);

@@ -45,7 +45,7 @@ public class StartTests
     [Fact]
     public void RegisteringOpensTheMainPageWithThePlayersInfo()
     {
-        string screen = GameRun.Play(GameRun.ToMainPage[0], GameRun.ToMainPage[1], GameRun.ToMainPage[2], GameRun.ToMainPage[3], GameRun.ToMainPage[4], "show");
+        string screen = GameRun.PlayFromMainPage("show");
         Assert.Contains("cMainPlayerInfo/maininfo/CommonBg/topBg [button] \"Tester\"", screen);
         Assert.Contains("topBg/DengJi \"10\"", screen);
         Assert.Contains("topBg/JinQian \"50000\"", screen);
@@ -94,10 +94,10 @@ public class StartTests
     [Fact]
     public void MainMenuButtonsOpenTheirPages()
     {
-        var commands = new System.Collections.Generic.List<string>(GameRun.ToMainPage);
+        var commands = new System.Collections.Generic.List<string>();
         foreach (int button in new[] { 1, 2, 3, 4, 5, 0 })
             commands.AddRange(new[] { "click MainBtn/CommonBtnUI/ico_" + button, "wait 2", "show" });
-        string screen = GameRun.Play(commands.ToArray());
+        string screen = GameRun.PlayFromMainPage(commands.ToArray());
         int at = 0;
         foreach (string page in new[] { "ZhenRongPage", "cMapMainUI", "GeRenZhanPage", "MeiRiRenWuPage", "BazaarPage", "cMainPageList" })
         {

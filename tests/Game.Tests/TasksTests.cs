@@ -4,17 +4,12 @@ using Xunit;
 // Jobs 23, 24, 25 and 27: daily tasks and awards, activities, settings, the guide.
 public class TasksTests
 {
-    static string Play(params string[] commands)
-    {
-        return GameRun.Play(GameRun.ToMainPage.Concat(commands).ToArray());
-    }
-
     const string Task = "SNSCardApp/PagesRoot/MeiRiRenWuPage/";
 
     [Fact]
     public void DailyTaskIsAcceptedAbandonedForAnotherQuicklyFinishedAndRewarded()
     {
-        string screen = Play("click ico_4", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_4", "wait 2", "show",
             "click DayTaskItem/ListSource/liebiao_big/CommonBtnUI/button_H", "wait 1",
             // A second task while the first is in progress: the page asks, then gives the first up.
             "click DayTaskItem#2/ListSource/liebiao_big/CommonBtnUI/button_H", "wait 1", "show",
@@ -38,7 +33,7 @@ public class TasksTests
     [Fact]
     public void ManualTaskRefreshIsRefusedWithoutARefreshToken()
     {
-        string screen = Play("click ico_4", "wait 2", "click close_titleBg/CommonBtnUI/Tab_1", "wait 1", "show");
+        string screen = GameRun.PlayFromMainPage("click ico_4", "wait 2", "click close_titleBg/CommonBtnUI/Tab_1", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"XuanShang_LackOfShuaXinFu\"", screen);
         Assert.DoesNotContain("MeiRiRenWuPage/CommonBg/close_titleBg/Dialog", screen);
     }
@@ -46,7 +41,7 @@ public class TasksTests
     [Fact]
     public void ActivitiesListTheRepliesNoticesAndTheCumulativeRechargeTiers()
     {
-        string screen = Play("click ico_huodong", "wait 2", "show", "click HuoDongPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1",
+        string screen = GameRun.PlayFromMainPage("click ico_huodong", "wait 2", "show", "click HuoDongPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1",
             "click ico_jiangli", "wait 2", "click HuoDongTabBtn#4/CommonBtnUI/Tab", "wait 2", "show");
         Assert.Contains("HuoDongPage/leftBtns/CommonBtnUI/button_H [button] \"Welcome\"", screen);
         Assert.Contains("HuoDongPage/leftBtns/CommonBtnUI/button_H#3 [button] \"Recharge rewards\"", screen);
@@ -63,7 +58,7 @@ public class TasksTests
     [Fact]
     public void LoggingOutFromSettingsReturnsToTheHomePageWithoutThePlayerBar()
     {
-        string screen = Play("click ico_xitong", "wait 2", "click SettingPage/CommonBtnUI/button_H", "wait 1", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_xitong", "wait 2", "click SettingPage/CommonBtnUI/button_H", "wait 1", "show",
             "click SettingPage/Dialog/CommonBtnUI/button_H", "wait 3", "show");
         Assert.Contains("SettingPage/CommonBtnUI/button_H [button] \"DENG_CHU\"", screen);
         Assert.Contains("SettingPage/Dialog/contentText \"SHI_FOU_DENG_CHU\"", screen);
@@ -76,7 +71,7 @@ public class TasksTests
     [Fact]
     public void RenameCardRefusesAnEmptyNameThenRenames()
     {
-        string screen = Play("click ico_baoguo", "wait 2", "click DaoJuNode#8/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1",
+        string screen = GameRun.PlayFromMainPage("click ico_baoguo", "wait 2", "click DaoJuNode#8/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1",
             "click ChangeNamePage/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "wait 1", "show",
             "type ChangeNamePage/CommonBg/MsgBoxBg/TextField/UITextField Cao Ren",
             "click ChangeNamePage/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "wait 2", "show");
@@ -92,7 +87,7 @@ public class TasksTests
     [Fact]
     public void InviteCodeIsShownAndAWrongLengthCodeIsRefusedBeforeAGoodOneIsBound()
     {
-        string screen = Play("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
+        string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
             "click HaoYou/ico_yaoqingma", "wait 2", "show", "click YaoQingMaPage/CommonBtnUI/button_H", "wait 1",
             "click HaoYou/ico_bangding", "wait 1", "type InputBox/TextField/UITextField abc", "click InputBox/CommonBtnUI/button_H", "wait 1", "show",
             "click HaoYou/ico_bangding", "wait 1", "type InputBox/TextField/UITextField frnd2024", "click InputBox/CommonBtnUI/button_H", "wait 2", "show");
