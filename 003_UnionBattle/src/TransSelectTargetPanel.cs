@@ -166,7 +166,7 @@ class TransSelectTargetPanel : MyPanelBase
                         // taken to mean the raid limit was reached.
                         BattleInfo battInfo = GameDataMng.JsonToObject<BattleInfo>(msg["FightResult"]);
                         Parent.AfterZhanDou();
-                        PagesRoot.CreatePage<BattlePage>().init(battInfo, () =>
+                        PagesRoot.CreatePage<BattlePage>(false).init(battInfo, () =>
                         {
                             Init(info, _isMyUnion, _canFuChou);
                             // The local count is decremented and the fire level pushed only after
@@ -193,7 +193,7 @@ class TransSelectTargetPanel : MyPanelBase
             {
                 BattleInfo battInfo = GameDataMng.JsonToObject<BattleInfo>(msg["FightResult"]);
                 Parent.AfterZhanDou();
-                PagesRoot.CreatePage<BattlePage>().init(battInfo, () =>
+                PagesRoot.CreatePage<BattlePage>(false).init(battInfo, () =>
                 {
                     Init(info, _isMyUnion, _canFuChou);
                     Parent.FcLessCount--;
@@ -243,7 +243,7 @@ class TransSelectTargetPanel : MyPanelBase
                         {
                             BattleInfo battInfo = GameDataMng.JsonToObject<BattleInfo>(msg["FightResult"]);
                             Parent.AfterZhanDou();
-                            PagesRoot.CreatePage<BattlePage>().init(battInfo, () =>
+                            PagesRoot.CreatePage<BattlePage>(false).init(battInfo, () =>
                             {
                                 Init(info, _isMyUnion, _canFuChou);
                                 Parent.QDLessCount--;
@@ -268,7 +268,7 @@ class TransSelectTargetPanel : MyPanelBase
                 {
                     BattleInfo battInfo = GameDataMng.JsonToObject<BattleInfo>(msg["FightResult"]);
                     Parent.AfterZhanDou();
-                    PagesRoot.CreatePage<BattlePage>().init(battInfo, () =>
+                    PagesRoot.CreatePage<BattlePage>(false).init(battInfo, () =>
                     {
                         Init(info, _isMyUnion, _canFuChou);
                         Parent.QDLessCount--;

@@ -2,7 +2,8 @@
 // (data/Option.json when Method is empty), zlib-compressed, Base64-encoded and encrypted with the game's GameEncrypt, as
 // WebMessageDisposer.convertMsg decodes them; an action with no file gets an ErrOption message. Other GETs are served from
 // data/ as plain files (the server list etdata/gamesrv.txt). In every file sent, {ServerUrl} stands for this server's own
-// address (http://127.0.0.1:PORT/). It keeps no rules of the game: what it sends is what its files say.
+// address (http://127.0.0.1:PORT/). A data set (DataSet, a subfolder of data/) holds the files of another state of the
+// account; its files are sent in place of those in data/. It keeps no rules of the game: what it sends is what its files say.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,6 +22,8 @@ namespace GameServer
 
         public string DataFolder { get; private set; }
         public int Port { get; private set; }
+        /// <summary>The subfolder of data/ whose files are sent in place of those in data/; null for none.</summary>
+        public string DataSet { get; set; }
         public string Url { get { return "http://127.0.0.1:" + Port + "/"; } }
 
         public Server() : this(Path.Combine(AppContext.BaseDirectory, "data")) { }
@@ -128,6 +131,8 @@ namespace GameServer
         {
             string name = method.Length == 0 ? option : option + "." + method;
             string file = Path.Combine(DataFolder, name + ".json");
+            if (DataSet != null && File.Exists(Path.Combine(DataFolder, DataSet, name + ".json")))
+                file = Path.Combine(DataFolder, DataSet, name + ".json");
             if (name.Contains("..") || name.Contains("/") || name.Contains("\\") || !File.Exists(file))
             {
                 Console.Error.WriteLine("GameServer: no data/" + name + ".json");

@@ -1,6 +1,6 @@
 // Stand-in for Unity's player: loads the game as its scene did (the main camera and the GameObject holding SNSCardApp),
 // points the game at the server stand-in through its debug settings file exdbg.txt, and runs frames. The screen and the
-// touches are typed, one command a line: show, click NAME, type NAME TEXT, wait SECONDS, quit.
+// touches are typed, one command a line: show, click NAME, type NAME TEXT, wait SECONDS, data SET, quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -89,6 +89,10 @@ public class Player
                 if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
                     return "wait: not a number: " + arg + "\n";
                 Wait(seconds);
+                return string.Empty;
+            case "data":
+                // The server stand-in answers from then on with the files of data/SET where it has them.
+                server.DataSet = arg.Length == 0 ? null : arg;
                 return string.Empty;
             case "quit":
                 if (!PlayerLoop.QuitRequested)

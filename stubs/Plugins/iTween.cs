@@ -301,6 +301,8 @@ public class iTween : MonoBehaviour
 		{
 			m_delay -= dt;
 			if (m_delay > 0f) return;
+			// As iTween does, a tween identical to one already running on the object does not start.
+			if (Repeats()) { Destroy(this); m_delay = float.MaxValue; return; }
 			Begin();
 			dt = -m_delay;
 		}
@@ -317,6 +319,19 @@ public class iTween : MonoBehaviour
 			case LoopType.loop: m_elapsed = 0f; break;
 			case LoopType.pingPong: m_elapsed = 0f; m_reverse = !m_reverse; break;
 		}
+	}
+
+	bool Repeats()
+	{
+		foreach (iTween other in GetComponents<iTween>())
+		{
+			if (other == this || !other.m_running || other.m_kind != m_kind || other.m_args.Count != m_args.Count) continue;
+			bool same = true;
+			foreach (DictionaryEntry e in m_args)
+				if (!other.m_args.ContainsKey(e.Key) || !Equals(other.m_args[e.Key], e.Value)) same = false;
+			if (same) return true;
+		}
+		return false;
 	}
 
 	void Callback(string name)

@@ -150,4 +150,82 @@ public class ArenaTests
         Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]800\"", screen);
         Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINEXP         [#71d000]40\"", screen);
     }
+
+    // A PVP season (data set pvpseason: BossSeasonData.BossSeasonType 1) turns the challenge into the PVP tournament.
+    const string Pvp = "SNSCardApp/PagesRoot/TiaoZhanPage/TabPanelsRoot/";
+
+    static string PlayInPvpSeason(params string[] commands)
+    {
+        return GameRun.Play(new[] { "data pvpseason" }.Concat(GameRun.ToMainPage).Concat(commands).ToArray());
+    }
+
+    [Fact]
+    public void PvpSeasonOpensTheTournamentHomeAndListsTheStreakRewards()
+    {
+        string screen = PlayInPvpSeason("click tianti_bg/GoblinButton", "wait 2", "show",
+            "click PVPHomePanel/CommonBtnUI/button_H#2", "wait 2", "show");
+        Assert.Contains(Pvp + "PVPHomePanel/CommonBg/titlebg/Title \"Tournament 1\"", screen);
+        Assert.Contains(Pvp + "PVPHomePanel/bar1/Tower \"[#93CDDD]Hulao Pass\"", screen);
+        Assert.Contains(Pvp + "PVPHomePanel/HuoDongTime/HuoDongTime \"11/14 - 11/21\"", screen);
+        Assert.DoesNotContain("TiaoZhanHomePanel", screen);
+        // GameInfo.PVPWinReward: three wins give gold, five an item and ingots.
+        Assert.Contains(Pvp + "StreakRewardPanel/ScrollList/Mover/UIListItemContainer#2/text \"TONG_QIAN X 1000\"", screen);
+        Assert.Contains(Pvp + "StreakRewardPanel/ScrollList/Mover/UIListItemContainer#4/text \"Energy Pill X 2\"", screen);
+        Assert.Contains(Pvp + "StreakRewardPanel/ScrollList/Mover/UIListItemContainer#5/text \"YUAN_BAO X 20\"", screen);
+    }
+
+    [Fact]
+    public void PvpSeasonAttackPlaysTheBattleAndTheStreakGiftIsClaimed()
+    {
+        string screen = PlayInPvpSeason("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 3", "show",
+            "click AttackObj/CommonBtnUI/button_PVP", "wait 1", "show", "wait 4", "show",
+            "click FightResultMeths/CommonBtnUI/button_H", "wait 2", "click LiBaoPanel/ShouYe/shouyeBg", "wait 2", "show",
+            "click BaoXiang/ShouYe/shouyeBg", "wait 3", "--", "show");
+        // BossMap.getBossMapData's first opponent.
+        Assert.Contains(Pvp + "ZhanYiPage_PVP/EventObj/EventObj/InfoObj/Level \"Lv 12\"", screen);
+        Assert.Contains(Pvp + "ZhanYiPage_PVP/EventObj/EventObj/InfoObj/WenZi/shenjia/ShenJia \"800\"", screen);
+        // PVPAttack.myPVPAttack's battle and result.
+        Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Ma Chao\"", screen);
+        Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINEXPLOIT      [#71d000]20\"", screen);
+        // A win with a streak reward opens its gift.
+        Assert.Contains(Pvp + "LiBaoPanel/BaoXiang/showPrentObj/name \"TONG_QIAN  1000\"", screen);
+        string after = screen.Substring(screen.IndexOf("unknown command: --"));
+        Assert.DoesNotContain("LiBaoPanel", after);
+        Assert.Contains(Pvp + "ZhanYiPage_PVP/EventObj/AttackObj/CommonBtnUI/button_PVP [button] \"PVP_GongJi\"", after);
+        Assert.Contains("topBg/JinQian \"51000\"", after);
+    }
+
+    [Fact]
+    public void PvpSeasonDailyRankListsTheRanksAndItsTitleButtonTheRankTitles()
+    {
+        string screen = PlayInPvpSeason("click tianti_bg/GoblinButton", "wait 2", "click PVPHomePanel/CommonBg/tiaotiao_bg", "wait 2", "show",
+            "click DailyRankPVPPanel/CommonBg/titlebg/Title/CommonBtnUI/half_button", "wait 1", "show");
+        // PVPSeasonRank.PVPEveryDayRank's ranks, the player's own row marked.
+        Assert.Contains(Pvp + "DailyRankPVPPanel/list/Mover/UIListItemContainer/TiaoZhan/jiangli_1/Name \"Ma Chao\"", screen);
+        Assert.Contains(Pvp + "DailyRankPVPPanel/list/Mover/UIListItemContainer#2/TiaoZhan/jiangli_2/Intergral \"COMMON_YELLOW120\"", screen);
+        Assert.Contains(Pvp + "DailyRankPVPPanel/list/Mover/UIListItemContainer#3/TiaoZhan/jiangli_3/Name \"Huang Zhong\"", screen);
+        // JunXianPanel: the rank titles by bonus, largest first; one with no bonus gets no row.
+        Assert.Contains(Pvp + "JunXianPanel/list/Mover/UIListItemContainer/CommonBg/tiaotiao_bg/Name \"General\"", screen);
+        Assert.Contains(Pvp + "JunXianPanel/list/Mover/UIListItemContainer#2/CommonBg/tiaotiao_bg/Name \"Captain\"", screen);
+        Assert.Contains(Pvp + "JunXianPanel/list/Mover/UIListItemContainer#2/CommonBg/tiaotiao_bg/ZhanGong \"100\"", screen);
+        Assert.DoesNotContain("\"Private\"", screen);
+    }
+
+    [Fact]
+    public void PvpSeasonRefusesAStrikeBeyondTheAttemptsLeftAndALockedTower()
+    {
+        // A fierce strike costs 3 x 4 attempts; the player has 10, so the page offers the refill item instead.
+        string screen = PlayInPvpSeason("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 3",
+            "click AttackObj/CommonBtnUI/button_PVP#3", "wait 1", "show",
+            "click RefresherLackTip/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H", "wait 1",
+            "click ZhanYiPage_PVP/CommonBg/titlebg/Title/CommonBtnUI/half_button#2", "wait 2",
+            "click PVPHomePanel/CommonBtnUI/jiantou_small#2", "wait 2", "click PVPHomePanel/TiaoZhan/zhanchangbg", "wait 1", "--", "show");
+        Assert.Contains(Pvp + "ZhanYiPage_PVP/RefresherLackTip/CommonBg/MsgBoxBg_Big/titleText \"Refresher_Lack\"", screen);
+        Assert.DoesNotContain("BattlePage", screen);
+        // The second tower is above the one unlocked.
+        string after = screen.Substring(screen.IndexOf("unknown command: --"));
+        Assert.Contains(Pvp + "PVPHomePanel/bar1/Tower \"[#93CDDD]Chengdu\"", after);
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"TiaoZhan_TaLock\"", after);
+        Assert.DoesNotContain("ZhanYiPage_PVP", after);
+    }
 }

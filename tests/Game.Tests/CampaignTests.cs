@@ -91,4 +91,47 @@ public class CampaignTests
         string afterConfirm = screen.Substring(screen.LastIndexOf("FightResultMeths"));
         Assert.Contains("BossChallengePage/list/Mover/BossListItem/ListSource/liebiao_small/BossName \"Sun Quan\"", afterConfirm);
     }
+
+    [Fact]
+    public void ATreasureOnTheStageGivesItsGeneral()
+    {
+        // data/camptreasure: the stage's event is a treasure (TroveEvent) whose eventProcess reply names a general.
+        string screen = GameRun.PlayFromMainPage(new[] { "data camptreasure" }.Concat(ToFirstStage).Concat(new[] {
+            "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 7", "show",
+            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 2", "show" }).ToArray());
+        Assert.Contains("GainCardPage/PanelRoot/GainWuJiangPage/TextBg/ListSource/qun/CardNameValue \"Turban Elite\"", screen);
+        Assert.DoesNotContain("XieHouPanel", screen);
+        // Tapping on goes back to the stage list.
+        string after = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg [button]"));
+        Assert.DoesNotContain("GainCardPage", after);
+        Assert.Contains("PanelList/Mover/StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H [button] \"ZHI_XING\"", after);
+    }
+
+    [Fact]
+    public void ARaidIntoATrapShowsTheTrapNoticeWhoseButtonOffersAmbushTroops()
+    {
+        // data/camptrap: the raid's userFighting reply is an ambush (Ambush 1) that cost 800 gold.
+        string screen = GameRun.PlayFromMainPage("data camptrap", "click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 1",
+            "click FightPersonListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 3", "show",
+            "click TrappedPanel/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains("TrappedPanel/CommonBg/gonggongkuang_2/Title \"FIGHTRESULT_XIANJING_OCCUR\"", screen);
+        Assert.Contains("TrappedPanel/CommonBg/gonggongkuang_2/CommonBtnUI/button_H [button] \"GET_FUBING\"", screen);
+        Assert.Contains("topBg/JinQian \"49200\"", screen);
+        Assert.DoesNotContain("BattlePage", screen);
+        Assert.Contains("cQueRenPage/CommonBg/MsgBoxBg_Big/ItemInfoObj/ItemName \"Ambush Troops\"", screen);
+    }
+
+    [Fact]
+    public void AChestOnTheStageCanBeStoredInTheBag()
+    {
+        // data/campchest: the stage's event is a gold chest (JinBaoXiangEvent), won after the bandit.
+        string screen = GameRun.PlayFromMainPage(new[] { "data campchest" }.Concat(ToFirstStage).Concat(new[] {
+            "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 6", "show",
+            "click BaoXiangPanel/kuang/CommonBtnUI/button_H#2", "wait 1", "show" }).ToArray());
+        Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/baoxiang \"Gold Chestx1\"", screen);
+        Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/CommonBtnUI/button_H [button] \"KAI_QI\"", screen);
+        string after = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg [button]"));
+        Assert.Contains("TipManager/Tip/BiaoTi \"TI_SHI_FANG_RU_BEI_BAO\"", after);
+        Assert.DoesNotContain("BaoXiangPanel", after);
+    }
 }

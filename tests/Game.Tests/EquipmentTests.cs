@@ -295,4 +295,76 @@ public class EquipmentTests
         Assert.Contains(armour + "/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"LockTip\"", screen);
     }
+    [Fact]
+    public void TheFurnaceSmeltsAGeneralChosenInItsPicker()
+    {
+        string screen = GameRun.PlayFromMainPage("click mid_botton_8", "wait 2",
+            "click LianHuaLuPage/ZhuangBei/kuang", "wait 2", "show",
+            "click WuJiangChooseItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click LianHuaLuPage/CommonBtnUI/button_PVP_2", "wait 2", "show",
+            "click shouyeBg", "wait 1", "click LianHuaLuPage/ZhuangBei/kuang", "wait 2", "show");
+        // The picker leaves out generals in the formation (Cao Cao) and below grade 3 (Yellow Turban).
+        Assert.Contains("LianHuaWuJiangPage/ScrollList/Mover/WuJiangChooseItem/ListSource/liebiao_small/ListSource/shu/Name \"Sun Quan\"", screen);
+        Assert.DoesNotContain("Cao Cao", screen);
+        Assert.DoesNotContain("Yellow Turban", screen);
+        // Furnace.card takes Sun Quan and gives Soul Jade.
+        Assert.Contains("BaoXiang/showPrentObj/name \"Soul Jade  x20\"", screen);
+        Assert.DoesNotContain("Sun Quan", screen.Substring(screen.IndexOf("BaoXiang/showPrentObj")));
+    }
+
+    [Fact]
+    public void TheFurnaceTabsListEachKindAndTheSlotReopensTheChosenKind()
+    {
+        string screen = GameRun.PlayFromMainPage("click mid_botton_8", "wait 2",
+            "click LianHuaLuPage/ZhuangBei/kuang", "wait 2", "click LianHuaWuJiangPage/CommonBtnUI/Tab_1", "wait 2", "show",
+            "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show",
+            "click LianHuaLuPage/ZhuangBei/kuang", "wait 2", "click CommonBtnUI/Tab_1#3", "wait 2",
+            "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click LianHuaLuPage/ZhuangBei/kuang", "wait 2", "show", "click CommonBtnUI/Tab_1#3", "wait 2", "show");
+        // The worn Iron Sword is not offered.
+        Assert.Contains("LianHuaWuQiPage/ScrollList/Mover/EquipChooseNodeItem/ListSource/liebiao_small/Name \"Bronze Sword\"", screen);
+        Assert.DoesNotContain("Iron Sword", screen);
+        Assert.Contains("LianHuaLuPage/ZhuangBei/kuang [button] \"Bronze Sword\"", screen);
+        Assert.Contains("LianHuaBaoWuPage/ScrollList/Mover/EquipChooseNodeItem/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
+        Assert.Contains("LianHuaFangJuPage/ScrollList/Mover/EquipChooseNodeItem/ListSource/liebiao_small/Name \"Wooden Shield\"", screen);
+    }
+
+    const string Trap = "TrapList/Mover/TrapListItem/ListSource/liebiao_small/XianJingSettingControll/";
+    const string Trap2 = "TrapList/Mover/TrapListItem#2/ListSource/liebiao_small/XianJingSettingControll/";
+
+    /// <summary>The trap settings of the city war's first area, on the equiptrap account (level 16, two traps, one set).</summary>
+    static string PlayTraps(params string[] commands)
+    {
+        var all = new System.Collections.Generic.List<string> { "data equiptrap" };
+        all.AddRange(GameRun.ToMainPage);
+        all.AddRange(new[] { "click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 2", "click xianjin/DaoJu/xianjing", "wait 2" });
+        all.AddRange(commands);
+        return GameRun.Play(all.ToArray());
+    }
+
+    [Fact]
+    public void SettingATrapOnACityIsSavedOnClosing()
+    {
+        string screen = PlayTraps("click " + Trap + "CommonBtnUI/bottonjia", "wait 1", "show",
+            "click close_titleBg/CommonBg/close", "wait 2", "show",
+            "click xianjin/DaoJu/xianjing", "wait 2", "show");
+        Assert.Contains("SetFuBingUIMeths/" + Trap + "FuBingNum/fuBingNumValue \"2\"", screen);
+        // userItem.useItem stores the traps; the page opened again reads them back.
+        Assert.Contains("TipManager/Tip/BiaoTi \"XIAN_JING_SHE_ZHI_CHENG_GONG\"", screen);
+        string reopened = screen.Substring(screen.IndexOf("XIAN_JING_SHE_ZHI_CHENG_GONG"));
+        Assert.Contains("SetFuBingUIMeths/" + Trap + "FuBingNum/fuBingNumValue \"2\"", reopened);
+        Assert.Contains("SetFuBingUIMeths/TrapCount \"x1\"", reopened);
+    }
+    [Fact]
+    public void ATrapIsRefusedForACityNotHeldAndAtMostThreeGoOnACity()
+    {
+        string screen = PlayTraps("click " + Trap2 + "CommonBtnUI/bottonjia", "wait 1", "show",
+            "click " + Trap + "CommonBtnUI/bottonjia", "wait 1", "click " + Trap + "CommonBtnUI/bottonjia", "wait 1", "show");
+        // City 2 has no occupation (PentAll 0): its plus button only tells so.
+        Assert.Contains("TipManager/Tip/BiaoTi \"BU_NENG_SHE_ZHI_XIAN_JING\"", screen);
+        Assert.Contains("SetFuBingUIMeths/" + Trap2 + "FuBingNum/fuBingNumValue \"0\"", screen);
+        Assert.Contains("SetFuBingUIMeths/" + Trap + "FuBingNum/fuBingNumValue \"3\"", screen);
+        Assert.Contains("SetFuBingUIMeths/" + Trap + "CommonBtnUI/bottonjia [button, disabled]", screen);
+        Assert.Contains("SetFuBingUIMeths/TrapCount \"x0\"", screen);
+    }
 }

@@ -37,6 +37,9 @@ public class GeneralsTests
         Assert.Contains("XUE_1:[#FFFFFF]835 ", screen);
         Assert.Contains("WEI_WANG:[#FFFFFF]1000 ", screen);
         Assert.Contains("CardInfoPanel/comm/ico_unlock [button]", screen);
+        // His skill at level 3 of 10: chance 50 + 2 * 1, effect 10 + 2 * 1.
+        Assert.Contains("MainInfoBg/SkillInfo \"COMMON_YELLOW_3WUJIANG_INFO5:[#ffffff]Skill 1(3/10)\"", screen);
+        Assert.Contains("MainInfoBg/SkillDescr \"52% chance to deal 12% more damage\"", screen);
     }
 
     [Fact]
@@ -129,6 +132,23 @@ public class GeneralsTests
         Assert.Contains("Tip/BiaoTi \"PHOTO_REWARD_FINISH :[#FF0000FF]Three Lords[#FFFFFFFF]PHOTO_REWARD_GAINTONG_QIAN+500\"", screen);
         Assert.Contains("ZuHeTuJianPage/PhotoList/Mover/UIListItemContainer/tip \"MEI_YOU_WU_JIANG\"", screen);
         Assert.Contains("PhotoListItemWujiang/CommonBtnUI/button_H [button, disabled] \"FINISH\"", LastScreen(screen));
+    }
+
+    [Fact]
+    public void TheAreaRewardGivesAGeneralThenShowsThePromotion()
+    {
+        var commands = new System.Collections.Generic.List<string> { "data genarea" };
+        commands.AddRange(GameRun.ToMainPage);
+        commands.AddRange(new[] { "click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 3", "show",
+            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 3", "show" });
+        string screen = GameRun.Play(commands.ToArray());
+        // Area 1 is taken and its reward unclaimed: award.getAreaAward gives Cao Cao, then the rank of Area 1 (+1%).
+        Assert.Contains("GainCardPage/PanelRoot/GainWuJiangPage/TextBg/ListSource/wei/CardNameValue \"Cao Cao\"", screen);
+        string after = LastScreen(screen);
+        Assert.DoesNotContain("GainCardPage", after);
+        Assert.Contains("FightJinShengPage/jinShengText \"GONG_XI_ZHU_GONG_JIN_SHENG\"", after);
+        Assert.Contains("FightJinShengPage/upgradeDataListDataItem \"JIAN_TOUCOMMON_YELLOWArea 1\"", after);
+        Assert.Contains("FightJinShengPage/upgradeDataListDataItem#2 \"Taofa_QuanTiGongJi_2   0PERCENTJIAN_TOUCOMMON_GREEN1PERCENT\"", after);
     }
 
     const string LiuBeiInfo = "click WuJiangItem#2/ListSource/liebiao_small/CardCommon/card/GoblinButton";

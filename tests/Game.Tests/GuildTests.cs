@@ -164,14 +164,21 @@ public class GuildTests
     }
 
     [Fact]
-    public void RobbingAnEnemyCartStartsTheFight()
+    public void RobbingAnEnemyCartFightsReturnsAndRefusesTheCartOnceRobbedTwice()
     {
+        const string rob = "click TransSelectTargetPanel/GbBg/CommonBtnUI/button_H";
         string screen = Play(ToCreate("Phoenix"), "click btn_yunliang", "wait 2",
             "click TransTool#2/ToolObj/Union/Transport/chuan_3/GoblinButton", "wait 1", "show",
-            "click TransSelectTargetPanel/GbBg/CommonBtnUI/button_H", "wait 2");
-        Assert.Contains("TransSelectTargetPanel/GbBg/Name \"Lu\"", screen);
-        Assert.Contains("TransSelectTargetPanel/GbBg/CommonBtnUI/button_H#2 [button] \"Union_YunLiang_FuChou\"", screen);
-        Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Lu\"", screen);
+            rob, "wait 2", "show", "click jiantou", "wait 3", "show",
+            "click FightResultMeths/CommonBtnUI/button_H", "wait 2", "show", rob, "wait 0.5");
+        string[] shows = screen.Split("guideDisableInputBtn");
+        Assert.Contains("TransSelectTargetPanel/GbBg/Name \"Lu\"", shows[1]);
+        Assert.Contains("TransSelectTargetPanel/GbBg/CommonBtnUI/button_H#2 [button] \"Union_YunLiang_FuChou\"", shows[1]);
+        Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Lu\"", shows[2]);
+        Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINGOLD         [#71d000]1000\"", shows[3]);
+        // Back on the transport page, with the rob cooling down; Lu's cart has now been robbed twice.
+        Assert.Contains("UnionTransportPage/Union/Transport/top/CoolDown \"UnionTransport_BattleCDFormat\"", shows[4]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionTransport_QiangDuo_Exhaust\"", shows[5]);
     }
 
     [Fact]
@@ -225,5 +232,184 @@ public class GuildTests
         Assert.Contains("UnionMissionItem/RenWu/txt_bg/Rate \"40%\"", screen.Substring(0, after));
         Assert.Contains("UnionMissionItem/RenWu/txt_bg/Rate \"60%\"", screen.Substring(after));
         Assert.Contains("UnionMissionItem#2/RenWu/txt_bg/Title \"Escort the envoy\"", screen);
+    }
+
+    [Fact]
+    public void RenamingTheGuildWithAScroll()
+    {
+        // An account that holds one guild rename scroll.
+        var commands = ToCreate("Phoenix");
+        commands.Insert(0, "data warscroll");
+        string screen = Play(commands, "click btn_xiaomishu", "wait 1", "click MsgBoxBg/CommonBtnUI/button_H#3", "wait 1",
+            "type NameObj/CommonBg/MsgBoxBg/SingleLineField/TextField/UITextField Dragons",
+            "click NameObj/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "wait 1");
+        Assert.Contains("TipManager/Tip/BiaoTi \"Union_ChangName_Success\"", screen);
+        Assert.Contains("UnionPage/ComObj/CommonBg/titlebg/Title \"Dragons\"", screen);
+        Assert.DoesNotContain("NameObj", screen);
+    }
+
+    [Fact]
+    public void AfterSigningUpTheMatchedWarShowsTheOpponentAndTheNextStronghold()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_zhanzheng", "wait 2", "click SignUpPage/CommonBtnUI/button_PVP_2", "wait 1",
+            "data warwait", "click UnionPage/ComObj/CommonBtnUI/half_button", "wait 2", "click btn_zhanzheng", "wait 2");
+        Assert.Contains("SignUpPage/Union/Battle/vs/enemy union \"Wolves\"", screen);
+        Assert.Contains("SignUpPage/Union/Battle/signup_txt_bg/timer \"UnionBattle_Countdown\"", screen);
+        // Three strongholds taken: the fourth is the target, marked with the sword.
+        Assert.Contains("SignUpPage/zhanluetu/city 3/SpriteSheet", screen);
+        Assert.DoesNotContain("button_PVP_2", screen);
+    }
+
+    const string WarList = "UnionBattlePage/biglist/Mover/";
+
+    /// <summary>From the main page: a guild created, then the war page while a war is on.</summary>
+    static List<string> ToWar()
+    {
+        var commands = ToCreate("Phoenix");
+        commands.AddRange(new[] { "data warin", "click btn_zhanzheng", "wait 2" });
+        return commands;
+    }
+
+    [Fact]
+    public void AttackingAnEnemyMemberInTheWar()
+    {
+        string screen = Play(ToWar(), "show", "click " + WarList + "UIListItemContainer#2/Union/Battle/dun/CommonBtnUI/botton_m", "wait 2", "show",
+            "click OpponentPage/list/Mover/ListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 3");
+        Assert.Contains("UnionBattlePage/Union/Battle/vs_bg/enemy union \"[#5FCEFC]Wolves\"", screen);
+        Assert.Contains(WarList + "UIListItemContainer/message/Mover/UIListItemContainer/mt \"Wolves took the river fort.\"", screen);
+        // Pang's stats are lowered by a past defeat.
+        Assert.Contains("OpponentPage/list/Mover/ListItem#2/debuff \"TaoFa_DeBuff\"", screen);
+        Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Ma\"", screen);
+    }
+
+    [Fact]
+    public void ThrowingABombLowersTheEnemysPointsAndACoolingBombOffersToClearIt()
+    {
+        string screen = Play(ToWar(), "click " + WarList + "BuffItem/CommonBtnUI/button_H", "wait 4.5", "show",
+            "click " + WarList + "BuffItem/CommonBtnUI/button_H", "wait 0.5");
+        int cooling = screen.LastIndexOf("UnionBattle_Title");
+        Assert.Contains("CompareBar/EnemyPercent \"400\"", screen.Substring(0, cooling));
+        Assert.Contains(WarList + "UIListItemContainer/message/Mover/UIListItemContainer#2/mt \"Tester bombed Wolves.\"", screen);
+        Assert.Contains("UnionBattlePage/Dialog/contentText \"UnionBattle_BombInCD\"", screen.Substring(cooling));
+    }
+
+    [Fact]
+    public void BuyingTheSingleBuffAndTheGroupBuffRefusedForTooFewIngots()
+    {
+        string screen = Play(ToWar(), "click " + WarList + "BuffItem#3/CommonBtnUI/button_H", "wait 0.5",
+            "click UnionBattlePage/Dialog/CommonBtnUI/button_H", "wait 4.5",
+            "click " + WarList + "BuffItem#4/CommonBtnUI/button_H", "wait 0.5");
+        // 100 ingots less the single buff's 50; the group buff costs 200.
+        Assert.Contains("topBg/YuanBao \"50\"", screen);
+        Assert.Contains("UnionBattlePage/Dialog/contentText \"YUAN_BAO_BU_ZU_GOU_MAI\"", screen);
+    }
+
+    [Fact]
+    public void ChiefOpensTheShield()
+    {
+        string screen = Play(ToWar(), "show", "click " + WarList + "BuffItem#2/CommonBtnUI/button_H", "wait 0.5",
+            "click UnionBattlePage/Dialog/CommonBtnUI/button_H", "wait 2");
+        int after = screen.LastIndexOf("UnionBattle_Title");
+        Assert.Contains("dun/TextBg/DunText \"UnionBattle_ShieldNotOpened\"", screen.Substring(0, after));
+        Assert.Contains("dun/TextBg/DunText \"UnionBattle_ShieldLeft\"", screen.Substring(after));
+        Assert.Contains("topBg/YuanBao \"0\"", screen);
+    }
+
+    [Fact]
+    public void WarRankListsTheMembersOfBothGuilds()
+    {
+        string screen = Play(ToWar(), "click " + WarList + "UIListItemContainer#5/CommonBtnUI/button_H", "wait 2");
+        Assert.Contains("UnionPage/ComObj/CommonBg/titlebg/Title \"UnionBattle_AllRank_Title\"", screen);
+        Assert.Contains("RankPage/list/Mover/ListItem/ListSource/liebiao_small/Name \"Ma\"", screen);
+        Assert.Contains("RankPage/list/Mover/ListItem#3/ListSource/liebiao_small/Name \"Tester\"", screen);
+    }
+
+    [Fact]
+    public void AutoJoiningAGuildWithRoomOpensItsHomePage()
+    {
+        // Tigers admits at once and has room for more.
+        var commands = new List<string> { "data warjoin" };
+        commands.AddRange(GameRun.ToMainPage);
+        string screen = Play(commands, "click mid_botton_7", "wait 1", "click Dialog/CommonBtnUI/button_H#2", "wait 2",
+            "click UnionItem#2/Union/bg_item/CommonBtnUI/button_H", "wait 3");
+        Assert.Contains("UnionHomePage/MainPageInfo/kuang/Info \"21/25\"", screen);
+        Assert.Contains("UnionHomePage/Union/Home/expbg/Union/Home/bar_long/exp \"1200/2000\"", screen);
+        Assert.DoesNotContain("UnionFindPage", screen);
+    }
+
+    const string Members = "UnionMemberPage/MemberList/Mover/";
+
+    [Fact]
+    public void ChiefBanishesAMemberAndCannotDissolveWhileMembersRemain()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_chengyuan", "wait 2", "show",
+            "click UnionMemberItem#3/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1",
+            "click UnionMemberItem#3/Dialog/CommonBtnUI/button_H", "wait 3", "show",
+            "click UnionMemberItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 0.5");
+        string[] shows = screen.Split("Title \"UnionMemberList\"");
+        Assert.Contains(Members + "UnionMemberItem#3/ListSource/liebiao_small/Name \"Zhang\"", shows[1]);
+        Assert.DoesNotContain("Zhang", shows[2]);
+        // Guan is still in the guild.
+        Assert.Contains(Members + "UnionMemberItem#2/ListSource/liebiao_small/Name \"Guan\"", shows[2]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionDissolve_Failure\"", shows[3]);
+    }
+
+    [Fact]
+    public void GuildRankListsTheGuildsByScore()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_paiming", "wait 2");
+        Assert.Contains("UnionRankPage/UnionList/Mover/UnionRankShowItem/ListSource/liebiao_small/Name \"UnionRank_NameWolves\"", screen);
+        Assert.Contains("UnionRankPage/UnionList/Mover/UnionRankShowItem#2/ListSource/liebiao_small/AllPoint \"UnionRank_Score[#5DFE38]300\"", screen);
+    }
+
+    [Fact]
+    public void ExchangingRobbedSuppliesForARewardButNotForTheDearerOne()
+    {
+        const string reward = "TransRankPanel/UnionList/Mover/TransRewardItem";
+        string screen = Play(ToCreate("Phoenix"), "click btn_yunliang", "wait 2",
+            "click TransTool#2/ToolObj/Union/Transport/chuan_3/GoblinButton", "wait 1",
+            "click TransSelectTargetPanel/GbBg/CommonBtnUI/button_H", "wait 2", "click jiantou", "wait 3",
+            "click FightResultMeths/CommonBtnUI/button_H", "wait 2", "click TransSelectTargetPanel/GbBg/ZhaoMuUI/botton_guanbi", "wait 0.5",
+            "click UnionTransportPage/CommonBtnUI/button_H", "wait 2",
+            "click " + reward + "#2/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 0.5", "show",
+            "click " + reward + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2");
+        int exchanged = screen.LastIndexOf("TransRankPanel/CommonBtnUI/Tab ");
+        // 8 supplies from the rob: the stones cost 30, the pills 5.
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionTransport_LackOfZiZhong\"", screen.Substring(0, exchanged));
+        Assert.DoesNotContain("BaoXiang", screen.Substring(0, exchanged));
+        Assert.Contains("TransRankPanel/BaoXiang/showPrentObj/name \"Energy Pill  x2\"", screen.Substring(exchanged));
+    }
+
+    [Fact]
+    public void UpgradingAGuildWithEnoughExperience()
+    {
+        // The new guild starts with 1200 experience, past the 1000 level 1 needs.
+        var commands = ToCreate("Phoenix");
+        commands.Insert(0, "data warlevel");
+        string screen = Play(commands, "click UnionPage/ComObj/CommonBtnUI/half_button#2", "wait 2");
+        Assert.Contains("UnionUpgradePage/upgradeDataListDataItem \"UnionInfo_Level   1 -> COMMON_GREEN2\"", screen);
+        Assert.Contains("UnionUpgradePage/upgradeDataListDataItem#2 \"UnionInfo_MemberLimit   20 -> COMMON_GREEN25\"", screen);
+    }
+
+    [Fact]
+    public void TortoiseHaulStartsForTheGuildAndIsNotQueuedTwice()
+    {
+        string screen = Play(ToCreate("Phoenix"), "click btn_yunliang", "wait 2", "click wuguiback", "wait 0.5",
+            "click UnionTransportPage/Dialog/CommonBtnUI/button_H", "wait 2", "show", "click wuguiback", "wait 0.5");
+        Assert.Contains("Union/Transport/wuguiback/WuGuiText \"Tester\"", screen);
+        Assert.Contains("topBg/YuanBao \"50\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionTransport_WuGui_InExecute\"", screen);
+    }
+
+    [Fact]
+    public void MainPageCallsTheGuildToTheWarWhileItIsOn()
+    {
+        // The account logs in inside the daily war hours; the guild made, back on the main page.
+        var commands = ToCreate("Phoenix");
+        commands.Insert(0, "data warin");
+        string screen = Play(commands, "click UnionPage/ComObj/CommonBtnUI/half_button", "wait 2", "show",
+            "click PagesRoot/Dialog/CommonBtnUI/button_H", "wait 2");
+        Assert.Contains("PagesRoot/Dialog/contentText \"UnionBattle_CanZhan_Text\"", screen);
+        Assert.Contains("UnionBattlePage/Union/Battle/vs_bg/enemy union \"[#5FCEFC]Wolves\"", screen);
     }
 }

@@ -144,4 +144,24 @@ public class SocialTests
         Assert.Contains("MilitaryComparePanel/Player#2/Mover/901/Name \"[#69E53DFF]SHU COMMON_WHITELiu Bei\"", screen);
         Assert.Contains("ProgressBar_Full_blue/MyPercent \"COMMON_YELLOW78PERCENT\"", screen);
     }
+
+    [Fact]
+    public void ABoundPlayerIsOfferedAShareOnLevelUpAndWithNoNetworkConfiguredTheShareSendsNothing()
+    {
+        // Data set socbound: the account is bound (IsBindSNS 1) and the raid's reply levels the player up to 10.
+        var commands = new System.Collections.Generic.List<string> { "data socbound" };
+        commands.AddRange(GameRun.ToMainPage);
+        commands.AddRange(new[] { "click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 1",
+            "click FightPersonListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 5", "show",
+            "click SocialNetworkDialog/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "wait 2", "show" });
+        string screen = GameRun.Play(commands.ToArray());
+        Assert.Contains("SNSCardApp/PagesRoot/SocialNetworkDialog/CommonBg/MsgBoxBg/Content \"WEI_BO_CONTENT_SHENG_JI\"", screen);
+        Assert.Contains("SNSCardApp/PagesRoot/SocialNetworkDialog/CommonBg/MsgBoxBg/CommonBtnUI/button_H [button] \"FA_SONG\"", screen);
+        // The default build configures no social network: the plain SocialNetworkHelper posts nowhere, so the
+        // dialog closes and no share reward is asked for.
+        screen = screen.Substring(screen.LastIndexOf("Main Camera/"));
+        Assert.DoesNotContain("SocialNetworkDialog", screen);
+        Assert.DoesNotContain("WEI_BO_JIANG_LI_FA_SONG", screen);
+        Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBtnUI/button_H [button] \"CONFIRM\"", screen);
+    }
 }

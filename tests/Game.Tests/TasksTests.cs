@@ -95,4 +95,189 @@ public class TasksTests
         Assert.Contains("TipManager/Tip/BiaoTi \"INVITATION_CODE_ERROR_NUM\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"INVITATION_CODE_BIND_SUCCESS", screen);
     }
+
+    [Fact]
+    public void ANewAccountRunsTheGuideThroughItsFirstRecruitAndFirstStage()
+    {
+        const string Guide = "SNSCardApp/PagesRoot/GuidePage/InfoRoot/Help/newPlayerGuide/text ";
+        const string Step = "click GuidePage/blackwhite/black";
+        string screen = GameRun.Play("data newplayer", "wait 3", "click ShouYe/botton", "wait 3", "show", "click tiaoguo", "wait 3", "show",
+            // The welcome step is done: the server now records the chapter guide.
+            "data newchapter", Step, "wait 2", "show",
+            "type ChangeNamePage/CommonBg/MsgBoxBg/TextField/UITextField Cao Ren", "click ChangeNamePage/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "wait 2",
+            Step, "wait 2", "show", Step, "wait 3", "show", Step, "wait 3", "show",
+            Step, "wait 2", Step, "wait 6", "show", Step, "wait 3", "show", Step, "wait 5", "show");
+        Assert.Contains("SNSCardApp/PagesRoot/Prologue1Page/BtnTexture/tiaoguo [button]", screen);
+        Assert.Contains("cMainPlayerInfo/maininfo/CommonBg/topBg/DengJi \"1\"", screen);
+        Assert.Contains(Guide + "\"GT_ZhuYe_HuanYing\"", screen);
+        Assert.Contains("ChangeNamePage/CommonBg/MsgBoxBg/ChangeNameTitle \"ChangeNameCreateText\"", screen);
+        Assert.Contains(Guide + "\"GT_ZhuYe_ZhaoMu\"", screen);
+        Assert.Contains(Guide + "\"GT_ZhaoMu_ShiLianZhao\"", screen);
+        // The guided ten-recruit shows its first general, then the guide leads to the campaign map and its first stage.
+        Assert.Contains("GainCardPage/PanelRoot/GainWuJiangPage/TextBg/ListSource/wei/CardNameValue \"Cao Cao\"", screen);
+        string map = screen.Substring(screen.IndexOf(Guide + "\"GT_ZhuYe_DiTu\""));
+        Assert.DoesNotContain("GuidePage#2", map);
+        Assert.Contains("ChuangGuanPage/PanelList/Mover/StageListItemNormal/stageInfoName \"1-1-1 Stage 1-1\"", map);
+        Assert.Contains(Guide + "\"GT_RenWu_LieBiao_ZhiXing\"", map);
+        // The first stage was fought: its gold and progress are in, and the guide points at the stage again.
+        string last = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg/JinQian"));
+        Assert.Contains("JinQian \"50150\"", last);
+        Assert.Contains("StageListItemNormal/RenWu/txt_bg/ProgressObj/ProgressValue \"34%\"", last);
+        Assert.Contains(Guide + "\"GT_RenWu_LieBiao_ZhiXing2\"", last);
+    }
+
+    // The account with the reward activities on (data/actopen), at the rewards page.
+    static readonly string[] ToActivities = { "data actopen", "wait 3", "click ShouYe/botton", "wait 3",
+        "click HuoDongPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1", "click ico_jiangli", "wait 2" };
+    const string Tabs = "SNSCardApp/PagesRoot/LingJiangPage/TabPanelsRoot/";
+
+    static string PlayActivities(params string[] commands)
+    {
+        return GameRun.Play(ToActivities.Concat(commands).ToArray());
+    }
+
+    [Fact]
+    public void DailySignInListsTheActivityTabsAndGivesTodaysRewardOnce()
+    {
+        string screen = PlayActivities("show", "click MeiRiQianDaoPanel/CommonBtnUI/button_H", "wait 2", "show",
+            "click BaoXiang/ShouYe/shouyeBg", "wait 1", "click MeiRiQianDaoPanel/CommonBtnUI/button_H", "wait 2", "show");
+        foreach (string tab in new[] { "JiangLi_2", "BH_Title", "JiangLi_7", "JiangLi_3", "JiangLi_8", "JiangLi_6" })
+            Assert.Contains("[button] \"" + tab + "\"", screen);
+        Assert.Contains("LingJiangPage/CommonBg/tiaotiao_bg/title \"JiangLi_QianDao_Title\"", screen);
+        // Day 3 is today's: its 3000 gold come in a chest.
+        Assert.Contains(Tabs + "MeiRiQianDaoPanel/BaoXiang/showPrentObj/name \"TONG_QIAN  3000\"", screen);
+        string last = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg/JinQian"));
+        Assert.Contains("JinQian \"53000\"", last);
+        Assert.DoesNotContain("BaoXiang", last);
+    }
+
+    [Fact]
+    public void CaiShenDrawSpinsToTheServersPrizeAndRefreshesTheYuanbao()
+    {
+        string screen = PlayActivities("click HuoDongTabBtn#4/CommonBtnUI/Tab", "wait 1", "show",
+            "click CaiShenPanel/JiangLi/caishen_botton", "wait 9", "show", "click BaoXiang/ShouYe/shouyeBg", "wait 1", "show");
+        Assert.Contains(Tabs + "CaiShenPanel/Kuang/CaiShenMarqueeEffect/list/Mover/CaiShenMarqueeItem#2/Text \"Liu Bei won 120 yuanbao\"", screen);
+        Assert.Contains(Tabs + "CaiShenPanel/shenyu#2 \"50\"", screen);
+        Assert.Contains(Tabs + "CaiShenPanel/BaoXiang/showPrentObj/name \"YUAN_BAO  120\"", screen);
+        string last = screen.Substring(screen.LastIndexOf("LingJiangPage/CommonBg/titlebg/Title"));
+        Assert.Contains(Tabs + "CaiShenPanel/CurrentValue \"370\"", last);
+        Assert.DoesNotContain("BaoXiang", last);
+    }
+
+    [Fact]
+    public void MiZhaoGivesTheReachedLevelsEquipmentAndKeepsTheOthersClosed()
+    {
+        const string List = Tabs + "MiZhaoPanel/List/Mover/";
+        string screen = PlayActivities("click HuoDongTabBtn#5/CommonBtnUI/Tab", "wait 1", "show",
+            "click MiZhaoPanel/List/Mover/UIListItemContainer/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains(List + "UIListItemContainer/ListSource/liebiao_small/name#2 \"Iron Sword\"", screen);
+        // Level 20 is beyond the account's level, and nothing was recharged.
+        Assert.Contains(List + "UIListItemContainer#2/ListSource/liebiao_small/CommonBtnUI/button_H [button, disabled] \"LING_QU\"", screen);
+        Assert.Contains(List + "UIListItemContainer#4/ListSource/liebiao_small/Name \"Wooden Shield+Energy PillX5\"", screen);
+        Assert.Contains(List + "UIListItemContainer#4/ListSource/liebiao_small/CommonBtnUI/button_H [button, disabled] \"LING_QU\"", screen);
+        Assert.Contains("GainCardPage/PanelRoot/GainEquipPanel/TextBg/CardNameValue \"Iron Sword\"", screen);
+    }
+
+    [Fact]
+    public void SingleRechargeRewardIsClaimedOnlyForTheRechargedTier()
+    {
+        const string Item = Tabs + "DanBiChongZhiPage/ScrollList/Mover/DanBiChongZhiItem";
+        string screen = PlayActivities("click HuoDongTabBtn#6/CommonBtnUI/Tab", "wait 1", "show",
+            "click DanBiChongZhiPage/ScrollList/Mover/DanBiChongZhiItem/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("LingJiangPage/CommonBg/tiaotiao_bg/title \"Single recharge\"", screen);
+        Assert.Contains(Tabs + "DanBiChongZhiPage/TopObj/DescrObj/jiangli_txtbg/Descr \"Recharge 100 yuanbao at once for a gift.\"", screen);
+        Assert.Contains(Item + "#2/CommonBtnUI/button_H [button, disabled] \"LING_QU\"", screen);
+        Assert.Contains(Tabs + "DanBiChongZhiPage/BaoXiang/showPrentObj/name \"TONG_QIAN  2000\"", screen);
+    }
+
+    [Fact]
+    public void ProtectionIsKeptThenTheSpyIsFoughtAndItsRewardClaimed()
+    {
+        const string Coming = Tabs + "BaoHuPanel/ComingObj/";
+        string screen = PlayActivities("click HuoDongTabBtn#2/CommonBtnUI/Tab", "wait 1", "show",
+            "click BaoHuPanel/MainObj/JiangLi/shouweizhuge/btn_Hu", "wait 2", "show", "click BaoXiang/ShouYe/shouyeBg", "wait 1", "show",
+            "click BaoHuPanel/ComingObj/CommonBtnUI/button_H", "wait 2", "show", "click BattlePage/BattleUI/CommonBtnUI/jiantou", "wait 3",
+            "click FightResultMeths/CommonBtnUI/button_H", "wait 2", "show",
+            "click BaoHuPanel/ComingObj/CommonBtnUI/button_H", "wait 2", "show", "click BaoXiang/ShouYe/shouyeBg", "wait 1", "show");
+        // Before protecting, the spy cannot be fought.
+        Assert.Contains(Coming + "CommonBtnUI/button_H [button, disabled] \"\"", screen);
+        Assert.Contains(Coming + "TipText \"VisitTip\"", screen);
+        Assert.Contains(Tabs + "BaoHuPanel/BaoXiang/showPrentObj/name \"TONG_QIAN  3000\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"BH_BaoHu_Tip_1\"", screen);
+        Assert.Contains(Coming + "CommonBtnUI/button_H [button] \"BH_Btn_Already\"", screen);
+        Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Spy\"", screen);
+        Assert.Contains(Coming + "CommonBtnUI/button_H [button] \"BH_Btn_Defeated\"", screen);
+        Assert.Contains(Coming + "RewardObj/BaoXiang/showPrentObj/name \"TONG_QIAN  8000\"", screen);
+        string last = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg/JinQian"));
+        Assert.Contains("JinQian \"58000\"", last);
+        Assert.Contains(Coming + "CommonBtnUI/button_H [button, disabled] \"BH_Btn_Already\"", last);
+        Assert.Contains(Coming + "StateText \"BH_State_Finish\"", last);
+    }
+
+    [Fact]
+    public void WordCollectionTurnsACardAndExchangesTheCompletedWords()
+    {
+        const string Words = Tabs + "WordsSetActivity/";
+        string screen = PlayActivities("click HuoDongTabBtn#10/CommonBtnUI/Tab", "wait 1", "show",
+            "click Card/JiangLi/jizihuodong/frame_back", "wait 1", "show",
+            "click Card#2/JiangLi/jizihuodong/frame_back", "wait 1", "show", "click WordsSetActivity/Dialog/CommonBtnUI/button_H", "wait 2",
+            "click WordsSetActivity/JiangLi/jizihuodong/jiangptuidhuan", "wait 1", "show",
+            "click WordsExchangeItem/JiangLi/ling", "wait 2", "show", "click BaoXiang/ShouYe/shouyeBg", "wait 1", "show");
+        const string Row = Words + "Root/RewardObj/List/Mover/WordsExchangeItem";
+        // Only one word is held at first: no exchange can be made.
+        string first = screen.Substring(0, screen.IndexOf("JiangLi_WZSJ_Opened"));
+        Assert.Contains(Row + "/BG/Descr \"Collect Wei and Shu\"", first);
+        Assert.Contains(Row + "/JiangLi/ling [button, disabled]", first);
+        // A turned card is not turned again; the next one costs yuanbao after a confirmation.
+        Assert.Contains("TipManager/Tip/BiaoTi \"JiangLi_WZSJ_Opened\"", screen);
+        Assert.Contains(Words + "Dialog/contentText \"JiangLi_WZSJ_Confirm\"", screen);
+        Assert.Contains(Words + "CurYuanBao \"290\"", screen);
+        // The second word completes the first exchange only.
+        Assert.Contains(Row + "/JiangLi/ling [button] \"\"", screen);
+        Assert.Contains(Row + "#2/JiangLi/ling [button, disabled]", screen);
+        Assert.Contains(Words + "BaoXiang/showPrentObj/name \"YUAN_BAO  50\"", screen);
+        string last = screen.Substring(screen.LastIndexOf("LingJiangPage/CommonBg/titlebg/Title"));
+        Assert.Contains(Row + "/JiangLi/ling [button, disabled]", last);
+        Assert.Contains(Words + "CurYuanBao \"340\"", last);
+    }
+
+    [Fact]
+    public void ExchangeRefusesARowWithoutTheItemsAndTradesTheOther()
+    {
+        const string List = Tabs + "DuiHuanPage/ScrollList/Mover/";
+        string screen = PlayActivities("click HuoDongTabBtn#11/CommonBtnUI/Tab", "wait 1", "show",
+            "click DuiHuanItem#2/CommonBtnUI/button_H", "wait 1", "show",
+            "click DuiHuanItem/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("LingJiangPage/BtnList/Mover/HuoDongTabBtn#11/CommonBtnUI/Tab [button] \"Exchange\"", screen);
+        Assert.Contains(Tabs + "DuiHuanPage/TopObj/DescrObj/jiangli_txtbg/Descr \"Trade energy pills for rewards.\"", screen);
+        Assert.Contains(List + "DuiHuanItem/CommonBtnUI/button_H [button] \"DuiHuan\"", screen);
+        // Ten energy pills are asked for and three are held.
+        Assert.Contains("TipManager/Tip/BiaoTi \"DuiHuan_TiaoJianBuManZu\"", screen);
+        Assert.Contains(Tabs + "DuiHuanPage/BaoXiang/showPrentObj/name \"TONG_QIAN  1000\"", screen);
+        string last = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg/JinQian"));
+        Assert.Contains("JinQian \"51000\"", last);
+    }
+
+    [Fact]
+    public void AFinishedGuildMissionsRewardTurnsTheTurntableThenOpensTheChest()
+    {
+        const string Mission = "SNSCardApp/PagesRoot/UnionPage/UnionMissionPage/";
+        const string Create = "UnionCreatePage/CommonBg/gonggongkuang_2/";
+        string screen = GameRun.PlayFromMainPage("click mid_botton_7", "wait 1", "click Dialog/CommonBtnUI/button_H", "wait 1",
+            "type " + Create + "SingleLineField/TextField/UITextField Phoenix", "click " + Create + "CommonBtnUI/button_H", "wait 2",
+            "click btn_neizheng", "wait 2",
+            // In data/actturn the mission's next step finishes it, and its reward is a turn of the wheel.
+            "data actturn", "click UnionMissionItem/RenWu/txt_bg/CommonBtnUI/button_H", "wait 2", "show",
+            "click UnionMissionItem/RenWu/txt_bg/CommonBtnUI/button_H", "wait 1", "show", "wait 4", "show",
+            "click BaoXiang/ShouYe/shouyeBg", "wait 1", "show");
+        Assert.Contains(Mission + "List/Mover/UnionMissionItem/RenWu/txt_bg/Rate \"100%\"", screen);
+        Assert.Contains(Mission + "List/Mover/UnionMissionItem/RenWu/txt_bg/CommonBtnUI/button_H [button] \"UnionMission_Ereward\"", screen);
+        // The wheel turns first; the chest with the server's reward opens only when it stops.
+        string turning = screen.Substring(screen.IndexOf(Mission + "TurnTable/"));
+        Assert.DoesNotContain("BaoXiang", turning.Substring(0, turning.IndexOf("\nMain Camera")));
+        Assert.Contains(Mission + "BaoXiang/showPrentObj/name \"TONG_QIAN  500\"", screen);
+        string last = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg/JinQian"));
+        Assert.DoesNotContain("TurnTable", last);
+        Assert.Contains(Mission + "List/Mover/UnionMissionItem/RenWu/txt_bg/CommonBtnUI/button_H [button] \"UnionMission_Reset\"", last);
+    }
 }
