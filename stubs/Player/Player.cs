@@ -204,7 +204,8 @@ public class Player
             UITextField field = Get<UITextField>(go);
             SpriteText text = Get<SpriteText>(go);
             if (button != null)
-                sb.Append(item.Key).Append(" [button").Append(button.CanClick ? "" : ", disabled").Append("] \"").Append(Label(button)).Append("\"\n");
+                sb.Append(item.Key).Append(" [button").Append(button.CanClick ? "" : ", disabled").Append("] \"").Append(Label(button)).Append("\"")
+                    .Append(button is StateButton ? " (state " + ((StateButton)button).getState() + ")" : "").Append("\n");
             else if (field != null)
                 sb.Append(item.Key).Append(" [field] \"").Append(field.spriteText != null ? field.spriteText.Text : field.Text).Append("\"\n");
             else if (text != null && !string.IsNullOrEmpty(text.Text) && !text.IsHidden() && !InControl(go, text) && !IsShadow(go, text))

@@ -412,4 +412,32 @@ public class GuildTests
         Assert.Contains("PagesRoot/Dialog/contentText \"UnionBattle_CanZhan_Text\"", screen);
         Assert.Contains("UnionBattlePage/Union/Battle/vs_bg/enemy union \"[#5FCEFC]Wolves\"", screen);
     }
+
+    [Fact]
+    public void CollectingSuppliesFromThePlayersOwnCart()
+    {
+        // The player's raft is out with its click cooldown over (data set transrun).
+        var commands = ToCreate("Phoenix");
+        commands.Insert(0, "data transrun");
+        string screen = Play(commands, "click btn_yunliang", "wait 2",
+            "click TransTool#3/ToolObj/Union/Transport/chuan_1/GoblinButton", "wait 1");
+        Assert.Contains("TransTool#3/ToolObj/FirstName \"[#00ff00]P\"", screen);
+        Assert.Contains("TransTool#3/BaoXiang/showPrentObj/name \"UnionTransport_ZiZhong  1\"", screen);
+    }
+
+    [Fact]
+    public void RobbingWhileTheRobCoolsDownOffersToClearItForIngots()
+    {
+        // The page opens with the rob cooling down (data set transrun); the clear costs 5 of the 100 ingots.
+        var commands = ToCreate("Phoenix");
+        commands.Insert(0, "data transrun");
+        string screen = Play(commands, "click btn_yunliang", "wait 2",
+            "click TransTool#2/ToolObj/Union/Transport/chuan_3/GoblinButton", "wait 1",
+            "click TransSelectTargetPanel/GbBg/CommonBtnUI/button_H", "wait 0.5", "show",
+            "click Dialog/CommonBtnUI/button_H", "wait 2");
+        string[] shows = screen.Split("guideDisableInputBtn");
+        Assert.Contains("UnionTransportPage/Union/Transport/top/CoolDown \"UnionTransport_BattleCDFormat\"", shows[1]);
+        Assert.Contains("UnionTransportPage/Dialog/contentText \"UnionTrans_ClearQDCd\"", shows[1]);
+        Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Lu\"", shows[2]);
+    }
 }

@@ -280,4 +280,16 @@ public class TasksTests
         Assert.DoesNotContain("TurnTable", last);
         Assert.Contains(Mission + "List/Mover/UnionMissionItem/RenWu/txt_bg/CommonBtnUI/button_H [button] \"UnionMission_Reset\"", last);
     }
+
+    [Fact]
+    public void TheSoundSwitchIsKeptWhenTheSettingsOpenAgain()
+    {
+        const string Sound = "SettingPage/Settings/SoundEffect/CommonBtnUI/Settingbotton [button] \"\" (state ";
+        string screen = GameRun.PlayFromMainPage("click ico_xitong", "wait 2", "show", "click SoundEffect/CommonBtnUI/Settingbotton", "wait 1",
+            "click SettingPage/CommonBg/close_titleBg/CommonBg/close", "wait 1", "click ico_xitong", "wait 2", "show");
+        int second = screen.LastIndexOf("XI_TONG_SETTING");
+        Assert.Contains(Sound + "1)", screen.Substring(0, second));
+        Assert.Contains(Sound + "4)", screen.Substring(second));
+        Assert.Contains("bgMusic/CommonBtnUI/Settingbotton [button] \"\" (state 1)", screen.Substring(second));
+    }
 }
