@@ -2,8 +2,9 @@
 // (data/Option.json when Method is empty), zlib-compressed, Base64-encoded and encrypted with the game's GameEncrypt, as
 // WebMessageDisposer.convertMsg decodes them; an action with no file gets an ErrOption message. Other GETs are served from
 // data/ as plain files (the server list etdata/gamesrv.txt). In every file sent, {ServerUrl} stands for this server's own
-// address (http://127.0.0.1:PORT/). A data set (DataSet, a subfolder of data/) holds the files of another state of the
-// account; its files are sent in place of those in data/. It keeps no rules of the game: what it sends is what its files say.
+// address (http://127.0.0.1:PORT/). A data set (DataSet, a subfolder of data/) holds another state of the account: each of
+// its files is merged over the file of the same name in data/ (objects member by member, a null member removed, any other
+// value replaced), or sent as it is where data/ has none. It keeps no rules of the game: what it sends is what its files say.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +12,9 @@ using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.Encodings.Web;
+using System.Text.Json;
+using System.Text.Json.Nodes;
 using System.Threading;
 
 namespace GameServer
@@ -22,7 +26,7 @@ namespace GameServer
 
         public string DataFolder { get; private set; }
         public int Port { get; private set; }
-        /// <summary>The subfolder of data/ whose files are sent in place of those in data/; null for none.</summary>
+        /// <summary>The subfolder of data/ whose files are merged over those in data/; null for none.</summary>
         public string DataSet { get; set; }
         public string Url { get { return "http://127.0.0.1:" + Port + "/"; } }
 
@@ -131,14 +135,34 @@ namespace GameServer
         {
             string name = method.Length == 0 ? option : option + "." + method;
             string file = Path.Combine(DataFolder, name + ".json");
-            if (DataSet != null && File.Exists(Path.Combine(DataFolder, DataSet, name + ".json")))
-                file = Path.Combine(DataFolder, DataSet, name + ".json");
-            if (name.Contains("..") || name.Contains("/") || name.Contains("\\") || !File.Exists(file))
+            string setFile = DataSet == null ? null : Path.Combine(DataFolder, DataSet, name + ".json");
+            bool inSet = setFile != null && File.Exists(setFile);
+            if (name.Contains("..") || name.Contains("/") || name.Contains("\\") || !(inSet || File.Exists(file)))
             {
                 Console.Error.WriteLine("GameServer: no data/" + name + ".json");
                 return "{\"0\":{\"msgType\":\"ErrOption\",\"text\":\"" + name.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}}";
             }
-            return Fill(File.ReadAllText(file, Encoding.UTF8));
+            if (!inSet)
+                return Fill(File.ReadAllText(file, Encoding.UTF8));
+            if (!File.Exists(file))
+                return Fill(File.ReadAllText(setFile, Encoding.UTF8));
+            JsonObject merged = JsonNode.Parse(File.ReadAllText(file, Encoding.UTF8)).AsObject();
+            Merge(merged, JsonNode.Parse(File.ReadAllText(setFile, Encoding.UTF8)).AsObject());
+            return Fill(merged.ToJsonString(new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
+        }
+
+        /// <summary>Merges a data set's members into the sample's: objects member by member, a null member removed, any other value replaced.</summary>
+        static void Merge(JsonObject into, JsonObject set)
+        {
+            foreach (KeyValuePair<string, JsonNode> member in set)
+            {
+                if (member.Value == null)
+                    into.Remove(member.Key);
+                else if (into[member.Key] is JsonObject inner && member.Value is JsonObject part)
+                    Merge(inner, part);
+                else
+                    into[member.Key] = member.Value.DeepClone();
+            }
         }
 
         string Fill(string text)
