@@ -55,15 +55,9 @@ public enum DaoJuID
 	QUN_GUAN = Cambria,
 
 	// 宝箱
-	TongBaoXiang = 121,
-	tongbaoxiang = TongBaoXiang,
-	DaoJuIDTongBaoXiang = TongBaoXiang,
-	YinBaoXiang = 122,
-	yinbaoxiang = YinBaoXiang,
-	DaoJuIDYinBaoXiang = YinBaoXiang,
-	JinBaoXiang = 123,
-	jinbaoxiang = JinBaoXiang,
-	DaoJuIDJinBaoXiang = JinBaoXiang,
+	DaoJuIDTongBaoXiang = 121,
+	DaoJuIDYinBaoXiang = 122,
+	DaoJuIDJinBaoXiang = 123,
 	DaoJuIDXingHunBaoXiang = 124,
 	DaoJuIDZiCaiBaoXiang = 125,
 	DaoJuIDNvWuXiaBaoXiang = 126,
@@ -75,10 +69,17 @@ public enum DaoJuID
 	DaoJuIDYueDuZhuanShi2BaoXiang = 132,
 	DaoJuIDYueDuZhuanShi888BaoXiang = 133,
 
-	// 要钥匙的宝箱，和开它的钥匙 (DaoJuNode.DaoJuMatchDic)
+	// 要钥匙的宝箱，和开它的钥匙 (DaoJuNode.DaoJuMatchDic): the stage's chests, which BaoXiangPanel
+	// opens with their key and the bag opens in batches (one reward each, as BaoXiangPanel reads them)
 	DaoJuIDQinNaiZhidaBaoXiang = 134,
+	TongBaoXiang = DaoJuIDQinNaiZhidaBaoXiang,
+	tongbaoxiang = TongBaoXiang,
 	DaoJuIDYingZhaoZhidaBaoXiang = 135,
+	YinBaoXiang = DaoJuIDYingZhaoZhidaBaoXiang,
+	yinbaoxiang = YinBaoXiang,
 	DaoJuIDShenWangZhidaBaoXiang = 136,
+	JinBaoXiang = DaoJuIDShenWangZhidaBaoXiang,
+	jinbaoxiang = JinBaoXiang,
 	YaoShiIDKey = 137,
 	YaoShiIDLine = 138,
 	YaoShiIDDiamond = 139,

@@ -122,16 +122,24 @@ public class CampaignTests
     }
 
     [Fact]
-    public void AChestOnTheStageCanBeStoredInTheBag()
+    public void AChestOnTheStageIsStoredInTheBagOrOpensWithItsKeyWhichIsThenSpent()
     {
-        // data/campchest: the stage's event is a gold chest (JinBaoXiangEvent), won after the bandit.
-        string screen = GameRun.PlayFromMainPage(new[] { "data campchest" }.Concat(ToFirstStage).Concat(new[] {
-            "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 6", "show",
-            "click BaoXiangPanel/kuang/CommonBtnUI/button_H#2", "wait 1", "show" }).ToArray());
-        Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/baoxiang \"Gold Chestx1\"", screen);
-        Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/CommonBtnUI/button_H [button] \"KAI_QI\"", screen);
-        string after = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg [button]"));
-        Assert.Contains("TipManager/Tip/BiaoTi \"TI_SHI_FANG_RU_BEI_BAO\"", after);
-        Assert.DoesNotContain("BaoXiangPanel", after);
+        // data/campchest: the stage's event is a gold chest (JinBaoXiangEvent), won after the bandit; the
+        // sample account holds its gold key, which opening it (userItem.useItem) spends.
+        string[] enter = { "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 6" };
+        string[] shows = GameRun.PlayFromMainPage(new[] { "data campchest" }.Concat(ToFirstStage).Concat(enter).Concat(new[] {
+            "show", "click BaoXiangPanel/kuang/CommonBtnUI/button_H#2", "wait 1", "show", "--" }).Concat(enter).Concat(new[] {
+            "click BaoXiangPanel/kuang/CommonBtnUI/button_H", "wait 2", "show", "click BaoXiang/ShouYe/shouyeBg", "wait 1", "--" }).Concat(enter).Concat(new[] {
+            "click BaoXiangPanel/kuang/CommonBtnUI/button_H", "wait 1", "show" }).ToArray()).Split("unknown command: --");
+        Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/baoxiang \"Gold Chestx1\"", shows[0]);
+        Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/CommonBtnUI/button_H [button] \"KAI_QI\"", shows[0]);
+        string stored = shows[0].Substring(shows[0].LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg [button]"));
+        Assert.Contains("TipManager/Tip/BiaoTi \"TI_SHI_FANG_RU_BEI_BAO\"", stored);
+        Assert.DoesNotContain("BaoXiangPanel", stored);
+        // With the key: the reply's reward is shown.
+        Assert.Contains("ChuangGuanPage/BaoXiangPanel/BaoXiang/showPrentObj/name \"TONG_QIAN  500\"", shows[1]);
+        // The key spent, the next gold chest is refused with the missing key's tip and goes to the bag.
+        Assert.Contains("TipManager/Tip/BiaoTi \"REN_WU_YAO_SHI_BU_ZU\nTI_SHI_FANG_RU_BEI_BAO\"", shows[2]);
+        Assert.DoesNotContain("BaoXiangPanel", shows[2]);
     }
 }

@@ -76,13 +76,23 @@ public class EquipmentTests
     }
 
     [Fact]
-    public void TheBagRefusesToOpenAChestWithoutItsKey()
+    public void TheBagOpensTheStagesChestWithItsKeyAndRefusesAChestWhoseKeyIsNotHeld()
     {
-        string chest = Row(GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2", "show"), "DaoJuNode", "Bronze Chest");
-        string screen = GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
-            "click " + chest + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1", "show");
-        Assert.Contains("TipManager/Tip/BiaoTi \"YAO_SHI_BU_ZU\"", screen);
-        Assert.DoesNotContain("SHI_YONG_CHENG_GONG", screen);
+        string bag = GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2", "show");
+        string bronze = Row(bag, "DaoJuNode", "Bronze Chest"), gold = Row(bag, "DaoJuNode", "Gold Chest");
+        // data/campchest: opening the gold chest (userItem.useItem) gives its reward and spends the chest and its key.
+        string[] shows = GameRun.PlayFromMainPage("data campchest", "click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
+            "click " + bronze + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1", "show", "--",
+            "click " + gold + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show", "--",
+            "click BaoXiang/ShouYe/shouyeBg", "wait 1", "show").Split("unknown command: --");
+        // The bronze chest needs its own key, though the gold key is held.
+        Assert.Contains(gold + "/ListSource/liebiao_item/numYaoShiText \"1\"", shows[0]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"YAO_SHI_BU_ZU\"", shows[0]);
+        Assert.DoesNotContain("BaoXiang/", shows[0]);
+        Assert.Contains("DaoJuPage/BaoXiang/showPrentObj/name \"TONG_QIAN  500\"", shows[1]);
+        Assert.Contains("/daoJuName \"Bronze Chest\"", shows[2]);
+        Assert.DoesNotContain("Gold Chest", shows[2]);
+        Assert.DoesNotContain("Gold Key", shows[2]);
     }
 
     [Fact]
