@@ -66,6 +66,8 @@ namespace UnityEngine
 	// are empty when there is no such file.
 	// Art is not here: every other load gives an empty placeholder of the asked type. A prefab is an empty GameObject
 	// whose scripts are unknown: it and its clones hand out any component the game asks them for (see GameObject.GetComponent).
+	// Where the game gathers a prefab's parts and picks them by name, Resources/<path>.prefab names them, one a line:
+	// the part's path in the prefab and the engine components it holds (for example "bei01 ParticleSystem").
 	public static class Resources
 	{
 		static readonly Dictionary<string, Object> s_loaded = new Dictionary<string, Object>();
@@ -86,11 +88,12 @@ namespace UnityEngine
 			return o;
 		}
 		// A text asset's file: Resources/<path>.txt (or .json, .bytes, .xml, .csv) beside the program or in dataPath.
-		static string TextFile(string path)
+		static string TextFile(string path) { return ResourceFile(path, ".txt", ".json", ".bytes", ".xml", ".csv"); }
+		static string ResourceFile(string path, params string[] exts)
 		{
 			if (string.IsNullOrEmpty(path)) return null;
 			foreach (string dir in new[] { Path.Combine(AppContext.BaseDirectory, "Resources"), Application.dataPath + "/Resources" })
-				foreach (string ext in new[] { ".txt", ".json", ".bytes", ".xml", ".csv" })
+				foreach (string ext in exts)
 				{
 					string f = Path.Combine(dir, path + ext);
 					if (File.Exists(f)) return f;
@@ -103,7 +106,7 @@ namespace UnityEngine
 		{
 			string name = path == null ? "" : path.Substring(path.LastIndexOf('/') + 1);
 			Object o;
-			if (type == typeof(GameObject)) o = new GameObject(name, true) { m_placeholder = true };
+			if (type == typeof(GameObject)) o = Parts(new GameObject(name, true) { m_placeholder = true }, path);
 			else if (typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject go = new GameObject(name, true) { m_placeholder = true };
@@ -114,6 +117,18 @@ namespace UnityEngine
 			else o = (Object)Activator.CreateInstance(type, true);
 			o.name = name;
 			return o;
+		}
+		static GameObject Parts(GameObject go, string path)
+		{
+			string f = ResourceFile(path, ".prefab");
+			if (f != null)
+				foreach (string line in File.ReadAllLines(f))
+				{
+					string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+					for (int i = 1; i < words.Length; i++)
+						PlayerLoop.AddComponent(go.transform.Find(words[0]).gameObject, typeof(GameObject).Assembly.GetType("UnityEngine." + words[i], true));
+				}
+			return go;
 		}
 	}
 

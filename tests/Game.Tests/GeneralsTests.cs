@@ -172,7 +172,12 @@ public class GeneralsTests
         Assert.Contains("JueXingPage/BG/CardList/Mover/JueXingViceNode/ViceDescr \"Liu Bei", screen);
         // Neither card is at its top level, so the page asks first.
         Assert.Contains("JueXingPage/Dialog/contentText \"JueXing_ManJi\"", screen);
-        Assert.Contains("JueXingResult/Obj/ShouYe/shouyeBg [button] \"DIAN_JI_PING_MU_JI_XU\"", LastScreen(screen));
+        string after = LastScreen(screen);
+        Assert.Contains("JueXingResult/Obj/ShouYe/shouyeBg [button] \"DIAN_JI_PING_MU_JI_XU\"", after);
+        // The reply makes him the awakened Liu Bei (2201) at level 0: attack and defence 130 against 110, HP 1150 against 950.
+        Assert.Contains("jinhua(Clone)/Plane24/InputBox/ListSource/shu/CardNameValue \"Liu Bei\"", after);
+        Assert.Matches("Plane24/InputBox/GongJi \".*\\+\\[#8fff21\\]20\"", after);
+        Assert.Matches("Plane24/InputBox/ShengMing \".*\\+\\[#8fff21\\]200\"", after);
     }
 
     [Fact]
@@ -195,10 +200,29 @@ public class GeneralsTests
         string screen = Play("click MainPageInfo/kuang", "wait 2", LiuBeiInfo, "wait 2", "click CardInfoPanel/button/CommonBtnUI/button_H", "wait 2",
             "click XunLianPage/CommonBg/titlebg/Title/CommonBtnUI/half_button#2", "wait 2", "click General/CommonBtnUI/button_H#3", "wait 2",
             "click TuPoPage/MaincardObj/ZhuangBei/kuang", "wait 2", "click WuJiangChooseItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
-            "click TuPoPage/BtnObj/CommonBtnUI/button_H", "wait 1", "show", "click Dialog/CommonBtnUI/button_H", "wait 3");
+            "data genbreak", "click TuPoPage/BtnObj/CommonBtnUI/button_H", "wait 1", "show", "click Dialog/CommonBtnUI/button_H", "wait 3");
         // Only the awakened Turbans (ComN 4) can break through; the other one is the material the table asks for.
         Assert.Contains("TuPoPage/CardList/Mover/JueXingViceNode/ViceDescr \"Turban Elite", screen);
         Assert.Contains("TuPoPage/Dialog/contentText \"TuPo_WeiManJi\"", screen);
-        Assert.Contains("JueXingResult/Obj/ShouYe/shouyeBg [button] \"DIAN_JI_PING_MU_JI_XU\"", LastScreen(screen));
+        string after = LastScreen(screen);
+        Assert.Contains("JueXingResult/Obj/ShouYe/shouyeBg [button] \"DIAN_JI_PING_MU_JI_XU\"", after);
+        // The reply takes him to ComN 5: his name and the card after it carry +1.
+        Assert.Contains("jinhua(Clone)/Plane24/InputBox/ListSource/qun/CardNameValue \"Turban Elite+1\"", after);
+        Assert.Contains("jinhua(Clone)/Plane105/Xunliancard#2/Card317/shenka \"+1\"", after);
+    }
+
+    [Fact]
+    public void FavourShowsTheNewValueAfterEachGift()
+    {
+        string screen = Play("click MainPageInfo/ico_haogan", "wait 2", "click DaoJu/40", "wait 1", "show",
+            "data giftcrit", "click DaoJu/41", "wait 1");
+        // Cao Cao, 0 of the 10 his first level needs: Wine gives 5, then Tea (1) hits triple.
+        Assert.Contains("ControlObj/ProgressObj/ProgressValue \"5/10\"", screen);
+        Assert.Contains("FavorableNumUpObj/FavorUpValue \"[img(Favor/heart:-1.5,0,1,1)] + 5\"", screen);
+        string after = LastScreen(screen);
+        Assert.Contains("ControlObj/ProgressObj/ProgressValue \"8/10\"", after);
+        Assert.Contains("FavorableNumUpObj/FavorUpValue \"[img(Favor/heart:-1.5,0,1,1)][#ffb910]TripleBAO_JI + 3\"", after);
+        // The last Tea is gone from the gifts.
+        Assert.DoesNotContain("GiftName \"Tea\"", after);
     }
 }
