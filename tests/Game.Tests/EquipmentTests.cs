@@ -78,21 +78,27 @@ public class EquipmentTests
     [Fact]
     public void TheBagOpensTheStagesChestWithItsKeyAndRefusesAChestWhoseKeyIsNotHeld()
     {
-        string bag = GameRun.PlayFromMainPage("click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2", "show");
-        string bronze = Row(bag, "DaoJuNode", "Bronze Chest"), gold = Row(bag, "DaoJuNode", "Gold Chest");
+        // data/bagchest: the account also holds a keyless chest, whose reply (userItem.useItem) is one reward.
+        string[] open = new[] { "data bagchest" }.Concat(GameRun.ToMainPage).Concat(new[] { "click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2" }).ToArray();
+        string bag = GameRun.Play(open.Concat(new[] { "show" }).ToArray());
+        string bronze = Row(bag, "DaoJuNode", "Bronze Chest"), gold = Row(bag, "DaoJuNode", "Gold Chest"), soul = Row(bag, "DaoJuNode", "Soul Chest");
         // data/campchest: opening the gold chest (userItem.useItem) gives its reward and spends the chest and its key.
-        string[] shows = GameRun.PlayFromMainPage("data campchest", "click ico_5", "wait 2", "click Title/CommonBtnUI/half_button", "wait 2",
+        string[] shows = GameRun.Play(open.Concat(new[] {
             "click " + bronze + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 1", "show", "--",
+            "click " + soul + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show", "--",
+            "click BaoXiang/ShouYe/shouyeBg", "wait 1", "data campchest",
             "click " + gold + "/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show", "--",
-            "click BaoXiang/ShouYe/shouyeBg", "wait 1", "show").Split("unknown command: --");
+            "click BaoXiang/ShouYe/shouyeBg", "wait 1", "show" }).ToArray()).Split("unknown command: --");
         // The bronze chest needs its own key, though the gold key is held.
         Assert.Contains(gold + "/ListSource/liebiao_item/numYaoShiText \"1\"", shows[0]);
         Assert.Contains("TipManager/Tip/BiaoTi \"YAO_SHI_BU_ZU\"", shows[0]);
         Assert.DoesNotContain("BaoXiang/", shows[0]);
-        Assert.Contains("DaoJuPage/BaoXiang/showPrentObj/name \"TONG_QIAN  500\"", shows[1]);
-        Assert.Contains("/daoJuName \"Bronze Chest\"", shows[2]);
-        Assert.DoesNotContain("Gold Chest", shows[2]);
-        Assert.DoesNotContain("Gold Key", shows[2]);
+        Assert.Contains("DaoJuPage/BaoXiang/showPrentObj/name \"Energy Pill  x2\"", shows[1]);
+        Assert.Contains("DaoJuPage/BaoXiang/showPrentObj/name \"TONG_QIAN  500\"", shows[2]);
+        Assert.Contains("/daoJuName \"Bronze Chest\"", shows[3]);
+        Assert.DoesNotContain("Soul Chest", shows[3]);
+        Assert.DoesNotContain("Gold Chest", shows[3]);
+        Assert.DoesNotContain("Gold Key", shows[3]);
     }
 
     [Fact]
