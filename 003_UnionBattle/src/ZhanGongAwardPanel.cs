@@ -57,9 +57,9 @@ class ZhanGongAwardPanel : PageBase
     {
         foreach (var rewardlist in GameDataMng.GameInfo.BossIntergralReward)
         {
-            // Tiers keyed by the player's own BossGroup are skipped. Only the other groups are
-            // listed.
-            if (rewardlist.Key == GameDataMng.UserInfo.BossGroup)
+            // Only the tiers keyed by the player's own BossGroup are listed. The other groups are
+            // skipped.
+            if (rewardlist.Key != GameDataMng.UserInfo.BossGroup)
             {
             }
             else

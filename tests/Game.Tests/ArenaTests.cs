@@ -83,25 +83,36 @@ public class ArenaTests
     {
         string screen = GameRun.PlayFromMainPage("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
             "click EventObj/CommonBtnUI/button_H", "wait 2", "click junlingbg/TiaoZhan/zi_yuan", "wait 1", "show",
-            "click AttackObj/TiaoZhan/btn_attack", "wait 3", "click junlingbg/TiaoZhan/zi_yuan", "wait 2", "--", "show");
+            "click AttackObj/TiaoZhan/btn_attack", "wait 3", "click junlingbg/TiaoZhan/zi_yuan", "wait 2", "--", "show",
+            // bosshelped: the friend invited now is the day's last helper (three of chanllengFriendInvite).
+            "data bosshelped", "click MyFriendItemForTiaozhanPageImp/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 3", "show",
+            "click junlingbg/TiaoZhan/zi_yuan", "wait 2", "click MyFriendItemForTiaozhanPageImp/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show");
         string before = screen.Substring(0, screen.IndexOf("unknown command: --"));
         Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"ManXueBoss_YuanZhu_Tip\"", before);
         Assert.DoesNotContain("LeiguPage", before);
         // Once hit, userFriends.friendHelpList's friends are offered (LeiguPage).
         Assert.Contains("SNSCardApp/PagesRoot/LeiguPage/list/Mover/MyFriendItemForTiaozhanPageImp/ListSource/liebiao_small/Name \"Guan Yu\"", screen);
         Assert.Contains("SNSCardApp/PagesRoot/LeiguPage/list/Mover/MyFriendItemForTiaozhanPageImp#2/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"YAO_QING\"", screen);
+        // Inviting one sends BossAttack.friendAttack: the friend's hit lowers the boss's health.
+        Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/BossObj/TiaoZhan/hp/HPText \"3500/5000\"", screen);
+        // With the day's invites used up, the next invite is refused.
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"LEIGU_HAOYOU_SHANGXIAN_TISHI\"", screen);
     }
 
     [Fact]
     public void ChallengeDailyAndSeasonRanksListTheRepliesEntries()
     {
         string screen = GameRun.PlayFromMainPage("click tianti_bg/GoblinButton", "wait 2", "click tiaotiao_bg", "wait 2", "show",
-            "click titlebg/Title/CommonBtnUI/half_button", "wait 1", "click tiaotiao_bg#2", "wait 2", "show");
+            "click titlebg/Title/CommonBtnUI/half_button", "wait 1", "click tiaotiao_bg#2", "wait 2", "show",
+            "click titlebg/Title/CommonBtnUI/half_button", "wait 1", "click TiaoZhanHomePanel/CommonBtnUI/button_H", "wait 2", "show");
         Assert.Contains(Challenge + "DailyRankPanel/list/Mover/UIListItemContainer/TiaoZhan/jiangli_1/Name \"Lu Bu\"", screen);
         // The player's own row is marked.
         Assert.Contains(Challenge + "DailyRankPanel/list/Mover/UIListItemContainer#2/TiaoZhan/jiangli_2/Name \"COMMON_YELLOWTester\"", screen);
         Assert.Contains(Challenge + "BossRankPage/PanelsRoot/list/Mover/BossRankListItem#2/ListSource/liebiao_small/Name \"Zhao Yun\"", screen);
         Assert.Contains(Challenge + "BossRankPage/PanelsRoot/list/Mover/BossRankListItem/StraightWin \"9800\"", screen);
+        // The merit rewards list the player's own group's tiers (group 1), not the other group's.
+        Assert.Contains(Challenge + "ZhanGongAwardPanel/list/Mover/UIListItemContainer#2/text \"TONG_QIAN X 500\"", screen);
+        Assert.DoesNotContain("YUAN_BAO X 20\"", screen);
     }
     [Fact]
     public void ChallengeFloorRewardIsClaimedOnTheWayUp()

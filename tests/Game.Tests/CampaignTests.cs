@@ -41,6 +41,9 @@ public class CampaignTests
         Assert.Contains("BossChallengePage/list/Mover/BossListItem/ListSource/liebiao_small/BossName \"Sun Quan\"", screen);
         Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Sun Quan\"", screen);
         Assert.Contains("BattlePage/BattleUI/bottom_left/SelfName \"Tester\"", screen);
+        // Round 1 casts Cao Cao's skill (CSID 1): SkillPanel's banner spells its name, a letter each.
+        Assert.Contains("BattlePage/BattleUI/SkillPanel/BattlePage/txtbg/S0 \"S\"", screen);
+        Assert.Contains("BattlePage/BattleUI/SkillPanel/BattlePage/txtbg/16 \"1\"", screen);
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]300\"", screen);
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINEXP         [#71d000]60\"", screen);
     }

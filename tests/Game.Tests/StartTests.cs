@@ -97,6 +97,7 @@ public class StartTests
         var commands = new System.Collections.Generic.List<string>();
         foreach (int button in new[] { 1, 2, 3, 4, 5, 0 })
             commands.AddRange(new[] { "click MainBtn/CommonBtnUI/ico_" + button, "wait 2", "show" });
+        commands.AddRange(new[] { "click ico_bangdan", "wait 2", "show", "--", "click RankTabBtn#5/CommonBtnUI/Tab", "wait 2", "show" });
         string screen = GameRun.PlayFromMainPage(commands.ToArray());
         int at = 0;
         foreach (string page in new[] { "ZhenRongPage", "cMapMainUI", "GeRenZhanPage", "MeiRiRenWuPage", "BazaarPage", "cMainPageList" })
@@ -104,5 +105,12 @@ public class StartTests
             at = screen.IndexOf("PagesRoot/" + page + "/", at);
             Assert.True(at >= 0, page + " did not open:\n" + screen);
         }
+        // The ranking icon opens RankBase on its level tab (RankingList.level), whose rows hold the player; the
+        // toast tab (RankingList.toast) lists its own reply's rows, without the player.
+        string level = screen.Substring(at, screen.IndexOf("unknown command: --") - at), toast = screen.Substring(screen.IndexOf("unknown command: --"));
+        Assert.Contains("RankBase/list/Mover/RankBaseListItem#3/ListSource/liebiao_small/Name \"Tester\"", level);
+        Assert.Contains("RankBase/list/Mover/RankBaseListItem/ListSource/liebiao_small/temp2 \"Rank_Exp_Item\"", level);
+        Assert.Contains("RankBase/list/Mover/RankBaseListItem#2/ListSource/liebiao_small/temp2 \"Rank_BeToasted_Item\"", toast);
+        Assert.DoesNotContain("RankBaseListItem#3", toast);
     }
 }
