@@ -155,11 +155,24 @@ public class EquipmentTests
         string screen = GameRun.PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#3", "wait 2",
             "click EmptyObj/ZhuangBei/kuang", "wait 2",
             "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
-            "click OneBtnObj/CommonBtnUI/button_H", "wait 2", "show");
-        Assert.Contains("XiLianPage/AttrObj/AttrTextObj/EquipName \"Leather Armour(Lv1)\"", screen);
-        Assert.Contains("MinorBg/Attr1/AttrValue1/AttrAdd1 \"[#00ff00]+50\"", screen);
-        Assert.Contains("MinorBg/Potential/PotentialValue/PotentialAdd \"[#ff0000]-1\"", screen);
-        Assert.Contains("XiLianPage/TwoBtnObj/CommonBtnUI/button_H [button] \"XiLian_JieShou\"", screen);
+            "click OneBtnObj/CommonBtnUI/button_H", "wait 2", "show", "--",
+            "click TwoBtnObj/CommonBtnUI/button_H", "wait 2", "show", "--",
+            // Refined again, the new result is discarded (the data set refinediscard: its reply only clears it).
+            "click OneBtnObj/CommonBtnUI/button_H", "wait 2", "data refinediscard", "click TwoBtnObj/CommonBtnUI/button_H#2", "wait 2", "show");
+        string[] part = screen.Split("unknown command: --");
+        Assert.Contains("XiLianPage/AttrObj/AttrTextObj/EquipName \"Leather Armour(Lv1)\"", part[0]);
+        Assert.Contains("MinorBg/Attr1/AttrValue1/AttrAdd1 \"[#00ff00]+50\"", part[0]);
+        Assert.Contains("MinorBg/Potential/PotentialValue/PotentialAdd \"[#ff0000]-1\"", part[0]);
+        Assert.Contains("XiLianPage/TwoBtnObj/CommonBtnUI/button_H [button] \"XiLian_JieShou\"", part[0]);
+        // Accepted (userEquip.equipXilianConfirm): the attribute takes the +50, the potential pays 1, the refine exp grows.
+        foreach (string after in new[] { part[1], part[2] })
+        {
+            Assert.Contains("MinorBg/Attr1/AttrValue1 \"50\"", after);
+            Assert.Contains("MinorBg/Potential/PotentialValue \"9\"", after);
+            Assert.DoesNotContain("AttrAdd1", after);
+            Assert.Contains("XiLianPage/OneBtnObj/CommonBtnUI/button_H [button] \"XiLian\"", after);
+        }
+        Assert.Contains("AttrTextObj/XiLianExpValue \"10%\"", part[1]);
     }
 
     [Fact]
