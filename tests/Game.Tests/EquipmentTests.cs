@@ -28,14 +28,27 @@ public class EquipmentTests
     }
 
     [Fact]
-    public void RecruitingWithATokenTheBagHasNotIsRefused()
+    public void RecruitingWithATokenGivesItsGeneralAndIsRefusedWithoutTheTokenOrRoom()
     {
-        string screen = GameRun.PlayFromMainPage("click ico_5", "wait 2", "show",
-            "click Mover/ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2", "wait 1", "show");
-        Assert.Contains("ZhaoMuItem/ZhaoMuUI/shili_bg/desc \"Common recruits\"", screen);
-        Assert.Contains("ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2 [button] \"Good Recruit Token\"", screen);
-        Assert.Contains("TipManager/Tip/BiaoTi \"ZhaoMuLing_BuZu\"", screen);
-        Assert.DoesNotContain("GainWuJiangPage", screen);
+        // recruittoken: room for one more general (MaxCardNum 9 with 8 held) and userItem.useItem's reply for a recruit token.
+        string screen = GameRun.Play(new[] { "data recruittoken" }.Concat(GameRun.ToMainPage).Concat(new[] { "click ico_5", "wait 2", "show",
+            "click Mover/ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2", "wait 1", "show", "--",
+            "click Mover/ZhaoMuItem/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2", "wait 1", "show",
+            "click ZhaoMuItemPanel/BtnObj/CommonBtnUI/button_H#2", "wait 3", "show", "--",
+            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 2", "click Mover/ZhaoMuItem/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2", "wait 1",
+            "click ZhaoMuItemPanel/BtnObj/CommonBtnUI/button_H", "wait 1", "show" }).ToArray());
+        string[] part = screen.Split("unknown command: --");
+        Assert.Contains("ZhaoMuItem/ZhaoMuUI/shili_bg/desc \"Common recruits\"", part[0]);
+        Assert.Contains("ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2 [button] \"Good Recruit Token\"", part[0]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"ZhaoMuLing_BuZu\"", part[0]);
+        Assert.DoesNotContain("GainWuJiangPage", part[0]);
+        // The two Recruit Tokens held: one is used, and the new general (the reply's "ID") is shown.
+        Assert.Contains("ZhaoMuItemPanel/CommonBg/MsgBoxBg_Big/YuanBaoObj/YuanBaoNum \"x2\"", part[1]);
+        Assert.Contains("GainCardPage/PanelRoot/GainWuJiangPage/TextBg/ListSource/wu/CardNameValue \"Sun Quan\"", part[1]);
+        // The roster is now full: the last token is refused.
+        Assert.Contains("ZhaoMuItemPanel/CommonBg/MsgBoxBg_Big/YuanBaoObj/YuanBaoNum \"x1\"", part[2]);
+        Assert.Contains("ZhaoMuItemPanel/Dialog/contentText \"ZHAO_MU_WU_JIANG_YI_MANG\"", part[2]);
+        Assert.DoesNotContain("GainWuJiangPage", part[2]);
     }
 
     [Fact]
