@@ -28,14 +28,27 @@ public class EquipmentTests
     }
 
     [Fact]
-    public void RecruitingWithATokenTheBagHasNotIsRefused()
+    public void RecruitingWithATokenGivesItsGeneralAndIsRefusedWithoutTheTokenOrRoom()
     {
-        string screen = GameRun.PlayFromMainPage("click ico_5", "wait 2", "show",
-            "click Mover/ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2", "wait 1", "show");
-        Assert.Contains("ZhaoMuItem/ZhaoMuUI/shili_bg/desc \"Common recruits\"", screen);
-        Assert.Contains("ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2 [button] \"Good Recruit Token\"", screen);
-        Assert.Contains("TipManager/Tip/BiaoTi \"ZhaoMuLing_BuZu\"", screen);
-        Assert.DoesNotContain("GainWuJiangPage", screen);
+        // recruittoken: room for one more general (MaxCardNum 9 with 8 held) and userItem.useItem's reply for a recruit token.
+        string screen = GameRun.Play(new[] { "data recruittoken" }.Concat(GameRun.ToMainPage).Concat(new[] { "click ico_5", "wait 2", "show",
+            "click Mover/ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2", "wait 1", "show", "--",
+            "click Mover/ZhaoMuItem/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2", "wait 1", "show",
+            "click ZhaoMuItemPanel/BtnObj/CommonBtnUI/button_H#2", "wait 3", "show", "--",
+            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 2", "click Mover/ZhaoMuItem/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2", "wait 1",
+            "click ZhaoMuItemPanel/BtnObj/CommonBtnUI/button_H", "wait 1", "show" }).ToArray());
+        string[] part = screen.Split("unknown command: --");
+        Assert.Contains("ZhaoMuItem/ZhaoMuUI/shili_bg/desc \"Common recruits\"", part[0]);
+        Assert.Contains("ZhaoMuItem#2/ZhaoMuUI/shili_bg/CommonBtnUI/button_H#2 [button] \"Good Recruit Token\"", part[0]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"ZhaoMuLing_BuZu\"", part[0]);
+        Assert.DoesNotContain("GainWuJiangPage", part[0]);
+        // The two Recruit Tokens held: one is used, and the new general (the reply's "ID") is shown.
+        Assert.Contains("ZhaoMuItemPanel/CommonBg/MsgBoxBg_Big/YuanBaoObj/YuanBaoNum \"x2\"", part[1]);
+        Assert.Contains("GainCardPage/PanelRoot/GainWuJiangPage/TextBg/ListSource/wu/CardNameValue \"Sun Quan\"", part[1]);
+        // The roster is now full: the last token is refused.
+        Assert.Contains("ZhaoMuItemPanel/CommonBg/MsgBoxBg_Big/YuanBaoObj/YuanBaoNum \"x1\"", part[2]);
+        Assert.Contains("ZhaoMuItemPanel/Dialog/contentText \"ZHAO_MU_WU_JIANG_YI_MANG\"", part[2]);
+        Assert.DoesNotContain("GainWuJiangPage", part[2]);
     }
 
     [Fact]
@@ -171,11 +184,24 @@ public class EquipmentTests
         string screen = GameRun.PlayFromMainPage("click mid_botton_2", "wait 2", "click Equip/CommonBtnUI/button_H#3", "wait 2",
             "click EmptyObj/ZhuangBei/kuang", "wait 2",
             "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
-            "click OneBtnObj/CommonBtnUI/button_H", "wait 2", "show");
-        Assert.Contains("XiLianPage/AttrObj/AttrTextObj/EquipName \"Leather Armour(Lv1)\"", screen);
-        Assert.Contains("MinorBg/Attr1/AttrValue1/AttrAdd1 \"[#00ff00]+50\"", screen);
-        Assert.Contains("MinorBg/Potential/PotentialValue/PotentialAdd \"[#ff0000]-1\"", screen);
-        Assert.Contains("XiLianPage/TwoBtnObj/CommonBtnUI/button_H [button] \"XiLian_JieShou\"", screen);
+            "click OneBtnObj/CommonBtnUI/button_H", "wait 2", "show", "--",
+            "click TwoBtnObj/CommonBtnUI/button_H", "wait 2", "show", "--",
+            // Refined again, the new result is discarded (the data set refinediscard: its reply only clears it).
+            "click OneBtnObj/CommonBtnUI/button_H", "wait 2", "data refinediscard", "click TwoBtnObj/CommonBtnUI/button_H#2", "wait 2", "show");
+        string[] part = screen.Split("unknown command: --");
+        Assert.Contains("XiLianPage/AttrObj/AttrTextObj/EquipName \"Leather Armour(Lv1)\"", part[0]);
+        Assert.Contains("MinorBg/Attr1/AttrValue1/AttrAdd1 \"[#00ff00]+50\"", part[0]);
+        Assert.Contains("MinorBg/Potential/PotentialValue/PotentialAdd \"[#ff0000]-1\"", part[0]);
+        Assert.Contains("XiLianPage/TwoBtnObj/CommonBtnUI/button_H [button] \"XiLian_JieShou\"", part[0]);
+        // Accepted (userEquip.equipXilianConfirm): the attribute takes the +50, the potential pays 1, the refine exp grows.
+        foreach (string after in new[] { part[1], part[2] })
+        {
+            Assert.Contains("MinorBg/Attr1/AttrValue1 \"50\"", after);
+            Assert.Contains("MinorBg/Potential/PotentialValue \"9\"", after);
+            Assert.DoesNotContain("AttrAdd1", after);
+            Assert.Contains("XiLianPage/OneBtnObj/CommonBtnUI/button_H [button] \"XiLian\"", after);
+        }
+        Assert.Contains("AttrTextObj/XiLianExpValue \"10%\"", part[1]);
     }
 
     [Fact]
