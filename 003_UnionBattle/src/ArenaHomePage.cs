@@ -248,7 +248,7 @@ MLString.AWARD_TIME, Color.red, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_R
 
     private void ToFight(JsonData msg)
     {
-        CreatePage<BattlePage>().init(GameDataMng.JsonToObject<BattleInfo>(msg),
+        CreatePage<BattlePage>(true).init(GameDataMng.JsonToObject<BattleInfo>(msg),
                                       MainMenuMeths.Inst.GotoArenaCallback,
                                       FightFromType.WanJiaZhanDou, true, false);
     }

@@ -279,7 +279,7 @@ public class BattlePage : PageBase
     /// </summary>
     void ShowResultPage()
     {
-        var resultPage = CreatePage<FightResultMeths>();
+        var resultPage = CreatePage<FightResultMeths>(true);
         resultPage.FightFromType = fightFromType;
         resultPage.FightingEndAction = battleEndAction + restoreBgm;
         resultPage.BattleInfo = battleInfo;

@@ -327,7 +327,7 @@ class BossListItem : UIEffectListItem
     {
         BattleInfo battle = GameDataMng.JsonToObject<BattleInfo>(msg["Fighting"]);
 
-        var battlePage = PageBase.GetParent<PageBase>(gameObject).CreatePage<BattlePage>(false);
+        var battlePage = PageBase.GetParent<PageBase>(gameObject).CreatePage<BattlePage>();
 		battlePage.init(battle, battleEndAct, FightFromType.ChuangGuanBoss, true, false);
     }
 

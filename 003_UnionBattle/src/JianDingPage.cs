@@ -101,7 +101,7 @@ internal class JianDingPage : PageBase
                 }
                 else
                 {
-                    this.CreatePage<XunLianSelect>();
+                    this.CreatePage<XunLianSelect>(true);
                 }
             });
         this._gbBg = ComUICtrl.CreateObj(this.gameObject, new Vector3(0, 16.40675f, 0), "BG");

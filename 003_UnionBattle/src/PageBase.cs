@@ -95,7 +95,7 @@ public class PageBase : MyPanelBase
         return PagesRoot.instance != null && PagesRoot.instance.CurPage == this;
     }
 
-    public T CreatePage<T>(bool bReplace = true) where T : PageBase
+    public T CreatePage<T>(bool bReplace = false) where T : PageBase
     {
         return PagesRoot.CreatePage<T>(bReplace);
     }

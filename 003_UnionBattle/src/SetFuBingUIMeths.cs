@@ -253,9 +253,9 @@ public class SetFuBingUIMeths : PageBase
         {
             // Once bought, a fresh copy of this page opens for the same area so the new stock is
             // read again.
-            this.CreatePage<SetFuBingUIMeths>().CurSelectCityID = CurSelectCityID;
+            this.CreatePage<SetFuBingUIMeths>(true).CurSelectCityID = CurSelectCityID;
         };
-        this.CreatePage<cQueRenPage>().SetData(GameDataMng.GameInfo.Item[34], DaojuPageType.Buy, callBack);
+        this.CreatePage<cQueRenPage>(true).SetData(GameDataMng.GameInfo.Item[34], DaojuPageType.Buy, callBack);
     }
 
     void CreatButtonInfo()

@@ -83,7 +83,7 @@ public abstract class WuJiangListPageBase<T> : FilterAndTaxisProxy<OneCardInfo>
 
     private void PaiXuCallback()
     {
-        WuJiangFilterAndTaxisPage filterAndTaxisPage = CreatePage<WuJiangFilterAndTaxisPage>(false);
+        WuJiangFilterAndTaxisPage filterAndTaxisPage = CreatePage<WuJiangFilterAndTaxisPage>();
         // On confirm the list is rebuilt with the new settings, then the subclass hook runs, then
         // the slide-in plays.
         filterAndTaxisPage.Init(this, ()=>

@@ -347,7 +347,7 @@ sealed class WuJiangTuJianPage : PageBase
   {
     if (cardInfo == null) { return; }
 
-    CardInfoPage _page = PagesRoot.CreatePage<CardInfoPage>();
+    CardInfoPage _page = PagesRoot.CreatePage<CardInfoPage>(false);
     _page.Init(cardInfo, null);
     _page.Enabled = false;
   }

@@ -72,7 +72,7 @@ class XiLianPage : PageBase
             }
             else
             {
-                CreatePage<XunLianSelect>();
+                CreatePage<XunLianSelect>(true);
             }
         }));
         // The page starts with only an item picker; the rest is built on the first selection.
@@ -512,7 +512,7 @@ class XiLianPage : PageBase
         }
         else
         {
-            CreatePage<XunLianSelect>();
+            CreatePage<XunLianSelect>(true);
         }
     }
 

@@ -266,7 +266,7 @@ class ZhuangBeiTuJianPage : PageBase
     {
         if (equipInfo != null)
         {
-            var obj = PagesRoot.CreatePage<EquipInfoUI>();
+            var obj = PagesRoot.CreatePage<EquipInfoUI>(false);
             obj.Init(equipInfo);
             obj.Enabled = false;
         }

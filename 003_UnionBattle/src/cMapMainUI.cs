@@ -209,7 +209,7 @@ public class cMapMainUI : PageBase
     {
         System.Action<int> intoAction = (int tarMapID) =>
         {
-            CreatePage<ChuangGuanPage>().setBigMapID(tarMapID);
+            CreatePage<ChuangGuanPage>(true).setBigMapID(tarMapID);
         };
 
         //等级尚未开放

@@ -10,7 +10,8 @@ public class ArenaTests
     public void ArenaListsTheOpponentsAndAttackingOnePlaysTheBattle()
     {
         string screen = GameRun.PlayFromMainPage("click mid_botton_4", "wait 2", "show",
-            "click ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show", "wait 4", "show");
+            "click ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show", "wait 4", "show",
+            "click FightResultMeths/CommonBtnUI/button_H", "wait 2", "show");
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/Name \"Lu Bu\"", screen);
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem#2/ListSource/liebiao_small/Name \"Diao Chan\"", screen);
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"TIAOZHAN\"", screen);
@@ -20,15 +21,26 @@ public class ArenaTests
         // Then its result, with the reply's rewards.
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]100\"", screen);
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINEXPLOIT      [#71d000]20\"", screen);
+        // Confirming the result goes back to the arena.
+        string after = screen.Substring(screen.LastIndexOf("PagesRoot/guideDisableInputBtn"));
+        Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/Name \"Lu Bu\"", after);
+        Assert.DoesNotContain("FightResultMeths", after);
     }
 
     [Fact]
     public void ArenaRankAndHistoryListTheRepliesEntries()
     {
         string screen = GameRun.PlayFromMainPage("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H", "wait 2", "show",
+            "click ArenaOpponentItem#3/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show",
+            "click LookPlayerInfoPage/CommonBg/close_titleBg/CommonBg/close", "wait 1", "show",
             "click close_titleBg/CommonBg/close", "wait 1", "click TabObj/CommonBtnUI/button_H#2", "wait 2", "show");
         Assert.Contains(Arena + "ArenaRankPage/battlePersonList/Mover/ArenaOpponentItem#2/ListSource/liebiao_small/Name \"Zhao Yun\"", screen);
         Assert.Contains(Arena + "ArenaRankPage/battlePersonList/Mover/ArenaOpponentItem#3/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"CHA_KAN\"", screen);
+        // CHA_KAN shows the player; closing him shows the ranks again.
+        string[] shows = screen.Split("PagesRoot/guideDisableInputBtn");
+        Assert.Contains("PagesRoot/LookPlayerInfoPage/CommonBg/close_titleBg/Title \"PlayerInfoTitle\"", shows[2]);
+        Assert.Contains(Arena + "ArenaRankPage/CommonBg/close_titleBg/Title \"ArenaRank2\"", shows[3]);
+        Assert.DoesNotContain("LookPlayerInfoPage", shows[3]);
         Assert.Contains("ArenaHistoryPage/List/Mover/UIListItemContainer/Record", screen);
         Assert.Contains("COMMON_WHITELu Bu defeated you\"", screen);
         Assert.Contains("COMMON_WHITEYou defeated Diao Chan\"", screen);

@@ -99,11 +99,15 @@ public class EquipmentTests
     }
 
     [Fact]
-    public void SellingWithNothingChosenIsRefused()
+    public void TheSaleListSortsAndSellingWithNothingChosenIsRefused()
     {
         string screen = GameRun.PlayFromMainPage("click ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H#2", "wait 2",
+            "click SaleEquipPage/CommonBg/titlebg/Title/CommonBtnUI/half_button", "wait 1", "click PaiBtnsObj/CommonBtnUI/choose#2",
+            "click SortEquipFilterAndTaxisPage/CommonBg/MsgBoxBg_Big/CommonBtnUI/button_H", "wait 1",
             "click BtnObj/CommonBtnUI/button_H#2", "wait 1", "show");
-        Assert.Contains("SaleEquipPage/ScrollList/Mover/", screen);
+        // Sorted by grade from low to high, the grade 1 Bronze Sword leads the sale list again.
+        Assert.Contains("SaleEquipPage/ScrollList/Mover/SelectEquipNodeItem/ListSource/liebiao_small/Name \"Bronze Sword\"", screen);
+        Assert.DoesNotContain("SortEquipFilterAndTaxisPage", screen);
         Assert.Contains("/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"QING_XUAN_ZHUANG_BEI\"", screen);
         Assert.DoesNotContain("PopWindowRoot/Dialog", screen);

@@ -110,17 +110,35 @@ public class GeneralsTests
     }
 
     [Fact]
-    public void CatalogueShowsGeneralsAndEquipmentFromTheTables()
+    public void CatalogueShowsGeneralsAndEquipmentFromTheTablesAndEachPageClosesBackToItsOpener()
     {
         string generals = Play("click MainPageInfo/ico_tujian", "wait 2", "click TuJianPage/Atlas/ico_wujiang2", "wait 2", "click TabObj/CommonBtnUI/Tab#2", "wait 1",
-            "click UIListItemContainer/CardCommon/card/GoblinButton", "wait 2");
+            "click UIListItemContainer/CardCommon/card/GoblinButton", "wait 2", "show",
+            "click CardInfoPage/CommonBg/titlebg/Title/CommonBtnUI/half_button#2", "wait 1", "show",
+            "click WuJiangTuJianPage/CommonBg/titlebg/Title/CommonBtnUI/half_button", "wait 1");
         string equipment = Play("click MainPageInfo/ico_tujian", "wait 2", "click TuJianPage/Atlas/ico_zhuangbei2", "wait 2",
-            "click UIListItemContainer/EquipCommon/card/GoblinButton", "wait 2");
+            "click UIListItemContainer/EquipCommon/card/GoblinButton", "wait 2", "show",
+            "click EquipInfoUI/CommonBg/titlebg/Title/CommonBtnUI/half_button", "wait 1", "show",
+            "click ZhuangBeiTuJianPage/CommonBg/titlebg/Title/CommonBtnUI/half_button", "wait 1", "show",
+            "click TuJianPage/Atlas/ico_zhuhe", "wait 2", "click ZuHeTuJianPage/CommonBg/titlebg/Title/CommonBtnUI/half_button", "wait 1");
         // The Wei tab holds Cao Cao, shown at level 0 from his table row.
         Assert.Contains("CardInfoPage/CommonBg/titlebg/Title \"[#FF3E24FF]WEI [#ffffff]Cao Cao\"", generals);
         Assert.Contains("GONG_1:[#FFFFFF]120 ", generals);
         Assert.Contains("EquipInfoUI/CommonBg/titlebg/Title \"Iron Sword\"", equipment);
         Assert.Contains("EquipInfoUI/AttrObj/MainAttrObj/Attribute \"COMMON_YELLOW_3GONG_1: COMMON_WHITE50\"", equipment);
+        // Each show's pages follow the guide blocker: closing the info page shows its list again, closing a list the catalogue.
+        string[] g = generals.Split("PagesRoot/guideDisableInputBtn"), e = equipment.Split("PagesRoot/guideDisableInputBtn");
+        const string Catalogue = "PagesRoot/TuJianPage/CommonBg/titlebg/Title \"TU_JIAN_DA_QUAN\"";
+        Assert.Contains("PagesRoot/WuJiangTuJianPage/CommonBg/titlebg/Title \"PHOTO\"", g[2]);
+        Assert.DoesNotContain("CardInfoPage", g[2]);
+        Assert.Contains(Catalogue, g[3]);
+        Assert.DoesNotContain("WuJiangTuJianPage", g[3]);
+        Assert.Contains("PagesRoot/ZhuangBeiTuJianPage/CommonBg/titlebg/Title \"ZHUANG_BEI_TU_JIAN\"", e[2]);
+        Assert.DoesNotContain("EquipInfoUI", e[2]);
+        Assert.Contains(Catalogue, e[3]);
+        Assert.DoesNotContain("ZhuangBeiTuJianPage", e[3]);
+        Assert.Contains(Catalogue, e[4]);
+        Assert.DoesNotContain("ZuHeTuJianPage", e[4]);
     }
 
     [Fact]
