@@ -12,6 +12,8 @@ public class ArenaTests
         string screen = GameRun.PlayFromMainPage("click mid_botton_4", "wait 2", "show",
             "click ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show", "wait 4", "show");
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/Name \"Lu Bu\"", screen);
+        Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/Rank \"RANK2 1\"", screen);
+        Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/level \"DENG_JI3 12\"", screen);
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem#2/ListSource/liebiao_small/Name \"Diao Chan\"", screen);
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"TIAOZHAN\"", screen);
         // arena.arenaAttack's battle: the opponent and the player face each other.
@@ -65,6 +67,7 @@ public class ArenaTests
         // BossAttack.bossKill unlocks the boss; BossAttack.myAttack's harm is taken from its health.
         Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/BossObj/TiaoZhan/hp/HPText \"4700/5000\"", screen);
         Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/HarmObj/Damage \"FA_DONG_GONG_JI\"", screen);
+        Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/HarmObj/HarmAndEcploit \"[#ff0000]ZAO_CHENG_N_SHANG_HAI 300\n", screen);
     }
 
     [Fact]
@@ -144,7 +147,7 @@ public class ArenaTests
         Assert.Contains("SNSCardApp/PagesRoot/GeRenZhanPage/FightPersonList/Mover/FightPersonListItem/ListSource/liebiao_small/Name \"Yuan Shao\"", screen);
         Assert.Contains("SNSCardApp/PagesRoot/GeRenZhanPage/FightPersonList/Mover/FightPersonListItem#2/ListSource/liebiao_small/Name \"Dong Zhuo\"", screen);
         // The city war opens at level 15; the player is 9.
-        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"GONGCHENGZHAN_OPEN_LEVEL\"", screen);
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"GONGCHENGZHAN_OPEN_LEVEL 15\"", screen);
         Assert.DoesNotContain("GongChengZhanPage", screen);
         // userFighting's battle ends on its result.
         Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]800\"", screen);
@@ -225,7 +228,7 @@ public class ArenaTests
         // The second tower is above the one unlocked.
         string after = screen.Substring(screen.IndexOf("unknown command: --"));
         Assert.Contains(Pvp + "PVPHomePanel/bar1/Tower \"[#93CDDD]Chengdu\"", after);
-        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"TiaoZhan_TaLock\"", after);
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"TiaoZhan_TaLock Hulao Pass Chengdu\"", after);
         Assert.DoesNotContain("ZhanYiPage_PVP", after);
     }
 }

@@ -17,7 +17,7 @@ public class CampaignTests
         Assert.Contains("cMapMainUI/RenWu/map/Tasks/cMapMainUiTask/taskName \"Yellow Turbans\"", screen);
         Assert.Contains("cMapMainUI/RenWu/map/Tasks/cMapMainUiTask#2/taskName \"Hulao Pass\"", screen);
         Assert.Contains("cMapMainUI/Equips/1/EquipName \"Iron Sword\"", screen);
-        Assert.Contains("ChuangGuanPage/CommonBg/titlebg/Title \"DI_JI_ZHANG Yellow Turbans\"", screen);
+        Assert.Contains("ChuangGuanPage/CommonBg/titlebg/Title \"DI_JI_ZHANG 1 Yellow Turbans\"", screen);
         Assert.Contains("PanelList/Mover/StageListItemNormal/stageInfoName \"1-5-1 Stage 1-25\"", screen);
         Assert.Contains("PanelList/Mover/StageListItemBoss/RenWu/txt_bg/CommonBtnUI/button_H [button] \"Zhan\"", screen);
     }
@@ -30,7 +30,7 @@ public class CampaignTests
             "click XieHouPanel/XieHou/CommonBtnUI/button_H", "wait 1", "show" }).ToArray());
         Assert.Contains("ChuangGuanPage/XieHouPanel/XieHou/name \"Liu Bei\"", screen);
         Assert.Contains("ChuangGuanPage/XieHouPanel/XieHou/CommonBtnUI/button_H [button] \"WEN_HOU\"", screen);
-        Assert.Contains("TipManager/Tip/BiaoTi \"ZENG_JIA_TI_LI_FRIEND\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"ZENG_JIA_TI_LI_FRIEND 2\"", screen);
     }
 
     [Fact]
@@ -41,6 +41,8 @@ public class CampaignTests
         Assert.Contains("BossChallengePage/list/Mover/BossListItem/ListSource/liebiao_small/BossName \"Sun Quan\"", screen);
         Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Sun Quan\"", screen);
         Assert.Contains("BattlePage/BattleUI/bottom_left/SelfName \"Tester\"", screen);
+        // The round counter: a round of the reply's two.
+        Assert.Matches("BattlePage/BattleUI/round \"HUI_HE [0-2] 2\"", screen);
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]300\"", screen);
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINEXP         [#71d000]60\"", screen);
     }
@@ -51,8 +53,8 @@ public class CampaignTests
         string screen = GameRun.PlayFromMainPage(ToFirstStage.Concat(new[] {
             "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H#2", "wait 1",
             "click ChuangGuan_SaoDang/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 4", "show" }).ToArray());
-        Assert.Contains("List/Mover/UIListItemContainer#2/Exp&Gold \"JING_YAN:20    YIN_LIANG_N\"", screen);
-        Assert.Contains("List/Mover/UIListItemContainer#2/Extra \"ChuangGuan_SaoDang_HaoYou\"", screen);
+        Assert.Contains("List/Mover/UIListItemContainer#2/Exp&Gold \"JING_YAN:20    YIN_LIANG_N 150\"", screen);
+        Assert.Contains("List/Mover/UIListItemContainer#2/Extra \"ChuangGuan_SaoDang_HaoYou Liu Bei 2\"", screen);
         Assert.Contains("ChuangGuan_SaoDang/CommonBg/gonggongkuang_2/TiLiValue \"3/100\"", screen);
         Assert.Contains("ChuangGuan_SaoDang/EnergyLackTip/CommonBg/MsgBoxBg_Big/titleText \"Energy_Lack\"", screen);
     }
@@ -73,9 +75,9 @@ public class CampaignTests
     public void AChapterAboveThePlayersLevelRefusesWithItsUnlockTip()
     {
         string screen = GameRun.PlayFromMainPage("click ico_2", "wait 1", "click cMapMainUiTask#2/CityFightUIInfo/cheng_4", "wait 1", "show");
-        Assert.Contains("TipManager/Tip/BiaoTi \"ChuangGuan_Unlock\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"ChuangGuan_Unlock 20\"", screen);
         // The chapter info stays on the chapter the player could enter.
-        Assert.Contains("cMapMainUI/TaskInfoObj/renwuName \"DI_JI_ZHANG  Yellow Turbans\"", screen);
+        Assert.Contains("cMapMainUI/TaskInfoObj/renwuName \"DI_JI_ZHANG 1  Yellow Turbans\"", screen);
     }
 
     [Fact]
@@ -131,7 +133,7 @@ public class CampaignTests
         Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/baoxiang \"Gold Chestx1\"", screen);
         Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/CommonBtnUI/button_H [button] \"KAI_QI\"", screen);
         string after = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg [button]"));
-        Assert.Contains("TipManager/Tip/BiaoTi \"TI_SHI_FANG_RU_BEI_BAO\"", after);
+        Assert.Contains("TipManager/Tip/BiaoTi \"TI_SHI_FANG_RU_BEI_BAO Gold Chest\"", after);
         Assert.DoesNotContain("BaoXiangPanel", after);
     }
 }

@@ -137,7 +137,7 @@ public class EquipmentTests
             "click BtnsObj/CommonBtnUI/button_H#3", "wait 3", "show");
         Assert.Contains("ChuiZiPanel/Kuang/WnaCheng \"JianDing_ChengGong\"", screen);
         Assert.Contains("ChuiZiPanel/equipGeneralObj/WuJiang#2 \"COMMON_YELLOW_3Cao Cao\"", screen);
-        Assert.Contains("ChuiZiPanel/equipSkillObj/XiaoGuo#2 \"[#74f038]Fierce StrikeXing\"", screen);
+        Assert.Contains("ChuiZiPanel/equipSkillObj/XiaoGuo#2 \"[#74f038]Fierce StrikeXing 1\"", screen);
     }
 
     [Fact]
@@ -293,7 +293,7 @@ public class EquipmentTests
             "click Sale/CommonBtnUI/button_H#2", "wait 2",
             "click " + armour + "/ListSource/liebiao_small/CommonBtnUI/Select", "wait 1", "show");
         Assert.Contains(armour + "/ListSource/liebiao_small/Name \"Leather Armour\"", screen);
-        Assert.Contains("TipManager/Tip/BiaoTi \"LockTip\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"LockTip Sale\"", screen);
     }
     [Fact]
     public void TheFurnaceSmeltsAGeneralChosenInItsPicker()

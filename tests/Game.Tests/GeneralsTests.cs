@@ -73,7 +73,7 @@ public class GeneralsTests
             "click MainPageInfo/ico_kapai", "wait 2", "click Sale/CommonBtnUI/button_H", "wait 2",
             "click WuJiangSelectItem#2/ListSource/liebiao_small/CommonBtnUI/select_big", "wait 1");
         Assert.Contains("SaleWuJiangPage/ScrollList/Mover/WuJiangSelectItem#2/ListSource/liebiao_small/ListSource/shu/Name \"Sun Quan\"", screen);
-        Assert.Contains("Tip/BiaoTi \"LockTip\"", screen);
+        Assert.Contains("Tip/BiaoTi \"LockTip Sale\"", screen);
     }
 
     [Fact]

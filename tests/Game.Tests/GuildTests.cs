@@ -99,7 +99,7 @@ public class GuildTests
         string screen = Play(ToCreate("Phoenix"), "click btn_yunliang", "wait 2",
             "click UnionTransportPage/CommonBtnUI/button_H#2", "wait 1",
             "click " + ToolPanel + "Ship#4/GoblinButton", "click " + ToolPanel + "CommonBtnUI/button_H", "wait 0.5");
-        Assert.Contains(ToolPanel + "Rent \"UnionTransport_VipKaiQi\"", screen);
+        Assert.Contains(ToolPanel + "Rent \"UnionTransport_VipKaiQi 3\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"UnionTransport_LackOfVip\"", screen);
         Assert.DoesNotContain("Transport/quick", screen);
     }
@@ -177,7 +177,7 @@ public class GuildTests
         Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Lu\"", shows[2]);
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINGOLD         [#71d000]1000\"", shows[3]);
         // Back on the transport page, with the rob cooling down; Lu's cart has now been robbed twice.
-        Assert.Contains("UnionTransportPage/Union/Transport/top/CoolDown \"UnionTransport_BattleCDFormat\"", shows[4]);
+        Assert.Contains("UnionTransportPage/Union/Transport/top/CoolDown \"UnionTransport_BattleCDFormat ZERO4:", shows[4]);
         Assert.Contains("TipManager/Tip/BiaoTi \"UnionTransport_QiangDuo_Exhaust\"", shows[5]);
     }
 
@@ -254,7 +254,7 @@ public class GuildTests
         string screen = Play(ToCreate("Phoenix"), "click btn_zhanzheng", "wait 2", "click SignUpPage/CommonBtnUI/button_PVP_2", "wait 1",
             "data warwait", "click UnionPage/ComObj/CommonBtnUI/half_button", "wait 2", "click btn_zhanzheng", "wait 2");
         Assert.Contains("SignUpPage/Union/Battle/vs/enemy union \"Wolves\"", screen);
-        Assert.Contains("SignUpPage/Union/Battle/signup_txt_bg/timer \"UnionBattle_Countdown\"", screen);
+        Assert.Contains("SignUpPage/Union/Battle/signup_txt_bg/timer \"UnionBattle_Countdown 00:59:", screen);
         // Three strongholds taken: the fourth is the target, marked with the sword.
         Assert.Contains("SignUpPage/zhanluetu/city 3/SpriteSheet", screen);
         Assert.DoesNotContain("button_PVP_2", screen);
@@ -278,7 +278,7 @@ public class GuildTests
         Assert.Contains("UnionBattlePage/Union/Battle/vs_bg/enemy union \"[#5FCEFC]Wolves\"", screen);
         Assert.Contains(WarList + "UIListItemContainer/message/Mover/UIListItemContainer/mt \"Wolves took the river fort.\"", screen);
         // Pang's stats are lowered by a past defeat.
-        Assert.Contains("OpponentPage/list/Mover/ListItem#2/debuff \"TaoFa_DeBuff\"", screen);
+        Assert.Contains("OpponentPage/list/Mover/ListItem#2/debuff \"TaoFa_DeBuff 10\"", screen);
         Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Ma\"", screen);
     }
 
@@ -290,7 +290,7 @@ public class GuildTests
         int cooling = screen.LastIndexOf("UnionBattle_Title");
         Assert.Contains("CompareBar/EnemyPercent \"400\"", screen.Substring(0, cooling));
         Assert.Contains(WarList + "UIListItemContainer/message/Mover/UIListItemContainer#2/mt \"Tester bombed Wolves.\"", screen);
-        Assert.Contains("UnionBattlePage/Dialog/contentText \"UnionBattle_BombInCD\"", screen.Substring(cooling));
+        Assert.Contains("UnionBattlePage/Dialog/contentText \"UnionBattle_BombInCD 100\"", screen.Substring(cooling));
     }
 
     [Fact]
@@ -311,7 +311,7 @@ public class GuildTests
             "click UnionBattlePage/Dialog/CommonBtnUI/button_H", "wait 2");
         int after = screen.LastIndexOf("UnionBattle_Title");
         Assert.Contains("dun/TextBg/DunText \"UnionBattle_ShieldNotOpened\"", screen.Substring(0, after));
-        Assert.Contains("dun/TextBg/DunText \"UnionBattle_ShieldLeft\"", screen.Substring(after));
+        Assert.Contains("dun/TextBg/DunText \"UnionBattle_ShieldLeft 5\"", screen.Substring(after));
         Assert.Contains("topBg/YuanBao \"0\"", screen);
     }
 
@@ -436,8 +436,8 @@ public class GuildTests
             "click TransSelectTargetPanel/GbBg/CommonBtnUI/button_H", "wait 0.5", "show",
             "click Dialog/CommonBtnUI/button_H", "wait 2");
         string[] shows = screen.Split("guideDisableInputBtn");
-        Assert.Contains("UnionTransportPage/Union/Transport/top/CoolDown \"UnionTransport_BattleCDFormat\"", shows[1]);
-        Assert.Contains("UnionTransportPage/Dialog/contentText \"UnionTrans_ClearQDCd\"", shows[1]);
+        Assert.Contains("UnionTransportPage/Union/Transport/top/CoolDown \"UnionTransport_BattleCDFormat ZERO4:", shows[1]);
+        Assert.Contains("UnionTransportPage/Dialog/contentText \"UnionTrans_ClearQDCd 5\"", shows[1]);
         Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Lu\"", shows[2]);
     }
 }

@@ -69,8 +69,8 @@ public class SocialTests
             "click JingJiuBuffItem/CommonBtnUI/button_H", "wait 1", "show",
             "click JingJiuBuffItem/CommonBtnUI/button_H", "wait 1", "show", "click JingJiuBuffItem/Dialog/CommonBtnUI/button_H", "wait 1", "show");
         // The third buff needs more tipsiness (100) than the account has (40).
-        Assert.Contains("JingJiuBuffItem#3/CommonBtnUI/button_H [button, disabled] \"X_DIAN_ZUI_JIU_DU\"", screen);
-        Assert.Contains("TipManager/Tip/BiaoTi \"KA_ZU_ZONG_SHU_XING + 5%,CHI_XU\"", screen);
+        Assert.Contains("JingJiuBuffItem#3/CommonBtnUI/button_H [button, disabled] \"X_DIAN_ZUI_JIU_DU 100\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"KA_ZU_ZONG_SHU_XING + 5%,CHI_XU 1\"", screen);
         Assert.Contains("JingJiuBuffItem/Dialog/contentText \"NI_QUE_DING_YAO_QU_XIAO_JING_JIU\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"NIN_DE_ZHUANG_TAI_YI\"", screen);
     }
@@ -89,7 +89,7 @@ public class SocialTests
         Assert.Contains("MsgSystemItem/Content \"Server maintenance tonight\"", screen);
         Assert.Contains("MsgBattleItem/Content \"Zhang Fei attacked your city and lost\"", screen);
         Assert.Contains("MsgPlayerItem/Content \"Shall we fight together?\"", screen);
-        Assert.Contains("LeaveMessageUI/Title \"GEI_SHUI_LIU_YAN\"", screen);
+        Assert.Contains("LeaveMessageUI/Title \"GEI_SHUI_LIU_YAN Guan Yu\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"LEAVE_MESSAGE_SUC\"", screen);
     }
 
@@ -122,15 +122,15 @@ public class SocialTests
             "click HuoDongTabBtn#3/CommonBtnUI/Tab", "wait 2", "show",
             "click VipWelfarePage/TipInfo/CommonBtnUI/botton_m#2", "wait 2", "show");
         // The first-recharge gift (Activity.Config.FirstCZ): gold and yuanbao.
-        Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1/JiangLi/txtbg/descr \"HUO_DE_TONG_QIAN_1\"", screen);
-        Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1#2/JiangLi/txtbg/descr \"YuanBao_Num\"", screen);
+        Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1/JiangLi/txtbg/descr \"HUO_DE_TONG_QIAN_1 5000\"", screen);
+        Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1#2/JiangLi/txtbg/descr \"YuanBao_Num 100\"", screen);
         // A VIP 0 player is told how to reach VIP 1 and shown its welfare.
         Assert.Contains("VipWelfarePage/TipInfo/TipText \"VIPWelfareTip\"", screen);
-        Assert.Contains("VipWelfarePage/WelfareObj/Root/HuoDong/xiaofange_1/Number \"HUO_DE_TONG_QIAN_1\"", screen);
+        Assert.Contains("VipWelfarePage/WelfareObj/Root/HuoDong/xiaofange_1/Number \"HUO_DE_TONG_QIAN_1 2000\"", screen);
         // VIP 1 needs 10 recharged.
         Assert.Contains("VipPage/TopInfo/VIP Level \"VIP 0\"", screen);
         Assert.Contains("VipPage/TopInfo/ProgressValue \"0/10\"", screen);
-        Assert.Contains("PrivilegeList_All/Mover/UIListItemContainer/PrivilegeDesc \"VIP_TEQUAN_1\"", screen);
+        Assert.Contains("PrivilegeList_All/Mover/UIListItemContainer/PrivilegeDesc \"VIP_TEQUAN_1 10\"", screen);
     }
 
     [Fact]
@@ -155,7 +155,7 @@ public class SocialTests
             "click FightPersonListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 5", "show",
             "click SocialNetworkDialog/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "wait 2", "show" });
         string screen = GameRun.Play(commands.ToArray());
-        Assert.Contains("SNSCardApp/PagesRoot/SocialNetworkDialog/CommonBg/MsgBoxBg/Content \"WEI_BO_CONTENT_SHENG_JI\"", screen);
+        Assert.Contains("SNSCardApp/PagesRoot/SocialNetworkDialog/CommonBg/MsgBoxBg/Content \"WEI_BO_CONTENT_SHENG_JI 11 AppName\"", screen);
         Assert.Contains("SNSCardApp/PagesRoot/SocialNetworkDialog/CommonBg/MsgBoxBg/CommonBtnUI/button_H [button] \"FA_SONG\"", screen);
         // The default build configures no social network: the plain SocialNetworkHelper posts nowhere, so the
         // dialog closes and no share reward is asked for.

@@ -18,15 +18,18 @@ public class TasksTests
             "click DayTaskItem#2/Dialog/CommonBtnUI/button_H", "wait 1", "show",
             "click DayTaskItem#2/ListSource/liebiao_big/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains(Task + "XuanShang/missionitembg/TopObj/Number \"x2\"", screen);
+        Assert.Contains(Task + "CommonBg/close_titleBg/MissionCompletedText \"XuanShang_WanChengShu 2 12\"", screen);
+        Assert.Contains(Task + "DayTaskItem/ListSource/liebiao_big/Complection \"XuanShang_WanChengDu 0 3\"", screen);
         Assert.Contains(Task + "DayTaskItem/ListSource/liebiao_big/Content \"Clear 3 stages\"", screen);
         Assert.Contains(Task + "DayTaskItem#2/ListSource/liebiao_big/RewardObj/YinLiangNum \"500\"", screen);
         Assert.Contains(Task + "DayTaskItem#2/Dialog/contentText \"YES_OR_NO_CHANGE_DOING_TASK\"", screen);
         Assert.Contains(Task + "DayTaskItem#2/ListSource/liebiao_big/CommonBtnUI/button_H [button] \"XuanShang_TiaoZhuang\"", screen);
         Assert.Contains(Task + "DayTaskItem#2/ListSource/liebiao_big/CommonBtnUI/button_H [button] \"XuanShang_LingJiang\"", screen);
-        Assert.Contains("TipManager/Tip/BiaoTi \"HUO_DE_EXP_1ZHONG_WEN_DOU_HAOHUO_DE_TONG_QIAN_1\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"HUO_DE_EXP_1 10ZHONG_WEN_DOU_HAOHUO_DE_TONG_QIAN_1 1000\"", screen);
         // The first task was given up: it offers to be accepted again. The rewarded one is gone.
         string last = screen.Substring(screen.LastIndexOf(Task + "CommonBg/titlebg/Title \""));
         Assert.Contains(Task + "DayTaskItem/ListSource/liebiao_big/CommonBtnUI/button_H [button] \"XuanShang_JieShou\"", last);
+        Assert.Contains(Task + "CommonBg/close_titleBg/MissionCompletedText \"XuanShang_WanChengShu 3 12\"", last);
         Assert.DoesNotContain("DayTaskItem#2", last);
     }
 
@@ -92,7 +95,7 @@ public class TasksTests
             "click HaoYou/ico_bangding", "wait 1", "type InputBox/TextField/UITextField abc", "click InputBox/CommonBtnUI/button_H", "wait 1", "show",
             "click HaoYou/ico_bangding", "wait 1", "type InputBox/TextField/UITextField frnd2024", "click InputBox/CommonBtnUI/button_H", "wait 2", "show");
         Assert.Contains("YaoQingMaPage/ScrollList/Mover/UIListItemContainer/Content \"INVITATION_CODE_MYTEST0001\"", screen);
-        Assert.Contains("TipManager/Tip/BiaoTi \"INVITATION_CODE_ERROR_NUM\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"INVITATION_CODE_ERROR_NUM 8\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"INVITATION_CODE_BIND_SUCCESS", screen);
     }
 
@@ -203,7 +206,7 @@ public class TasksTests
         Assert.Contains(Coming + "CommonBtnUI/button_H [button, disabled] \"\"", screen);
         Assert.Contains(Coming + "TipText \"VisitTip\"", screen);
         Assert.Contains(Tabs + "BaoHuPanel/BaoXiang/showPrentObj/name \"TONG_QIAN  3000\"", screen);
-        Assert.Contains("TipManager/Tip/BiaoTi \"BH_BaoHu_Tip_1\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"BH_BaoHu_Tip_1 5\"", screen);
         Assert.Contains(Coming + "CommonBtnUI/button_H [button] \"BH_Btn_Already\"", screen);
         Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Spy\"", screen);
         Assert.Contains(Coming + "CommonBtnUI/button_H [button] \"BH_Btn_Defeated\"", screen);
@@ -230,7 +233,7 @@ public class TasksTests
         Assert.Contains(Row + "/JiangLi/ling [button, disabled]", first);
         // A turned card is not turned again; the next one costs yuanbao after a confirmation.
         Assert.Contains("TipManager/Tip/BiaoTi \"JiangLi_WZSJ_Opened\"", screen);
-        Assert.Contains(Words + "Dialog/contentText \"JiangLi_WZSJ_Confirm\"", screen);
+        Assert.Contains(Words + "Dialog/contentText \"JiangLi_WZSJ_Confirm 10\"", screen);
         Assert.Contains(Words + "CurYuanBao \"290\"", screen);
         // The second word completes the first exchange only.
         Assert.Contains(Row + "/JiangLi/ling [button] \"\"", screen);
@@ -251,6 +254,8 @@ public class TasksTests
         Assert.Contains("LingJiangPage/BtnList/Mover/HuoDongTabBtn#11/CommonBtnUI/Tab [button] \"Exchange\"", screen);
         Assert.Contains(Tabs + "DuiHuanPage/TopObj/DescrObj/jiangli_txtbg/Descr \"Trade energy pills for rewards.\"", screen);
         Assert.Contains(List + "DuiHuanItem/CommonBtnUI/button_H [button] \"DuiHuan\"", screen);
+        Assert.Contains(List + "DuiHuanItem/ListSource/liebiao_big/Config \"Tip_DuiHuan HUO_DE_DAO_JU_1 Energy Pill 2 HUO_DE_TONG_QIAN_1 1000\"", screen);
+        Assert.Contains(List + "DuiHuanItem/ListSource/liebiao_big/KeDuiHuan \"DuiHuan_CiShu [#00ff00]3[#ffffff]\"", screen);
         // Ten energy pills are asked for and three are held.
         Assert.Contains("TipManager/Tip/BiaoTi \"DuiHuan_TiaoJianBuManZu\"", screen);
         Assert.Contains(Tabs + "DuiHuanPage/BaoXiang/showPrentObj/name \"TONG_QIAN  1000\"", screen);
