@@ -70,6 +70,8 @@ public class GooglePlayStoreHelper : StoreHelper
 
 		AndroidJavaClass pluginClass = new AndroidJavaClass("com.lorberen.store.GooglePlayStoreHelper");
 		pluginClass.CallStatic("Purchase", p, extInfo);
+		// The Google Play plugin is not here: its purchase answers unpaid, as StoreHelper's does.
+		base.Buy(productId, orderId);
 	}
 
 	public override void Verify(string productId,string orderId, string data)

@@ -1,5 +1,7 @@
-// Stand-in for Unity's player: loads the game as its scene did (the main camera and the GameObject holding SNSCardApp),
-// points the game at the server stand-in through its debug settings file exdbg.txt, and runs frames. The screen and the
+// Stand-in for Unity's player: starts at level 0, the splash scene, and builds each level that Application.LoadLevel asks
+// for as its scene did (level 2: the main camera and the GameObject holding SNSCardApp); answers for the build's Java class
+// BuildSetting from the environment variable BUILD_SETTING; points the game at the server stand-in through its debug
+// settings file exdbg.txt, and runs frames. The screen and the
 // touches are typed, one command a line: show, click NAME, type NAME TEXT, wait SECONDS, data SET, quit.
 using System;
 using System.Collections.Generic;
@@ -39,6 +41,33 @@ public class Player
                 File.Copy(file, dest);
         }
 
+        // What the build's Java class com.lorberen.cardcore.BuildSetting answers (GameConfig reads it): BUILD_SETTING holds
+        // Method=value pairs, e.g. "GetTargetMarket=26,GetChannelId=1". Unset, it answers as a debug build of the unknown
+        // channel 0: the debug level above 0 lets SNSCardApp read exdbg.txt.
+        AndroidJavaClass.Answers.Clear();
+        foreach (string pair in ("GetDbg_LVL=1," + Environment.GetEnvironmentVariable("BUILD_SETTING")).Split(','))
+            if (pair.Contains("="))
+                AndroidJavaClass.Answers["com.lorberen.cardcore.BuildSetting." + pair.Substring(0, pair.IndexOf('=')).Trim()] = pair.Substring(pair.IndexOf('=') + 1).Trim();
+
+        PlayerLoop.LevelBuilder = BuildLevel;
+        BuildLevel(0);
+        return Port;
+    }
+
+    /// <summary>Builds a level as its scene holds it.</summary>
+    static void BuildLevel(int level)
+    {
+        if (level < 2)
+        {
+            // Level 0: the splash, which LorberenSplashScreen sends on to level 1 (the third-party logo, LOGO2) or 2.
+            GameObject splash = new GameObject(level == 0 ? "SplashScreen" : "ThirdPartyLogo");
+            splash.AddComponent<GUITexture>().texture = (Texture)Resources.Load(level == 0 ? "LOGO" : "LOGO2", typeof(Texture2D));
+            splash.AddComponent<SplashScreen>();
+            if (level == 0)
+                splash.AddComponent<LorberenSplashScreen>();
+            return;
+        }
+
         GameObject cam = new GameObject("Main Camera");
         cam.tag = "MainCamera";
         Camera camera = cam.AddComponent<Camera>();
@@ -52,7 +81,6 @@ public class Player
 
         // The store SDKs answer to the scene's GameObject "Store", which holds the Store component.
         new GameObject("Store").AddComponent<Store>();
-        return Port;
     }
 
     public void Stop()
@@ -203,6 +231,9 @@ public class Player
             UIButton button = Get<UIButton>(go);
             UITextField field = Get<UITextField>(go);
             SpriteText text = Get<SpriteText>(go);
+            GUITexture picture = Get<GUITexture>(go);
+            if (picture != null && picture.texture != null)
+                sb.Append(item.Key).Append(" [picture ").Append(picture.texture.name).Append("]\n");
             if (button != null)
                 sb.Append(item.Key).Append(" [button").Append(button.CanClick ? "" : ", disabled").Append("] \"").Append(Label(button)).Append("\"")
                     .Append(button is StateButton ? " (state " + ((StateButton)button).getState() + ")" : "").Append("\n");

@@ -49,10 +49,11 @@ namespace UnityEngine
 			PlayerLoop.RequestQuit();
 		}
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
-		// No scene files here: loading a level clears the scene at the end of the frame (but what DontDestroyOnLoad keeps).
+		// No scene files here: loading a level clears the scene at the end of the frame (but what DontDestroyOnLoad keeps),
+		// then PlayerLoop.LevelBuilder builds the level asked for.
 		public static void LoadLevel(int index)
 		{
-			PlayerLoop.UnloadScene();
+			PlayerLoop.UnloadScene(index);
 			loadedLevel = index;
 		}
 	}

@@ -4,6 +4,7 @@
 //   coroutines, LateUpdate and the destroys due (Object.Destroy is deferred to frame end).
 //   PlayerLoop.Roots enumerates the root GameObjects of the scene (active or not).
 //   PlayerLoop.QuitRequested turns true once the game calls Application.Quit.
+//   PlayerLoop.LevelBuilder builds the level that Application.LoadLevel asks for, once the old scene is gone.
 // Script exceptions are logged through Debug.LogException and the frame goes on, as in Unity.
 using System;
 using System.Collections;
@@ -46,6 +47,8 @@ namespace UnityEngine
 		class InvokeEntry { public MonoBehaviour owner; public string name; public float time; public float rate; public bool cancelled; }
 
 		public static bool QuitRequested { get; private set; }
+		public static Action<int> LevelBuilder;
+		static int s_levelToLoad = -1;
 		internal static void RequestQuit() { QuitRequested = true; }
 
 		public static IEnumerable<GameObject> Roots
@@ -78,6 +81,9 @@ namespace UnityEngine
 			RunDestroys();
 			s_behaviours.RemoveAll(mb => mb.m_destroyed);
 			s_objects.RemoveAll(go => go.m_destroyed);
+			int level = s_levelToLoad;
+			s_levelToLoad = -1;
+			if (level >= 0 && LevelBuilder != null) LevelBuilder(level);
 		}
 
 		static bool Live(MonoBehaviour mb) { return !mb.m_destroyed && mb.m_enabled && mb.m_gameObject != null && mb.m_gameObject.activeInHierarchy; }
@@ -453,8 +459,9 @@ namespace UnityEngine
 		}
 
 		// Application.LoadLevel: at the end of the frame the scene's roots go, except those kept by DontDestroyOnLoad.
-		internal static void UnloadScene()
+		internal static void UnloadScene(int level)
 		{
+			s_levelToLoad = level;
 			foreach (GameObject go in Roots) if (!go.m_dontDestroyOnLoad) ScheduleDestroy(go, 0f);
 		}
 	}

@@ -8,7 +8,16 @@ using System.IO;
 /// </summary>
 static class GameRun
 {
+    /// <summary>Plays the commands once the splash scenes (two seconds) have handed over to the game's scene.</summary>
     public static string Play(params string[] commands)
+    {
+        var all = new System.Collections.Generic.List<string> { "wait 2" };
+        all.AddRange(commands);
+        return PlayBuild(null, all.ToArray());
+    }
+
+    /// <summary>Plays the commands from the splash, with BUILD_SETTING set to buildSetting when it is not null.</summary>
+    public static string PlayBuild(string buildSetting, params string[] commands)
     {
         var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"))
         {
@@ -17,6 +26,8 @@ static class GameRun
             RedirectStandardError = true,
         };
         start.Environment["UNITY_PERSISTENT_DATA_PATH"] = Directory.CreateTempSubdirectory().FullName;
+        if (buildSetting != null)
+            start.Environment["BUILD_SETTING"] = buildSetting;
         using (Process player = Process.Start(start))
         {
             player.ErrorDataReceived += (s, e) => { };

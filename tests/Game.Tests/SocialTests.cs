@@ -164,4 +164,45 @@ public class SocialTests
         Assert.DoesNotContain("WEI_BO_JIANG_LI_FA_SONG", screen);
         Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBtnUI/button_H [button] \"CONFIRM\"", screen);
     }
+
+    [Fact]
+    public void OnTheEnglishAndroidChannelFacebookSignsInAShareOnLevelUpPostsAndARechargeStaysUnpaid()
+    {
+        // Data set socbound: the account is bound to Facebook and the raid's reply levels the player up.
+        string screen = GameRun.PlayBuild("GetTargetMarket=" + GameConfig.kAndroidEn + ",GetChannelId=1", "data socbound", "wait 4",
+            "click UIanniu/CommonBtnUI/button_H", "wait 1", "show", "click Dialog/CommonBtnUI/button_H#2", "wait 3",
+            "click HuoDongPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1", "show",
+            "click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 1",
+            "click FightPersonListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 5",
+            "click SocialNetworkDialog/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "click FightResultMeths/CommonBtnUI/button_H", "wait 1", "show",
+            "click MainBtn/CommonBtnUI/ico_0", "wait 2", "click ico_chongzhi_0", "wait 2", "click ChongZhiItem/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("LoadingUIMeths/Dialog/CommonBtnUI/button_H#2 [button] \"FB_OldAccount\"", screen);
+        Assert.Contains("cMainPlayerInfo/maininfo/CommonBg/topBg [button] \"Tester\"", screen);
+        // The post is answered as posted, and the game asks the server for the level-up share reward and says it is sent.
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"WEI_BO_JIANG_LI_FA_SONG\"", screen);
+        // Google Play answers the order unpaid: the game says so and no yuanbao arrive.
+        string last = screen.Substring(screen.LastIndexOf("WEI_BO_JIANG_LI_FA_SONG"));
+        Assert.Contains("TipManager/Tip/BiaoTi \"AGAINCHONGZHI\"", last);
+        Assert.Contains("\"DANGQIAN_YUANBAO300\"", last);
+    }
+
+    [Fact]
+    public void SettingsBindFacebookShareTheBindingAndUnbindIt()
+    {
+        // Channel kAndroidFenveviaPritadex: the settings of this layout show the social network row.
+        const string Row = "SettingPage/Weibo/CommonBtnUI/button_H [button] ";
+        var commands = new System.Collections.Generic.List<string> { "wait 2" };
+        commands.AddRange(GameRun.ToMainPage);
+        commands.AddRange(new[] { "click ico_xitong", "wait 2", "show", "click Weibo/CommonBtnUI/button_H", "wait 2", "show",
+            "click BaoXiang/ShouYe/shouyeBg", "wait 1", "show", "click SocialNetworkDialog/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "wait 1", "show",
+            "click Weibo/CommonBtnUI/button_H", "wait 1", "click SettingPage/Dialog/CommonBtnUI/button_H", "wait 2", "show" });
+        string screen = GameRun.PlayBuild("GetTargetMarket=" + GameConfig.kAndroidFenveviaPritadex, commands.ToArray());
+        string[] rows = screen.Split('\n').Where(l => l.Contains(Row)).ToArray();
+        Assert.Equal(new[] { "BANG_DING_WEI_BO", "JIE_CHU_BANG_DING", "JIE_CHU_BANG_DING", "JIE_CHU_BANG_DING", "BANG_DING_WEI_BO" },
+            rows.Select(l => l.Substring(l.IndexOf(Row) + Row.Length).Trim('"')).ToArray());
+        // Bound: the first-bind reward (bagReward), then the offer to share it, which posts and claims its reward.
+        Assert.Contains("BaoXiang/showPrentObj/name \"YUAN_BAO  50\"", screen);
+        Assert.Contains("SocialNetworkDialog/CommonBg/MsgBoxBg/Content \"WEI_BO_CONTENT_BAND_DING\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"WEI_BO_JIANG_LI_FA_SONG\"", screen);
+    }
 }

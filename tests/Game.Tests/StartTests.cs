@@ -34,9 +34,14 @@ public class StartInProcessTests
 public class StartTests
 {
     [Fact]
-    public void HomePageShowsItsButtonsAndTexts()
+    public void SplashHandsOverToTheThirdPartyLogoThenTheHomePageShowsItsButtonsAndTexts()
     {
-        string screen = GameRun.Play("wait 3", "show");
+        // Channel 0 shows the third-party logo (level 1) after the splash (level 0), each for its StayTime of a second.
+        string screen = GameRun.PlayBuild(null, "show", "wait 1.5", "show", "wait 3.5", "show");
+        Assert.Contains("\nSplashScreen [picture LOGO]\nThirdPartyLogo [picture LOGO2]\n", screen);
+        screen = screen.Substring(screen.IndexOf("[picture LOGO2]"));
+        Assert.DoesNotContain("SplashScreen", screen);
+        Assert.Equal(1, screen.Split("[picture").Length - 1);
         Assert.Contains("LoadingUIMeths/UIBG/InputObj/start/ShouYe/botton [button]", screen);
         Assert.Contains("\"Account_Login\"", screen);
         Assert.Contains("\"Test Server\"", screen);
@@ -51,6 +56,21 @@ public class StartTests
         Assert.Contains("topBg/JinQian \"50000\"", screen);
         Assert.Contains("topBg/YuanBao \"300\"", screen);
         Assert.Contains("PagesRoot/MainBtn/CommonBtnUI/ico_5 [button]", screen);
+    }
+
+    [Fact]
+    public void KoreanChannelShowsTheEulaOnFirstStartAndClosesItOnlyOnceTheBoxIsTicked()
+    {
+        const string Eula = "LoadingUIMeths/EulaPage/";
+        string screen = GameRun.PlayBuild("GetTargetMarket=" + GameConfig.kAndroidKR, "wait 4", "show",
+            "click Eula Panel/CardGroupItem/ListSelect", "click EulaPage/CommonBtnUI/button_H", "wait 1", "show",
+            "click Eula Panel/CardGroupItem/ListSelect", "click EulaPage/CommonBtnUI/button_H", "wait 1", "show");
+        Assert.Contains(Eula + "Eula Panel/CardGroupItem/ListSelect [button] \"\" (state 2)", screen);
+        // Unticked, the confirm button leaves the licence up; ticked, it closes it on the login page.
+        Assert.Contains(Eula + "Eula Panel/CardGroupItem/ListSelect [button] \"\" (state 1)", screen);
+        string last = screen.Substring(screen.LastIndexOf(Eula + "CommonBtnUI/button_H"));
+        Assert.DoesNotContain("EulaPage", last.Substring(last.IndexOf('\n')));
+        Assert.Contains("LoadingUIMeths/UIanniu/CommonBtnUI/button_H#2 [button] \"FACEBOOK_DENGRU\"", last);
     }
 
     static readonly string[] ToRegisterPanel = { "wait 3", "click naniu/CommonBtnUI/button_H", "wait 1", "click Login/CommonBtnUI/button_H#2", "wait 1" };
