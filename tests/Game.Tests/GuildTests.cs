@@ -120,14 +120,23 @@ public class GuildTests
     }
 
     [Fact]
-    public void AppointingAMemberAsViceChief()
+    public void AppointingAMemberAsViceChiefThenHandingHimTheChiefsPost()
     {
         string screen = Play(ToCreate("Phoenix"), "click btn_quanxian", "wait 2",
             "click UnionPostSlotItem#2/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show",
-            "click UnionPostMemberItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 3");
-        Assert.Contains("UnionPostMemberItem/ListSource/liebiao_small/Name \"Guan\"", screen);
-        Assert.Contains("UnionPostSlotItem#2/ListSource/liebiao_small/Name \"Guan\"", screen);
-        Assert.Contains("UnionPostSlotItem#2/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"UnionPost_Change\"", screen);
+            "click UnionPostMemberItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 3", "show",
+            "click UnionPostSlotItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click UnionPostMemberItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show",
+            "click Dialog/CommonBtnUI/button_H", "wait 3", "show", "click UnionPage/ComObj/CommonBtnUI/half_button", "wait 2");
+        string[] shows = screen.Split("guideDisableInputBtn");
+        Assert.Contains("UnionPostMemberItem/ListSource/liebiao_small/Name \"Guan\"", shows[1]);
+        Assert.Contains("UnionPostSlotItem#2/ListSource/liebiao_small/Name \"Guan\"", shows[2]);
+        Assert.Contains("UnionPostSlotItem#2/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"UnionPost_Change\"", shows[2]);
+        Assert.Contains("PopWindowRoot/Dialog/contentText \"UnionDemiss_Tip\"", shows[3]);
+        Assert.Contains("UnionPostSlotItem/ListSource/liebiao_small/Name \"Guan\"", shows[4]);
+        // No longer chief: the home page has no assistant.
+        Assert.Contains("UnionHomePage", shows[5]);
+        Assert.DoesNotContain("btn_xiaomishu", shows[5]);
     }
 
     [Fact]
@@ -209,10 +218,23 @@ public class GuildTests
         Assert.Contains("UnionNoticePage/UnionList/Mover/UnionNoticeItem/NodeBG/Name \"Guan became vice chief.\"", news);
         Assert.Contains("UnionNoticePage/UnionList/Mover/UnionNoticeItem#2/NodeBG/Name \"Zhang joined the guild.\"", news);
 
-        string edit = Play(ToCreate("Phoenix"), "click btn_xiaomishu", "wait 1", "click MsgBoxBg/CommonBtnUI/button_H#2", "wait 1",
-            "type LeaveMessageUI/MultilineInputBox/TextField/UITextField Meet at the river.", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1");
-        Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", edit);
-        Assert.DoesNotContain("LeaveMessageUI", edit);
+        const string field = "type LeaveMessageUI/MultilineInputBox/TextField/UITextField ";
+        string edit = Play(ToCreate("Phoenix"), "click btn_xiaomishu", "wait 1", "click MsgBoxBg/CommonBtnUI/select_big",
+            "click MsgBoxBg/CommonBtnUI/button_H", "wait 1", field + "Strong'", "wait 0.5", "show",
+            "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
+            "click MsgBoxBg/CommonBtnUI/button_H#2", "wait 1", field + "Meet at the river.", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
+            "click MsgBoxBg/ZhaoMuUI/botton_guanbi", "wait 1");
+        string[] shows = edit.Split("guideDisableInputBtn");
+        // The quote is refused and dropped; the sign is sent without it.
+        Assert.Contains("TipManager/Tip/BiaoTi \"InputInvalidateChar\"", shows[1]);
+        Assert.Contains("LeaveMessageUI/MultilineInputBox/TextField/UITextField [field] \"Strong\"", shows[1]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", shows[2]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", shows[3]);
+        Assert.DoesNotContain("LeaveMessageUI", shows[3]);
+        // Closing sends the changed auto-admit choice; the assistant closes on the reply.
+        Assert.Contains("MsgBoxBg/CommonBtnUI/select_big [button] \"\" (state 2)", shows[3]);
+        Assert.Contains("UnionHomePage", shows[4]);
+        Assert.DoesNotContain("AssistObj", shows[4]);
     }
 
     [Fact]
@@ -226,12 +248,17 @@ public class GuildTests
     [Fact]
     public void ExecutingAGuildMissionAdvancesIt()
     {
+        const string reroll = "click TopObj/JunShiZhuYan/tiao_1";
         string screen = Play(ToCreate("Phoenix"), "click btn_neizheng", "wait 2", "show",
-            "click UnionMissionItem/RenWu/txt_bg/CommonBtnUI/button_H", "wait 3");
-        int after = screen.LastIndexOf("UnionMissionItem/RenWu/txt_bg/Title");
-        Assert.Contains("UnionMissionItem/RenWu/txt_bg/Rate \"40%\"", screen.Substring(0, after));
-        Assert.Contains("UnionMissionItem/RenWu/txt_bg/Rate \"60%\"", screen.Substring(after));
+            "click UnionMissionItem/RenWu/txt_bg/CommonBtnUI/button_H", "wait 3", "show", reroll, "wait 2", "show", reroll, "wait 0.5");
+        string[] shows = screen.Split("guideDisableInputBtn");
+        Assert.Contains("UnionMissionItem/RenWu/txt_bg/Rate \"40%\"", shows[1]);
+        Assert.Contains("UnionMissionItem/RenWu/txt_bg/Rate \"60%\"", shows[2]);
         Assert.Contains("UnionMissionItem#2/RenWu/txt_bg/Title \"Escort the envoy\"", screen);
+        // The day's one re-roll starts the missions over; a second is refused.
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionRemission_Success2\"", shows[3]);
+        Assert.Contains("UnionMissionItem/RenWu/txt_bg/Rate \"0%\"", shows[3]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionRemission_Exhausted\"", shows[4]);
     }
 
     [Fact]
@@ -331,10 +358,17 @@ public class GuildTests
         var commands = new List<string> { "data warjoin" };
         commands.AddRange(GameRun.ToMainPage);
         string screen = Play(commands, "click mid_botton_7", "wait 1", "click Dialog/CommonBtnUI/button_H#2", "wait 2",
-            "click UnionItem#2/Union/bg_item/CommonBtnUI/button_H", "wait 3");
-        Assert.Contains("UnionHomePage/MainPageInfo/kuang/Info \"21/25\"", screen);
-        Assert.Contains("UnionHomePage/Union/Home/expbg/Union/Home/bar_long/exp \"1200/2000\"", screen);
-        Assert.DoesNotContain("UnionFindPage", screen);
+            "click UnionItem#2/Union/bg_item/CommonBtnUI/button_H", "wait 3", "show",
+            "click btn_chengyuan", "wait 2", "click UnionMemberItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1",
+            "click UnionMemberItem/Dialog/CommonBtnUI/button_H", "wait 1");
+        string[] shows = screen.Split("guideDisableInputBtn");
+        Assert.Contains("UnionHomePage/MainPageInfo/kuang/Info \"21/25\"", shows[1]);
+        Assert.Contains("UnionHomePage/Union/Home/expbg/Union/Home/bar_long/exp \"1200/2000\"", shows[1]);
+        Assert.DoesNotContain("UnionFindPage", shows[1]);
+        // The new member leaves again, back to the main page.
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionQuit_Success\"", shows[2]);
+        Assert.Contains("mid_botton_7", shows[2]);
+        Assert.DoesNotContain("UnionPage", shows[2]);
     }
 
     const string Members = "UnionMemberPage/MemberList/Mover/";
@@ -355,11 +389,40 @@ public class GuildTests
     }
 
     [Fact]
-    public void GuildRankListsTheGuildsByScore()
+    public void GuildRankListsTheGuildsByScoreAndTheChiefAloneDissolves()
     {
-        string screen = Play(ToCreate("Phoenix"), "click btn_paiming", "wait 2");
-        Assert.Contains("UnionRankPage/UnionList/Mover/UnionRankShowItem/ListSource/liebiao_small/Name \"UnionRank_NameWolves\"", screen);
-        Assert.Contains("UnionRankPage/UnionList/Mover/UnionRankShowItem#2/ListSource/liebiao_small/AllPoint \"UnionRank_Score[#5DFE38]300\"", screen);
+        string screen = Play(ToCreate("Phoenix"), "click btn_paiming", "wait 2", "show", "click UnionPage/ComObj/CommonBtnUI/half_button", "wait 2",
+            "click btn_chengyuan", "wait 2", "click UnionMemberItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1",
+            "click UnionMemberItem/Dialog/CommonBtnUI/button_H", "wait 3", "click mid_botton_7", "wait 2");
+        string[] shows = screen.Split("guideDisableInputBtn");
+        Assert.Contains("UnionRankPage/UnionList/Mover/UnionRankShowItem/ListSource/liebiao_small/Name \"UnionRank_NameWolves\"", shows[1]);
+        Assert.Contains("UnionRankPage/UnionList/Mover/UnionRankShowItem#2/ListSource/liebiao_small/AllPoint \"UnionRank_Score[#5DFE38]300\"", shows[1]);
+        // The new guild holds only its chief: dissolved, the guild button offers to make or find one again.
+        Assert.Contains("PagesRoot/Dialog/contentText \"UnionEmptyTip\"", shows[2]);
+    }
+
+    [Fact]
+    public void ChiefAcceptsAndRefusesApplicantsButNotIntoAFullGuild()
+    {
+        const string item = "UnionApplyPage/MemberList/Mover/UnionApplyShowItem";
+        string screen = Play(ToCreate("Phoenix"), "click Union/Home/tishi_bg", "wait 2", "show",
+            "click UnionApplyShowItem/NodeBG/CommonBtnUI/button_H", "wait 2", "show",
+            "click UnionApplyShowItem/NodeBG/CommonBtnUI/button_H#2", "wait 2");
+        string[] shows = screen.Split("guideDisableInputBtn");
+        Assert.Contains(item + "#2/NodeBG/Name \"Huang\"", shows[1]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionAdmit_Success\"", shows[2]);
+        Assert.Contains(item + "/NodeBG/Name \"Huang\"", shows[2]);
+        Assert.DoesNotContain("\"Ma\"", shows[2]);
+        // The last applicant refused, the empty list goes back to the home page.
+        Assert.Contains("UnionHomePage/Union/Home/tishi_bg [button] \"UnionApplyTip\"", shows[3]);
+        Assert.DoesNotContain("UnionApplyPage", shows[3]);
+
+        // The guild holds 20 of the 20 members level 1 allows (data set guildfull).
+        var commands = ToCreate("Phoenix");
+        commands.Insert(0, "data guildfull");
+        string full = Play(commands, "click Union/Home/tishi_bg", "wait 2", "click UnionApplyShowItem/NodeBG/CommonBtnUI/button_H", "wait 0.5");
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionAdmit_NumLimit\"", full);
+        Assert.Contains(item + "/NodeBG/Name \"Ma\"", full);
     }
 
     [Fact]
