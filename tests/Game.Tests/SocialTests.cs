@@ -118,8 +118,8 @@ public class SocialTests
     [Fact]
     public void FirstRechargeVipWelfareAndVipPagesShowTheirSampleData()
     {
-        string screen = GameRun.PlayFromMainPage("click ico_jiangli", "wait 2", "show",
-            "click HuoDongTabBtn#3/CommonBtnUI/Tab", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_jiangli", "wait 2", "click HuoDongTabBtn#2/CommonBtnUI/Tab", "wait 2", "show",
+            "click HuoDongTabBtn#5/CommonBtnUI/Tab", "wait 2", "show",
             "click VipWelfarePage/TipInfo/CommonBtnUI/botton_m#2", "wait 2", "show");
         // The first-recharge gift (Activity.Config.FirstCZ): gold and yuanbao.
         Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1/JiangLi/txtbg/descr \"HUO_DE_TONG_QIAN_1\"", screen);

@@ -39,20 +39,54 @@ public class TasksTests
     }
 
     [Fact]
-    public void ActivitiesListTheRepliesNoticesAndTheCumulativeRechargeTiers()
+    public void ActivitiesListTheRepliesNoticesAndTheRewardsPageClaimsALevelAwardAndARechargeTier()
     {
         string screen = GameRun.PlayFromMainPage("click ico_huodong", "wait 2", "show", "click HuoDongPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1",
-            "click ico_jiangli", "wait 2", "click HuoDongTabBtn#4/CommonBtnUI/Tab", "wait 2", "show");
-        Assert.Contains("HuoDongPage/leftBtns/CommonBtnUI/button_H [button] \"Welcome\"", screen);
-        Assert.Contains("HuoDongPage/leftBtns/CommonBtnUI/button_H#3 [button] \"Recharge rewards\"", screen);
-        Assert.Contains("HuoDongPage/DescrList/Mover/UIListItemContainer#4/Descr \"Welcome to the test server.\"", screen);
+            "click ico_jiangli", "wait 2", "show", "click UIListItemContainer#2/ListSource/liebiao_big/CommonBtnUI/button_H", "wait 2", "show",
+            "click HuoDongTabBtn#3/CommonBtnUI/Tab", "wait 2", "show",
+            "click HuoDongTabBtn#6/CommonBtnUI/Tab", "wait 2", "show", "click LeiJiChongZhiItem#2/CommonBtnUI/button_H", "wait 2", "show");
+        string[] shows = screen.Split("guideDisableInputBtn");
+        Assert.Contains("HuoDongPage/leftBtns/CommonBtnUI/button_H [button] \"Welcome\"", shows[1]);
+        Assert.Contains("HuoDongPage/leftBtns/CommonBtnUI/button_H#3 [button] \"Recharge rewards\"", shows[1]);
+        Assert.Contains("HuoDongPage/DescrList/Mover/UIListItemContainer#4/Descr \"Welcome to the test server.\"", shows[1]);
+        // The level award tab comes first, having a level-8 award to claim; the level-20 one is locked.
+        const string Level = "LingJiangPage/TabPanelsRoot/LevelAwardPanel/list/Mover/UIListItemContainer";
+        Assert.Contains("LingJiangPage/BtnList/Mover/HuoDongTabBtn/CommonBtnUI/Tab [button] \"JiangLi_0\" (state 2)", shows[2]);
+        Assert.Contains(Level + "#2/ListSource/liebiao_big/CommonBtnUI/button_H [button] \"LING_QU\"", shows[2]);
+        Assert.Contains(Level + "#3/ListSource/liebiao_big/CommonBtnUI/button_H [button, disabled] \"LING_QU\"", shows[2]);
+        Assert.Contains(Level + "#2/ListSource/liebiao_big/CommonBtnUI/button_H [button, disabled] \"YI_LING_QU\"", shows[3]);
+        Assert.Contains("LevelAwardPanel/BaoXiang/ShouYe/shouyeBg [button]", shows[3]);
+        Assert.Contains("topBg/YuanBao \"400\"", screen);
+        // The novice tab: the round's generals and its conditions, the one done stamped and disabled.
+        const string Novice = "LingJiangPage/TabPanelsRoot/NoviceConditionPage/";
+        Assert.Contains(Novice + "Card#2/NoviceTask/txtBg/Name \"Sun Quan\"", shows[4]);
+        Assert.Contains(Novice + "ConObj/NoviceTask/di_0 [button] \"Reach the arena\"", shows[4]);
+        Assert.Contains(Novice + "ConObj/NoviceTask/di_0#2 [button, disabled] \"Strengthen a general\"", shows[4]);
         const string LeiJi = "LingJiangPage/TabPanelsRoot/LeiJiChongZhiPage/";
-        Assert.Contains("LingJiangPage/BtnList/Mover/HuoDongTabBtn#4/CommonBtnUI/Tab [button] \"JiangLi_6\"", screen);
-        Assert.Contains("LingJiangPage/CommonBg/tiaotiao_bg/title \"Recharge rewards\"", screen);
-        Assert.Contains(LeiJi + "TopObj/DescrObj/jiangli_txtbg/Descr \"Recharge 500 yuanbao in total for the second gift.\"", screen);
-        // The first tier was claimed; the second (500) is beyond the 100 recharged, so it cannot be claimed yet.
-        Assert.Contains(LeiJi + "ScrollList/Mover/LeiJiChongZhiItem/CommonBtnUI/button_H [button, disabled] \"YI_LING_QU\"", screen);
-        Assert.Contains(LeiJi + "ScrollList/Mover/LeiJiChongZhiItem#2/CommonBtnUI/button_H [button, disabled] \"LING_QU\"", screen);
+        Assert.Contains("LingJiangPage/BtnList/Mover/HuoDongTabBtn#6/CommonBtnUI/Tab [button] \"JiangLi_6\" (state 2)", shows[5]);
+        Assert.Contains("LingJiangPage/CommonBg/tiaotiao_bg/title \"Recharge rewards\"", shows[5]);
+        Assert.Contains(LeiJi + "TopObj/DescrObj/jiangli_txtbg/Descr \"Recharge 500 yuanbao in total for the second gift.\"", shows[5]);
+        // The first tier was claimed, the second (100) is reached by the 100 recharged, the third (500) not yet.
+        Assert.Contains(LeiJi + "ScrollList/Mover/LeiJiChongZhiItem/CommonBtnUI/button_H [button, disabled] \"YI_LING_QU\"", shows[5]);
+        Assert.Contains(LeiJi + "ScrollList/Mover/LeiJiChongZhiItem#2/CommonBtnUI/button_H [button] \"LING_QU\"", shows[5]);
+        Assert.Contains(LeiJi + "ScrollList/Mover/LeiJiChongZhiItem#3/CommonBtnUI/button_H [button, disabled] \"LING_QU\"", shows[5]);
+        Assert.Contains(LeiJi + "BaoXiang/showPrentObj/name \"TONG_QIAN  2000\"", shows[6]);
+        Assert.Contains("topBg/JinQian \"52000\"", screen);
+    }
+
+    [Fact]
+    public void NoviceRewardPageOffersTheRoundsGeneralsAndGivesTheOneChosen()
+    {
+        // The novice conditions are met (data set novicedone); the old players' general stays hidden.
+        var commands = new System.Collections.Generic.List<string> { "data novicedone" };
+        commands.AddRange(GameRun.ToMainPage);
+        commands.AddRange(new[] { "click ico_jiangli", "wait 2", "click HuoDongTabBtn#3/CommonBtnUI/Tab", "wait 2", "show",
+            "click SelectNode/CommonBtnUI/botton", "wait 3", "show" });
+        string[] shows = GameRun.Play(commands.ToArray()).Split("guideDisableInputBtn");
+        const string Reward = "LingJiangPage/TabPanelsRoot/NoviceRewardPage/RewardList/Mover/";
+        Assert.Contains(Reward + "SelectNode#2/NoviceTask/kuang/Name \"Sun Quan\"", shows[1]);
+        Assert.DoesNotContain("SelectNode#3", shows[1]);
+        Assert.Contains("GainWuJiangPage/TextBg/ListSource/shu/CardNameValue \"Liu Bei\"", shows[2]);
     }
 
     [Fact]
