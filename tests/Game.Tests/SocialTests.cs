@@ -38,6 +38,11 @@ public class SocialTests
         string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
             "click HaoYou/ico_chazhao", "wait 1", "click InputBox/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"QING_SHU_RU_NICKNAME\"", screen);
+        // Of the recommended players, Ma Chao has been invited already (IsInvite 1).
+        const string Recommended = "YaoQingPage/list/Mover/TuiJianHaoYouListObject";
+        Assert.Contains(Recommended + "/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"YAO_QING\"", screen);
+        Assert.Contains(Recommended + "#2/ListSource/liebiao_small/Name \"Ma Chao\"", screen);
+        Assert.Contains(Recommended + "#2/ListSource/liebiao_small/CommonBtnUI/button_H [button, disabled] \"YAO_QING\"", screen);
 
         screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
             "click HaoYou/ico_chazhao", "wait 1", "type InputBox/TextField/UITextField Zhao Yun", "click InputBox/CommonBtnUI/button_H", "wait 1",
@@ -63,7 +68,7 @@ public class SocialTests
     }
 
     [Fact]
-    public void ToastBuffIsBoughtWithTipsinessAndCancelled()
+    public void ToastBuffIsBoughtWithTipsinessAndCancelledAndOneRunsOut()
     {
         string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYou/ico_zuijiu", "wait 2", "show",
             "click JingJiuBuffItem/CommonBtnUI/button_H", "wait 1", "show",
@@ -73,6 +78,15 @@ public class SocialTests
         Assert.Contains("TipManager/Tip/BiaoTi \"KA_ZU_ZONG_SHU_XING + 5%,CHI_XU\"", screen);
         Assert.Contains("JingJiuBuffItem/Dialog/contentText \"NI_QUE_DING_YAO_QU_XIAO_JING_JIU\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"NIN_DE_ZHUANG_TAI_YI\"", screen);
+
+        // A buff with seconds left (data set toastend) runs out on the page: the game reports it and offers the buff again.
+        var commands = new System.Collections.Generic.List<string> { "data toastend" };
+        commands.AddRange(GameRun.ToMainPage);
+        commands.AddRange(new[] { "click ico_haoyou", "wait 2", "click HaoYou/ico_zuijiu", "wait 0.5", "show", "wait 4", "show" });
+        string[] shows = GameRun.Play(commands.ToArray()).Split("guideDisableInputBtn");
+        Assert.Contains("JingJiuBuffItem/CommonBtnUI/button_H [button] \"ZERO0:ZERO", shows[1]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"NIN_DE_ZHUANG_TAI_YI\"", shows[2]);
+        Assert.Contains("JingJiuBuffItem/CommonBtnUI/button_H [button] \"X_DIAN_ZUI_JIU_DU\"", shows[2]);
     }
 
     [Fact]
