@@ -108,15 +108,30 @@ public class SocialTests
     }
 
     [Fact]
-    public void ChatShowsTheWorldChatRefusesAnEmptyLineAndSendsOne()
+    public void ChatShowsTheWorldChatRefusesAnEmptyLineSendsOneAndShoutsWithAHorn()
     {
         string screen = GameRun.PlayFromMainPage("click GongGaoMarqueeEffect/blackwhite/black", "wait 2",
             "click LiaoTianPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1",
             "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
-            "type LeaveMessageUI/MultilineInputBox/TextField/UITextField Hello, lords!", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show");
+            "type LeaveMessageUI/MultilineInputBox/TextField/UITextField Hello, lords!", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
+            "click LiaoTianPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H#2", "wait 0.5", "show");
         Assert.Contains("ChatList/Mover/UIListItemContainer/Text \"COMMON_BlUEGuan Yu            quanJiao_maoHaoCOMMON_WHITEWho rides with me to Fancheng?\"", screen);
         Assert.Contains("\"MessageEdit_Empty\"", screen);
         Assert.Contains("ChatList/Mover/UIListItemContainer#3/Text \"COMMON_BlUETester  quanJiao_maoHaoCOMMON_WHITEHello, lords!\"", screen);
+        // No horn, and fewer yuanbao (300) than a shout costs (the horn's price, 500): the page offers a recharge.
+        Assert.Contains("LiaoTianPage/Dialog/contentText \"LianTiao_YuanBaoBuZu\"", screen);
+
+        // With a horn in the bag (data set chathorn) the shout is sent, uses the horn and crosses the screen.
+        var commands = new System.Collections.Generic.List<string> { "data chathorn" };
+        commands.AddRange(GameRun.ToMainPage);
+        commands.AddRange(new[] { "click GongGaoMarqueeEffect/blackwhite/black", "wait 2", "show",
+            "click LiaoTianPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H#2", "wait 1",
+            "type LeaveMessageUI/MultilineInputBox/TextField/UITextField To arms, lords!", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show" });
+        string[] shows = GameRun.Play(commands.ToArray()).Split("guideDisableInputBtn");
+        Assert.Contains("CommonBtnUI/button_H#2/QuanFuNote \"DA_LA_BA_N_GE\"", shows[1]);
+        Assert.Contains("ChatList/Mover/UIListItemContainer#3/Text \"COMMON_BlUETester  COMMON_YELLOW_3SHUOquanJiao_maoHaoCOMMON_WHITETo arms, lords!\"", shows[2]);
+        Assert.Contains("PagesRoot/DaLaBaChatPanel/DisplayASentence/Content \"COMMON_BlUETester COMMON_REDHOUquanJiao_maoHaoCOMMON_WHITETo arms, lords!\"", shows[2]);
+        Assert.DoesNotContain("QuanFuNote", shows[2]);
     }
 
     [Fact]
