@@ -38,6 +38,11 @@ public class SocialTests
         string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
             "click HaoYou/ico_chazhao", "wait 1", "click InputBox/CommonBtnUI/button_H", "wait 1", "show");
         Assert.Contains("TipManager/Tip/BiaoTi \"QING_SHU_RU_NICKNAME\"", screen);
+        // Of the recommended players, Ma Chao has been invited already (IsInvite 1).
+        const string Recommended = "YaoQingPage/list/Mover/TuiJianHaoYouListObject";
+        Assert.Contains(Recommended + "/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"YAO_QING\"", screen);
+        Assert.Contains(Recommended + "#2/ListSource/liebiao_small/Name \"Ma Chao\"", screen);
+        Assert.Contains(Recommended + "#2/ListSource/liebiao_small/CommonBtnUI/button_H [button, disabled] \"YAO_QING\"", screen);
 
         screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYouPage/CommonBtnUI/button_H", "wait 2",
             "click HaoYou/ico_chazhao", "wait 1", "type InputBox/TextField/UITextField Zhao Yun", "click InputBox/CommonBtnUI/button_H", "wait 1",
@@ -63,7 +68,7 @@ public class SocialTests
     }
 
     [Fact]
-    public void ToastBuffIsBoughtWithTipsinessAndCancelled()
+    public void ToastBuffIsBoughtWithTipsinessAndCancelledAndOneRunsOut()
     {
         string screen = GameRun.PlayFromMainPage("click ico_haoyou", "wait 2", "click HaoYou/ico_zuijiu", "wait 2", "show",
             "click JingJiuBuffItem/CommonBtnUI/button_H", "wait 1", "show",
@@ -73,6 +78,15 @@ public class SocialTests
         Assert.Contains("TipManager/Tip/BiaoTi \"KA_ZU_ZONG_SHU_XING + 5%,CHI_XU 1\"", screen);
         Assert.Contains("JingJiuBuffItem/Dialog/contentText \"NI_QUE_DING_YAO_QU_XIAO_JING_JIU\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"NIN_DE_ZHUANG_TAI_YI\"", screen);
+
+        // A buff with seconds left (data set toastend) runs out on the page: the game reports it and offers the buff again.
+        var commands = new System.Collections.Generic.List<string> { "data toastend" };
+        commands.AddRange(GameRun.ToMainPage);
+        commands.AddRange(new[] { "click ico_haoyou", "wait 2", "click HaoYou/ico_zuijiu", "wait 0.5", "show", "wait 4", "show" });
+        string[] shows = GameRun.Play(commands.ToArray()).Split("guideDisableInputBtn");
+        Assert.Contains("JingJiuBuffItem/CommonBtnUI/button_H [button] \"ZERO0:ZERO", shows[1]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"NIN_DE_ZHUANG_TAI_YI\"", shows[2]);
+        Assert.Contains("JingJiuBuffItem/CommonBtnUI/button_H [button] \"X_DIAN_ZUI_JIU_DU\"", shows[2]);
     }
 
     [Fact]
@@ -94,15 +108,30 @@ public class SocialTests
     }
 
     [Fact]
-    public void ChatShowsTheWorldChatRefusesAnEmptyLineAndSendsOne()
+    public void ChatShowsTheWorldChatRefusesAnEmptyLineSendsOneAndShoutsWithAHorn()
     {
         string screen = GameRun.PlayFromMainPage("click GongGaoMarqueeEffect/blackwhite/black", "wait 2",
             "click LiaoTianPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1",
             "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
-            "type LeaveMessageUI/MultilineInputBox/TextField/UITextField Hello, lords!", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show");
+            "type LeaveMessageUI/MultilineInputBox/TextField/UITextField Hello, lords!", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
+            "click LiaoTianPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H#2", "wait 0.5", "show");
         Assert.Contains("ChatList/Mover/UIListItemContainer/Text \"COMMON_BlUEGuan Yu            quanJiao_maoHaoCOMMON_WHITEWho rides with me to Fancheng?\"", screen);
         Assert.Contains("\"MessageEdit_Empty\"", screen);
         Assert.Contains("ChatList/Mover/UIListItemContainer#3/Text \"COMMON_BlUETester  quanJiao_maoHaoCOMMON_WHITEHello, lords!\"", screen);
+        // No horn, and fewer yuanbao (300) than a shout costs (the horn's price, 500): the page offers a recharge.
+        Assert.Contains("LiaoTianPage/Dialog/contentText \"LianTiao_YuanBaoBuZu\"", screen);
+
+        // With a horn in the bag (data set chathorn) the shout is sent, uses the horn and crosses the screen.
+        var commands = new System.Collections.Generic.List<string> { "data chathorn" };
+        commands.AddRange(GameRun.ToMainPage);
+        commands.AddRange(new[] { "click GongGaoMarqueeEffect/blackwhite/black", "wait 2", "show",
+            "click LiaoTianPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H#2", "wait 1",
+            "type LeaveMessageUI/MultilineInputBox/TextField/UITextField To arms, lords!", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show" });
+        string[] shows = GameRun.Play(commands.ToArray()).Split("guideDisableInputBtn");
+        Assert.Contains("CommonBtnUI/button_H#2/QuanFuNote \"DA_LA_BA_N_GE\"", shows[1]);
+        Assert.Contains("ChatList/Mover/UIListItemContainer#3/Text \"COMMON_BlUETester  COMMON_YELLOW_3SHUOquanJiao_maoHaoCOMMON_WHITETo arms, lords!\"", shows[2]);
+        Assert.Contains("PagesRoot/DaLaBaChatPanel/DisplayASentence/Content \"COMMON_BlUETester COMMON_REDHOUquanJiao_maoHaoCOMMON_WHITETo arms, lords!\"", shows[2]);
+        Assert.DoesNotContain("QuanFuNote", shows[2]);
     }
 
     [Fact]
@@ -118,8 +147,8 @@ public class SocialTests
     [Fact]
     public void FirstRechargeVipWelfareAndVipPagesShowTheirSampleData()
     {
-        string screen = GameRun.PlayFromMainPage("click ico_jiangli", "wait 2", "show",
-            "click HuoDongTabBtn#3/CommonBtnUI/Tab", "wait 2", "show",
+        string screen = GameRun.PlayFromMainPage("click ico_jiangli", "wait 2", "click HuoDongTabBtn#2/CommonBtnUI/Tab", "wait 2", "show",
+            "click HuoDongTabBtn#5/CommonBtnUI/Tab", "wait 2", "show",
             "click VipWelfarePage/TipInfo/CommonBtnUI/botton_m#2", "wait 2", "show");
         // The first-recharge gift (Activity.Config.FirstCZ): gold and yuanbao.
         Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1/JiangLi/txtbg/descr \"HUO_DE_TONG_QIAN_1 5000\"", screen);
