@@ -77,8 +77,9 @@ public class Player
                 return Show();
             case "click":
             case "type":
+            case "drag":
                 // As in Unity, an exception in the game's input handling is logged and the run goes on.
-                try { return cmd == "click" ? Click(arg) : Type(arg); }
+                try { return cmd == "click" ? Click(arg) : cmd == "type" ? Type(arg) : Drag(arg); }
                 catch (Exception e)
                 {
                     Debug.LogException(e);
@@ -242,6 +243,44 @@ public class Player
         if (!button.Click())
             return "button " + name + " is disabled\n";
         return string.Empty;
+    }
+
+    /// <summary>
+    /// A finger pressed on the first object named, moved over the others and lifted on the last, each at its place on the
+    /// screen. The touch goes to the control that takes touches there: the nearest one at or above the first object that
+    /// has a collider on; it is released off that control when the last object is not inside it.
+    /// </summary>
+    string Drag(string arg)
+    {
+        string[] names = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        if (names.Length == 0)
+            return "drag: no object named\n";
+        GameObject[] objects = new GameObject[names.Length];
+        Vector3[] points = new Vector3[names.Length];
+        for (int i = 0; i < names.Length; i++)
+        {
+            foreach (KeyValuePair<string, GameObject> item in Objects())
+                if (objects[i] == null && (item.Key == names[i] || item.Key.EndsWith("/" + names[i]) || item.Value.name == names[i]))
+                    objects[i] = item.Value;
+            if (objects[i] == null)
+                return "no object " + names[i] + "\n";
+            points[i] = Camera.main.WorldToScreenPoint(objects[i].transform.position);
+        }
+        for (Transform t = objects[0].transform; t != null; t = t.parent)
+        {
+            Collider collider = Get<Collider>(t.gameObject);
+            ControlBase panel = Get<ControlBase>(t.gameObject);
+            AutoSpriteControlBase control = Get<AutoSpriteControlBase>(t.gameObject);
+            if (collider == null || !collider.enabled || (panel == null && control == null))
+                continue;
+            bool releasedOn = false;
+            for (Transform last = objects[names.Length - 1].transform; last != null; last = last.parent)
+                releasedOn |= last == t;
+            if (!(panel != null ? panel.Drag(points, releasedOn) : control.Drag(points, releasedOn)))
+                return t.name + " is disabled\n";
+            return string.Empty;
+        }
+        return "nothing takes touches at " + names[0] + "\n";
     }
 
     string Type(string arg)

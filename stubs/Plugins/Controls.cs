@@ -46,8 +46,8 @@ public interface IKeyFocusable
 	void LostFocus();
 }
 
-// Base of the controls that are not sprites: panels, list item containers and lists. Click() is
-// the way a touch reaches one directly (a panel that takes touches itself).
+// Base of the controls that are not sprites: panels, list item containers and lists. Click() and
+// Drag() are the ways a touch reaches one directly (a panel that takes touches itself).
 public class ControlBase : MonoBehaviour
 {
 	// Set by the game: tells whether a GameObject is one of its cards.
@@ -77,6 +77,13 @@ public class ControlBase : MonoBehaviour
 	{
 		if (!CanClick) return false;
 		return UIInput.Click(this, OnInput);
+	}
+
+	public bool Drag(Vector3[] screenPoints, bool releasedOn)
+	{
+		if (!CanClick) return false;
+		UIInput.Drag(OnInput, screenPoints, releasedOn);
+		return true;
 	}
 
 	public virtual void OnInput(POINTER_INFO ptr)
@@ -111,6 +118,27 @@ static class UIInput
 		if (c == null || !c.gameObject.activeInHierarchy) return true;
 		onInput(POINTER_INFO.At(POINTER_INFO.INPUT_EVENT.TAP, pos));
 		return true;
+	}
+
+	// A finger pressed at the first screen point, moved over the others and lifted at the last: a press, a drag at each
+	// point after the first, then a tap if it never left the first point, else a release (released off the control
+	// when releasedOn is false).
+	internal static void Drag(Action<POINTER_INFO> onInput, Vector3[] points, bool releasedOn)
+	{
+		POINTER_INFO ptr = POINTER_INFO.At(POINTER_INFO.INPUT_EVENT.PRESS, points[0]);
+		onInput(ptr);
+		for (int i = 1; i < points.Length; i++)
+		{
+			ptr.evt = POINTER_INFO.INPUT_EVENT.DRAG;
+			ptr.isTap = ptr.isTap && points[i] == points[0];
+			ptr.inputDelta = points[i] - ptr.devicePos;
+			ptr.devicePos = points[i];
+			onInput(ptr);
+		}
+		ptr.evt = ptr.isTap ? POINTER_INFO.INPUT_EVENT.TAP : releasedOn ? POINTER_INFO.INPUT_EVENT.RELEASE : POINTER_INFO.INPUT_EVENT.RELEASE_OFF;
+		ptr.active = false;
+		ptr.inputDelta = Vector3.zero;
+		onInput(ptr);
 	}
 }
 
@@ -228,6 +256,14 @@ public class AutoSpriteControlBase : SpriteRoot
 		if (!CanClick) return false;
 		if (!m_started) Start();
 		return UIInput.Click(this, OnInput);
+	}
+
+	public bool Drag(Vector3[] screenPoints, bool releasedOn)
+	{
+		if (!CanClick) return false;
+		if (!m_started) Start();
+		UIInput.Drag(OnInput, screenPoints, releasedOn);
+		return true;
 	}
 
 	public virtual void OnInput(POINTER_INFO ptr)

@@ -49,6 +49,12 @@ namespace UnityEngine
 			float u = UnitsPerPixel;
 			return transform.TransformPoint(new Vector3((s.x - Screen.width / 2f) * u, (s.y - Screen.height / 2f) * u, s.z));
 		}
+		public Vector3 WorldToScreenPoint(Vector3 w)
+		{
+			Vector3 p = transform.InverseTransformPoint(w);
+			float u = UnitsPerPixel;
+			return new Vector3(p.x / u + Screen.width / 2f, p.y / u + Screen.height / 2f, p.z);
+		}
 	}
 
 	public class Renderer : Component

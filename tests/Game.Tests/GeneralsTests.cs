@@ -97,16 +97,29 @@ public class GeneralsTests
         Assert.Contains("\"BuNeng_YiChu_ZhuJiang\"", screen);
     }
 
+    const string Cell = "JiuGongGe/comm/JiuGongGe_Pos";
+    const string Picked = "FormationPage/CardItem/ListSource/liebiao_small/ListSource/shu/Name ";
+
     [Fact]
-    public void ConfirmingTheNineGridSendsItAndReturnsToTheLineUp()
+    public void DraggingAGeneralOnTheNineGridAndConfirmingSendsTheNewOrderToTheLineUp()
     {
-        string screen = Play("click MainBtn/CommonBtnUI/ico_1", "wait 2", "click ZhenRongPage/CommonBtnUI/button_PVP#2", "wait 2", "show",
-            "click FormationPage/CommonBtnUI/button_H#2", "wait 2");
-        Assert.Contains("FormationPage/CommonBg/titlebg/Title \"ZHEN_XING\"", screen);
-        Assert.Contains("FormationPage/CardItem/ListSource/liebiao_small/ListSource/shu/Name \"Cao Cao\"", screen);
-        string after = LastScreen(screen);
-        Assert.Contains("ZhenRongPage/CommonBg/titlebg/Title \"ZHEN_RONG\"", after);
-        Assert.DoesNotContain("FormationPage", after);
+        // The cells, from the top left: Pos, Pos#2 ... Pos#9. Cao Cao, the main general, stands in the middle (#5), Liu Bei
+        // left of him (#4); a press on a cell picks its general, one on an empty cell picks no one.
+        string screen = Play("click MainBtn/CommonBtnUI/ico_1", "wait 2", "click ZhenRongPage/CommonBtnUI/button_PVP#2", "wait 2", "show", "--",
+            // Liu Bei over the top left cell and back to his own; Cao Cao onto the empty top middle cell.
+            "drag " + Cell + "#4 " + Cell + " " + Cell + "#4", "drag " + Cell + "#5 " + Cell + "#2", "wait 1",
+            "drag " + Cell + "#4", "drag " + Cell + "#5", "show", "--",
+            "click FormationPage/CommonBtnUI/button_H#2", "wait 2", "show", "--",
+            "click ZhenRongPage/CommonBtnUI/button_PVP#2", "wait 2", "drag " + Cell + "#4", "drag " + Cell + "#2");
+        string[] screens = screen.Split("unknown command: --\n");
+        Assert.Contains("FormationPage/CommonBg/titlebg/Title \"ZHEN_XING\"", screens[0]);
+        Assert.Contains(Picked + "\"Cao Cao\"", screens[0]);
+        // Liu Bei is back in his cell and the middle one is empty.
+        Assert.Contains(Picked + "\"Liu Bei\"", screens[1]);
+        Assert.Contains("ZhenRongPage/CommonBg/titlebg/Title \"ZHEN_RONG\"", screens[2]);
+        Assert.DoesNotContain("FormationPage", screens[2]);
+        // replaceCardsFormation sent the order 1,3,5,0,4,...; opened again, the grid has Cao Cao at the top.
+        Assert.Contains(Picked + "\"Cao Cao\"", screens[3]);
     }
 
     [Fact]

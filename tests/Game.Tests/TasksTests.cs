@@ -282,6 +282,22 @@ public class TasksTests
     }
 
     [Fact]
+    public void GoblinFlagOnTheBossMapRefusesAWrongPattern()
+    {
+        const string Lock = "SNSCardApp/PagesRoot/TiaoZhanPage/TabPanelsRoot/ZhanYiPage/EventObj/GoblinFlagPanel/Root/NineDotLocker/";
+        // In data/goblinflag the boss map's floor holds the goblin flag (event 7); its lock shows the nine dots' digits.
+        string screen = GameRun.PlayFromMainPage("data goblinflag", "click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 3", "show", "--",
+            // No code starts on the last dot (NineDotLocker.getRandomAnswer), so 9-8-7-4 is always wrong.
+            "drag dot9 dot8 dot7 dot4", "wait 2", "show");
+        string[] screens = screen.Split("unknown command: --\n");
+        Assert.Contains(Lock + "#9 \"9\"", screens[0]);
+        Assert.Contains(Lock + "txtBG/answer#2 \"KaiQi_Tip\"", screens[0]);
+        // Refused: the lock stays and no gold is asked for.
+        Assert.Contains(Lock + "txtBG/answer#2 \"KaiQi_Tip\"", screens[1]);
+        Assert.DoesNotContain("BaoXiang", screens[1]);
+    }
+
+    [Fact]
     public void TheSoundSwitchIsKeptWhenTheSettingsOpenAgain()
     {
         const string Sound = "SettingPage/Settings/SoundEffect/CommonBtnUI/Settingbotton [button] \"\" (state ";
