@@ -247,8 +247,8 @@ public class Player
 
     /// <summary>
     /// A finger pressed on the first object named, moved over the others and lifted on the last, each at its place on the
-    /// screen. The touch goes to the control that takes touches there: the nearest one at or above the first object that
-    /// has a collider on; it is released off that control when the last object is not inside it.
+    /// screen. The touch goes to the panel that takes touches there: the nearest one at or above the first object that has
+    /// a collider on; it is released off that panel when the last object is not inside it.
     /// </summary>
     string Drag(string arg)
     {
@@ -270,13 +270,12 @@ public class Player
         {
             Collider collider = Get<Collider>(t.gameObject);
             ControlBase panel = Get<ControlBase>(t.gameObject);
-            AutoSpriteControlBase control = Get<AutoSpriteControlBase>(t.gameObject);
-            if (collider == null || !collider.enabled || (panel == null && control == null))
+            if (collider == null || !collider.enabled || panel == null)
                 continue;
             bool releasedOn = false;
             for (Transform last = objects[names.Length - 1].transform; last != null; last = last.parent)
                 releasedOn |= last == t;
-            if (!(panel != null ? panel.Drag(points, releasedOn) : control.Drag(points, releasedOn)))
+            if (!panel.Drag(points, releasedOn))
                 return t.name + " is disabled\n";
             return string.Empty;
         }

@@ -258,14 +258,6 @@ public class AutoSpriteControlBase : SpriteRoot
 		return UIInput.Click(this, OnInput);
 	}
 
-	public bool Drag(Vector3[] screenPoints, bool releasedOn)
-	{
-		if (!CanClick) return false;
-		if (!m_started) Start();
-		UIInput.Drag(OnInput, screenPoints, releasedOn);
-		return true;
-	}
-
 	public virtual void OnInput(POINTER_INFO ptr)
 	{
 		IUIContainer c = Container;
