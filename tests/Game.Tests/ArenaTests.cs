@@ -10,8 +10,11 @@ public class ArenaTests
     public void ArenaListsTheOpponentsAndAttackingOnePlaysTheBattle()
     {
         string screen = GameRun.PlayFromMainPage("click mid_botton_4", "wait 2", "show",
-            "click ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show", "wait 4", "show");
+            "click ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show", "wait 4", "show",
+            "click FightResultMeths/CommonBtnUI/button_H", "wait 2", "show");
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/Name \"Lu Bu\"", screen);
+        Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/Rank \"RANK2 1\"", screen);
+        Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/level \"DENG_JI3 12\"", screen);
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem#2/ListSource/liebiao_small/Name \"Diao Chan\"", screen);
         Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"TIAOZHAN\"", screen);
         // arena.arenaAttack's battle: the opponent and the player face each other.
@@ -20,15 +23,26 @@ public class ArenaTests
         // Then its result, with the reply's rewards.
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]100\"", screen);
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINEXPLOIT      [#71d000]20\"", screen);
+        // Confirming the result goes back to the arena.
+        string after = screen.Substring(screen.LastIndexOf("PagesRoot/guideDisableInputBtn"));
+        Assert.Contains(Arena + "ArenaHomePage/battlePersonList/Mover/ArenaOpponentItem/ListSource/liebiao_small/Name \"Lu Bu\"", after);
+        Assert.DoesNotContain("FightResultMeths", after);
     }
 
     [Fact]
     public void ArenaRankAndHistoryListTheRepliesEntries()
     {
         string screen = GameRun.PlayFromMainPage("click mid_botton_4", "wait 2", "click TabObj/CommonBtnUI/button_H", "wait 2", "show",
+            "click ArenaOpponentItem#3/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show",
+            "click LookPlayerInfoPage/CommonBg/close_titleBg/CommonBg/close", "wait 1", "show",
             "click close_titleBg/CommonBg/close", "wait 1", "click TabObj/CommonBtnUI/button_H#2", "wait 2", "show");
         Assert.Contains(Arena + "ArenaRankPage/battlePersonList/Mover/ArenaOpponentItem#2/ListSource/liebiao_small/Name \"Zhao Yun\"", screen);
         Assert.Contains(Arena + "ArenaRankPage/battlePersonList/Mover/ArenaOpponentItem#3/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"CHA_KAN\"", screen);
+        // CHA_KAN shows the player; closing him shows the ranks again.
+        string[] shows = screen.Split("PagesRoot/guideDisableInputBtn");
+        Assert.Contains("PagesRoot/LookPlayerInfoPage/CommonBg/close_titleBg/Title \"PlayerInfoTitle\"", shows[2]);
+        Assert.Contains(Arena + "ArenaRankPage/CommonBg/close_titleBg/Title \"ArenaRank2\"", shows[3]);
+        Assert.DoesNotContain("LookPlayerInfoPage", shows[3]);
         Assert.Contains("ArenaHistoryPage/List/Mover/UIListItemContainer/Record", screen);
         Assert.Contains("COMMON_WHITELu Bu defeated you\"", screen);
         Assert.Contains("COMMON_WHITEYou defeated Diao Chan\"", screen);
@@ -65,6 +79,7 @@ public class ArenaTests
         // BossAttack.bossKill unlocks the boss; BossAttack.myAttack's harm is taken from its health.
         Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/BossObj/TiaoZhan/hp/HPText \"4700/5000\"", screen);
         Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/HarmObj/Damage \"FA_DONG_GONG_JI\"", screen);
+        Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/HarmObj/HarmAndEcploit \"[#ff0000]ZAO_CHENG_N_SHANG_HAI 300\n", screen);
     }
 
     [Fact]
@@ -83,25 +98,36 @@ public class ArenaTests
     {
         string screen = GameRun.PlayFromMainPage("click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 2",
             "click EventObj/CommonBtnUI/button_H", "wait 2", "click junlingbg/TiaoZhan/zi_yuan", "wait 1", "show",
-            "click AttackObj/TiaoZhan/btn_attack", "wait 3", "click junlingbg/TiaoZhan/zi_yuan", "wait 2", "--", "show");
+            "click AttackObj/TiaoZhan/btn_attack", "wait 3", "click junlingbg/TiaoZhan/zi_yuan", "wait 2", "--", "show",
+            // bosshelped: the friend invited now is the day's last helper (three of chanllengFriendInvite).
+            "data bosshelped", "click MyFriendItemForTiaozhanPageImp/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 3", "show",
+            "click junlingbg/TiaoZhan/zi_yuan", "wait 2", "click MyFriendItemForTiaozhanPageImp/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 1", "show");
         string before = screen.Substring(0, screen.IndexOf("unknown command: --"));
         Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"ManXueBoss_YuanZhu_Tip\"", before);
         Assert.DoesNotContain("LeiguPage", before);
         // Once hit, userFriends.friendHelpList's friends are offered (LeiguPage).
         Assert.Contains("SNSCardApp/PagesRoot/LeiguPage/list/Mover/MyFriendItemForTiaozhanPageImp/ListSource/liebiao_small/Name \"Guan Yu\"", screen);
         Assert.Contains("SNSCardApp/PagesRoot/LeiguPage/list/Mover/MyFriendItemForTiaozhanPageImp#2/ListSource/liebiao_small/CommonBtnUI/button_H [button] \"YAO_QING\"", screen);
+        // Inviting one sends BossAttack.friendAttack: the friend's hit lowers the boss's health.
+        Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/BossObj/TiaoZhan/hp/HPText \"3500/5000\"", screen);
+        // With the day's invites used up, the next invite is refused.
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"LEIGU_HAOYOU_SHANGXIAN_TISHI\"", screen);
     }
 
     [Fact]
     public void ChallengeDailyAndSeasonRanksListTheRepliesEntries()
     {
         string screen = GameRun.PlayFromMainPage("click tianti_bg/GoblinButton", "wait 2", "click tiaotiao_bg", "wait 2", "show",
-            "click titlebg/Title/CommonBtnUI/half_button", "wait 1", "click tiaotiao_bg#2", "wait 2", "show");
+            "click titlebg/Title/CommonBtnUI/half_button", "wait 1", "click tiaotiao_bg#2", "wait 2", "show",
+            "click titlebg/Title/CommonBtnUI/half_button", "wait 1", "click TiaoZhanHomePanel/CommonBtnUI/button_H", "wait 2", "show");
         Assert.Contains(Challenge + "DailyRankPanel/list/Mover/UIListItemContainer/TiaoZhan/jiangli_1/Name \"Lu Bu\"", screen);
         // The player's own row is marked.
         Assert.Contains(Challenge + "DailyRankPanel/list/Mover/UIListItemContainer#2/TiaoZhan/jiangli_2/Name \"COMMON_YELLOWTester\"", screen);
         Assert.Contains(Challenge + "BossRankPage/PanelsRoot/list/Mover/BossRankListItem#2/ListSource/liebiao_small/Name \"Zhao Yun\"", screen);
         Assert.Contains(Challenge + "BossRankPage/PanelsRoot/list/Mover/BossRankListItem/StraightWin \"9800\"", screen);
+        // The merit rewards list the player's own group's tiers (group 1), not the other group's.
+        Assert.Contains(Challenge + "ZhanGongAwardPanel/list/Mover/UIListItemContainer#2/text \"TONG_QIAN X 500\"", screen);
+        Assert.DoesNotContain("YUAN_BAO X 20\"", screen);
     }
     [Fact]
     public void ChallengeFloorRewardIsClaimedOnTheWayUp()
@@ -144,7 +170,7 @@ public class ArenaTests
         Assert.Contains("SNSCardApp/PagesRoot/GeRenZhanPage/FightPersonList/Mover/FightPersonListItem/ListSource/liebiao_small/Name \"Yuan Shao\"", screen);
         Assert.Contains("SNSCardApp/PagesRoot/GeRenZhanPage/FightPersonList/Mover/FightPersonListItem#2/ListSource/liebiao_small/Name \"Dong Zhuo\"", screen);
         // The city war opens at level 15; the player is 9.
-        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"GONGCHENGZHAN_OPEN_LEVEL\"", screen);
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"GONGCHENGZHAN_OPEN_LEVEL 15\"", screen);
         Assert.DoesNotContain("GongChengZhanPage", screen);
         // userFighting's battle ends on its result.
         Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]800\"", screen);
@@ -225,7 +251,7 @@ public class ArenaTests
         // The second tower is above the one unlocked.
         string after = screen.Substring(screen.IndexOf("unknown command: --"));
         Assert.Contains(Pvp + "PVPHomePanel/bar1/Tower \"[#93CDDD]Chengdu\"", after);
-        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"TiaoZhan_TaLock\"", after);
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"TiaoZhan_TaLock Hulao Pass Chengdu\"", after);
         Assert.DoesNotContain("ZhanYiPage_PVP", after);
     }
 }

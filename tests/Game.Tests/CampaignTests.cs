@@ -17,7 +17,7 @@ public class CampaignTests
         Assert.Contains("cMapMainUI/RenWu/map/Tasks/cMapMainUiTask/taskName \"Yellow Turbans\"", screen);
         Assert.Contains("cMapMainUI/RenWu/map/Tasks/cMapMainUiTask#2/taskName \"Hulao Pass\"", screen);
         Assert.Contains("cMapMainUI/Equips/1/EquipName \"Iron Sword\"", screen);
-        Assert.Contains("ChuangGuanPage/CommonBg/titlebg/Title \"DI_JI_ZHANG Yellow Turbans\"", screen);
+        Assert.Contains("ChuangGuanPage/CommonBg/titlebg/Title \"DI_JI_ZHANG 1 Yellow Turbans\"", screen);
         Assert.Contains("PanelList/Mover/StageListItemNormal/stageInfoName \"1-5-1 Stage 1-25\"", screen);
         Assert.Contains("PanelList/Mover/StageListItemBoss/RenWu/txt_bg/CommonBtnUI/button_H [button] \"Zhan\"", screen);
     }
@@ -30,7 +30,7 @@ public class CampaignTests
             "click XieHouPanel/XieHou/CommonBtnUI/button_H", "wait 1", "show" }).ToArray());
         Assert.Contains("ChuangGuanPage/XieHouPanel/XieHou/name \"Liu Bei\"", screen);
         Assert.Contains("ChuangGuanPage/XieHouPanel/XieHou/CommonBtnUI/button_H [button] \"WEN_HOU\"", screen);
-        Assert.Contains("TipManager/Tip/BiaoTi \"ZENG_JIA_TI_LI_FRIEND\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"ZENG_JIA_TI_LI_FRIEND 2\"", screen);
     }
 
     [Fact]
@@ -41,6 +41,11 @@ public class CampaignTests
         Assert.Contains("BossChallengePage/list/Mover/BossListItem/ListSource/liebiao_small/BossName \"Sun Quan\"", screen);
         Assert.Contains("BattlePage/BattleUI/top_right/OtherName \"Sun Quan\"", screen);
         Assert.Contains("BattlePage/BattleUI/bottom_left/SelfName \"Tester\"", screen);
+        // Round 1 casts Cao Cao's skill (CSID 1): SkillPanel's banner spells its name, a letter each.
+        Assert.Contains("BattlePage/BattleUI/SkillPanel/BattlePage/txtbg/S0 \"S\"", screen);
+        Assert.Contains("BattlePage/BattleUI/SkillPanel/BattlePage/txtbg/16 \"1\"", screen);
+        // The round counter: a round of the reply's two.
+        Assert.Matches("BattlePage/BattleUI/round \"HUI_HE [0-2] 2\"", screen);
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV \"FIGHTRESULT_GAINGOLD         [#71d000]300\"", screen);
         Assert.Contains("FightResultMeths/CommonBg/MsgBoxBg_Big/getV#2 \"FIGHTRESULT_GAINEXP         [#71d000]60\"", screen);
     }
@@ -51,8 +56,8 @@ public class CampaignTests
         string screen = GameRun.PlayFromMainPage(ToFirstStage.Concat(new[] {
             "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H#2", "wait 1",
             "click ChuangGuan_SaoDang/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 4", "show" }).ToArray());
-        Assert.Contains("List/Mover/UIListItemContainer#2/Exp&Gold \"JING_YAN:20    YIN_LIANG_N\"", screen);
-        Assert.Contains("List/Mover/UIListItemContainer#2/Extra \"ChuangGuan_SaoDang_HaoYou\"", screen);
+        Assert.Contains("List/Mover/UIListItemContainer#2/Exp&Gold \"JING_YAN:20    YIN_LIANG_N 150\"", screen);
+        Assert.Contains("List/Mover/UIListItemContainer#2/Extra \"ChuangGuan_SaoDang_HaoYou Liu Bei 2\"", screen);
         Assert.Contains("ChuangGuan_SaoDang/CommonBg/gonggongkuang_2/TiLiValue \"3/100\"", screen);
         Assert.Contains("ChuangGuan_SaoDang/EnergyLackTip/CommonBg/MsgBoxBg_Big/titleText \"Energy_Lack\"", screen);
     }
@@ -73,9 +78,9 @@ public class CampaignTests
     public void AChapterAboveThePlayersLevelRefusesWithItsUnlockTip()
     {
         string screen = GameRun.PlayFromMainPage("click ico_2", "wait 1", "click cMapMainUiTask#2/CityFightUIInfo/cheng_4", "wait 1", "show");
-        Assert.Contains("TipManager/Tip/BiaoTi \"ChuangGuan_Unlock\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"ChuangGuan_Unlock 20\"", screen);
         // The chapter info stays on the chapter the player could enter.
-        Assert.Contains("cMapMainUI/TaskInfoObj/renwuName \"DI_JI_ZHANG  Yellow Turbans\"", screen);
+        Assert.Contains("cMapMainUI/TaskInfoObj/renwuName \"DI_JI_ZHANG 1  Yellow Turbans\"", screen);
     }
 
     [Fact]
@@ -122,16 +127,24 @@ public class CampaignTests
     }
 
     [Fact]
-    public void AChestOnTheStageCanBeStoredInTheBag()
+    public void AChestOnTheStageIsStoredInTheBagOrOpensWithItsKeyWhichIsThenSpent()
     {
-        // data/campchest: the stage's event is a gold chest (JinBaoXiangEvent), won after the bandit.
-        string screen = GameRun.PlayFromMainPage(new[] { "data campchest" }.Concat(ToFirstStage).Concat(new[] {
-            "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 6", "show",
-            "click BaoXiangPanel/kuang/CommonBtnUI/button_H#2", "wait 1", "show" }).ToArray());
-        Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/baoxiang \"Gold Chestx1\"", screen);
-        Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/CommonBtnUI/button_H [button] \"KAI_QI\"", screen);
-        string after = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg [button]"));
-        Assert.Contains("TipManager/Tip/BiaoTi \"TI_SHI_FANG_RU_BEI_BAO\"", after);
-        Assert.DoesNotContain("BaoXiangPanel", after);
+        // data/campchest: the stage's event is a gold chest (JinBaoXiangEvent), won after the bandit; the
+        // sample account holds its gold key, which opening it (userItem.useItem) spends.
+        string[] enter = { "click StageListItemNormal/RenWu/txt_bg/CommonBtnUI/button_H", "wait 6" };
+        string[] shows = GameRun.PlayFromMainPage(new[] { "data campchest" }.Concat(ToFirstStage).Concat(enter).Concat(new[] {
+            "show", "click BaoXiangPanel/kuang/CommonBtnUI/button_H#2", "wait 1", "show", "--" }).Concat(enter).Concat(new[] {
+            "click BaoXiangPanel/kuang/CommonBtnUI/button_H", "wait 2", "show", "click BaoXiang/ShouYe/shouyeBg", "wait 1", "--" }).Concat(enter).Concat(new[] {
+            "click BaoXiangPanel/kuang/CommonBtnUI/button_H", "wait 1", "show" }).ToArray()).Split("unknown command: --");
+        Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/baoxiang \"Gold Chestx1\"", shows[0]);
+        Assert.Contains("ChuangGuanPage/BaoXiangPanel/kuang/CommonBtnUI/button_H [button] \"KAI_QI\"", shows[0]);
+        string stored = shows[0].Substring(shows[0].LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg [button]"));
+        Assert.Contains("TipManager/Tip/BiaoTi \"TI_SHI_FANG_RU_BEI_BAO Gold Chest\"", stored);
+        Assert.DoesNotContain("BaoXiangPanel", stored);
+        // With the key: the reply's reward is shown.
+        Assert.Contains("ChuangGuanPage/BaoXiangPanel/BaoXiang/showPrentObj/name \"TONG_QIAN  500\"", shows[1]);
+        // The key spent, the next gold chest is refused with the missing key's tip and goes to the bag.
+        Assert.Contains("TipManager/Tip/BiaoTi \"REN_WU_YAO_SHI_BU_ZU\nTI_SHI_FANG_RU_BEI_BAO\"", shows[2]);
+        Assert.DoesNotContain("BaoXiangPanel", shows[2]);
     }
 }

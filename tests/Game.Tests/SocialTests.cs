@@ -69,8 +69,8 @@ public class SocialTests
             "click JingJiuBuffItem/CommonBtnUI/button_H", "wait 1", "show",
             "click JingJiuBuffItem/CommonBtnUI/button_H", "wait 1", "show", "click JingJiuBuffItem/Dialog/CommonBtnUI/button_H", "wait 1", "show");
         // The third buff needs more tipsiness (100) than the account has (40).
-        Assert.Contains("JingJiuBuffItem#3/CommonBtnUI/button_H [button, disabled] \"X_DIAN_ZUI_JIU_DU\"", screen);
-        Assert.Contains("TipManager/Tip/BiaoTi \"KA_ZU_ZONG_SHU_XING + 5%,CHI_XU\"", screen);
+        Assert.Contains("JingJiuBuffItem#3/CommonBtnUI/button_H [button, disabled] \"X_DIAN_ZUI_JIU_DU 100\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"KA_ZU_ZONG_SHU_XING + 5%,CHI_XU 1\"", screen);
         Assert.Contains("JingJiuBuffItem/Dialog/contentText \"NI_QUE_DING_YAO_QU_XIAO_JING_JIU\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"NIN_DE_ZHUANG_TAI_YI\"", screen);
     }
@@ -89,7 +89,7 @@ public class SocialTests
         Assert.Contains("MsgSystemItem/Content \"Server maintenance tonight\"", screen);
         Assert.Contains("MsgBattleItem/Content \"Zhang Fei attacked your city and lost\"", screen);
         Assert.Contains("MsgPlayerItem/Content \"Shall we fight together?\"", screen);
-        Assert.Contains("LeaveMessageUI/Title \"GEI_SHUI_LIU_YAN\"", screen);
+        Assert.Contains("LeaveMessageUI/Title \"GEI_SHUI_LIU_YAN Guan Yu\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"LEAVE_MESSAGE_SUC\"", screen);
     }
 
@@ -122,15 +122,15 @@ public class SocialTests
             "click HuoDongTabBtn#3/CommonBtnUI/Tab", "wait 2", "show",
             "click VipWelfarePage/TipInfo/CommonBtnUI/botton_m#2", "wait 2", "show");
         // The first-recharge gift (Activity.Config.FirstCZ): gold and yuanbao.
-        Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1/JiangLi/txtbg/descr \"HUO_DE_TONG_QIAN_1\"", screen);
-        Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1#2/JiangLi/txtbg/descr \"YuanBao_Num\"", screen);
+        Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1/JiangLi/txtbg/descr \"HUO_DE_TONG_QIAN_1 5000\"", screen);
+        Assert.Contains("ShouChongPage/WallObj_Cyan/HuoDong/xiaofange_1#2/JiangLi/txtbg/descr \"YuanBao_Num 100\"", screen);
         // A VIP 0 player is told how to reach VIP 1 and shown its welfare.
         Assert.Contains("VipWelfarePage/TipInfo/TipText \"VIPWelfareTip\"", screen);
-        Assert.Contains("VipWelfarePage/WelfareObj/Root/HuoDong/xiaofange_1/Number \"HUO_DE_TONG_QIAN_1\"", screen);
+        Assert.Contains("VipWelfarePage/WelfareObj/Root/HuoDong/xiaofange_1/Number \"HUO_DE_TONG_QIAN_1 2000\"", screen);
         // VIP 1 needs 10 recharged.
         Assert.Contains("VipPage/TopInfo/VIP Level \"VIP 0\"", screen);
         Assert.Contains("VipPage/TopInfo/ProgressValue \"0/10\"", screen);
-        Assert.Contains("PrivilegeList_All/Mover/UIListItemContainer/PrivilegeDesc \"VIP_TEQUAN_1\"", screen);
+        Assert.Contains("PrivilegeList_All/Mover/UIListItemContainer/PrivilegeDesc \"VIP_TEQUAN_1 10\"", screen);
     }
 
     [Fact]
@@ -155,7 +155,7 @@ public class SocialTests
             "click FightPersonListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 5", "show",
             "click SocialNetworkDialog/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "wait 2", "show" });
         string screen = GameRun.Play(commands.ToArray());
-        Assert.Contains("SNSCardApp/PagesRoot/SocialNetworkDialog/CommonBg/MsgBoxBg/Content \"WEI_BO_CONTENT_SHENG_JI\"", screen);
+        Assert.Contains("SNSCardApp/PagesRoot/SocialNetworkDialog/CommonBg/MsgBoxBg/Content \"WEI_BO_CONTENT_SHENG_JI 11 AppName\"", screen);
         Assert.Contains("SNSCardApp/PagesRoot/SocialNetworkDialog/CommonBg/MsgBoxBg/CommonBtnUI/button_H [button] \"FA_SONG\"", screen);
         // The default build configures no social network: the plain SocialNetworkHelper posts nowhere, so the
         // dialog closes and no share reward is asked for.
@@ -163,5 +163,46 @@ public class SocialTests
         Assert.DoesNotContain("SocialNetworkDialog", screen);
         Assert.DoesNotContain("WEI_BO_JIANG_LI_FA_SONG", screen);
         Assert.Contains("SNSCardApp/PagesRoot/FightResultMeths/CommonBtnUI/button_H [button] \"CONFIRM\"", screen);
+    }
+
+    [Fact]
+    public void OnTheEnglishAndroidChannelFacebookSignsInAShareOnLevelUpPostsAndARechargeStaysUnpaid()
+    {
+        // Data set socbound: the account is bound to Facebook and the raid's reply levels the player up.
+        string screen = GameRun.PlayBuild("GetTargetMarket=" + GameConfig.kAndroidEn + ",GetChannelId=1", "data socbound", "wait 4",
+            "click UIanniu/CommonBtnUI/button_H", "wait 1", "show", "click Dialog/CommonBtnUI/button_H#2", "wait 3",
+            "click HuoDongPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H", "wait 1", "show",
+            "click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 1",
+            "click FightPersonListItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 5",
+            "click SocialNetworkDialog/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "click FightResultMeths/CommonBtnUI/button_H", "wait 1", "show",
+            "click MainBtn/CommonBtnUI/ico_0", "wait 2", "click ico_chongzhi_0", "wait 2", "click ChongZhiItem/ListSource/liebiao_item/CommonBtnUI/button_H", "wait 2", "show");
+        Assert.Contains("LoadingUIMeths/Dialog/CommonBtnUI/button_H#2 [button] \"FB_OldAccount\"", screen);
+        Assert.Contains("cMainPlayerInfo/maininfo/CommonBg/topBg [button] \"Tester\"", screen);
+        // The post is answered as posted, and the game asks the server for the level-up share reward and says it is sent.
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"WEI_BO_JIANG_LI_FA_SONG\"", screen);
+        // Google Play answers the order unpaid: the game says so and no yuanbao arrive.
+        string last = screen.Substring(screen.LastIndexOf("WEI_BO_JIANG_LI_FA_SONG"));
+        Assert.Contains("TipManager/Tip/BiaoTi \"AGAINCHONGZHI\"", last);
+        Assert.Contains("\"DANGQIAN_YUANBAO300\"", last);
+    }
+
+    [Fact]
+    public void SettingsBindFacebookShareTheBindingAndUnbindIt()
+    {
+        // Channel kAndroidFenveviaPritadex: the settings of this layout show the social network row.
+        const string Row = "SettingPage/Weibo/CommonBtnUI/button_H [button] ";
+        var commands = new System.Collections.Generic.List<string> { "wait 2" };
+        commands.AddRange(GameRun.ToMainPage);
+        commands.AddRange(new[] { "click ico_xitong", "wait 2", "show", "click Weibo/CommonBtnUI/button_H", "wait 2", "show",
+            "click BaoXiang/ShouYe/shouyeBg", "wait 1", "show", "click SocialNetworkDialog/CommonBg/MsgBoxBg/CommonBtnUI/button_H", "wait 1", "show",
+            "click Weibo/CommonBtnUI/button_H", "wait 1", "click SettingPage/Dialog/CommonBtnUI/button_H", "wait 2", "show" });
+        string screen = GameRun.PlayBuild("GetTargetMarket=" + GameConfig.kAndroidFenveviaPritadex, commands.ToArray());
+        string[] rows = screen.Split('\n').Where(l => l.Contains(Row)).ToArray();
+        Assert.Equal(new[] { "BANG_DING_WEI_BO", "JIE_CHU_BANG_DING", "JIE_CHU_BANG_DING", "JIE_CHU_BANG_DING", "BANG_DING_WEI_BO" },
+            rows.Select(l => l.Substring(l.IndexOf(Row) + Row.Length).Trim('"')).ToArray());
+        // Bound: the first-bind reward (bagReward), then the offer to share it, which posts and claims its reward.
+        Assert.Contains("BaoXiang/showPrentObj/name \"YUAN_BAO  50\"", screen);
+        Assert.Contains("SocialNetworkDialog/CommonBg/MsgBoxBg/Content \"WEI_BO_CONTENT_BAND_DING\"", screen);
+        Assert.Contains("TipManager/Tip/BiaoTi \"WEI_BO_JIANG_LI_FA_SONG\"", screen);
     }
 }
