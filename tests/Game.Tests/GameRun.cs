@@ -11,13 +11,27 @@ static class GameRun
     /// <summary>Plays the commands once the splash scenes (two seconds) have handed over to the game's scene.</summary>
     public static string Play(params string[] commands)
     {
+        return Play(commands, null);
+    }
+
+    /// <summary>
+    /// Plays the commands, then those that then gives for what they printed up to then (a code the screen shows, to be
+    /// drawn or typed).
+    /// </summary>
+    public static string Play(string[] commands, Func<string, string[]> then)
+    {
         var all = new System.Collections.Generic.List<string> { "wait 2" };
         all.AddRange(commands);
-        return PlayBuild(null, all.ToArray());
+        return PlayBuild(null, all.ToArray(), then);
     }
 
     /// <summary>Plays the commands from the splash, with BUILD_SETTING set to buildSetting when it is not null.</summary>
     public static string PlayBuild(string buildSetting, params string[] commands)
+    {
+        return PlayBuild(buildSetting, commands, null);
+    }
+
+    static string PlayBuild(string buildSetting, string[] commands, Func<string, string[]> then)
     {
         var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"))
         {
@@ -34,8 +48,18 @@ static class GameRun
             player.BeginErrorReadLine();
             foreach (string command in commands)
                 player.StandardInput.WriteLine(command);
+            string output = string.Empty;
+            if (then != null)
+            {
+                player.StandardInput.WriteLine("--");
+                string line;
+                do output += (line = player.StandardOutput.ReadLine()) + "\n";
+                while (line != null && line != "unknown command: --");
+                foreach (string command in then(output))
+                    player.StandardInput.WriteLine(command);
+            }
             player.StandardInput.WriteLine("quit");
-            string output = player.StandardOutput.ReadToEnd();
+            output += player.StandardOutput.ReadToEnd();
             player.WaitForExit();
             return output;
         }
@@ -44,9 +68,14 @@ static class GameRun
     /// <summary>Plays the commands from the main page: ToMainPage first.</summary>
     public static string PlayFromMainPage(params string[] commands)
     {
+        return PlayFromMainPage(commands, null);
+    }
+
+    public static string PlayFromMainPage(string[] commands, Func<string, string[]> then)
+    {
         var all = new System.Collections.Generic.List<string>(ToMainPage);
         all.AddRange(commands);
-        return Play(all.ToArray());
+        return Play(all.ToArray(), then);
     }
 
     /// <summary>The commands that register from the home page and reach the main page.</summary>

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Jobs 23, 24, 25 and 27: daily tasks and awards, activities, settings, the guide.
@@ -287,19 +288,28 @@ public class TasksTests
     }
 
     [Fact]
-    public void GoblinFlagOnTheBossMapRefusesAWrongPattern()
+    public void GoblinFlagOnTheBossMapRefusesAWrongPatternAndGivesTheGoldForTheShownCode()
     {
-        const string Lock = "SNSCardApp/PagesRoot/TiaoZhanPage/TabPanelsRoot/ZhanYiPage/EventObj/GoblinFlagPanel/Root/NineDotLocker/";
-        // In data/goblinflag the boss map's floor holds the goblin flag (event 7); its lock shows the nine dots' digits.
-        string screen = GameRun.PlayFromMainPage("data goblinflag", "click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 3", "show", "--",
+        const string Flag = "SNSCardApp/PagesRoot/TiaoZhanPage/TabPanelsRoot/ZhanYiPage/EventObj/GoblinFlagPanel/";
+        const string Lock = Flag + "Root/NineDotLocker/";
+        const string Code = "txtBG/answer \"KaiQi_MiMa\\D*(\\d{4})\"";
+        // In data/goblinflag the boss map's floor holds the goblin flag (event 7); its lock shows the code and the nine
+        // dots' digits, 1 to 9 in order (IsRandom9Dot is off).
+        string screen = GameRun.PlayFromMainPage(new[] { "data goblinflag", "click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 3",
             // No code starts on the last dot (NineDotLocker.getRandomAnswer), so 9-8-7-4 is always wrong.
-            "drag dot9 dot8 dot7 dot4", "wait 2", "show");
+            "show", "--", "drag dot9 dot8 dot7 dot4", "wait 2", "show" },
+            shown => new[] { "drag " + string.Join(" ", Regex.Match(shown, Code).Groups[1].Value.Select(c => "dot" + c)), "wait 2", "show", "--",
+                "click BaoXiang/ShouYe/shouyeBg", "wait 3", "show" });
         string[] screens = screen.Split("unknown command: --\n");
         Assert.Contains(Lock + "#9 \"9\"", screens[0]);
-        Assert.Contains(Lock + "txtBG/answer#2 \"KaiQi_Tip\"", screens[0]);
+        Assert.Matches(Code, screens[0]);
         // Refused: the lock stays and no gold is asked for.
         Assert.Contains(Lock + "txtBG/answer#2 \"KaiQi_Tip\"", screens[1]);
         Assert.DoesNotContain("BaoXiang", screens[1]);
+        // The code drawn opens the lock: award.getGoblinFlagGold's gold, claimed, leads on to the next event.
+        Assert.Contains(Flag + "BaoXiang/showPrentObj/name \"TONG_QIAN  2000\"", screens[2]);
+        Assert.DoesNotContain("GoblinFlagPanel", screens[3]);
+        Assert.Contains("ZhanYiPage/EventObj/CommonBtnUI/button_H [button] \"QIAN_JIN\"", screens[3]);
     }
 
     [Fact]
