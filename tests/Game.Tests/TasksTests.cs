@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Jobs 23, 24, 25 and 27: daily tasks and awards, activities, settings, the guide.
@@ -318,6 +319,31 @@ public class TasksTests
         string last = screen.Substring(screen.LastIndexOf("cMainPlayerInfo/maininfo/CommonBg/topBg/JinQian"));
         Assert.DoesNotContain("TurnTable", last);
         Assert.Contains(Mission + "List/Mover/UnionMissionItem/RenWu/txt_bg/CommonBtnUI/button_H [button] \"UnionMission_Reset\"", last);
+    }
+
+    [Fact]
+    public void GoblinFlagOnTheBossMapRefusesAWrongPatternAndGivesTheGoldForTheShownCode()
+    {
+        const string Flag = "SNSCardApp/PagesRoot/TiaoZhanPage/TabPanelsRoot/ZhanYiPage/EventObj/GoblinFlagPanel/";
+        const string Lock = Flag + "Root/NineDotLocker/";
+        const string Code = "txtBG/answer \"KaiQi_MiMa\\D*(\\d{4})\"";
+        // In data/goblinflag the boss map's floor holds the goblin flag (event 7); its lock shows the code and the nine
+        // dots' digits, 1 to 9 in order (IsRandom9Dot is off).
+        string screen = GameRun.PlayFromMainPage(new[] { "data goblinflag", "click tianti_bg/GoblinButton", "wait 2", "click zhanchangbg", "wait 3",
+            // No code starts on the last dot (NineDotLocker.getRandomAnswer), so 9-8-7-4 is always wrong.
+            "show", "--", "drag dot9 dot8 dot7 dot4", "wait 2", "show" },
+            shown => new[] { "drag " + string.Join(" ", Regex.Match(shown, Code).Groups[1].Value.Select(c => "dot" + c)), "wait 2", "show", "--",
+                "click BaoXiang/ShouYe/shouyeBg", "wait 3", "show" });
+        string[] screens = screen.Split("unknown command: --\n");
+        Assert.Contains(Lock + "#9 \"9\"", screens[0]);
+        Assert.Matches(Code, screens[0]);
+        // Refused: the lock stays and no gold is asked for.
+        Assert.Contains(Lock + "txtBG/answer#2 \"KaiQi_Tip\"", screens[1]);
+        Assert.DoesNotContain("BaoXiang", screens[1]);
+        // The code drawn opens the lock: award.getGoblinFlagGold's gold, claimed, leads on to the next event.
+        Assert.Contains(Flag + "BaoXiang/showPrentObj/name \"TONG_QIAN  2000\"", screens[2]);
+        Assert.DoesNotContain("GoblinFlagPanel", screens[3]);
+        Assert.Contains("ZhanYiPage/EventObj/CommonBtnUI/button_H [button] \"QIAN_JIN\"", screens[3]);
     }
 
     [Fact]
