@@ -41,7 +41,7 @@ public class ArenaTests
         // CHA_KAN shows the player; closing him shows the ranks again.
         string[] shows = screen.Split("PagesRoot/guideDisableInputBtn");
         Assert.Contains("PagesRoot/LookPlayerInfoPage/CommonBg/close_titleBg/Title \"PlayerInfoTitle\"", shows[2]);
-        Assert.Contains(Arena + "ArenaRankPage/CommonBg/close_titleBg/Title \"ArenaRank2\"", shows[3]);
+        Assert.Contains(Arena + "ArenaRankPage/CommonBg/close_titleBg/Title \"ArenaRank2 0\"", shows[3]);
         Assert.DoesNotContain("LookPlayerInfoPage", shows[3]);
         Assert.Contains("ArenaHistoryPage/List/Mover/UIListItemContainer/Record", screen);
         Assert.Contains("COMMON_WHITELu Bu defeated you\"", screen);
@@ -111,7 +111,7 @@ public class ArenaTests
         // Inviting one sends BossAttack.friendAttack: the friend's hit lowers the boss's health.
         Assert.Contains(Challenge + "CurTiaoZhanPanel/PanelRoot/BossObj/TiaoZhan/hp/HPText \"3500/5000\"", screen);
         // With the day's invites used up, the next invite is refused.
-        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"LEIGU_HAOYOU_SHANGXIAN_TISHI\"", screen);
+        Assert.Contains("SNSCardApp/TipManager/Tip/BiaoTi \"LEIGU_HAOYOU_SHANGXIAN_TISHI 3\"", screen);
     }
 
     [Fact]

@@ -144,7 +144,7 @@ public class CampaignTests
         // With the key: the reply's reward is shown.
         Assert.Contains("ChuangGuanPage/BaoXiangPanel/BaoXiang/showPrentObj/name \"TONG_QIAN  500\"", shows[1]);
         // The key spent, the next gold chest is refused with the missing key's tip and goes to the bag.
-        Assert.Contains("TipManager/Tip/BiaoTi \"REN_WU_YAO_SHI_BU_ZU\nTI_SHI_FANG_RU_BEI_BAO\"", shows[2]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"REN_WU_YAO_SHI_BU_ZU Gold Key\nTI_SHI_FANG_RU_BEI_BAO Gold Chest\"", shows[2]);
         Assert.DoesNotContain("BaoXiangPanel", shows[2]);
     }
 }

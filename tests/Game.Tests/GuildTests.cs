@@ -226,7 +226,7 @@ public class GuildTests
             "click MsgBoxBg/ZhaoMuUI/botton_guanbi", "wait 1");
         string[] shows = edit.Split("guideDisableInputBtn");
         // The quote is refused and dropped; the sign is sent without it.
-        Assert.Contains("TipManager/Tip/BiaoTi \"InputInvalidateChar\"", shows[1]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"InputInvalidateChar '\"", shows[1]);
         Assert.Contains("LeaveMessageUI/MultilineInputBox/TextField/UITextField [field] \"Strong\"", shows[1]);
         Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", shows[2]);
         Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", shows[3]);

@@ -86,7 +86,7 @@ public class SocialTests
         string[] shows = GameRun.Play(commands.ToArray()).Split("guideDisableInputBtn");
         Assert.Contains("JingJiuBuffItem/CommonBtnUI/button_H [button] \"ZERO0:ZERO", shows[1]);
         Assert.Contains("TipManager/Tip/BiaoTi \"NIN_DE_ZHUANG_TAI_YI\"", shows[2]);
-        Assert.Contains("JingJiuBuffItem/CommonBtnUI/button_H [button] \"X_DIAN_ZUI_JIU_DU\"", shows[2]);
+        Assert.Contains("JingJiuBuffItem/CommonBtnUI/button_H [button] \"X_DIAN_ZUI_JIU_DU 20\"", shows[2]);
     }
 
     [Fact]
@@ -119,7 +119,7 @@ public class SocialTests
         Assert.Contains("\"MessageEdit_Empty\"", screen);
         Assert.Contains("ChatList/Mover/UIListItemContainer#3/Text \"COMMON_BlUETester  quanJiao_maoHaoCOMMON_WHITEHello, lords!\"", screen);
         // No horn, and fewer yuanbao (300) than a shout costs (the horn's price, 500): the page offers a recharge.
-        Assert.Contains("LiaoTianPage/Dialog/contentText \"LianTiao_YuanBaoBuZu\"", screen);
+        Assert.Contains("LiaoTianPage/Dialog/contentText \"LianTiao_YuanBaoBuZu 500\"", screen);
 
         // With a horn in the bag (data set chathorn) the shout is sent, uses the horn and crosses the screen.
         var commands = new System.Collections.Generic.List<string> { "data chathorn" };
@@ -128,7 +128,7 @@ public class SocialTests
             "click LiaoTianPage/CommonBg/gonggongkuang_2/CommonBtnUI/button_H#2", "wait 1",
             "type LeaveMessageUI/MultilineInputBox/TextField/UITextField To arms, lords!", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show" });
         string[] shows = GameRun.Play(commands.ToArray()).Split("guideDisableInputBtn");
-        Assert.Contains("CommonBtnUI/button_H#2/QuanFuNote \"DA_LA_BA_N_GE\"", shows[1]);
+        Assert.Contains("CommonBtnUI/button_H#2/QuanFuNote \"DA_LA_BA_N_GE COMMON_GREEN1COMMON_WHITE\"", shows[1]);
         Assert.Contains("ChatList/Mover/UIListItemContainer#3/Text \"COMMON_BlUETester  COMMON_YELLOW_3SHUOquanJiao_maoHaoCOMMON_WHITETo arms, lords!\"", shows[2]);
         Assert.Contains("PagesRoot/DaLaBaChatPanel/DisplayASentence/Content \"COMMON_BlUETester COMMON_REDHOUquanJiao_maoHaoCOMMON_WHITETo arms, lords!\"", shows[2]);
         Assert.DoesNotContain("QuanFuNote", shows[2]);
@@ -231,7 +231,7 @@ public class SocialTests
             rows.Select(l => l.Substring(l.IndexOf(Row) + Row.Length).Trim('"')).ToArray());
         // Bound: the first-bind reward (bagReward), then the offer to share it, which posts and claims its reward.
         Assert.Contains("BaoXiang/showPrentObj/name \"YUAN_BAO  50\"", screen);
-        Assert.Contains("SocialNetworkDialog/CommonBg/MsgBoxBg/Content \"WEI_BO_CONTENT_BAND_DING\"", screen);
+        Assert.Contains("SocialNetworkDialog/CommonBg/MsgBoxBg/Content \"WEI_BO_CONTENT_BAND_DING AppName\"", screen);
         Assert.Contains("TipManager/Tip/BiaoTi \"WEI_BO_JIANG_LI_FA_SONG\"", screen);
     }
 }

@@ -129,8 +129,8 @@ public class StartTests
         // toast tab (RankingList.toast) lists its own reply's rows, without the player.
         string level = screen.Substring(at, screen.IndexOf("unknown command: --") - at), toast = screen.Substring(screen.IndexOf("unknown command: --"));
         Assert.Contains("RankBase/list/Mover/RankBaseListItem#3/ListSource/liebiao_small/Name \"Tester\"", level);
-        Assert.Contains("RankBase/list/Mover/RankBaseListItem/ListSource/liebiao_small/temp2 \"Rank_Exp_Item\"", level);
-        Assert.Contains("RankBase/list/Mover/RankBaseListItem#2/ListSource/liebiao_small/temp2 \"Rank_BeToasted_Item\"", toast);
+        Assert.Contains("RankBase/list/Mover/RankBaseListItem/ListSource/liebiao_small/temp2 \"Rank_Exp_Item [#5DFE38]66%\"", level);
+        Assert.Contains("RankBase/list/Mover/RankBaseListItem#2/ListSource/liebiao_small/temp2 \"Rank_BeToasted_Item [#5DFE38]5\"", toast);
         Assert.DoesNotContain("RankBaseListItem#3", toast);
     }
 }
