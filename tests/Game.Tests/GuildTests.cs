@@ -414,7 +414,7 @@ public class GuildTests
         Assert.Contains(item + "/NodeBG/Name \"Huang\"", shows[2]);
         Assert.DoesNotContain("\"Ma\"", shows[2]);
         // The last applicant refused, the empty list goes back to the home page.
-        Assert.Contains("UnionHomePage/Union/Home/tishi_bg [button] \"UnionApplyTip\"", shows[3]);
+        Assert.Contains("UnionHomePage/Union/Home/tishi_bg [button] \"UnionApplyTip 2\"", shows[3]);
         Assert.DoesNotContain("UnionApplyPage", shows[3]);
 
         // The guild holds 20 of the 20 members level 1 allows (data set guildfull).
