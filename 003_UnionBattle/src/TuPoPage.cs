@@ -389,8 +389,8 @@ public class TuPoPage : PageBase
         // ComHighSys and ComLowSys are percentages, turned into fractions by the ×0.01 above. They
         // carry over a share of the main card's and the material card's stats.
         _addAttack += (int)(comHighSys * _mainCardInfo.Attack + comLowSys * _viceCardInfo.Attack);
-        _addDefense += (int)(comHighSys * _mainCardInfo.Defence + comLowSys * _viceCardInfo.Attack);
-        _addHP += (int)(comHighSys * _mainCardInfo.Attack + comLowSys * _viceCardInfo.Attack);
+        _addDefense += (int)(comHighSys * _mainCardInfo.Defence + comLowSys * _viceCardInfo.Defence);
+        _addHP += (int)(comHighSys * _mainCardInfo.HP + comLowSys * _viceCardInfo.HP);
     }
 
     private void CombinationConfirmCallBack(JsonData msg)

@@ -240,6 +240,9 @@ public class GeneralsTests
         // The reply takes him to ComN 5: his name and the card after it carry +1.
         Assert.Contains("jinhua(Clone)/Plane24/InputBox/ListSource/qun/CardNameValue \"Turban Elite+1\"", after);
         Assert.Contains("jinhua(Clone)/Plane105/Xunliancard#2/Card317/shenka \"+1\"", after);
+        // The gains carry ComHighSys (20%) of his own stats and ComLowSys (10%) of the material's, each stat its own.
+        Assert.Contains("jinhua(Clone)/Plane24/InputBox/FangYu \"GAIN_CARD_FANG [#5DFE38]43[#ffffff]+[#8fff21]17\"", after);
+        Assert.Contains("jinhua(Clone)/Plane24/InputBox/ShengMing \"GAIN_CARD_MING [#5DFE38]421[#ffffff]+[#8fff21]179\"", after);
     }
 
     [Fact]
