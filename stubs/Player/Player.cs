@@ -288,9 +288,10 @@ public class Player
             return "drag: no object named\n";
         GameObject[] objects = new GameObject[names.Length];
         Vector3[] points = new Vector3[names.Length];
+        List<KeyValuePair<string, GameObject>> all = Objects();
         for (int i = 0; i < names.Length; i++)
         {
-            foreach (KeyValuePair<string, GameObject> item in Objects())
+            foreach (KeyValuePair<string, GameObject> item in all)
                 if (objects[i] == null && (item.Key == names[i] || item.Key.EndsWith("/" + names[i]) || item.Value.name == names[i]))
                     objects[i] = item.Value;
             if (objects[i] == null)
