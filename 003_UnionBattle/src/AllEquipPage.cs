@@ -295,15 +295,14 @@ public class PhotoListItemWujiangImp : UIListItemContainer
             ena++;
         }
 
-        // Zero collected leaves the button and icon exactly as the previous use of this row left
-        // them.
+        // Zero collected is shown the same way as partly collected.
         var thePhotoCompleteState = getThePhotoState(photoInfo);
 
-        if (thePhotoCompleteState == PhotoListItemWujiangImp.PhotoCompleteState.Half)
+        if (thePhotoCompleteState != PhotoCompleteState.Full)
         {
             WanChengIcon.transform.localScale = Vector3.zero;
             Btn_Reward.gameObject.transform.localScale = Vector3.one;
-            // Partly collected: the button is shown but disabled.
+            // None or partly collected: the button is shown but disabled.
             Btn_Reward.controlIsEnabled = false;
         }
         else if (thePhotoCompleteState == PhotoCompleteState.Full)
