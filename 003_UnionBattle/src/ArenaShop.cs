@@ -75,8 +75,9 @@ internal class ArenaShopPage : PageBase
 			list = CreateScrollEffectList<UIEffectList>(52.71877f, BG_Botton_Y / UIManager.ScreenPos2LocalPos, "List", 405f, true, 1.2f);
 		
 		var i = 0;
-		// A talent id missing from the game data is skipped, but i still advances, so the row at
-		// that index is neither created nor refilled.
+		var row = 0;
+		// A talent id missing from the game data is skipped and takes no row; row counts only the
+		// rows filled.
 		for (; i < talentList.Count; i++)
 		{
 			TalentType info = null;
@@ -86,20 +87,20 @@ internal class ArenaShopPage : PageBase
 			
 			// Rows are reused by index and created only when the list is shorter than the talent
 			// list.
-			if (i >= list.Count)
+			if (row >= list.Count)
 			{
 				var ui = ComUICtrl.CreateComponent<ArenaTalentItem>(null, UnityEngine.Vector3.zero);
 				list.AddItem(ui);
 			}
 			
-			var entryItem = list.GetItem(i) as ArenaTalentItem;
+			var entryItem = list.GetItem(row++) as ArenaTalentItem;
 			entryItem.TalentInfo = info;
 		}
 		
-		// Removes leftover rows from a longer earlier tab; removing at i each time works because
+		// Removes leftover rows from a longer earlier tab; removing at row each time works because
 		// later rows shift down.
-		while (i < list.Count)
-			list.RemoveItem(i, true);
+		while (row < list.Count)
+			list.RemoveItem(row, true);
 		
 		list.showEffect(UIEffectList.MOVE_TYPE.FromRight);
 	}
