@@ -44,6 +44,8 @@ public static class AssetBundleLoader
 			yield break;
 		}
 
+		if (assetBundle != null)
+			assetBundle.Unload(false);
 		assetBundle = download.assetBundle;
 		download.Dispose();
 		download = null;

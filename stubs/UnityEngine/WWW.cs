@@ -101,6 +101,7 @@ namespace UnityEngine
 		public Object mainAsset { get { return Resources.Placeholder(name, typeof(GameObject)); } }
 		public Object Load(string name) { return Resources.Placeholder(name, typeof(GameObject)); }
 		public Object Load(string name, Type type) { return Resources.Placeholder(name, type); }
+		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 
 	public static class Caching
