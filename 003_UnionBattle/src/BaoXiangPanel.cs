@@ -106,20 +106,22 @@ internal class BaoXiangPanel : MyPanelBase
 
     private void OnBaoXiangOpened(JsonData msg)
     {
-        // One result panel is stacked per reward entry; each panel's close callback destroys this
-        // panel and runs _next, so with several rewards _next can run more than once, and with
-        // none the panel stays without its frame.
+        // One result panel is shown per reward entry, each after the previous one closes; after
+        // the last (or at once when there are none) this panel is destroyed and _next runs once.
         Dictionary<int, bagReward> item = GameDataMng.JsonToObject<Dictionary<int, bagReward>>(msg["UpdateMsg"]);
         Destroy(_kuang.gameObject);
-        foreach(var pair in item)
+        ShowReward(new List<bagReward>(item.Values), 0);
+    }
+
+    private void ShowReward(List<bagReward> rewards, int index)
+    {
+        if (index >= rewards.Count)
         {
-            var panel = CreatePanel<BaoXiang>(transform, new Vector3(0, 0, -365));
-            panel.SetData(pair.Value , () =>
-                {
-                    DestroySelf();
-                    _next();
-                });
+            CloseAndNext();
+            return;
         }
+        var panel = CreatePanel<BaoXiang>(transform, new Vector3(0, 0, -365));
+        panel.SetData(rewards[index], () => ShowReward(rewards, index + 1));
     }
 
     private void CloseAndNext()
