@@ -215,8 +215,7 @@ public class Card317 : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void UpdateCtrl()
 	{
-		// This must run first. It creates m_CardGoblin and, through Gb_Info, sets the gb_Info
-		// field used below.
+		// This must run first. It creates m_CardGoblin, used below.
 		SetOrgInfo();
 		if (cardInfo == null)
 		{
@@ -228,7 +227,7 @@ public class Card317 : UnityEngine.MonoBehaviour
 			{
 				m_CardGoblin.SetCellColor(Color.clear, (int)CommonCard_Index.Bottom);
 			}
-			gb_Info.SetCellTexture("CardBG/hecheng_wen", (int)CommonCard_Index.Bg);
+			m_CardGoblin.SetCellTexture("CardBG/hecheng_wen", (int)CommonCard_Index.Bg);
 			m_CardGoblin.SetCellTexture(JianYing, (int)CommonCard_Index.Bottom);
 			m_CardGoblin.SetCellTexture(FramePath + 0, (int)CommonCard_Index.Frame);
 			if (shenkaTip != null)
@@ -240,6 +239,7 @@ public class Card317 : UnityEngine.MonoBehaviour
 		{
 			string path = FramePath + SelectFrame(cardInfo.Grade);
 			m_CardGoblin.SetCellColor(Color.white, (int)CommonCard_Index.Bg);
+			m_CardGoblin.SetCellColor(Color.white, (int)CommonCard_Index.Bottom);
 			m_CardGoblin.SetCellTexture("CardBG/" + cardInfo.ImageBg, (int)CommonCard_Index.Bg);
 			m_CardGoblin.SetCellTexture("Cards/" + cardInfo.Image, (int)CommonCard_Index.Bottom);
 			m_CardGoblin.SetCellTexture(path, (int)CommonCard_Index.Frame);
