@@ -62,7 +62,7 @@ public class CardBattle : MonoBehaviour
         bool isComN = false;
         // A ComN of 4 or more uses the previous grade with a "b" suffix. For example, grade 5 with
         // ComN 4 gives "04b", and grade 3 with ComN 0 gives "03".
-        if (cardInfo.ComN >= 4)
+        if (comN >= 4)
         {
             gradeNum--;
             isComN = true;
@@ -118,9 +118,9 @@ public class CardBattle : MonoBehaviour
 			}
 
 			// 神卡提示
-			if (cardInfo.ComN > 4)
+			if (comN > 4)
 			{
-				this.shenkaTip = ComUICtrl.CreatText(this.gameObject, new Vector3(9.226955f, -10.74352f, -5.0f), "shenka", "+" + (cardInfo.ComN - 4), Color.red);
+				this.shenkaTip = ComUICtrl.CreatText(this.gameObject, new Vector3(9.226955f, -10.74352f, -5.0f), "shenka", "+" + (comN - 4), Color.red);
 				FadeInAndOut red = this.shenkaTip.gameObject.AddComponent<FadeInAndOut>();
 				red.speed = 1f;
 			}
