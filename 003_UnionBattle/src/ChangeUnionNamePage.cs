@@ -64,6 +64,15 @@ class ChangeUnionNamePage : PageBase
 
         theTextField = ComUICtrl.CreateComponent<SingleLineField>(bg.transform, new Vector3(-7.2611060f, -0.16453170f, -10));
         theTextField.Text = orgStr;
+
+        if (isSingle)
+        {
+            CreateSingleButton(bg.gameObject);
+        }
+        else
+        {
+            CreateDoubleButton(bg.gameObject);
+        }
     }
 
     private Goblin CreateBG()
