@@ -264,15 +264,16 @@ public class ChuangGuanPage : PageBase
         awardCnt = 0;
         eventType = DetermineEvent(doStageMsg);
 
-        // A reply without "Result" leaves doStageUserGet as it was, which can be null on the first
-        // run.
+        // A reply without "Result" gets an empty DoStageUserGet, so no values from an earlier run
+        // are reused.
         try
         {
             doStageUserGet = GameDataMng.JsonToObject<DoStageUserGet>(doStageMsg["Result"]);
         }
-        catch ( System.Collections.Generic.KeyNotFoundException )
+        catch ( System.Collections.Generic.KeyNotFoundException ex )
         {
-            
+            MyDebug.LogError(ex.ToString());
+            doStageUserGet = new DoStageUserGet();
         }
         
         
@@ -1672,6 +1673,7 @@ public class ChuangGuanPage : PageBase
                         {
                         	m_IsExecute = true;
                             ExecuteFight(zeiAniFight);
+                            return;
                         }
                         if (clickCnt > 0)
                         {
