@@ -44,9 +44,9 @@ public class CityPartItemControll : MyPanelBase
         SpriteText cityPartName = ComUICtrl.CreatText(base.gameObject, pos, "cityPart", _oneAreaCityInfo.Name, Color.white,fsize,SpriteText.Anchor_Pos.Lower_Center,SpriteText.Alignment_Type.Center, 23f, -1f, true);
 
 
-        if (GameDataMng.UserInfo.citys.ContainsKey(_oneAreaCityInfo.ID))
+        // A city missing from the player's list has no occupation yet.
         {
-            int userOccupancy = GameDataMng.UserInfo.citys[_oneAreaCityInfo.ID].PentAll;
+            int userOccupancy = GameDataMng.UserInfo.citys.ContainsKey(_oneAreaCityInfo.ID) ? GameDataMng.UserInfo.citys[_oneAreaCityInfo.ID].PentAll : 0;
             int currentUserOccupancy = userOccupancy;
             // The displayed count is capped at the map's total. For example, 12 owned out of 10
             // shows as 10.
@@ -86,14 +86,6 @@ public class CityPartItemControll : MyPanelBase
             pos = is_setXJ ? new Vector3(-0.7104f,  9.5972f, -10f) : new Vector3(-10.94697f, -10.16476f, -10f);
             SpriteText occupancyNumber = ComUICtrl.CreatText(base.gameObject, pos, "zhanlidu", string.Empty, Color.white, fsize, SpriteText.Anchor_Pos.Lower_Center, SpriteText.Alignment_Type.Center, 23f, -1f, true);
             occupancyNumber.Text = string.Format(MLString.ZHAN, currentUserOccupancy.ToString(), GameDataMng.GameInfo.AreaCityInfo[_oneAreaCityInfo.ID].Occupancy);
-        }
-        else
-        {
-            int userOccupancy = GameDataMng.UserInfo.citys[_oneAreaCityInfo.ID].PentAll;
-            if (userOccupancy == GameDataMng.GameInfo.AreaCityInfo[_oneAreaCityInfo.ID].Occupancy)
-            {
-                cityPary.controlIsEnabled = false;
-            }
         }
 
         // A null action always disables the entry, whatever the checks above decided.
