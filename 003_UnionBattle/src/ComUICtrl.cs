@@ -119,7 +119,7 @@ public class ComUICtrl
 
 	public static void CreatBgFullScreenWithColor(GameObject parent, Vector3 pos, float colorA, Color color)
 	{
-		ImageButton imageButton = ComUICtrl.CreatBlackBg(parent, new Vector3(0f, 9.27f, 14f), 20f, 27.5f, colorA, true);
+		ImageButton imageButton = ComUICtrl.CreatBlackBg(parent, pos, 20f, 30f, colorA, true);
 		imageButton.SetColor(color);
 	}
 
