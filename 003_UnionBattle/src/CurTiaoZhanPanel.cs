@@ -108,6 +108,7 @@ class CurTiaoZhanPanel : MyPanelBase {
 	public void Init(Func<TiaoZhanPanel, MyPanelBase> selectPanel, bool needAni = false)
 	{
 		this.selectPanel = selectPanel;
+		NeedAni = needAni;
 	}
 	private GameObject CreateObj(GameObject parent, string name, Vector3 pos)
 	{
