@@ -418,11 +418,15 @@ public  class DaoJuNode : DaoJuNodeBase
         {
             case ItemType.BAO_XIANG:
                 int yaoshinum;
+                DaoJuID yaoShiId;
                 // Batch size for chests is capped by keys held, e.g. 7 chests with 3 keys gives 3.
-                GameDataMng.UserInfo.userItem.TryGetValue((int)DaoJuMatchDic[(DaoJuID)itemInfo.ID], out yaoshinum);
-                if (yaoshinum < itemNum)
+                if (DaoJuMatchDic.TryGetValue((DaoJuID)itemInfo.ID, out yaoShiId))
                 {
-                    itemNum = yaoshinum;
+                    GameDataMng.UserInfo.userItem.TryGetValue((int)yaoShiId, out yaoshinum);
+                    if (yaoshinum < itemNum)
+                    {
+                        itemNum = yaoshinum;
+                    }
                 }
                 break;
             case ItemType.ZHAO_MU_LING:
