@@ -117,7 +117,12 @@ public class Equip317 : MonoBehaviour
 	{
 		SetOrgInfo();
 		
-		// A null equipInfo, including from an unknown orgID in Init(int), fails here.
+		// A null equipInfo, including from an unknown orgID in Init(int), only hides the stars.
+		if(equipInfo == null)
+		{
+			CreatStar(null);
+			return;
+		}
 		MyDebug.Assert(equipInfo != null, "Assert error!");
 		string frameImage = FramePath + SelectFrame(equipInfo.Grade);
 		// Background level caps at 4, e.g. grade 6 with type 2 uses "EquipBG/type_2_4".
