@@ -264,6 +264,7 @@ internal class EquipCommon : MonoBehaviour
             }
             _equipGoblin.SetCellTexture(JianYing, 1);
             _equipGoblin.SetCellTexture(FramePath + 1, 2);
+            setLockIcon();
         }
         else
         {
@@ -388,6 +389,10 @@ internal class EquipCommon : MonoBehaviour
     {
         if(null == _equipInfo)
         {
+            if(null != mLockIcon)
+            {
+                mLockIcon.gameObject.SetActive(false);
+            }
             return; 
         }
 
