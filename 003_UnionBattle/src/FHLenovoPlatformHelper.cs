@@ -35,7 +35,7 @@ public class FHLenovoPlatformHelper : PlatformHelper
 	{
 		disableList.Add(_index);
 
-		// Makes the next login reply be discarded once.
+		// Marks that a logout happened; replies are dropped by attempt index.
 		_logout = true;
 
 		
@@ -70,8 +70,8 @@ public class FHLenovoPlatformHelper : PlatformHelper
 	bool _logout;
 	void OnLoginCallback(LitJson.JsonData token, int index)
 	{
-		// The flag is reset here, so only one reply after logout is dropped.
-		if (_logout)
+		// Only replies to attempts that were current at logout are dropped.
+		if (disableList.Contains(index))
 		{
 			_logout = false;
 			MyDebug.Log("Account logout");
