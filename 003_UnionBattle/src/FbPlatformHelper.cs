@@ -159,7 +159,10 @@ public class FbPlatformHelper : PlatformHelper
         {
             // A missing key or non-string value throws here and logs out, but the code still goes
             // on to show the error tip.
-            int.TryParse((string)data["result"], out result);
+            if (!int.TryParse((string)data["result"], out result))
+            {
+                result = 2;
+            }
         }
         catch (Exception e)
         {
