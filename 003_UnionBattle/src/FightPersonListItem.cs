@@ -270,14 +270,16 @@ public class FightPersonListItem : CardAndUserListItemBase
         {
             BattleInfo battleInfo = GameDataMng.JsonToObject<BattleInfo>(msg);
             // If the raid hit a trap, a result panel shows the silver lost (as an absolute value)
-            // and the list is refreshed. updateAct is called directly, so it must not be null
-            // here.
+            // and the list is refreshed. updateAct is called only when it has been supplied.
             if (battleInfo.Ambush == 1)
             {
                 TrappedPanel pp = PagesRoot.CreatePage<TrappedPanel>();
                 pp.SetData(string.Format(MLString.FIGHTRESULT_XIANJING_TIPS, Mathf.Abs(battleInfo.reward.AddGold)));
                 pp.transform.localPosition = new Vector3(0, 0, -320f);
-                updateAct();
+                if (updateAct != null)
+                {
+                    updateAct();
+                }
             }
             else
             {
