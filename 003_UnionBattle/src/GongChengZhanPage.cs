@@ -513,14 +513,14 @@ public class GongChengZhanPage : PageBase
                 }, string.Empty,
                 SpriteText.Anchor_Pos.Middle_Middle, SpriteText.Alignment_Type.Center, 100, 1f);
         }
-        // The trap info row is parented to the page and not to _cityPartObj. Destroying the city
-        // part does not remove it, so each rebuild adds another row and another trap button.
+        // The trap info row is parented to _cityPartObj, so it is replaced with the city part on
+        // each rebuild. Its local position offsets the city part's own position.
         var posX = -61;
         if (GameConfig.Language == LanguageType.EN)
         {
             posX = -63;
         }
-        var mapInfoCo = ComUICtrl.CreateObj(gameObject, new Vector3(posX, -63f), "xianjin");
+        var mapInfoCo = ComUICtrl.CreateObj(_cityPartObj, new Vector3(posX, -63f + 7f, 2f), "xianjin");
         var posX1 = 5f;
         var posX2 = 28f;
         if (GameConfig.Language == LanguageType.TH)
