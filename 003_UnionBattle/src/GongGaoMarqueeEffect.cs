@@ -105,8 +105,8 @@ class GongGaoMarqueeEffect : MarqueeEffect<GongGaoMarqueeItem>
         {
             var msgInfo = GameDataMng.UserInfo.SysNoticeList[0];
             // Type 1 and type 2 notices, and notices for the player's union, are taken off the
-            // queue as they are shown. Other notices stay at the front and hold up the ones behind
-            // them.
+            // queue as they are shown. Other notices are taken off the queue without being
+            // shown.
             if (msgInfo.Type == 1)
             {
                 _color = "[#ffb910]";
@@ -127,6 +127,10 @@ class GongGaoMarqueeEffect : MarqueeEffect<GongGaoMarqueeItem>
                 GameDataMng.UserInfo.RemoveOneMsg(0);
                 res = msgInfo.Text;
                 _showRate = 130;
+            }
+            else
+            {
+                GameDataMng.UserInfo.RemoveOneMsg(0);
             }
         }
         if (string.IsNullOrEmpty(res) && GameDataMng.GameInfo.NoticeTips != null)
