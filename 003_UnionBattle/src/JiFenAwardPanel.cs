@@ -160,10 +160,10 @@ public class JiFenAwardPanel : MyPanelBase
             var panel = CreatePanel<BaoXiang>(this.transform, new Vector3(0, 0, -37));
             panel.SetData(this._awardList[start].Reward, delegate
                 {
-                    // More chests remain while a slot exists past the right one. For example, with
-                    // 1 + 2 + 1 = 4 slots and start 0, 3 < 4, so the carousel shifts once. At
-                    // start 1, 4 < 4 is false, so the panel closes and _endAction runs.
-                    if (start + 3 < this._objList.Count)
+                    // More chests remain while an earned award exists past the one just opened. For
+                    // example, with two earned awards and start 0, 1 < 2, so the carousel shifts
+                    // once. At start 1, 2 < 2 is false, so the panel closes and _endAction runs.
+                    if (start + 1 < this._awardList.Count)
                     {
                         Destroy(this._blinkBtn.gameObject);
                         // objs[2] is passed to MoveAction, which moves it without a null check.
