@@ -612,9 +612,9 @@ internal class JianDingPage : PageBase
                         break;
                     case 4://武将
                         str += GetWuJiang(cardRange.Params);
-                        // For hero ranges, the check looks for the character with code 12289 in
-                        // the text instead of any non-empty text.
-                        canIdentify = canIdentify || str.Contains(char.ConvertFromUtf32(12289));
+                        // For hero ranges, the check looks for the ";" separator in the text
+                        // instead of any non-empty text.
+                        canIdentify = canIdentify || str.Contains(";");
                         break;
                 }
             }
