@@ -290,7 +290,7 @@ public class LeaveMessageUI : PageBase
         _areaUITextField.caretAnchor = SpriteRoot.ANCHOR_METHOD.LOWER_LEFT;
 
         // Sets the initial text through validation so the counter and button gray state match it.
-        SetUIText(_areaUITextField, _orgText);
+        SetUIText(_areaUITextField, _inputString ?? string.Empty);
     }
     private void SetUIText(UITextField field, string input)
     {
