@@ -619,10 +619,10 @@ class LingJiangPage : PageBase
     {
         if (GuidePage.isGuiding)
         {
-            // The index is the number of shown tabs among the first-recharge and free-gold tabs,
+            // The index is the number of shown tabs among the union reward and free-gold tabs,
             // using the same > -1 test as tab creation. It relies on the unsorted guide order.
             var index = 0;
-            if (ShouChongPage.CheckClickNum() > -1)
+            if (UnionRewardPage.CheckClickNum() > -1)
             {
                 index++;
             }
@@ -645,8 +645,13 @@ class LingJiangPage : PageBase
     {
         if (GuidePage.isGuiding)
         {
-            // Like GuideToDailySignPanel, but it also counts the daily sign-in and BaoHu tabs.
+            // Like GuideToDailySignPanel, but it also counts the daily sign-in, BaoHu,
+            // first-recharge and VIP welfare tabs.
             var index = 0;
+            if (UnionRewardPage.CheckClickNum() > -1)
+            {
+                index++;
+            }
             if (ShouChongPage.CheckClickNum() > -1)
             {
                 index++;
@@ -660,6 +665,10 @@ class LingJiangPage : PageBase
                 index++;
             }
             if (BaoHuPanel.CheckClickNum() > -1)
+            {
+                index++;
+            }
+            if (VipWelfarePage.CheckClickNum() > -1)
             {
                 index++;
             }
