@@ -16,7 +16,7 @@ internal class LingQuPage : PageBase
     private Activity.NoticeInfo noticeInfo;
     /// <summary>
     /// Looked up lazily by ID and cached. It stays null if no notice matches, and Start
-    /// dereferences it without checking.
+    /// checks for that before using it.
     /// </summary>
     private Activity.NoticeInfo NoticeInfo
     {
@@ -50,11 +50,12 @@ internal class LingQuPage : PageBase
         base.Start();
         // Countdown length is the event end time minus the current time. Both come from the same
         // user data, so they share one unit.
-        timer.Seconds = NoticeInfo.ETime - GameDataMng.UserInfo.CurrentTime;
+        if (NoticeInfo != null)
+            timer.Seconds = NoticeInfo.ETime - GameDataMng.UserInfo.CurrentTime;
 
         Goblin gbd_TopBg = Goblin.CreateSimple(transform,new Vector3(0,50.15107f,-200),"DuiHuan/top_bg",null,GBE_Anchor.TopCenter);
 
-        SpriteText sp = ComUICtrl.CreatText(gbd_TopBg.gameObject, new Vector3(1.38853f, 2.662579f, -1), "Title", NoticeInfo.Title, Color.red, FontSize.BIG, SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.Left,100);
+        SpriteText sp = ComUICtrl.CreatText(gbd_TopBg.gameObject, new Vector3(1.38853f, 2.662579f, -1), "Title", NoticeInfo != null ? NoticeInfo.Title : string.Empty, Color.red, FontSize.BIG, SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.Left,100);
 
         var mat = sp.GetComponent<MeshRenderer>().material;
         mat.SetColor("_OLColor", Color.white);
@@ -72,7 +73,7 @@ internal class LingQuPage : PageBase
         descrBg.transform.localPosition = new Vector3( 6.166137f, -2.05544f); ;
 
 
-        ComUICtrl.CreatText(descrBg.gameObject, new Vector3(-33.39991f, 0, -1), "Descr", NoticeInfo.Descr, Color.white, FontSize.SML, SpriteText.Anchor_Pos.MidLeft, SpriteText.Alignment_Type.Left, 70,-1);
+        ComUICtrl.CreatText(descrBg.gameObject, new Vector3(-33.39991f, 0, -1), "Descr", NoticeInfo != null ? NoticeInfo.Descr : string.Empty, Color.white, FontSize.SML, SpriteText.Anchor_Pos.MidLeft, SpriteText.Alignment_Type.Left, 70,-1);
 
         // Rows keep the iteration order of configs. Index is passed to each row but not used for
         // layout.
