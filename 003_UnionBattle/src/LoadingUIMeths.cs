@@ -253,8 +253,11 @@ public class LoadingUIMeths : PageBase
             signInCmccUIPage();
         }, MLString.ZHU_CE_ZHANG_HAO, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center);
 
-    	account = txtPassword.Text;
-        password = txtPassword.Text;
+    	if (!string.IsNullOrEmpty(txtUsername.Text))
+    	{
+    	    account = txtUsername.Text;
+            password = txtPassword.Text;
+    	}
     }
 
     private void signInCmccUIPage()
@@ -448,8 +451,11 @@ public class LoadingUIMeths : PageBase
             SignInUIPage();
         }, MLString.ZHU_CE_ZHANG_HAO, "CommonBtnUI/button_H", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center);
 
-    	account = txtPassword.Text;
-        password = txtPassword.Text;
+    	if (!string.IsNullOrEmpty(txtUsername.Text))
+    	{
+    	    account = txtUsername.Text;
+            password = txtPassword.Text;
+    	}
 		
 		
 		
