@@ -100,9 +100,9 @@ class MiZhaoPanel : MyPanelBase
             ComUICtrl.CreatText(goblin.gameObject, new Vector3(X, -5.714105f, -1), "name", string.Format(MLString.JiangLi_MiZhao_Tip, item.Key), Color.yellow, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Upper_Left, 100);
             
             EquipOrgAttr equipOrg;
-            // Only the first equipment key is used, and First throws if the reward holds no
+            // Only the first equipment key is used, and the block is skipped if the reward holds no
             // equipment.
-            if (GameDataMng.GameInfo.Equip.TryGetValue(reward.Equip.Keys.First(), out equipOrg))
+            if (reward.Equip != null && reward.Equip.Count != 0 && GameDataMng.GameInfo.Equip.TryGetValue(reward.Equip.Keys.First(), out equipOrg))
             {
                 EquipCommon common2 = ComUICtrl.CreateComponent<EquipCommon>(goblin.transform, new Vector3(-49.19905f, 0, -1));
                 common2.transform.localScale = new Vector3(0.8020437f, 0.8020437f, 1);
@@ -150,8 +150,8 @@ class MiZhaoPanel : MyPanelBase
             Goblin goblin = Goblin.CreateSimple(itemContainer.transform, Vector3.zero, "ListSource/liebiao_small", null, GBE_Anchor.MiddleCenter);
             string tip = string.Empty;
             EquipOrgAttr equipOrg;
-            // First throws on an empty equipment map, and the same holds for the item map below.
-            if (GameDataMng.GameInfo.Equip.TryGetValue(reward.Equip.Keys.First(), out equipOrg))
+            // A missing or empty equipment map skips this block, and the same holds for the item map below.
+            if (reward.Equip != null && reward.Equip.Count != 0 && GameDataMng.GameInfo.Equip.TryGetValue(reward.Equip.Keys.First(), out equipOrg))
             {
                 EquipCommon common2 = ComUICtrl.CreateComponent<EquipCommon>(goblin.transform, new Vector3(-49.19905f, 0, -1));
                 common2.transform.localScale = new Vector3(0.8020437f, 0.8020437f, 1);
@@ -165,7 +165,7 @@ class MiZhaoPanel : MyPanelBase
                 tip += equipOrg.Name;
             }
             OneItemInfo info;
-            if (GameDataMng.GameInfo.Item.TryGetValue(reward.Item.Keys.First(), out info))
+            if (reward.Item != null && reward.Item.Count != 0 && GameDataMng.GameInfo.Item.TryGetValue(reward.Item.Keys.First(), out info))
             {
                 if (!string.IsNullOrEmpty(tip))
                 {
