@@ -60,8 +60,8 @@ public class MoveUpDown : MonoBehaviour {
     public void SetData(float delayTime) {
         BeStart = true;
         orientation = ORIENTATION.HORIZONTAL;
-        // This assigns the parameter, not the field, so the stored delay is left unchanged.
-        delayTime = 0;
+        // Stores the given delay in the field so movement waits before it begins.
+        this.delayTime = delayTime;
     }
 
     public void SetData (float maxRange, float speed, float delayTime, int repeatTime) {
