@@ -58,6 +58,7 @@ public class MultiTextureSpriteHelper
 				else if (TexIds[i] > 0)
 				{
 					GoblinRes.Inst.ReleaseTexture(TexIds[i]);
+					TexIds[i] = 0;
 				}
 				
                 i++;
