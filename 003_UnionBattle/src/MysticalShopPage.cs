@@ -123,7 +123,7 @@ public class MysticalShopPage : PageBase
         // The list is cleared first so that a reload replaces the items instead of adding to them.
         scrollList.ClearList(true);
         Dictionary<int, MysticalShopGoodInfo> dic = GameDataMng.UserInfo.MysticalShopGoods;
-        int count = dic.Count;
+        int count = dic == null ? 0 : dic.Count;
         for (int i = 0; i < count; i++)
         {
             if (!dic.ContainsKey(i))
