@@ -101,7 +101,7 @@ public class NumScrollEffect : MonoBehaviour
                         float maxScale = MaxLength / newLength;
                         iTween.ScaleTo(gameObject, iTween.Hash("x", maxScale, "y", maxScale, "time", 1));
                     }
-                    iTween.MoveTo(gameObject, iTween.Hash("x", -Mathf.Min(newLength, MaxLength) / 2, "time", 1));
+                    iTween.MoveTo(gameObject, iTween.Hash("x", transform.localPosition.x + (Mathf.Min(newLength, MaxLength) - Mathf.Min(CurLength(lists.Count - 1), MaxLength)) / 2, "islocal", true, "time", 1));
                 }
                 UIScrollList nextList = lists[i + 1];
                 int index = nextList.SnappedItem.Index;
