@@ -50,7 +50,7 @@ public class NumSkip : MonoBehaviour
                 m_skip = false;
             }
             int num = (int)interpolator(skipTime, startNum, autoNum, autoTime);
-            setText(num);
+            setText(curNum = num);
         }
     }
     void setText(int num)
