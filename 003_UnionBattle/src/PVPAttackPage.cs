@@ -226,6 +226,9 @@ class PVPAttackPage : PageBase
 
     void Attack(int attackTimes = 1)
     {
+        if (curSelected == null)
+            return;
+
         System.Action attackRequest = () =>
         {
             new WebRequest("PVPAttack", "myPVPAttack", (msg) =>
