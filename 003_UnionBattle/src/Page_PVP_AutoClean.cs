@@ -141,6 +141,7 @@ public class PvPSaoDangPage : PageBase
     const string pvpSaodangPrice = "pvp_saodang_price";
     const string pvpSaodangRank = "pvp_saodang_rank";
     bool isSaoDang = false;
+    int runId = 0;
     int wait;
     int level;
     int price;
@@ -210,6 +211,8 @@ public class PvPSaoDangPage : PageBase
                 startBtn.Text = MLString.ChuangGuan_SaoDang;
             } else {
                 isSaoDang = true;
+                runId++;
+                CancelInvoke("mainLoop");
                 list.ClearList(true);
                 saoDangStart();
                 startBtn.Text = MLString.ChuangGuan_SaoDang_TingZhi;
@@ -316,6 +319,7 @@ public class PvPSaoDangPage : PageBase
         // Runs before the flag check so the info line stays current even after a stop.
         updateInfo();
         if (!isSaoDang) return;
+        int id = runId;
         int towerEvent = GameDataMng.UserInfo.UserBossMap.Event;
         // Map event codes: 0 moves, 4 and 5 fight, 6 climbs to the next floor, 7 opens a chest.
         // Any other value schedules no further step.
@@ -329,10 +333,10 @@ public class PvPSaoDangPage : PageBase
                 selectOpponent();
                 break;
             case 6:
-                new WebRequest("BossMap", "enterNextFloor", nextTowerCallback, "ID", GameDataMng.UserInfo.UserBossMap.ID.ToString());
+                new WebRequest("BossMap", "enterNextFloor", delegate(JsonData d) { if (id == runId) nextTowerCallback(d); }, "ID", GameDataMng.UserInfo.UserBossMap.ID.ToString());
                 break;
             case 7://获得宝箱
-                new WebRequest("award", "getGoblinFlagGold", getRewardCallback);
+                new WebRequest("award", "getGoblinFlagGold", delegate(JsonData d) { if (id == runId) getRewardCallback(d); });
                 break;
             default:
                 break;
@@ -361,9 +365,10 @@ public class PvPSaoDangPage : PageBase
             else {
                 if (sbHuiTi.getState() == Check)
                 {
+                    int id = runId;
                     WebRequestHelper.AutoUseXingJunLing(GameDataMng.UserInfo.ID, 4, delegate(JsonData msg)
                     {
-                        move();
+                        if (id == runId) move();
                     });
                 }
                 else {
@@ -377,7 +382,8 @@ public class PvPSaoDangPage : PageBase
     void move()
     {
         addMessage("前进");
-        new WebRequest("BossMap", "execute", moveCallback, "ID", GameDataMng.UserInfo.UserBossMap.ID.ToString());
+        int id = runId;
+        new WebRequest("BossMap", "execute", delegate(JsonData d) { if (id == runId) moveCallback(d); }, "ID", GameDataMng.UserInfo.UserBossMap.ID.ToString());
     }
     /// <summary>
     /// Picks the first entry, in enumeration order, whose level is at most the level setting or
@@ -423,9 +429,10 @@ public class PvPSaoDangPage : PageBase
             else {
                 if (sbHuiQi.getState() == Check)
                 {
+                    int id = runId;
                     WebRequestHelper.AutoUseXingJunLing(GameDataMng.UserInfo.ID, 5, delegate(JsonData msg)
                     {
-                        attack(attackNum, target);
+                        if (id == runId) attack(attackNum, target);
                     });
                 }
                 else {
@@ -444,7 +451,8 @@ public class PvPSaoDangPage : PageBase
         addMessage("攻击" + userInfo.NickName);
 
         // The enemy is sent by userInfo.ID, not by the PlayerInfo key used to find it.
-        new WebRequest("PVPAttack", "myPVPAttack", attackCallback, "AttackTimes", attackNum.ToString(), "enemyID",userInfo.ID.ToString());
+        int id = runId;
+        new WebRequest("PVPAttack", "myPVPAttack", delegate(JsonData d) { if (id == runId) attackCallback(d); }, "AttackTimes", attackNum.ToString(), "enemyID",userInfo.ID.ToString());
     }
 
     void attackCallback(JsonData data)
