@@ -121,6 +121,7 @@ public class ProChanged2 : MonoBehaviour {
         // The speed scales with the total distance, so a run takes about 1/Speed seconds whatever
         // its length, until the 0.3 cap applies.
         float toChanged = Time.deltaTime * (_percentEnd - _percentStart) * Speed;
+        float lastPercent = _lastPercent;
         if (Math.Abs(toChanged) > MaxChangedPerFrame) {
             toChanged = toChanged < 0 ? -MaxChangedPerFrame : MaxChangedPerFrame;
         }
@@ -141,8 +142,8 @@ public class ProChanged2 : MonoBehaviour {
         if (ExtraAction != null) {
             // Fires once per whole-number boundary crossed. Going up compares floors and going
             // down compares ceilings, e.g. 1.9 to 2.1 crosses 2.
-            if ((toChanged >= 0 && (int)_lastPercent < (int)_percentVirtual)
-                || (toChanged < 0 && Math.Ceiling(_lastPercent) > Math.Ceiling(_percentVirtual))) {
+            if ((toChanged >= 0 && (int)lastPercent < (int)_percentVirtual)
+                || (toChanged < 0 && Math.Ceiling(lastPercent) > Math.Ceiling(_percentVirtual))) {
                 ExtraAction();
             }
         }
