@@ -429,7 +429,17 @@ public class PvESaoDangPage : PageBase
         FriendInfo f = friendInfos[0];
         friendInfos.Remove(f);
         addMessage(string.Format("来自{0}的一击！", f.NickName));
-        WebRequestHelper.LeiguFriendChoose(f.FriendID.ToString(), attackBossCallback);
+        WebRequestHelper.LeiguFriendChoose(f.FriendID.ToString(), (JsonData data) =>
+        {
+            if (GameDataMng.JsonToObject<BattleInfo>(data).IsWin())
+            {
+                attackBossCallback(data);
+            }
+            else if (isSaoDang)
+            {
+                useQi();
+            }
+        });
     }
 
     void useQi()
@@ -537,7 +547,10 @@ public class PvESaoDangPage : PageBase
         foreach (string x in ss)
         {
             int i = 1;
-            int.TryParse(x, out i);
+            if (!int.TryParse(x, out i))
+            {
+                i = 1;
+            }
             attackList.Add(i);
         }
     }
@@ -584,14 +597,14 @@ public class PvESaoDangPage : PageBase
     void attackBossCallback(JsonData data)
     {
         BattleInfo battleInfo = GameDataMng.JsonToObject<BattleInfo>(data);
-        // A loss moves on to the next pattern entry. Friend assists share this callback, so a
-        // friend hit that does not kill also continues with attackList.
+        // A loss moves on to the next pattern entry. A friend hit that does not kill goes on to
+        // the stored attack pattern for this boss.
         if (battleInfo.IsWin())
         {
             addMessage("杀掉了Boss");
             doMainLoop();
         }
-        else
+        else if (isSaoDang)
         {
             attack();
         }
