@@ -77,7 +77,7 @@ public class RegisterPanel : MyPanelBase
         if (txtUsername.Text == string.Empty || txtPassword.Text == string.Empty)
         {
             // Checks run in order and only the first failing one shows a tip. The repeat-password
-            // field is never compared here.
+            // field must match the password.
             ComUICtrl.CreatePopTip(MLString.ERRORTIPS_SIGNIN_INFOERR);
         }
         else if (!isValidEmail(this.txtUsername.text))
@@ -90,6 +90,10 @@ public class RegisterPanel : MyPanelBase
             // Password must be 3 to 10 characters inclusive. No name length check applies in this
             // layout.
             ComUICtrl.CreatePopTip(MLString.ERRORTIPS_WRONG_PASSWORD);
+        }
+        else if (txtPassword.Text != txtPasswordAgain.Text)
+        {
+            ComUICtrl.CreatePopTip(MLString.PassWord_Diff);
         }
         else
         {
@@ -284,8 +288,8 @@ public class RegisterPanel : MyPanelBase
     /// </summary>
     public void SubmitInfo()
     {
-        // Checks run in order and only the first failure is reported. The repeat-password field is
-        // not checked.
+        // Checks run in order and only the first failure is reported. The repeat-password field
+        // must match the password.
         if (txtUsername.Text == string.Empty || txtPassword.Text == string.Empty || txtEmail.Text == string.Empty)
         {
             ComUICtrl.CreatePopTip(MLString.ERRORTIPS_SIGNIN_INFOERR);
@@ -304,6 +308,10 @@ public class RegisterPanel : MyPanelBase
         else if (!checkLength(this.txtPassword.text, 3, 10))
         {
             ComUICtrl.CreatePopTip(MLString.ERRORTIPS_WRONG_PASSWORD);
+        }
+        else if (txtPassword.Text != txtPasswordAgain.Text)
+        {
+            ComUICtrl.CreatePopTip(MLString.PassWord_Diff);
         }
         else
         {
@@ -361,7 +369,10 @@ public class RegisterPanel : MyPanelBase
             case "Error_NickName_Already_Exist":
                 ComUICtrl.CreatePopTip(MLString.ERRORTIPS_SIGNIN_NICKNAME_EXIST);
                 // txtNickname stays null in both layouts that Start builds.
-                txtNickname.Text = string.Empty;//确认昵称已经被使用
+                if (txtNickname != null)
+                {
+                    txtNickname.Text = string.Empty;//确认昵称已经被使用
+                }
                 break;
             case "Error_UserName_Already_Exist":
                 ComUICtrl.CreatePopTip(MLString.ERRORTIPS_SIGNIN_USERNAME_EXIST);
