@@ -139,6 +139,10 @@ public class ResultListItem : UIListItemContainer
         {
             _bCreateTexts = true;
             CreateTexts();
+            if (null != _memberInfo)
+                UpdateCtrls(_memberInfo);
+            else
+                UpdateCtrls(_bombInfo);
         }
 
     }
