@@ -912,8 +912,8 @@ public class RongLianPage : StrengthPage
 	}
 	void checkYinLiang ()
 	{
-		// The gold check uses the undiscounted cost, while the label shows the discounted one.
-		if (getNeedGold() > GameDataMng.UserInfo.Gold)
+		// The gold check uses the discounted cost, the same one the label shows.
+		if (getCurNeedGold() > GameDataMng.UserInfo.Gold)
 		{
 			MyPanelBase.CreatePopTip<Tip>(new Vector3(0,50,0), null).SetData(MLString.EQUIP_STRENGTHEN_WRONG, 2.5f);
 		}
