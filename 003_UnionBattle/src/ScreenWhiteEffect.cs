@@ -13,6 +13,8 @@ public class ScreenWhiteEffect : MonoBehaviour
     private bool isDestroy = true;
     private float delayTime;
     private float orgColorA = 0.5f;
+    private AsyncTextureSprite whiteObj = null;
+    private ImageButton whiteBG = null;
 
 
 	// Use this for initialization
@@ -25,12 +27,12 @@ public class ScreenWhiteEffect : MonoBehaviour
         // not by pos.
         pos = pos ?? Camera.mainCamera.transform.position;
         // One unit in front of the camera so the overlay draws over the scene.
-        AsyncTextureSprite whiteObj = ComUICtrl.CreateAsyncTextureSprite(parentObj, Camera.mainCamera.transform.position + new Vector3(0, 0, 1), "MainPageInfo/White_BG");
+        whiteObj = ComUICtrl.CreateAsyncTextureSprite(parentObj, Camera.mainCamera.transform.position + new Vector3(0, 0, 1), "MainPageInfo/White_BG");
         whiteObj.transform.localScale = new Vector3(width, height, 1);
         whiteObj.setColor(new Color(1, 1, 1, orgColorA), 0);
 
         // Fully transparent button of the same size, placed with the overlay.
-        ImageButton whiteBG = ComUICtrl.CreateImageButton(parentObj, Camera.mainCamera.transform.position + new Vector3(0, 0, 1), "MainPageInfo/White_BG", null, string.Empty);
+        whiteBG = ComUICtrl.CreateImageButton(parentObj, Camera.mainCamera.transform.position + new Vector3(0, 0, 1), "MainPageInfo/White_BG", null, string.Empty);
         whiteBG.transform.localScale = new Vector3(width, height, 1);
         whiteBG.setColor(new Vector4(0, 0, 0, 0));
 
@@ -43,6 +45,14 @@ public class ScreenWhiteEffect : MonoBehaviour
     {
         if (isDestroy)
         {
+            if (whiteObj != null)
+            {
+                Destroy(whiteObj.gameObject);
+            }
+            if (whiteBG != null)
+            {
+                Destroy(whiteBG.gameObject);
+            }
             Destroy(gameObject);
         }
     }
