@@ -106,22 +106,22 @@ public class SectorEffect : MonoBehaviour
         // where the ray hits that edge, found with tan of the angle inside that edge.
         if (angle <= angleStandard)
         {
-            uvs[2] = new Vector2(0.5f+0.5f* (float)Math.Tan(angle), 1);
+            uvs[2] = new Vector2(0.5f+0.5f* (height / width) * (float)Math.Tan(angle), 1);
         }
         else if (angle <= PI - angleStandard)
         {
             uvs[2] = new Vector2(1, 1);
-            uvs[3] = new Vector2(1, 0.5f + 0.5f * (float)Math.Tan(PI / 2 - angle));
+            uvs[3] = new Vector2(1, 0.5f + 0.5f * (width / height) * (float)Math.Tan(PI / 2 - angle));
         }
         else if (angle <= PI + angleStandard)
         {
             uvs[3] = new Vector2(1, 0);
-            uvs[4] = new Vector2(0.5f + 0.5f * (float)Math.Tan(PI - angle), 0);
+            uvs[4] = new Vector2(0.5f + 0.5f * (height / width) * (float)Math.Tan(PI - angle), 0);
         }
         else if (angle <= 2 * PI - angleStandard)
         {
             uvs[4] = new Vector2(0, 0);
-            uvs[5] = new Vector2(0, 0.5f - 0.5f * (float)Math.Tan(3 * PI / 2 - angle));
+            uvs[5] = new Vector2(0, 0.5f - 0.5f * (width / height) * (float)Math.Tan(3 * PI / 2 - angle));
         }
         else
         {
