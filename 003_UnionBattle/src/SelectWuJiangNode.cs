@@ -36,7 +36,7 @@ internal class SelectWuJiangNode : WuJiangNodeBase
 	public override void aAwake()
 	{
 		base.aAwake();
-		priceText = ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(50.45435f, -13.5623f, -1f), "SalePrice", string.Empty, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.MiddleRight, SpriteText.Alignment_Type.Left, 100f);
+		priceText = ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(50.45435f, -13.5623f, -1f), "SalePrice", string.Empty, Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Left, 100f);
 		int value = 0;
 		TalentInfo_M value2;
 		TalentOrgInfo value3;
