@@ -117,12 +117,16 @@ public class SetFuBingUIMeths : PageBase
     {
         try
         {
+            if (getLeftFuBingNum() <= 0)
+            {
+                QuickGetFuBing();
+                return;
+            }
             fuBing.FuBingNumValue = (++trapsInAreaCitys[cityID]).ToString();
             fuBing.JianBtn = true;
             int itemNum = getLeftFuBingNum();
             leftFuBingNumValue.Text = "x" + itemNum.ToString();
-            // When the free count falls below zero the buy dialog opens; the count shown has
-            // already gone up.
+            // With no free trap left the buy dialog opens before any count goes up.
             if (itemNum >= 0)
             {
                 fuBing.JiaBtn = true;
