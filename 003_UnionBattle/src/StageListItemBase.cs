@@ -88,7 +88,7 @@ internal abstract class StageListItemBase : UIListItemContainer
 
         // The guide arrow shows only for unfinished stages, players at level 1 or below, and when
         // no guide is already running.
-        if (drawGuideArrow && crossingInfo.Complete < 100 && GameDataMng.UserInfo.Level <= 1 && !GuidePage.isGuiding)
+        if (drawGuideArrow && (crossingInfo == null || crossingInfo.Complete < 100) && GameDataMng.UserInfo.Level <= 1 && !GuidePage.isGuiding)
         {
             GuidePage.AddArrowToButton(transform, goBtn, 0, -500);
         }
@@ -304,8 +304,7 @@ internal abstract class StageListItemBase : UIListItemContainer
         this.goldDouble = goldDouble;
         this.expDouble = expDouble;
 
-        // crossingInfo stays null for a stage the player has never played, and Start2 and
-        // UpdateData read it without checking.
+        // crossingInfo stays null for a stage the player has never played.
         GameDataMng.UserInfo.userCrossing.TryGetValue(stageInfo.ID, out crossingInfo);
         MyDebug.Log("Stage ID: " + stageInfo.ID);
 
@@ -314,7 +313,7 @@ internal abstract class StageListItemBase : UIListItemContainer
 
     public virtual void UpdateData(bool enableChuang)
     {
-        int crossingState = crossingInfo.Complete;
+        int crossingState = crossingInfo != null ? crossingInfo.Complete : 0;
         // A stage at 100 with the boss not defeated counts as 99.
         if (crossingState == 100 && crossingInfo.BossDefeated == 0)
         {
