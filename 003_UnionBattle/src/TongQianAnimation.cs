@@ -60,6 +60,8 @@ public class TongQianAnimation : MonoBehaviour
     {
         if (tongQianObj != null)
             Destroy(tongQianObj);
+
+        DestroySelf();
     }
 
     void DestroySelf()
