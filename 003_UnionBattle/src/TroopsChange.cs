@@ -13,11 +13,10 @@ public class TroopsChange : MonoBehaviour {
 
     public int NextValue {
         set {
-            // These branches compare the old stored value, not the incoming one, so clamping does
-            // not apply to value.
-            if (nextValue > maxValue) {
+            // These branches clamp the incoming value to the range from zero to maxValue.
+            if (value > maxValue) {
                 nextValue = maxValue;
-            } else if (nextValue < 0) {
+            } else if (value < 0) {
                 nextValue = 0;
             } else {
                 nextValue = value;
@@ -41,17 +40,17 @@ public class TroopsChange : MonoBehaviour {
 
     public void SetData(int maxValue, int nextValue) {
         MyDebug.Assert(maxValue != 0, "Assert error!");
-        NextValue = nextValue;
         this.maxValue = maxValue;
+        NextValue = nextValue;
     }
 
     public void SetData(int maxValue, int nextValue, int lastValue) {
         MyDebug.Assert(maxValue != 0, "Assert error!");
-        // NextValue runs before maxValue and lastValue are stored, so the speed is worked out from
-        // their previous values.
-        NextValue = nextValue;
+        // maxValue and lastValue are stored before NextValue runs, so the speed is worked out from
+        // the new values.
         this.maxValue = maxValue;
         this.lastValue = lastValue;
+        NextValue = nextValue;
     }
 
     void Start() {
