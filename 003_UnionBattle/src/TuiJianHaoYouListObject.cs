@@ -57,9 +57,8 @@ public class TuiJianHaoYouListObject : FriendItemBase
     {
         base.Start2();
         this.btnYaoQing = this.CreateRightButton(MLString.YAO_QING, new System.Action(this.InviteBtn));
-        // The button starts enabled only when IsInvite is not CAN_INVITE, following the code as
-        // written.
-        this.btnYaoQing.controlIsEnabled = (this.playerInfo.IsInvite != FriendsInviteType.CAN_INVITE);
+        // The button starts enabled only when IsInvite is CAN_INVITE.
+        this.btnYaoQing.controlIsEnabled = (this.playerInfo.IsInvite == FriendsInviteType.CAN_INVITE);
         if (this.m_started)
         {
             this.updateCtrls();

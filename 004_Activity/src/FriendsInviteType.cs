@@ -1,8 +1,8 @@
 /// <summary>
-/// FriendsInviteInfo.IsInvite as the server sends it: 0 while the player can still be invited, 1 (CAN_INVITE, the name
-/// the invite button's test reads) once an invitation is out; the button is enabled for any value but CAN_INVITE.
+/// FriendsInviteInfo.IsInvite as the server sends it: 0 (CAN_INVITE) while the player can still be invited, 1 once an
+/// invitation is out; the invite button is enabled only for CAN_INVITE.
 /// </summary>
 public enum FriendsInviteType
 {
-    CAN_INVITE = 1
+    CAN_INVITE = 0
 }
