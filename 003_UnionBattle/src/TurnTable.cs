@@ -28,9 +28,9 @@ class TurnTable : MonoBehaviour
     {
         get
         {
-            // Reward ids are limited to 1..8 here, so 9 and 10 are never returned as the won
-            // reward.
-            return Mathf.Clamp(rewardIndex, 1, 8);
+            // Reward ids are limited to 1..10 here, so card rewards 9 and 10 are returned as the
+            // won reward.
+            return Mathf.Clamp(rewardIndex, 1, 10);
         }
 
         set
