@@ -180,8 +180,8 @@ internal partial class UnionAutoMissionPage : PageBase
 			this.countdown = 1.5f;
 			try
 			{
-				// The award takes priority over another run. Its handler never clears webRequired;
-				// saoDangState turns auto-run off instead, which ends the loop.
+				// The award takes priority over another run. Its handler clears webRequired only on
+				// failure; on success saoDangState turns auto-run off instead, which ends the loop.
 				if (this.idio_mission.CanGetAward())
 				{
 					WebRequestHelper.UnionGetMissionAward(this.idio_mission.MapID, new Action<JsonData>(this.ececuteMission));
@@ -281,6 +281,7 @@ internal partial class UnionAutoMissionPage : PageBase
 		else
 		{
 			MyPanelBase.CreatePopTip<Tip>(new Vector3(0f, 50f, 0f), null).SetData(MLString.UnionMission_TimeOut, 2.5f);
+			this.webDisabled();
 		}
 	}
 
