@@ -99,12 +99,12 @@ class UnionMemberBase : IUIListEffectItem
         postIcon.SetCellTexture("Union/Home/junxian_" + member.PLevel, 0, 0, 0.5f);
         card.Init(member.MainCard, true, false);
 
-        // The blink background is created only on the first fill and kept on later refills of a
-        // reused row.
-        if (null == mNameBlinkObj)
+        // The blink background is rebuilt on every fill so a reused row matches its current member.
+        if (null != mNameBlinkObj)
         {
-            mNameBlinkObj = ComUICtrl.createTextBlinkBg(name.gameObject, new Vector3(name.boundary.x / 2f, 0, 0), member.Vip);
+            GameObject.Destroy(mNameBlinkObj);
         }
+        mNameBlinkObj = ComUICtrl.createTextBlinkBg(name.gameObject, new Vector3(name.boundary.x / 2f, 0, 0), member.Vip);
     }
 
     protected virtual void btnCallback()
