@@ -150,6 +150,7 @@ class UnionMissionItem : UIListItemContainer
         text_title.Text = idio_mission.Title;
         text_unLock.Text = string.Format(MLString.UnionMission_LockLevel, idio_mission.UnlockLevel);
         text_desc.Text = idio_mission.Descr;
+        text_rate.Text = string.Format("{0}%", idio_mission.Complete);
         ResetBtnState(idio_mission);
 
         ResetTiLiBar(true);
