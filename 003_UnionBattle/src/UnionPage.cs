@@ -618,7 +618,9 @@ public class UnionPage : UnionPageBase
         }
 
         // This needs a current panel; calling ResetTop before any SwitchPanel throws here.
-        _backBtn.gameObject.SetActive(CurrentPanel.IsBackBtnActive);
-        _helpbtn.gameObject.SetActive(CurrentPanel.IsHelpBtnActive);
+        if (_backBtn != null)
+            _backBtn.gameObject.SetActive(CurrentPanel.IsBackBtnActive);
+        if (_helpbtn != null)
+            _helpbtn.gameObject.SetActive(CurrentPanel.IsHelpBtnActive);
     }
 }
