@@ -93,6 +93,7 @@ class UnionPostMemberItem : UnionMemberBase
             if ("Failure".Equals(data.result))
             {
                 MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0), null).SetData(MLString.UnionAppoint_Failure, 2.5f);
+                return;
             }
 
             // Keeps the returned list on this item so ToRightReset can hand it to the post part
