@@ -92,7 +92,7 @@ internal class UnionShopItem : UIListItemContainer
                 SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left,
                 100f);
         }
-        else if (data.Category == (int)UnionShopPage.ShopCategory.Medal)
+        if (data.Category == (int)UnionShopPage.ShopCategory.Medal)
         {
             mPriceType = UnionShopPage.ShopCategory.Medal;
         }
