@@ -91,10 +91,8 @@ class UnionShopPage : UnionPageBase
 
 			if (GameDataMng.GameInfo.UnionItem != null)
 			{
-				// Enumerable.Union on key/value pairs drops only pairs equal in both key and
-				// value, so a key present in both sets with different values makes ToDictionary
-				// throw on the duplicate key.
-				allData = items.Union(GameDataMng.GameInfo.UnionItem).ToDictionary(pair => pair.Key, pair => pair.Value);
+				// Pairs are grouped by key, so a key present in both sets keeps the server item.
+				allData = items.Concat(GameDataMng.GameInfo.UnionItem).GroupBy(pair => pair.Key).ToDictionary(g => g.Key, g => g.First().Value);
 			}
 			else
 			{
@@ -215,6 +213,11 @@ class UnionShopPage : UnionPageBase
 	#region data process
 	void classify()
 	{
+		foreach (var c in channel.Values)
+		{
+			c.Data.Clear();
+		}
+
 		foreach (KeyValuePair<int, UnionItemInfo> pair in allData)
 		{
 			// Category is cast straight to the enum; a value outside 1..3 has no channel entry and
@@ -224,23 +227,26 @@ class UnionShopPage : UnionPageBase
 		}
 
 		// The enumerator starts before the first pair, so Current is only meaningful after
-		// MoveNext; as written, the first comparison reads Current before any MoveNext.
+		// MoveNext; it is read only after MoveNext succeeds.
 		var itor = GameDataMng.UserInfo.UnionShop_level_num.GetEnumerator();
 		
 		int index = 0;
+		int limit = 0;
+		int level = 0;
 		foreach (KeyValuePair<int, UnionItemInfo> pair in GameDataMng.UserInfo.UnionShopLimit)
 		{
 			index++;
 
 			// Each level/count pair covers that many limit items in order: with counts 3 then 2,
-			// items 1–3 get the first level and items 4–5 the second. Only one MoveNext per item,
-			// so a count of zero never skips a level.
-			if (index > itor.Current.Value)
+			// items 1–3 get the first level and items 4–5 the second. A count of zero skips
+			// its level.
+			while (index > limit && itor.MoveNext())
 			{
-				itor.MoveNext();
+				level = itor.Current.Key;
+				limit += itor.Current.Value;
 			}
 			
-			pair.Value.NeedUnionLevel = itor.Current.Key;
+			pair.Value.NeedUnionLevel = level;
 			// Sort is the running position, so the later ascending sort keeps week-limit items in
 			// the order the limit table was enumerated.
 			pair.Value.Sort = index;
@@ -263,7 +269,7 @@ class UnionShopPage : UnionPageBase
 
 		if (GameDataMng.GameInfo.UnionItem != null)
 		{
-			allData = items.Union(GameDataMng.GameInfo.UnionItem).ToDictionary(pair => pair.Key, pair => pair.Value);
+			allData = items.Concat(GameDataMng.GameInfo.UnionItem).GroupBy(pair => pair.Key).ToDictionary(g => g.Key, g => g.First().Value);
 		}
 		else
 		{
