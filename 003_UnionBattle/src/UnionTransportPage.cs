@@ -721,8 +721,7 @@ class UnionTransportPage : UnionPageBase
 		else
 		{
 			MyDebug.LogError("Cannot find car by such type : " + transUserInfo.Car);
-			// Callers must cope with null. The refresh loop reads tool.IsMine on the result
-			// without checking.
+			// Callers must cope with null. The refresh loop skips a null result.
 			return null;
 		}
 	}
@@ -1108,6 +1107,8 @@ class UnionTransportPage : UnionPageBase
 			{
 				var transUserInfo = item.Value;
 				tool = CreateOneTool(transUserInfo);
+				if (tool == null)
+					continue;
 			}
 			if (tool.IsMine)
 			{
@@ -1167,6 +1168,10 @@ class UnionTransportPage : UnionPageBase
 
 		_changUnionState = true;
 		_changeTime = Timedelta;
+		if (_blackCover != null)
+			UnityEngine.Object.Destroy(_blackCover.gameObject);
+		if (_guangs != null)
+			UnityEngine.Object.Destroy(_guangs);
 		_blackCover = ComUICtrl.CreatBlackBgFullScreen(gameObject, new Vector3(0f, 0f, -150f), .3f);
 		_guangs = ComUICtrl.CreateObj(gameObject, new Vector3(135, 0, -151f), "guangs", false);
 
