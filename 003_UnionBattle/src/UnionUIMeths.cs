@@ -109,7 +109,7 @@ class UnionGongGaoMarqueeEffect : MarqueeEffect<UnionGongGaoMarqueeItem>
                     // Safe to index here because the Count > 0 check above guarantees at least one
                     // fetched item was added.
                     time = Notices[Notices.Count - 1].Time;
-                    this.AutoScrolling = false;
+                    this.AutoScrolling = true;
                 }
             }, union_id, time);
             datle = 0;
