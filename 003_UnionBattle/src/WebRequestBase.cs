@@ -108,7 +108,7 @@ public class WebRequestBase : IWebRequest
         form.AddField("Part", GameEncrypt.encrypt(part.ToString()));
         // Both values are concatenated as strings, not added, e.g. time 1700 and 45 ms gives
         // "170045".
-        firstSendTime = GameDataMng.UserInfo.CurrentTime.ToString() + DateTime.UtcNow.Millisecond;
+        firstSendTime = (GameDataMng.UserInfo != null ? GameDataMng.UserInfo.CurrentTime.ToString() : string.Empty) + DateTime.UtcNow.Millisecond;
         form.AddField("FTime", GameEncrypt.encrypt(firstSendTime.ToString()));
 
         string paramStr = "[";
@@ -116,7 +116,7 @@ public class WebRequestBase : IWebRequest
         // e.g. ("a","1","b","2") gives ["1","2"]. An odd-length array throws.
         for (int idx = 0; idx < paramArr.Length; idx += 2)
         {
-            paramStr += '"' + paramArr[idx + 1] + '"';
+            paramStr += '"' + (paramArr[idx + 1] ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"") + '"';
             if (idx < paramArr.Length - 2)
             {
                 paramStr += ",";
