@@ -32,7 +32,7 @@ public class WuJiangChooseNodeProxy : WuJiangNodeProxyBase
 	}
 
 	/// <summary>
-	/// CanTuPo is not set from canTuPo here, so it stays false unless assigned afterwards.
+	/// CanTuPo is set from canTuPo here.
 	/// </summary>
 	public static WuJiangChooseNodeProxy CreateItem(OneCardInfo cardInfo, Action<OneCardInfo> chooseAct, ref IUIListObject imp, string btnText = "", bool isGrey = false, Func<bool> canJueXing = null, bool canTuPo = false)
 	{
@@ -42,6 +42,7 @@ public class WuJiangChooseNodeProxy : WuJiangNodeProxyBase
 		wuJiangChooseNodeProxy.btnText = btnText;
 		wuJiangChooseNodeProxy.isGray = isGrey;
 		wuJiangChooseNodeProxy.canJueXing = canJueXing;
+		wuJiangChooseNodeProxy.CanTuPo = canTuPo;
 		if (imp == null)
 		{
 			imp = WuJiangChooseNode.CreateItem(cardInfo, chooseAct, null, btnText);
