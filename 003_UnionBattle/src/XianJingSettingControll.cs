@@ -77,12 +77,11 @@ public class XianJingSettingControll : MyPanelBase
 			jiaBtn.transform.localPosition = new Vector3(25.235f, -8.6687f, 0f);
 		}
 
-		// jianBtn is used here before the null check below, so it must already exist whenever the
-		// count is 3 or more.
+		// The minus button is built here through its property when the count is 3 or more.
 		if(xianJingNumRef >= 3)
 		{
 			jiaBtn.controlIsEnabled = false;
-			jianBtn.controlIsEnabled = true;
+			JianBtn = true;
 		}
 
         if (jianBtn == null)
