@@ -180,9 +180,9 @@ public class XunLianPage : StrengthPage
 
     private void ResetImageInfo(OneCardInfo mainCard)
     {
-        // expOfCard must restart at 0 because UpdateUI clears the fodder selection. skillCnt is
-        // not reset here.
+        // expOfCard and skillCnt must restart at 0 because UpdateUI clears the fodder selection.
         expOfCard = 0;
+        skillCnt = 0;
          if (mainCardImg == null)
          {
              mainCardImg = ComUICtrl.CreateComponent<CardCommon>(mainCardBtn.transform, new Vector3(0f, 0f, -1f));
@@ -514,7 +514,7 @@ public class XunLianPage : StrengthPage
 
     void checkYinLiang()
     {
-        if (getNeedGold() > GameDataMng.UserInfo.Gold)
+        if (getCurNeedGold() > GameDataMng.UserInfo.Gold)
         {
             MyPanelBase.CreatePopTip<Tip>(new Vector3(0f, 50f, 0f), null).SetData(MLString.EQUIP_STRENGTHEN_WRONG, 2.5f);
         }
