@@ -700,7 +700,15 @@ internal class ZhanYiPage : PageBase
 		// The boss picture is parented two levels up, outside this page, which is why leaving via
 		// the back button destroys it explicitly.
 		Transform parent = base.transform.parent.parent;
-		// bossInfo is only asserted, not checked, before its image is read here.
+		// A placeholder boss keeps the screen usable when the server sends no boss data.
+		if (bossInfo == null)
+		{
+			bossInfo = new ZhanYiBoss
+			{
+				Name = "CardError",
+				Image = "zhouyu"
+			};
+		}
 		_bossPic = Goblin.CreateSimple(parent, new Vector3(0f, 31.33889f, -10f), "Cards/" + bossInfo.Image);
 		_bossPic.transform.localScale = new Vector3(1.5f, 1.5f, 1f);
 		iTween.MoveTo(_bossPic.gameObject, iTween.Hash("y", 36.9830627f, "z", -2, "time", 1f));
@@ -1024,10 +1032,10 @@ internal class ZhanYiPage : PageBase
 			iTween.MoveBy(_trackObj, iTween.Hash("x", -104.093597f, "time", 2, "easeType", iTween.EaseType.linear, "onComplete", "ResetTracks", "onCompleteTarget", base.gameObject));
 			NextStage();
 		};
-		// Without a floor reward the handler returns after destroying the event object, so the
-		// next stage is never started here.
+		// Without a floor reward the next stage starts at once, with no reward page.
 		if (!msg.ContainsKey("FloorReward"))
 		{
+			act();
 			return;
 		}
 		bagReward bagReward = GameDataMng.JsonToObject<bagReward>(msg["FloorReward"]);
