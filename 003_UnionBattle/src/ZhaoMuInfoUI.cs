@@ -506,6 +506,7 @@ public class ZhaoMuInfoUI : MyPanelBase
         }
         // Recorded before the request so the animation page knows which tier produced the result.
         _houseType = 1;
+        _recruitNum = 1;
 
         var cost = getGoldRecruitCost(RecruitType.Base);
         // While a free chance exists it is used without confirmation. Once the daily allowance is
@@ -548,6 +549,7 @@ public class ZhaoMuInfoUI : MyPanelBase
             return;
         }
         _houseType = 2;
+        _recruitNum = 1;
         var cost = getGoldRecruitCost(RecruitType.Middle);
         if (GameDataMng.UserInfo.PYuanBao50CTime <= 0)
         {
@@ -589,6 +591,7 @@ public class ZhaoMuInfoUI : MyPanelBase
             return;
         }
         _houseType = 3;
+        _recruitNum = 1;
         var cost = getGoldRecruitCost(RecruitType.Upper);
         if (GameDataMng.UserInfo.PYuanBao200CTime <= 0)
         {
