@@ -402,12 +402,25 @@ public static class bagRewardExt
                 }
             }
 
-            // Only Card, Equip, Item and YuanBao are merged; Gold, Exp, Soul and the other scalar
-            // fields of both inputs are dropped from the result.
+            // Card, Equip, Item and the scalar amounts are merged; CShred and EquipScrap are not.
             if (add.YuanBao > 0)
             {
                 ret.YuanBao += add.YuanBao;
             }
+            ret.Gold += add.Gold;
+            ret.Exp += add.Exp;
+            ret.Soul += add.Soul;
+            ret.WuHun += add.WuHun;
+            ret.Exploit += add.Exploit;
+            ret.AttackNumMax += add.AttackNumMax;
+            ret.EnergyMax += add.EnergyMax;
+            ret.MaxCardNum += add.MaxCardNum;
+            ret.GongXian += add.GongXian;
+            ret.ZiZhong += add.ZiZhong;
+            ret.Intimacy += add.Intimacy;
+            ret.BossExploit += add.BossExploit;
+            ret.Bomb += add.Bomb;
+            ret.UnionExp += add.UnionExp;
         }
         return ret;
     }
