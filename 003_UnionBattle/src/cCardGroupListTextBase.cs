@@ -52,8 +52,8 @@ public class cCardGroupListTextBase : MonoBehaviour {
         return originSum;
     }
     /// <summary>
-    /// The formation bonus fields only ever grow inside getAttrSum, so call this before recomputing
-    /// totals or the bonus from the previous pass is counted again.
+    /// Clears the formation bonus fields. getAttrSum also clears them before summing the formation
+    /// percents on each call.
     /// </summary>
     public void ReSetBingFaXiaoGuo() {
         bingFaGongJiLiJiaCheng = 0f;
@@ -194,7 +194,7 @@ public class cCardGroupListTextBase : MonoBehaviour {
                 EquipATN = fightCityReward.EquipAHP;
             }
             // Only formation effects that are already complete add bonuses. Their percents are
-            // added to fields that are not reset here; see ReSetBingFaXiaoGuo.
+            // summed into fields that are cleared first on each call; see ReSetBingFaXiaoGuo.
             ZhenXingList = FormationPage.FenXiZhenXing(ZhenRongPage.GetGridsInfo());
             if(ZhenXingList[bingFaZhuangTaiType.YiDaCheng].Count > 0)
             {
@@ -204,6 +204,7 @@ public class cCardGroupListTextBase : MonoBehaviour {
                     showBuff.BuffName = MLString.BING_FA_XIAO_GUO;
                     ShowBuffInfoDic.Add(JiaChengType.BING_FA_XIAO_GUO, showBuff);
                 }
+                ReSetBingFaXiaoGuo();
                 foreach(int lineupEffectID in ZhenXingList[bingFaZhuangTaiType.YiDaCheng])
                 {
                     if (attrName == "AttackAndAdd" && GameDataMng.GameInfo.LineupEffect[lineupEffectID].ATN > 0)
@@ -245,8 +246,7 @@ public class cCardGroupListTextBase : MonoBehaviour {
             }
 
 
-            // For each card, the last matching equipped item of that type overwrites the earlier
-            // ones. Gear on one card is never summed with gear on another.
+            // The values of all matching equipped items on every card in the list are summed.
             int zhuangBeiNum = 0;
             for (int i = 0; i < cards.Count; i++)
             {
@@ -262,7 +262,7 @@ public class cCardGroupListTextBase : MonoBehaviour {
                             // the same mapping CardEquipPanel uses.
                             if ((attrName == "AttackAndAdd" && curEquip.Type == 1) || (attrName == "DefenceAndAdd" && curEquip.Type == 3) || (attrName == "HPAndAdd" && curEquip.Type == 2))
                             {
-                                zhuangBeiNum = (int)curEquip.Attribute;
+                                zhuangBeiNum += (int)curEquip.Attribute;
                             }
                         }
                     }
@@ -294,7 +294,7 @@ public class cCardGroupListTextBase : MonoBehaviour {
 
     /// <summary>
     /// Shows the change from the original lineup to the current one. Both calls go through the same
-    /// bonus path, so the accumulating fields affect both sides.
+    /// bonus path.
     /// </summary>
     public void setChangeData(string type, Vector3 pos) {
         Compare(getAttrSum(curList, type) - getAttrSum(orgList, type), type + "value", pos);
