@@ -116,9 +116,9 @@ public class cQueRenPage : PageBase
         ComUICtrl.CreateImageButton(this.chooseCntNumber.gameObject, new Vector3(40f, 0f, 0f), "CommonBtnUI/bottonjia_max", delegate
         {
             // The "max" button picks the most units the balance covers. For example, a balance of
-            // 250 at 30 each gives 8. danjia is 0 for Use pages and for free items, so this
-            // division throws in those cases.
-            int maxCount = this.dangqian / this.danjia;
+            // 250 at 30 each gives 8. danjia is 0 for Use pages and for free items, so those
+            // cases take the picker's upper limit instead.
+            int maxCount = (this.danjia > 0) ? (this.dangqian / this.danjia) : Mathf.Min(99, this.maxNum);
             if (UserInfoUtils.isGeneralGift(this.itemInfo))
             {
                 // Gifts are further limited to the remaining buy count, so 8 becomes 3 if only 3
