@@ -30,7 +30,7 @@ public class edStr
 			}
 		}
 		MyDebug.LogError("Cannot get string by name : " + strName);
-        return retStr;
+        return string.Empty;
 	}
 	/// <summary>
 	/// Replaces Inst on every call, so earlier references keep the old table.
