@@ -83,8 +83,8 @@ public class Goblin : MonoBehaviour
                         if (m_gbInfo.Cells[index].DrawType != GBE_DrawType.NineGrid)
                         {
                             // Plain cells map the clipped distance linearly. Example: 25 of a
-                            // 100-pixel-wide cell with uv width 40 gives 10.
-                            newUVRect.xMin = delta / tgtRect.width * uvRect.width;
+                            // 100-pixel-wide cell with uv width 40 gives 10 past the uv left edge.
+                            newUVRect.xMin = uvRect.xMin + delta / tgtRect.width * uvRect.width;
                         }
                         else
                         {
@@ -108,7 +108,7 @@ public class Goblin : MonoBehaviour
                                 float deltaNew = (delta - NG_TL.x) / (tgtRect.width - NG_TL.x - (uvRect.width - NG_BR.x)) * deltaOld;
                                 newCood = deltaNew + NG_TL.x;
                             }
-                            newUVRect.xMin = newCood;
+                            newUVRect.xMin = uvRect.xMin + newCood;
                         }
                     }
 
@@ -120,7 +120,7 @@ public class Goblin : MonoBehaviour
                         float delta = Math.Abs(localClipRect.xMax - tgtRect.xMin);
                         if (m_gbInfo.Cells[index].DrawType != GBE_DrawType.NineGrid)
                         {
-                            newUVRect.xMax = delta / tgtRect.width * uvRect.width;
+                            newUVRect.xMax = uvRect.xMin + delta / tgtRect.width * uvRect.width;
                         }
                         else
                         {
@@ -139,7 +139,7 @@ public class Goblin : MonoBehaviour
                                 newCood = deltaNew + NG_TL.x;
                             }
 
-                            newUVRect.xMax = newCood;
+                            newUVRect.xMax = uvRect.xMin + newCood;
                         }
                     }
                     #endregion
@@ -154,7 +154,7 @@ public class Goblin : MonoBehaviour
                         float delta = Math.Abs(localClipRect.yMin - tgtRect.yMax);
                         if (m_gbInfo.Cells[index].DrawType != GBE_DrawType.NineGrid)
                         {
-                            newUVRect.yMax = delta / tgtRect.height * uvRect.height;
+                            newUVRect.yMax = uvRect.yMin + delta / tgtRect.height * uvRect.height;
                         }
                         else
                         {
@@ -173,7 +173,7 @@ public class Goblin : MonoBehaviour
                                 newCood = deltaNew + NG_TL.y;
                             }
 
-                            newUVRect.yMax = newCood;
+                            newUVRect.yMax = uvRect.yMin + newCood;
                         }
                     }
                     if (localClipRect.yMax < tgtRect.yMax)
@@ -184,7 +184,7 @@ public class Goblin : MonoBehaviour
                         float delta = Math.Abs(localClipRect.yMax - tgtRect.yMax);
                         if (m_gbInfo.Cells[index].DrawType != GBE_DrawType.NineGrid)
                         {
-                            newUVRect.yMin = delta / tgtRect.height * uvRect.height;
+                            newUVRect.yMin = uvRect.yMin + delta / tgtRect.height * uvRect.height;
                         }
                         else
                         {
@@ -203,7 +203,7 @@ public class Goblin : MonoBehaviour
                                 newCood = deltaNew + NG_TL.y;
                             }
 
-                            newUVRect.yMin = newCood;
+                            newUVRect.yMin = uvRect.yMin + newCood;
                         }
                     }
                     #endregion
@@ -873,19 +873,19 @@ public class Goblin : MonoBehaviour
         {
             return new Rect(srcRect.x, srcRect.y,
                 Mathf.Min(dstRect.xMax - srcRect.x, srcRect.width),
-                Mathf.Min(srcRect.y - dstRect.yMin, srcRect.height));
+                Mathf.Min(dstRect.yMax - srcRect.y, srcRect.height));
         }
-        if (dstRect.Contains(new Vector2(srcRect.x, srcRect.yMin))) //包含左下角
+        if (dstRect.Contains(new Vector2(srcRect.x, srcRect.yMax))) //包含左下角
         {
-            float newY = Mathf.Min(srcRect.y, dstRect.y);
+            float newY = Mathf.Max(srcRect.y, dstRect.y);
             return new Rect(srcRect.x, newY,
-                Mathf.Min(dstRect.xMax - srcRect.width),
-                Mathf.Min(newY - srcRect.xMin, srcRect.height));
+                Mathf.Min(dstRect.xMax - srcRect.x, srcRect.width),
+                Mathf.Min(srcRect.yMax - newY, srcRect.height));
         }
         if (dstRect.Contains(new Vector2(srcRect.xMax, srcRect.y))) //包含右上角
         {
-            float newX = Mathf.Min(srcRect.x, dstRect.x);
-            return new Rect(newX, srcRect.y, srcRect.xMax - newX, Mathf.Min(srcRect.y - dstRect.xMin, srcRect.height));
+            float newX = Mathf.Max(srcRect.x, dstRect.x);
+            return new Rect(newX, srcRect.y, srcRect.xMax - newX, Mathf.Min(dstRect.yMax - srcRect.y, srcRect.height));
         }
         return null;
     }
