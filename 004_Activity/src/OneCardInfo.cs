@@ -480,9 +480,9 @@ public class OneCardInfo
         {
             if (OrgAttr == null)
                 return 0;
-            // Uses the config's own MaxLevel. Attack instead divides by this card's MaxLevel,
-            // which also includes the breakthrough bonus.
-            return ( OrgAttr.AttackAll - OrgAttr.AttackLevel0) / ((float) OrgAttr.MaxLevel);
+            // Divides by this card's MaxLevel, which also includes the breakthrough bonus, as
+            // Attack does.
+            return ( OrgAttr.AttackAll - OrgAttr.AttackLevel0) / ((float) MaxLevel);
         }
     }
 
@@ -562,8 +562,8 @@ public class OneCardInfo
             if (OrgAttr == null)
                 return 0;
 
-            // Goes through AttackGrowUp, which divides by the config MaxLevel, then multiplies by
-            // this card's MaxLevel. The two cancel out only when ComN is 4 or less. ATN is not
+            // Goes through AttackGrowUp, which divides by this card's MaxLevel, then multiplies by
+            // the same MaxLevel, so the two cancel out. ATN is not
             // added here.
             return (int)(AttackGrowUp * MaxLevel + OrgAttr.AttackLevel0);	
         }
