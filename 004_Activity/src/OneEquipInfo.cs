@@ -138,7 +138,7 @@ public class OneEquipInfo
 			{
 				EquipCard.Equips[GetIndex(Type)] = this;
 			}
-			if (EquipCardOld != null)
+			if (EquipCardOld != null && CardOldID != CardID)
 			{
 				OneEquipInfo oneEquipInfo = EquipCardOld.Equips[GetIndex(Type)];
 				if (oneEquipInfo != null && oneEquipInfo.ID == ID)
@@ -631,7 +631,7 @@ public class OneEquipInfo
 	{
 		get
 		{
-			Dictionary<int, YanMoLimit> yanMoConfig = GameDataMng.GameInfo.XiLianConfig.YanMoConfig;
+			Dictionary<int, YanMoLimit> yanMoConfig = GameDataMng.GameInfo.XiLianConfig?.YanMoConfig;
 			YanMoLimit value;
 			if (yanMoConfig != null && yanMoConfig.TryGetValue(Grade, out value))
 			{
