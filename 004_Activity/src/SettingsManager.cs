@@ -161,7 +161,7 @@ public class SystemNoticeMng
             s = notice.content;
             // Removing shifts the next notice into this slot, yet the index still advances, so
             // that notice is skipped on this pass.
-            if (notice.unTime >= time)
+            if (notice.unTime < time)
                 allNotice.RemoveAt(nextNoticeIndex);
 
             ++nextNoticeIndex;
