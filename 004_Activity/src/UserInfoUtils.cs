@@ -454,9 +454,17 @@ public class UserInfoUtils
 
     public static bool isRecruitDiscount()
     {
-        // Assumes Activity and its Config are loaded; there is no null guard here, unlike
-        // IsActivityOpen.
+        // Returns false when Activity, its Config or the discount entry is not loaded, as
+        // IsActivityOpen does.
+        if (GameDataMng.UserInfo.Activity == null || GameDataMng.UserInfo.Activity.Config == null)
+        {
+            return false;
+        }
         WanLiDiscount wanli = GameDataMng.UserInfo.Activity.Config.WanLiDiscount;
+        if (wanli == null)
+        {
+            return false;
+        }
 
         // Unlike the other time checks here, this uses the device's local clock instead of
         // UserInfo.CurrentTime, so the window follows the phone's time zone and settings.
