@@ -95,8 +95,13 @@ public class StartTests
     public void RegisterPanelRefusesAnEmptyNameThenRegistersAndOpensTheMainPage()
     {
         string screen = GameRun.Play(ToRegisterPanel[0], ToRegisterPanel[1], ToRegisterPanel[2], ToRegisterPanel[3], ToRegisterPanel[4],
-            "click RegisterPanel/Login/CommonBtnUI/button_H", "wait 1", "show");
+            "click RegisterPanel/Login/CommonBtnUI/button_H", "wait 1", "show",
+            "type RegisterPanel/Login/TextField/UITextField hero01", "type RegisterPanel/Login/TextField#2/UITextField pass01",
+            "type RegisterPanel/Login/TextField#3/UITextField pass02", "type RegisterPanel/Login/TextField#4/UITextField a@b.cn",
+            "click RegisterPanel/Login/CommonBtnUI/button_H", "wait 1", "show", "wait 2", "show");
         Assert.Contains("Tip/BiaoTi \"ERRORTIPS_SIGNIN_INFOERR\"", screen);
+        // A repeated password that differs is refused too.
+        Assert.Contains("Tip/BiaoTi \"PassWord_Diff\"", screen);
         Assert.DoesNotContain("cMainPlayerInfo", screen);
 
         screen = Register("hero01", "pass01", "pass01", "a@b.cn");
