@@ -71,7 +71,10 @@ public class SocialNetworkHelper
 		int ret = 2;
 		try
 		{
-			int.TryParse((string)data["result"], out ret);
+			if (!int.TryParse((string)data["result"], out ret))
+			{
+				ret = 2;
+			}
 		}
 		catch(Exception ex)
 		{
