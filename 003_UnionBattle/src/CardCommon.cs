@@ -239,6 +239,7 @@ public class CardCommon : MonoBehaviour
 
 			_cardGoblin.SetCellTexture(JianYing, 1, 0, 0.5f);
 			_cardGoblin.SetCellTexture(FramePath + 1, 2, 0, 0.5f);
+			setLockIcon();
 		}
 		else
 		{
@@ -352,9 +353,13 @@ public class CardCommon : MonoBehaviour
 
 	public void setLockIcon()
 	{
-		// A null card leaves any existing lock icon as it is.
+		// A null card hides any existing lock icon.
 		if(_cardInfo == null)
+		{
+			if(null != mLockIcon)
+				mLockIcon.gameObject.SetActive(false);
 			return;
+		}
 
 		if(_cardInfo.LockState)
 		{
