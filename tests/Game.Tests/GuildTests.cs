@@ -220,21 +220,24 @@ public class GuildTests
 
         const string field = "type LeaveMessageUI/MultilineInputBox/TextField/UITextField ";
         string edit = Play(ToCreate("Phoenix"), "click btn_xiaomishu", "wait 1", "click MsgBoxBg/CommonBtnUI/select_big",
-            "click MsgBoxBg/CommonBtnUI/button_H", "wait 1", field + "Strong'", "wait 0.5", "show",
+            "click MsgBoxBg/CommonBtnUI/button_H", "wait 1", "show", field + "Strong'", "wait 0.5", "show",
             "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
             "click MsgBoxBg/CommonBtnUI/button_H#2", "wait 1", field + "Meet at the river.", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
             "click MsgBoxBg/ZhaoMuUI/botton_guanbi", "wait 1");
         string[] shows = edit.Split("guideDisableInputBtn");
+        // With no sign yet, the editor starts empty, not with the tip text that would be sent as the sign.
+        Assert.Contains("LeaveMessageUI/MultilineInputBox/TextField/UITextField [field] \"\"", shows[1]);
+        Assert.DoesNotContain("UnionEdit_Sign_Tip", shows[1]);
         // The quote is refused and dropped; the sign is sent without it.
-        Assert.Contains("TipManager/Tip/BiaoTi \"InputInvalidateChar '\"", shows[1]);
-        Assert.Contains("LeaveMessageUI/MultilineInputBox/TextField/UITextField [field] \"Strong\"", shows[1]);
-        Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", shows[2]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"InputInvalidateChar '\"", shows[2]);
+        Assert.Contains("LeaveMessageUI/MultilineInputBox/TextField/UITextField [field] \"Strong\"", shows[2]);
         Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", shows[3]);
-        Assert.DoesNotContain("LeaveMessageUI", shows[3]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", shows[4]);
+        Assert.DoesNotContain("LeaveMessageUI", shows[4]);
         // Closing sends the changed auto-admit choice; the assistant closes on the reply.
-        Assert.Contains("MsgBoxBg/CommonBtnUI/select_big [button] \"\" (state 2)", shows[3]);
-        Assert.Contains("UnionHomePage", shows[4]);
-        Assert.DoesNotContain("AssistObj", shows[4]);
+        Assert.Contains("MsgBoxBg/CommonBtnUI/select_big [button] \"\" (state 2)", shows[4]);
+        Assert.Contains("UnionHomePage", shows[5]);
+        Assert.DoesNotContain("AssistObj", shows[5]);
     }
 
     [Fact]
