@@ -171,8 +171,14 @@ public class GeneralsTests
         var commands = new System.Collections.Generic.List<string> { "data genarea" };
         commands.AddRange(GameRun.ToMainPage);
         commands.AddRange(new[] { "click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 3", "show",
-            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 3", "show" });
+            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 3", "show",
+            "click FightJinShengPage/ShouYe/shouyeBg", "wait 2", "click cityPartObj/CityFightUIInfo/GoToLeft", "wait 2", "show" });
         string screen = GameRun.Play(commands.ToArray());
+        // Area 1 rebuilt from area 2 holds one trap row, the old one gone with the old city part.
+        string area1 = LastScreen(screen);
+        Assert.Contains("GongChengZhanPage/cityPartObj/xianjin/DaoJu/xianjing [button]", area1);
+        Assert.DoesNotContain("xianjin#2", area1);
+        screen = screen.Substring(0, screen.Length - area1.Length);
         // Area 1 is taken and its reward unclaimed: award.getAreaAward gives Cao Cao, then the rank of Area 1 (+1%).
         Assert.Contains("GainCardPage/PanelRoot/GainWuJiangPage/TextBg/ListSource/wei/CardNameValue \"Cao Cao\"", screen);
         string after = LastScreen(screen);
