@@ -154,9 +154,12 @@ public class GuildTests
     [Fact]
     public void ShopSellsForContributionAndLocksItemsAboveTheGuildLevel()
     {
-        string screen = Play(ToCreate("Phoenix"), "click btn_junku", "wait 2", "show",
+        string screen = Play(ToCreate("Phoenix"), "click btn_junku", "wait 2",
+            "click TabObj/CommonBtnUI/Tab#2", "wait 1", "click TabObj/CommonBtnUI/Tab", "wait 1", "show",
             "click UnionShopItem/CommonBtnUI/button_H", "wait 2");
         Assert.Contains("ShopList/Mover/UnionShopItem#2/CommonBtnUI/button_H [button, disabled]", screen);
+        // The empty medal tab and back: the two items are listed once each.
+        Assert.DoesNotContain("ShopList/Mover/UnionShopItem#3", screen);
         Assert.Contains("ShopList/BaoXiang/showPrentObj/name \"Energy Pill  x1\"", screen);
     }
 
