@@ -236,9 +236,10 @@ public class GeneralsTests
     {
         string screen = Play("click MainPageInfo/kuang", "wait 2", LiuBeiInfo, "wait 2", "click CardInfoPanel/button/CommonBtnUI/button_H", "wait 2",
             "click XunLianPage/CommonBg/titlebg/Title/CommonBtnUI/half_button#2", "wait 2", "click General/CommonBtnUI/button_H#3", "wait 2",
-            "click TuPoPage/MaincardObj/ZhuangBei/kuang", "wait 2", "click WuJiangChooseItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click TuPoPage/MaincardObj/ZhuangBei/kuang", "wait 2", "show", "click WuJiangChooseItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
             "data genbreak", "click TuPoPage/BtnObj/CommonBtnUI/button_H", "wait 1", "show", "click Dialog/CommonBtnUI/button_H", "wait 3");
         // Only the awakened Turbans (ComN 4) can break through; the other one is the material the table asks for.
+        Assert.Contains("TuPoListPage/ScrollList/Mover/WuJiangChooseItem/ListSource/liebiao_small/juexing \"Ke_TuPo\"", screen);
         Assert.Contains("TuPoPage/CardList/Mover/JueXingViceNode/ViceDescr \"Turban Elite", screen);
         Assert.Contains("TuPoPage/Dialog/contentText \"TuPo_WeiManJi\"", screen);
         string after = LastScreen(screen);
