@@ -127,8 +127,8 @@ class UnionMemberItem : UnionMemberBase
         public Dictionary<int, UnionMember> PlayerInfo;
     }
     /// <summary>
-    /// Expel reply: a "Failure" result still shows a tip and then falls through, so the list is
-    /// rebuilt from whatever PlayerInfo came back.
+    /// Expel reply: a "Failure" result shows a tip and leaves the list as it is; otherwise the list
+    /// is rebuilt from the PlayerInfo that came back.
     /// </summary>
     private void WebManaged(JsonData msg)
     {
@@ -138,6 +138,7 @@ class UnionMemberItem : UnionMemberBase
             if ("Failure".Equals(data.result))
             {
                 ComUICtrl.CreatePopTip(MLString.UnionBanish_Failure);
+                return;
             }            
             // Assigning Members resets to page 0, re-sorts and starts the slide-out animation.
             Parent.Members = new List<UnionMember>(data.PlayerInfo.Values);
