@@ -294,15 +294,19 @@ public class EquipmentTests
     [Fact]
     public void WearingAndRemovingEquipmentOnAGeneral()
     {
-        string screen = GameRun.PlayFromMainPage("click ico_1", "wait 2",
+        string[] screen = GameRun.PlayFromMainPage("click ico_1", "wait 2",
             "click ZhenRongItem#2/EquipObj#2/EquipCommon/card/GoblinButton", "wait 2",
             "click EquipChooseNodeItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
             "click ZhenRongItem/EquipObj/EquipCommon/card/GoblinButton", "wait 2",
             "click EquipInfoUI/button/CommonBtnUI/button_H#2", "wait 2",
-            "click DressEquipPage/CommonBtnUI/button_H", "wait 2", "show");
-        Assert.Contains("ZhenRongItem#2/EquipObj#2/EquipBG/namebg_3/Name \"Wooden Shield  Lv 1\"", screen);
-        Assert.DoesNotContain("Iron Sword", screen);
-        Assert.Contains("ZhenRongItem/MainInfoBg/WenZi/gong/Attack \"[#00ff00]103\"", screen);
+            "click DressEquipPage/CommonBtnUI/button_H", "wait 2", "show", "--",
+            // data/equipagain: the removed Iron Sword is worn again on the general it came off (CardOldID is that general).
+            "data equipagain", "click ZhenRongItem/EquipObj/EquipCommon/card/GoblinButton", "wait 2",
+            "click EquipChooseNodeItem#2/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2", "show").Split("unknown command: --");
+        Assert.Contains("ZhenRongItem#2/EquipObj#2/EquipBG/namebg_3/Name \"Wooden Shield  Lv 1\"", screen[0]);
+        Assert.DoesNotContain("Iron Sword", screen[0]);
+        Assert.Contains("ZhenRongItem/MainInfoBg/WenZi/gong/Attack \"[#00ff00]103\"", screen[0]);
+        Assert.Contains("ZhenRongItem/EquipObj/EquipBG/namebg_1/Name \"Iron Sword  Lv 1\"", screen[1]);
     }
 
     [Fact]
