@@ -171,14 +171,10 @@ public class GeneralsTests
         var commands = new System.Collections.Generic.List<string> { "data genarea" };
         commands.AddRange(GameRun.ToMainPage);
         commands.AddRange(new[] { "click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 3", "show",
-            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 3", "show",
-            "click FightJinShengPage/ShouYe/shouyeBg", "wait 2", "click cityPartObj/CityFightUIInfo/GoToLeft", "wait 2", "show" });
-        string screen = GameRun.Play(commands.ToArray());
-        // Area 1 rebuilt from area 2 holds one trap row, the old one gone with the old city part.
-        string area1 = LastScreen(screen);
-        Assert.Contains("GongChengZhanPage/cityPartObj/xianjin/DaoJu/xianjing [button]", area1);
-        Assert.DoesNotContain("xianjin#2", area1);
-        screen = screen.Substring(0, screen.Length - area1.Length);
+            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 3", "show", "--", "click FightJinShengPage/ShouYe/shouyeBg", "wait 2", "show", "--",
+            "click cityPartObj/CityFightUIInfo/GoToLeft", "wait 2", "show" });
+        string[] shows = GameRun.Play(commands.ToArray()).Split("unknown command: --");
+        string screen = shows[0];
         // Area 1 is taken and its reward unclaimed: award.getAreaAward gives Cao Cao, then the rank of Area 1 (+1%).
         Assert.Contains("GainCardPage/PanelRoot/GainWuJiangPage/TextBg/ListSource/wei/CardNameValue \"Cao Cao\"", screen);
         string after = LastScreen(screen);
@@ -186,6 +182,13 @@ public class GeneralsTests
         Assert.Contains("FightJinShengPage/jinShengText \"GONG_XI_ZHU_GONG_JIN_SHENG\"", after);
         Assert.Contains("FightJinShengPage/upgradeDataListDataItem \"JIAN_TOUCOMMON_YELLOWArea 1\"", after);
         Assert.Contains("FightJinShengPage/upgradeDataListDataItem#2 \"Taofa_QuanTiGongJi_2   0PERCENTJIAN_TOUCOMMON_GREEN1PERCENT\"", after);
+        // Then Area 2: City 3, not in the player's cities, shows none of its 3 taken and can be attacked.
+        Assert.Contains("GongChengZhanPage/cityPartObj/CityPartItemControll/zhanlidu \"ZHAN 0 3\"", shows[1]);
+        Assert.Contains("GongChengZhanPage/cityPartObj/CityPartItemControll/CityFightUIInfo/city_3#2 [button] \"\"", shows[1]);
+        // Area 1 rebuilt from area 2 holds one trap row, the old one gone with the old city part.
+        string area1 = LastScreen(shows[2]);
+        Assert.Contains("GongChengZhanPage/cityPartObj/xianjin/DaoJu/xianjing [button]", area1);
+        Assert.DoesNotContain("xianjin#2", area1);
     }
 
     const string LiuBeiInfo = "click WuJiangItem#2/ListSource/liebiao_small/CardCommon/card/GoblinButton";
