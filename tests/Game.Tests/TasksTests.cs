@@ -213,6 +213,8 @@ public class TasksTests
         Assert.Contains(List + "UIListItemContainer#2/ListSource/liebiao_small/CommonBtnUI/button_H [button, disabled] \"LING_QU\"", screen);
         Assert.Contains(List + "UIListItemContainer#4/ListSource/liebiao_small/Name \"Wooden Shield+Energy PillX5\"", screen);
         Assert.Contains(List + "UIListItemContainer#4/ListSource/liebiao_small/CommonBtnUI/button_H [button, disabled] \"LING_QU\"", screen);
+        // A top-up reward with no equipment (Reward.Equip null) shows its item alone.
+        Assert.Contains(List + "UIListItemContainer#5/ListSource/liebiao_small/Name \"Energy PillX3\"", screen);
         Assert.Contains("GainCardPage/PanelRoot/GainEquipPanel/TextBg/CardNameValue \"Iron Sword\"", screen);
     }
 
