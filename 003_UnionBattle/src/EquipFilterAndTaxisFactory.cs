@@ -71,11 +71,11 @@ public class EquipFilterAndTaxisFactory : FilterAndTaxisFactory<OneEquipInfo>
     {
         string first = string.Empty;
         string second = string.Empty;
-        bool asc = true;
+        bool isHighToLow = true;
         for (var i = 0; i < array.Length; i++)
         {
             // Only the first button in state 4 sets the order. If none is, first and second stay
-            // empty and asc stays true.
+            // empty and isHighToLow stays true.
             if (array[i] == 4)
             {
                 if (i == 0 || i == 1)
@@ -88,12 +88,12 @@ public class EquipFilterAndTaxisFactory : FilterAndTaxisFactory<OneEquipInfo>
                     first = "Level";
                     second = "Grade";
                 }
-                // Even index is ascending, odd is descending; e.g. index 3 sorts by Level then
-                // Grade, descending.
-                asc = i % 2 == 0; break;
+                // Even index sorts high to low, odd low to high; e.g. index 3 sorts by Level then
+                // Grade, low to high.
+                isHighToLow = i % 2 == 0; break;
             }
         }
-        EquipComparer comparer = new EquipComparer(asc, new[] { first, second, "Attribute" });
+        EquipComparer comparer = new EquipComparer(isHighToLow, new[] { first, second, "Attribute" });
         return comparer.Compare;
     }
 

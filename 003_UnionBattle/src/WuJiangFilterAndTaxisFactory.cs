@@ -52,13 +52,13 @@ public class WuJiangFilterAndTaxisFactory : FilterAndTaxisFactory<OneCardInfo>
     {
         string first = string.Empty;
         string second = string.Empty;
-        bool asc = true;
+        bool isHighToLow = true;
         for (var i = 0; i < array.Length; i++)
         {
             if (array[i] == 4)
             {
-                // Button pairs map to keys: 0–1 Grade, 2–3 Level, 4–5 Soul; odd index means
-                // descending.
+                // Button pairs map to keys: 0–1 Grade, 2–3 Level, 4–5 Soul; even index means high to
+                // low, odd low to high.
                 if (i / 2 == 0)
                 {
                     first = "Grade";
@@ -74,11 +74,11 @@ public class WuJiangFilterAndTaxisFactory : FilterAndTaxisFactory<OneCardInfo>
                     first = "Soul";
                     second = "Grade";
                 }
-                asc = i % 2 == 0; break;
+                isHighToLow = i % 2 == 0; break;
             }
         }
         // InCardGroup always sorts first, ahead of the chosen key.
-        WuJiangComparer comparer = new WuJiangComparer(asc, new[] { "InCardGroup", first, second });
+        WuJiangComparer comparer = new WuJiangComparer(isHighToLow, new[] { "InCardGroup", first, second });
         return comparer.Compare;
     }
 
