@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 6 to 8: the arena, the challenge (boss maps, ranks, rewards) and PVP.
+// The arena, the challenge (boss maps, ranks, rewards) and PVP.
 public class ArenaTests
 {
     const string Arena = "SNSCardApp/PagesRoot/ArenaPage/";

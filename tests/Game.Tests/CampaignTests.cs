@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 4 and 5: the campaign (maps, stages, events, boss fights, sweep) and the battle with its result, played through the Player.
+// The campaign (maps, stages, events, boss fights, sweep) and the battle with its result, played through the Player.
 public class CampaignTests
 {
     // From the main page to the stage list of the chapter the player has reached.

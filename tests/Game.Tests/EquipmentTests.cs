@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 12 to 16: equipment, smelting, recruiting, items and shops, played through the Player.
+// Equipment, smelting, recruiting, items and shops, played through the Player.
 public class EquipmentTests
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 9 to 11 and 26: the generals, the formation, growing generals and the catalogue, through the Player.
+// The generals, the formation, growing generals and the catalogue, through the Player.
 public class GeneralsTests
 {
     static string Play(params string[] commands)

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// Jobs 20 to 22: the guild, the guild war and the guild transport.
+// The guild, the guild war and the guild transport.
 public class GuildTests
 {
     const string CreatePage = "UnionCreatePage/CommonBg/gonggongkuang_2/";

@@ -2,7 +2,7 @@ using System.IO;
 using Xunit;
 
 
-// Job 29: the encrypted saves read back what they wrote.
+// The encrypted saves read back what they wrote.
 [Collection("InProcess")]
 public class SavedDataTests
 {
@@ -42,7 +42,7 @@ public class SavedDataTests
     }
 }
 
-// Job 29: the game tables that the server sends come back unchanged through the cache that SerializeGameData keeps.
+// The game tables that the server sends come back unchanged through the cache that SerializeGameData keeps.
 [Collection("InProcess")]
 public class GameTablesCacheTests
 {

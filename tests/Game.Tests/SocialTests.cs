@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 17, 18, 19, 28 and 30: recharge and VIP through the store stand-in, friends, messages and chat, other players,
+// Recharge and VIP through the store stand-in, friends, messages and chat, other players,
 // sharing.
 public class SocialTests
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-// Job 1: the start, in this process, as the Player runs it. The game's state is static, so the tests that run
+// The start, in this process, as the Player runs it. The game's state is static, so the tests that run
 // its code in this process share one collection and never run side by side.
 [Collection("InProcess")]
 public class StartInProcessTests
@@ -30,7 +30,7 @@ public class StartInProcessTests
     }
 }
 
-// Jobs 1 to 3 through the Player: the home page, the account and the main page.
+// Through the Player: the home page, the account and the main page.
 public class StartTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Jobs 23, 24, 25 and 27: daily tasks and awards, activities, settings, the guide.
+// Daily tasks and awards, activities, settings, the guide.
 public class TasksTests
 {
     const string Task = "SNSCardApp/PagesRoot/MeiRiRenWuPage/";
