@@ -1000,7 +1000,7 @@ public class MainMenuMeths : PagesRoot
     public static bool isTest_ChongZhi = false;
     public static string chongZhiOrder = string.Empty;
 
-    //feature#7804 等待商品服务器返回时间
+    //等待商品服务器返回时间
     public static float? buyWaitTime = null;
 
     /// <summary>
