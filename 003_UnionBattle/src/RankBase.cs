@@ -580,8 +580,6 @@ class RankBaseListItem : UIEffectListItem
         base.Start2();
 
         float job1x = -30;
-        float job2x = 9.742464f;
-        float job3x = 12.68964f;
         float job3y = 3.82756f;
         float job4x = -5.740616f;
         float job5x = -5f;
