@@ -579,10 +579,10 @@ class RankBaseListItem : UIEffectListItem
         Progress = 0.5f;
         base.Start2();
 
-        float job1x = -30;
-        float job3y = 3.82756f;
-        float job4x = -5.740616f;
-        float job5x = -5f;
+        float valueX = -30;
+        float textY = 3.82756f;
+        float valueY = -5.740616f;
+        float rowZ = -5f;
 
         // Colour markup prefix for the stat value and rank number. Some formats close it with
         // "[#ffffff]" and some do not.
@@ -591,7 +591,7 @@ class RankBaseListItem : UIEffectListItem
         GB_Bg = Goblin.CreateSimple(transform, Vector3.zero, "ListSource/liebiao_small", null,
                                                             GBE_Anchor.MiddleCenter);
 
-        var name = ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(-26.80497f, job3y, job5x), "Name", data.NickName,
+        var name = ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(-26.80497f, textY, rowZ), "Name", data.NickName,
                       Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100,
                       0, true);
 
@@ -625,23 +625,23 @@ class RankBaseListItem : UIEffectListItem
         }
 
 
-        ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(47, job3y, -1), "temp",
+        ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(47, textY, -1), "temp",
                             string.Format(MLString.DENG_JI3, data.Level),
 		                          Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Right,
 		                          SpriteText.Alignment_Type.Left, 100, 0, true);
 
-        ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(job1x, job4x, -1), "temp2",
+        ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(valueX, valueY, -1), "temp2",
                                                 value,
 		                          Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Left,
 		                          SpriteText.Alignment_Type.Left, 100, 0, true);
 
-        SpriteText labrank = ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(-50.74603f, -13.14508f, job5x), "Rank",
+        SpriteText labrank = ComUICtrl.CreatText(GB_Bg.gameObject, new Vector3(-50.74603f, -13.14508f, rowZ), "Rank",
                                                  string.Format(MLString.RANK2, color + rank),
 		                          Color.white, FontSize.BETWEEN, SpriteText.Anchor_Pos.Middle_Right,
 		                          SpriteText.Alignment_Type.Left, 100, 0, true);
 
         CardCommon card = ComUICtrl.CreateComponent<CardCommon>(GB_Bg.transform,
-                                                                new Vector3(-50.74603f, 0.7657318f, job5x));
+                                                                new Vector3(-50.74603f, 0.7657318f, rowZ));
         // Tapping the card avatar calls OnButtonHeadCallback, which opens this row's player
         // profile.
         card.Init(data.MainCard, true);
@@ -665,7 +665,7 @@ class RankBaseListItem : UIEffectListItem
 		{
 			// The badge goes one unit nearer than the row's other parts in z, so it draws over the
 			// avatar.
-			Goblin rankImg = Goblin.CreateSimple(GB_Bg.transform, new Vector3(-42.29465f, 13.19598f, job5x - 1), strImgPath, null, GBE_Anchor.MiddleCenter);
+			Goblin rankImg = Goblin.CreateSimple(GB_Bg.transform, new Vector3(-42.29465f, 13.19598f, rowZ - 1), strImgPath, null, GBE_Anchor.MiddleCenter);
 			rankImg.transform.localScale = new Vector3(0.7f,0.7f,1);
 		}
     }
