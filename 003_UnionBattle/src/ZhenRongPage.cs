@@ -467,9 +467,9 @@ internal class ZhenRongPage : PageBase
             // A value of 0 marks an empty slot. The order follows the dictionary's enumeration,
             // which is assumed to match the slot keys 1..N.
             if (pair.Value == null)
-                gridCards.Add((int)0);
+                gridCards.Add(0);
             else
-                gridCards.Add((int)pair.Value.ID);
+                gridCards.Add(pair.Value.ID);
         }
         string strCards = WebRequest.getArrayString(gridCards.ToArray());
         // The formation is re-sent with every lineup change, taken from the current grid layout's
