@@ -88,13 +88,13 @@ public class BossRankListItem : CardAndUserListItemBase
         ComUICtrl.CreatText(gameObject, new Vector3(CardAndUserListItemBase.TEXT_X, 0, CardAndUserListItemBase.TEXT_Z), "JiFen", yellow + MLString.JI_FEN + ":" + write,
             Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0, true);
 
-        float temp9 = CardAndUserListItemBase.Name_Value_Dis;
+        float jiFenValueDis = CardAndUserListItemBase.Name_Value_Dis;
         if (GameConfig.Language == LanguageType.KR)
         {
             // Korean labels are wider, so the points value is moved 30% further right.
-            temp9 *= 1.3f;
+            jiFenValueDis *= 1.3f;
         }
-        IntergralText = ComUICtrl.CreatText(gameObject, new Vector3(CardAndUserListItemBase.TEXT_X + temp9, 0, CardAndUserListItemBase.TEXT_Z), "StraightWin", string.Empty,
+        IntergralText = ComUICtrl.CreatText(gameObject, new Vector3(CardAndUserListItemBase.TEXT_X + jiFenValueDis, 0, CardAndUserListItemBase.TEXT_Z), "StraightWin", string.Empty,
             Color.white, FontSize.SML, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 100, 0, true);
 
         CreateRightButton(MLString.CHA_KAN, delegate
