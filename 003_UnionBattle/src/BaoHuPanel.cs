@@ -231,7 +231,7 @@ class BaoHuPanel : MyPanelBase
                     chest.SetData(_reward, () =>
                          {
                              ChangeState();
-                             if (GuidePage.CurGuideType == 2601)
+                             if (GuidePage.CurGuideType == (int)GuidePage.GuideType.ClickCottageRewardBlank)
                              {
                                  GuidePage.NextGuideType(GuidePage.GuideType.ClickCottageRewardBlank);
                              }

@@ -420,7 +420,7 @@ class PVPHomePanel : PageBase
                               SpriteText.Anchor_Pos.Middle, SpriteText.Alignment_Type.CenterCenter, 100);
         // During guide step 1801 a transparent copy of the enter button is placed over it so the
         // guide can point at it. Tapping the copy also calls gotoZhanChang.
-        if (GuidePage.CurGuideType == 1801)
+        if (GuidePage.CurGuideType == (int)GuidePage.GuideType.PVP_Enter)
         {
             var guidebtn = ComUICtrl.CreateImageButton(gameObject, new Vector3(49.83004f, 21.59383f),
                       mainPath + "zhanchangbg", gotoZhanChang, string.Empty,

@@ -569,7 +569,7 @@ class TiaoZhanHomePanel : PageBase {
         // During guide step 301, a transparent copy of the enter button is placed over the real
         // one. It is slightly scaled down and offset, and the guide uses it as its target, while
         // pressing it still calls gotoZhanChang.
-        if (GuidePage.CurGuideType == 301)
+        if (GuidePage.CurGuideType == (int)GuidePage.GuideType.ChiBi_ZhanChang)
         {
             var txtTemp = ComUICtrl.CreateImageButton(
                         this.gameObject,
