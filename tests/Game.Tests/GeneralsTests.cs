@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 9 to 11 and 26: the generals, the formation, growing generals and the catalogue, through the Player.
+// The generals, the formation, growing generals and the catalogue, through the Player.
 public class GeneralsTests
 {
     static string Play(params string[] commands)
@@ -171,8 +171,10 @@ public class GeneralsTests
         var commands = new System.Collections.Generic.List<string> { "data genarea" };
         commands.AddRange(GameRun.ToMainPage);
         commands.AddRange(new[] { "click MainBtn/CommonBtnUI/ico_3", "wait 2", "click Tab_1", "wait 3", "show",
-            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 3", "show" });
-        string screen = GameRun.Play(commands.ToArray());
+            "click GainWuJiangPage/ShouYe/shouyeBg", "wait 3", "show", "--", "click FightJinShengPage/ShouYe/shouyeBg", "wait 2", "show", "--",
+            "click cityPartObj/CityFightUIInfo/GoToLeft", "wait 2", "show" });
+        string[] shows = GameRun.Play(commands.ToArray()).Split("unknown command: --");
+        string screen = shows[0];
         // Area 1 is taken and its reward unclaimed: award.getAreaAward gives Cao Cao, then the rank of Area 1 (+1%).
         Assert.Contains("GainCardPage/PanelRoot/GainWuJiangPage/TextBg/ListSource/wei/CardNameValue \"Cao Cao\"", screen);
         string after = LastScreen(screen);
@@ -180,6 +182,13 @@ public class GeneralsTests
         Assert.Contains("FightJinShengPage/jinShengText \"GONG_XI_ZHU_GONG_JIN_SHENG\"", after);
         Assert.Contains("FightJinShengPage/upgradeDataListDataItem \"JIAN_TOUCOMMON_YELLOWArea 1\"", after);
         Assert.Contains("FightJinShengPage/upgradeDataListDataItem#2 \"Taofa_QuanTiGongJi_2   0PERCENTJIAN_TOUCOMMON_GREEN1PERCENT\"", after);
+        // Then Area 2: City 3, not in the player's cities, shows none of its 3 taken and can be attacked.
+        Assert.Contains("GongChengZhanPage/cityPartObj/CityPartItemControll/zhanlidu \"ZHAN 0 3\"", shows[1]);
+        Assert.Contains("GongChengZhanPage/cityPartObj/CityPartItemControll/CityFightUIInfo/city_3#2 [button] \"\"", shows[1]);
+        // Area 1 rebuilt from area 2 holds one trap row, the old one gone with the old city part.
+        string area1 = LastScreen(shows[2]);
+        Assert.Contains("GongChengZhanPage/cityPartObj/xianjin/DaoJu/xianjing [button]", area1);
+        Assert.DoesNotContain("xianjin#2", area1);
     }
 
     const string LiuBeiInfo = "click WuJiangItem#2/ListSource/liebiao_small/CardCommon/card/GoblinButton";
@@ -230,9 +239,10 @@ public class GeneralsTests
     {
         string screen = Play("click MainPageInfo/kuang", "wait 2", LiuBeiInfo, "wait 2", "click CardInfoPanel/button/CommonBtnUI/button_H", "wait 2",
             "click XunLianPage/CommonBg/titlebg/Title/CommonBtnUI/half_button#2", "wait 2", "click General/CommonBtnUI/button_H#3", "wait 2",
-            "click TuPoPage/MaincardObj/ZhuangBei/kuang", "wait 2", "click WuJiangChooseItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
+            "click TuPoPage/MaincardObj/ZhuangBei/kuang", "wait 2", "show", "click WuJiangChooseItem/ListSource/liebiao_small/CommonBtnUI/button_H", "wait 2",
             "data genbreak", "click TuPoPage/BtnObj/CommonBtnUI/button_H", "wait 1", "show", "click Dialog/CommonBtnUI/button_H", "wait 3");
         // Only the awakened Turbans (ComN 4) can break through; the other one is the material the table asks for.
+        Assert.Contains("TuPoListPage/ScrollList/Mover/WuJiangChooseItem/ListSource/liebiao_small/juexing \"Ke_TuPo\"", screen);
         Assert.Contains("TuPoPage/CardList/Mover/JueXingViceNode/ViceDescr \"Turban Elite", screen);
         Assert.Contains("TuPoPage/Dialog/contentText \"TuPo_WeiManJi\"", screen);
         string after = LastScreen(screen);

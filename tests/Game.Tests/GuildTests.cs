@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// Jobs 20 to 22: the guild, the guild war and the guild transport.
+// The guild, the guild war and the guild transport.
 public class GuildTests
 {
     const string CreatePage = "UnionCreatePage/CommonBg/gonggongkuang_2/";
@@ -154,9 +154,12 @@ public class GuildTests
     [Fact]
     public void ShopSellsForContributionAndLocksItemsAboveTheGuildLevel()
     {
-        string screen = Play(ToCreate("Phoenix"), "click btn_junku", "wait 2", "show",
+        string screen = Play(ToCreate("Phoenix"), "click btn_junku", "wait 2",
+            "click TabObj/CommonBtnUI/Tab#2", "wait 1", "click TabObj/CommonBtnUI/Tab", "wait 1", "show",
             "click UnionShopItem/CommonBtnUI/button_H", "wait 2");
         Assert.Contains("ShopList/Mover/UnionShopItem#2/CommonBtnUI/button_H [button, disabled]", screen);
+        // The empty medal tab and back: the two items are listed once each.
+        Assert.DoesNotContain("ShopList/Mover/UnionShopItem#3", screen);
         Assert.Contains("ShopList/BaoXiang/showPrentObj/name \"Energy Pill  x1\"", screen);
     }
 
@@ -220,21 +223,24 @@ public class GuildTests
 
         const string field = "type LeaveMessageUI/MultilineInputBox/TextField/UITextField ";
         string edit = Play(ToCreate("Phoenix"), "click btn_xiaomishu", "wait 1", "click MsgBoxBg/CommonBtnUI/select_big",
-            "click MsgBoxBg/CommonBtnUI/button_H", "wait 1", field + "Strong'", "wait 0.5", "show",
+            "click MsgBoxBg/CommonBtnUI/button_H", "wait 1", "show", field + "Strong'", "wait 0.5", "show",
             "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
             "click MsgBoxBg/CommonBtnUI/button_H#2", "wait 1", field + "Meet at the river.", "click LeaveMessageUI/CommonBtnUI/button_H", "wait 1", "show",
             "click MsgBoxBg/ZhaoMuUI/botton_guanbi", "wait 1");
         string[] shows = edit.Split("guideDisableInputBtn");
+        // With no sign yet, the editor starts empty, not with the tip text that would be sent as the sign.
+        Assert.Contains("LeaveMessageUI/MultilineInputBox/TextField/UITextField [field] \"\"", shows[1]);
+        Assert.DoesNotContain("UnionEdit_Sign_Tip", shows[1]);
         // The quote is refused and dropped; the sign is sent without it.
-        Assert.Contains("TipManager/Tip/BiaoTi \"InputInvalidateChar '\"", shows[1]);
-        Assert.Contains("LeaveMessageUI/MultilineInputBox/TextField/UITextField [field] \"Strong\"", shows[1]);
-        Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", shows[2]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"InputInvalidateChar '\"", shows[2]);
+        Assert.Contains("LeaveMessageUI/MultilineInputBox/TextField/UITextField [field] \"Strong\"", shows[2]);
         Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", shows[3]);
-        Assert.DoesNotContain("LeaveMessageUI", shows[3]);
+        Assert.Contains("TipManager/Tip/BiaoTi \"UnionEdit_Success\"", shows[4]);
+        Assert.DoesNotContain("LeaveMessageUI", shows[4]);
         // Closing sends the changed auto-admit choice; the assistant closes on the reply.
-        Assert.Contains("MsgBoxBg/CommonBtnUI/select_big [button] \"\" (state 2)", shows[3]);
-        Assert.Contains("UnionHomePage", shows[4]);
-        Assert.DoesNotContain("AssistObj", shows[4]);
+        Assert.Contains("MsgBoxBg/CommonBtnUI/select_big [button] \"\" (state 2)", shows[4]);
+        Assert.Contains("UnionHomePage", shows[5]);
+        Assert.DoesNotContain("AssistObj", shows[5]);
     }
 
     [Fact]
