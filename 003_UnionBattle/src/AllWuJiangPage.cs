@@ -57,8 +57,6 @@ internal class AllWuJiangPage : WuJiangListPageBase<WuJiangNodeProxyBase>
             this.expandBtn.Text = MLString.KuoChong;
             this.expandBtn.SetGray();
         }
-        // This overwrites the button text set above, so it always ends up plain.
-        this.expandBtn.Text = MLString.KuoChong;
         if (msg != null)
         {
             ComUICtrl.CreatePopTip(MLString.KaBaoKuoChong_Success);

@@ -48,6 +48,8 @@ public class GeneralsTests
         string screen = Play("click MainPageInfo/kuang", "wait 2", "click AllWuJiangPage/CommonBtnUI/button_H", "wait 1",
             "click Dialog/CommonBtnUI/button_H", "wait 1", "show", "click AllWuJiangPage/CommonBtnUI/button_H", "wait 1");
         Assert.Contains("\"KaBaoKuoChong_Success\"", screen);
+        // After the first expansion the button shows the price of the next one.
+        Assert.Contains("AllWuJiangPage/CommonBtnUI/button_H [button] \"KuoChong_KaBao 200\"", screen);
         // The second step costs 200 and the account has 150 left: the page offers recharge instead.
         Assert.Contains("KuoChongkaBao_BuZu", screen);
     }
