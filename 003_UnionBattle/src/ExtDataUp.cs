@@ -795,10 +795,6 @@ public class ExtDataUp : PageBase
 							{
 								Thread.Sleep(1000);
 							}
-							if (File.Exists(LPK_Manager.ExtDataFullPath))
-							{
-								File.Delete(LPK_Manager.ExtDataFullPath);
-							}
 							bool flag2 = false;
 							if (DownloadFileToLocalFile(datServerURL, dstDataVer + ".lpk", text3, text4))
 							{
@@ -818,6 +814,10 @@ public class ExtDataUp : PageBase
 							}
 							if (flag2)
 							{
+								if (File.Exists(LPK_Manager.ExtDataFullPath))
+								{
+									File.Delete(LPK_Manager.ExtDataFullPath);
+								}
 								for (int i = 0; i < 3; i++)
 								{
 									bool flag3 = false;
