@@ -42,7 +42,7 @@ public class SEManager
                 audioSource.clip = ac;
                 audioSource.Play();
                 if (fadein)
-                    nowSEAudioObj.AddComponent<SEFadeIn>();
+                    nowSEAudioObj.AddComponent<SEFadeIn>().SetData(1f);
 
                 return audioSource;
             }
