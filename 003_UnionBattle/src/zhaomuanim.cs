@@ -81,6 +81,7 @@ public class zhaomuanim : MonoBehaviour {
     public static zhaomuanim Create(Transform parent, int houseId, int cardGrade)
     {
         GameObject goObject = new GameObject("empty zhaomu anim");
+        goObject.transform.parent = parent;
         zhaomuanim zhaomuScriptObj = goObject.AddComponent<zhaomuanim>();
         zhaomuScriptObj.Start();
         zhaomuScriptObj.Init(houseId, cardGrade);
